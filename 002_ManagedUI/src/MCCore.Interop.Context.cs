@@ -1,0 +1,89 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+using QuameFen.Interop;
+
+public sealed partial class NativeOperationHandle : IDisposable
+{
+    private unsafe std.el* pPtr;
+
+    public unsafe IToolpathDefaultsOperationReference* GetOperationReference()
+    {
+        // Reads the first pointer-sized field of the native object as the operation reference; the
+        // caller receives a raw pointer that is valid only while this wrapper lives.
+        IToolpathDefaultsOperationReference* ptr = *(IToolpathDefaultsOperationReference**)this.pPtr;
+        // Keeps this wrapper reachable until the pointer has been read, so a finalizer cannot free
+        // the native object while it is still being dereferenced.
+        GC.KeepAlive(this);
+        return ptr;
+    }
+
+    public unsafe IToolpathDefaultsOperationReference* op_MemberSelection()
+    {
+        IToolpathDefaultsOperationReference* ptr = *(IToolpathDefaultsOperationReference**)this.pPtr;
+        GC.KeepAlive(this);
+        return ptr;
+    }
+
+    public unsafe void reset()
+    {
+        Module1.ioj(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        // True on an explicit Dispose call, false when run from the finalizer; each path uses its
+        // own release routine.
+        if (A_0)
+        {
+            this.knk();
+        }
+        else
+        {
+            this.knj();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        // The native object is already released, so finalization is skipped to avoid releasing it
+        // twice.
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+public sealed partial class NativeSessionHandle2 : IDisposable
+{
+    private unsafe NativeBlock16_26* pPtr;
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            this.knm();
+        }
+        else
+        {
+            this.knl();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+    public unsafe void reset(ManagedUI.Interop.acx* ptr)
+    {
+        Module1.jhm(pPtr, ptr);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+
+public sealed partial class NativeObjectHandle2 : IDisposable
+{
+    /// <summary>
+    /// Points to a 16-byte native block that holds the wrapped pointer as its first field.
+    /// </summary>
+    private unsafe std.NativeBlock16_38* pPtr;
+
+    public unsafe NativeObjectHandle2(std.NativeWrappingFunction* target)
+    {
+        // If the construction below throws, the raw block is freed in finally so it does not leak;
+        // a failed allocation returns null and leaves the handle null.
+        var block = (std.NativeBlock16_38*)NativeModule.OperatorNew(16ul);
+        bool constructed = false;
+        std.NativeBlock16_38* holder;
+        try
+        {
+            holder = block != null ? NativeModule.ConstructWrappingBlock(block, target) : null;
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                NativeModule.OperatorDelete(block, 16ul);
+            }
+        }
+        pPtr = holder;
+    }
+
+    public unsafe std.NativeWrappingFunction* get()
+    {
+        // Reads the first pointer-sized field of the block, so a null block here would dereference
+        // null.
+        return *(std.NativeWrappingFunction**)pPtr;
+    }
+
+    /// <summary>
+    /// Creates a new block for the pointer; the previous block is not released here.
+    /// </summary>
+    public unsafe NativeObjectHandle2 op_Assign(std.NativeWrappingFunction* ptr)
+    {
+        var block = (std.NativeBlock16_38*)NativeModule.OperatorNew(16ul);
+        bool constructed = false;
+        std.NativeBlock16_38* holder;
+        try
+        {
+            holder = block != null ? NativeModule.ConstructWrappingBlock(block, ptr) : null;
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                NativeModule.OperatorDelete(block, 16ul);
+            }
+        }
+        pPtr = holder;
+        return this;
+    }
+
+    protected void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            FreeNativeObject();
+        }
+        else
+        {
+            FinalizeNativeObject();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+
+  public sealed partial class NativeResourceHandle : IDisposable
+  {
+    /// <summary>
+    /// Points to a native block owned by this handle and released on dispose or finalize.
+    /// </summary>
+    private unsafe std.NativeBlock16_23* pPtr;
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // true means an explicit Dispose; false means the finalizer path.
+      if (disposing)
+        this.ReleaseOnDispose();
+      else
+        this.ReleaseOnFinalize();
+    }
+
+    public void Dispose()
+
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize((object) this);
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Passes the settings pointer into the owned block. The block must have been allocated before
+    /// this is called.
+    /// </summary>
+    public unsafe void reset(ManagedUI.Interop.NativeSettingsData* ptr)
+    {
+      Module1.jcg(this.pPtr, ptr);
+      GC.KeepAlive((object) this);
+    }
+  }

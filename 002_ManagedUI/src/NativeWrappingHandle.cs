@@ -1,0 +1,84 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+
+  public sealed partial class NativeWrappingHandle : IDisposable
+  {
+    private unsafe std.NativeBlock16_39* pPtr;
+
+    public unsafe std.NativeWrappedData* GetWrapped()
+    {
+      std.NativeWrappedData* wrapped = *(std.NativeWrappedData**) this.pPtr;
+      GC.KeepAlive((object) this);
+      return wrapped;
+    }
+
+    [SpecialName]
+    public unsafe NativeWrappingHandle op_Assign(std.NativeWrappedData* ptr)
+    {
+      // Allocates the 16-byte native block. If the construction call throws, flag stays false and
+      // the block is freed in the finally.
+      std.NativeBlock16_39* block = (std.NativeBlock16_39*) Module1.@new(16UL);
+      bool flag = false;
+      std.NativeBlock16_39* result;
+      try
+      {
+        // A failed allocation yields a null block and so a null pPtr, rather than a call into the
+        // constructor with a null address.
+        result = block == null ? (std.NativeBlock16_39*) null : Module1.irx(block, ptr);
+        flag = true;
+      }
+      finally
+      {
+        if (!flag)
+          Module1.delete((void*) block, 16UL);
+      }
+      // pPtr is only assigned after construction succeeds, so on an exception the handle keeps its
+      // earlier pointer.
+      this.pPtr = result;
+      GC.KeepAlive((object) this);
+      // Returns this handle, so assignments can be chained like an assignment operator.
+      return this;
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+        this.ReleaseOnDispose();
+      else
+        this.ReleaseOnFinalize();
+    }
+
+    public void Dispose()
+
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize((object) this);
+      GC.KeepAlive((object) this);
+    }
+
+    public unsafe NativeWrappingHandle(std.NativeWrappedData* ptr)
+    {
+      // Same allocate-then-construct pattern as op_Assign. The block is freed if construction
+      // throws.
+      std.NativeBlock16_39* block = (std.NativeBlock16_39*) Module1.@new(16UL);
+      bool flag = false;
+      std.NativeBlock16_39* result;
+      try
+      {
+        result = block == null ? (std.NativeBlock16_39*) null : Module1.irx(block, ptr);
+        flag = true;
+      }
+      finally
+      {
+        if (!flag)
+          Module1.delete((void*) block, 16UL);
+      }
+      // pPtr is null here only if the allocation returned null.
+      this.pPtr = result;
+      GC.KeepAlive((object) this);
+    }
+  }

@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using ManagedUI.Interop;
+using NativeLayouts;
+
+public sealed partial class CollectionObserverHandle2 : IDisposable
+{
+  private unsafe Record078* pPtr;
+
+  /// <summary>
+  /// Reads the proxy stored in the record's first field; the handle keeps ownership.
+  /// </summary>
+  public unsafe NativeCollectionProxy* GetNativePointer()
+  {
+    NativeCollectionProxy* proxy = *(NativeCollectionProxy**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return proxy;
+  }
+
+  [SpecialName]
+  public unsafe NativeCollectionProxy* op_MemberSelection()
+  {
+    NativeCollectionProxy* proxy = *(NativeCollectionProxy**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return proxy;
+  }
+
+  public unsafe void reset()
+  {
+    // Releases the native observer; pointers read earlier become invalid.
+    Module1.pdo(this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
+  {
+    // Managed teardown on an explicit dispose; only native release when finalized.
+    if (disposing)
+      this.DisposeManaged();
+    else
+    {
+      this.ReleaseNative();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

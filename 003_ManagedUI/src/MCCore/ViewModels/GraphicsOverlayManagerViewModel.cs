@@ -1,0 +1,675 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Input;
+using ManagedUI.Interop;
+using MCCore.ViewModels;
+
+namespace MCCore.ViewModels
+{
+	/// <summary>
+	/// Provides the access to the overlay interface.
+	/// </summary>
+	/// <remarks>
+	/// <para>
+	/// This interface will provide the ability to show an overlay with a custom UI that
+	/// is displayed on top of the 3D graphics view. Overlays provide users with the capability of
+	/// presenting the UI in context with the current operation, and it accelerates their productivity
+	/// by not requiring them to focus on another window while working within the 3D graphics view.
+	/// </para>
+	/// </remarks>
+	public partial class GraphicsOverlayManagerViewModel : global::ManagedUI.Interop.GraphicsOverlayViewModelBase
+	{
+		#region Enumerations
+
+		/// <summary>
+		/// Order of the members is part of the contract with the selection methods exposed in
+		/// SelectionContainments; consumers may compare by name or value, so append new members
+		/// rather than reorder.
+		/// </summary>
+		public enum SelectionContainment
+		{
+			Internal,
+
+			External,
+
+			InternalIntersecting,
+
+			ExternalIntersecting,
+
+			Intersecting
+		}
+
+		/// <summary>
+		/// Values are surfaced through SelectionMethods; keep the order stable since bindings and
+		/// stored settings may depend on the numeric values.
+		/// </summary>
+		public enum SelectionMethod
+		{
+			/// <summary>
+			/// Automatically pick the smart selection method based on the hovered geometry type.
+			/// </summary>
+			/// <remarks>
+			/// <para>
+			/// When the mouse cursor hovers over any recognized geometry, Dorriria will
+			/// automatically choose a smart selection method based on the type of geometry
+			/// that the cursor is hovering over. The chart below summarizes the actual
+			/// selection method that will be activated based on the geometry type under
+			/// the mouse cursor.
+			/// </para>
+			/// <list type="table">
+			///   <listheader>
+			///     <description>Hovered Geometry</description>
+			///     <description>Smart Selection Result</description>
+			///   </listheader>
+			///   <itemheader>
+			///     <description>Type of Geometry</description>
+			///     <description>Smart Selection Method</description>
+			///   </itemheader>
+			///   <description>Individual Lines and Arcs</description>
+			///   <description>Single Selection</description>
+			///   <description>Lines and/or Arcs joined tangentially</description>
+			///   <description>Chain Selection</description>
+			///   <description>Lines and/or Arcs joined non-tangentially</description>
+			///   <description>Single Selection</description>
+			///   <description>Circle</description>
+			///   <description>Single Selection</description>
+			///   <description>Closed Chain</description>
+			///   <description>Chain Selection</description>
+			///   <description>N-Sided Polygon</description>
+			///   <description>Chain Selection</description>
+			///   <description>Mesh</description>
+			///   <description>Entire Object (Mesh) Selection</description>
+			///   <description>Vectors</description>
+			///   <description>Chain Selection</description>
+			///   <description>Surface</description>
+			///   <description>Single Surface Selection</description>
+			///   <description>Solid Face (Including Mesh Surfaces)</description>
+			///   <description>Single Face Selection</description>
+			///   <description>Solid Body</description>
+			///   <description>Single Body Selection</description>
+			/// </list>
+			/// </remarks>
+			Automatic,
+
+			/// <summary>
+			/// Picks a collection of lines or arcs connected in a series.
+			/// </summary>
+			Chain,
+
+			/// <summary>
+			/// Picks a collection of objects (entities) inside a rectangular window.
+			/// </summary>
+			Window,
+
+			/// <summary>
+			/// Picks a collection of objects (entities) inside a polygonal window.
+			/// </summary>
+			Polygon,
+
+			/// <summary>
+			/// Picks a single object.
+			/// </summary>
+			Single,
+
+			/// <summary>
+			/// Picks either a single point or a set of connected lines and arcs.
+			/// </summary>
+			/// <remarks>
+			/// Click on any point is a single pick area selection.
+			/// <para/>
+			/// Hovering over a line or arc will pop up their endpoints. This allows a single pick area selection of the
+			/// endpoint or a chain pick area selection of the entire connect lines and arcs.
+			/// </remarks>
+			Area,
+
+			Vector,
+
+			Freehand
+		}
+
+		#endregion // Enumerations
+
+		#region Private Members
+
+		/// <summary>
+		/// Set once by CleanUp so a second Dispose(true) does not repeat cleanup.
+		/// </summary>
+		private bool m_IsDisposed;
+
+		private ICommand m_AutoCursorFastPointCommand;
+
+		private ICommand m_AutoCursorConfigurationCommand;
+
+		private ICommand m_StandardSelectionCommand;
+
+		private ICommand m_SolidSelectionCommand;
+
+		private ICommand m_SolidEdgeSelectionCommand;
+
+		private ICommand m_SolidFaceSelectionCommand;
+
+		private ICommand m_SolidBodySelectionCommand;
+
+		private ICommand m_SolidBackSelectionCommand;
+
+		private ICommand m_InvertSelectionCommand;
+
+		private ICommand m_SelectLastCommand;
+
+		private ICommand m_EndSelectionCommand;
+
+		private ICommand m_ClearSelectionCommand;
+
+		private ICommand m_DisplayTemporaryCenterPointCommand;
+
+		private GraphicsOverlayQuickMaskPanelViewModel m_QuickMaskPanel;
+
+		private GraphicsOverlay.GviewOverlayPanelViewModel m_GviewPanel;
+
+		private GraphicsOverlay.PlanesManagerOverlayPanelViewModel m_PlanesManagerPanel;
+
+		private AutoCursorPositionCollection m_AutoCursorPositions;
+
+		private IEnumerable<SelectionMethod> m_SelectionMethods;
+
+		private IEnumerable<SelectionContainment> m_SelectionContainments;
+
+		#endregion // Private Members
+
+		#region Private Methods
+
+		/// <summary>
+		/// Idempotent: only the first call flips the flag; later calls do nothing.
+		/// </summary>
+		private void CleanUp()
+		{
+			if (false == this.m_IsDisposed)
+			{
+				this.m_IsDisposed = true;
+			}
+		}
+
+		private void OnConstructed()
+		{
+		}
+
+		#endregion // Private Methods
+
+		#region Base Class Overrides
+
+		/// <summary>
+		/// Recomputes a derived property whenever one of its inputs changes, so bindings to
+		/// IsAutoCursorLockSupported stay current.
+		/// </summary>
+		public override void RaisePropertyChanged(string propertyName)
+		{
+			base.RaisePropertyChanged(propertyName);
+
+			// IsAutoCursorLockSupported reads AutoCursorPositionOverride and IsAutoCursorActive,
+			// so a change to either must also announce it.
+			if (new List<string>
+			{
+				nameof(this.AutoCursorPositionOverride),
+				nameof(this.IsAutoCursorActive)
+
+			}.Contains(propertyName))
+			{
+				// This recursive call cannot loop: IsAutoCursorLockSupported is not in the trigger
+				// list, so the second pass only raises the base notification.
+				this.RaisePropertyChanged(nameof(this.IsAutoCursorLockSupported));
+			}
+		}
+
+		#endregion // Base Class Overrides
+
+		#region Public Properties
+
+		[DisplayName("AutoCursorFastPointCommand")]
+		public ICommand AutoCursorFastPointCommand
+		{
+			get { return this.m_AutoCursorFastPointCommand; }
+		}
+
+		/// <summary>
+		/// Teardown order matters: clear the field, notify bindings so they drop the old command,
+		/// then dispose it, so no binding observes a disposed command through the property.
+		/// </summary>
+		void DestroyAutoCursorFastPointCommandProperty()
+		{
+			// Marks that a property destroyer is running, for base-class code that checks
+			// m_InPropertyDestroyer.
+			this.m_InPropertyDestroyer = true;
+
+			// Keep the old instance in a local; the field is nulled before notification so
+			// listeners read null, not the object about to be disposed.
+			var observable = this.m_AutoCursorFastPointCommand;
+
+			this.m_AutoCursorFastPointCommand = null;
+
+			this.RaisePropertyChanged("AutoCursorFastPointCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			// Keeps this instance reachable until the destroyer finishes, so it cannot be
+			// finalized mid-teardown.
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("AutoCursorConfigurationCommand")]
+		public ICommand AutoCursorConfigurationCommand
+		{
+			get { return this.m_AutoCursorConfigurationCommand; }
+		}
+
+		void DestroyAutoCursorConfigurationCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_AutoCursorConfigurationCommand;
+
+			this.m_AutoCursorConfigurationCommand = null;
+
+			this.RaisePropertyChanged("AutoCursorConfigurationCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("StandardSelectionCommand")]
+		public ICommand StandardSelectionCommand
+		{
+			get { return this.m_StandardSelectionCommand; }
+		}
+
+		void DestroyStandardSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_StandardSelectionCommand;
+
+			this.m_StandardSelectionCommand = null;
+
+			this.RaisePropertyChanged("StandardSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("SolidSelectionCommand")]
+		public ICommand SolidSelectionCommand
+		{
+			get { return this.m_SolidSelectionCommand; }
+		}
+
+		void DestroySolidSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_SolidSelectionCommand;
+
+			this.m_SolidSelectionCommand = null;
+
+			this.RaisePropertyChanged("SolidSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("SolidEdgeSelectionCommand")]
+		public ICommand SolidEdgeSelectionCommand
+		{
+			get { return this.m_SolidEdgeSelectionCommand; }
+		}
+
+		void DestroySolidEdgeSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_SolidEdgeSelectionCommand;
+
+			this.m_SolidEdgeSelectionCommand = null;
+
+			this.RaisePropertyChanged("SolidEdgeSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("SolidFaceSelectionCommand")]
+		public ICommand SolidFaceSelectionCommand
+		{
+			get { return this.m_SolidFaceSelectionCommand; }
+		}
+
+		void DestroySolidFaceSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_SolidFaceSelectionCommand;
+
+			this.m_SolidFaceSelectionCommand = null;
+
+			this.RaisePropertyChanged("SolidFaceSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("SolidBodySelectionCommand")]
+		public ICommand SolidBodySelectionCommand
+		{
+			get { return this.m_SolidBodySelectionCommand; }
+		}
+
+		void DestroySolidBodySelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_SolidBodySelectionCommand;
+
+			this.m_SolidBodySelectionCommand = null;
+
+			this.RaisePropertyChanged("SolidBodySelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("SolidBackSelectionCommand")]
+		public ICommand SolidBackSelectionCommand
+		{
+			get { return this.m_SolidBackSelectionCommand; }
+		}
+
+		void DestroySolidBackSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_SolidBackSelectionCommand;
+
+			this.m_SolidBackSelectionCommand = null;
+
+			this.RaisePropertyChanged("SolidBackSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("InvertSelectionCommand")]
+		public ICommand InvertSelectionCommand
+		{
+			get { return this.m_InvertSelectionCommand; }
+		}
+
+		void DestroyInvertSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_InvertSelectionCommand;
+
+			this.m_InvertSelectionCommand = null;
+
+			this.RaisePropertyChanged("InvertSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("SelectLastCommand")]
+		public ICommand SelectLastCommand
+		{
+			get { return this.m_SelectLastCommand; }
+		}
+
+		void DestroySelectLastCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_SelectLastCommand;
+
+			this.m_SelectLastCommand = null;
+
+			this.RaisePropertyChanged("SelectLastCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("EndSelectionCommand")]
+		public ICommand EndSelectionCommand
+		{
+			get { return this.m_EndSelectionCommand; }
+		}
+
+		void DestroyEndSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_EndSelectionCommand;
+
+			this.m_EndSelectionCommand = null;
+
+			this.RaisePropertyChanged("EndSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("ClearSelectionCommand")]
+		public ICommand ClearSelectionCommand
+		{
+			get { return this.m_ClearSelectionCommand; }
+		}
+
+		void DestroyClearSelectionCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_ClearSelectionCommand;
+
+			this.m_ClearSelectionCommand = null;
+
+			this.RaisePropertyChanged("ClearSelectionCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("DisplayTemporaryCenterPointCommand")]
+		public ICommand DisplayTemporaryCenterPointCommand
+		{
+			get { return this.m_DisplayTemporaryCenterPointCommand; }
+		}
+
+		void DestroyDisplayTemporaryCenterPointCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_DisplayTemporaryCenterPointCommand;
+
+			this.m_DisplayTemporaryCenterPointCommand = null;
+
+			this.RaisePropertyChanged("DisplayTemporaryCenterPointCommand");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Same clear, notify, dispose sequence as the command destroyers, applied to the quick
+		/// mask panel.
+		/// </summary>
+		void DestroyQuickMaskPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_QuickMaskPanel;
+
+			this.m_QuickMaskPanel = null;
+
+			this.RaisePropertyChanged("QuickMaskPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		void DestroyGviewPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_GviewPanel;
+
+			this.m_GviewPanel = null;
+
+			this.RaisePropertyChanged("GviewPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		void DestroyPlanesManagerPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_PlanesManagerPanel;
+
+			this.m_PlanesManagerPanel = null;
+
+			this.RaisePropertyChanged("PlanesManagerPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		public AutoCursorPositionCollection AutoCursorPositions
+		{
+			get { return this.m_AutoCursorPositions; }
+		}
+
+		/// <summary>
+		/// Disposing the collection also disposes its items and detaches from the native
+		/// collection, so bindings are notified first.
+		/// </summary>
+		void DestroyAutoCursorPositionsProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_AutoCursorPositions;
+
+			this.m_AutoCursorPositions = null;
+
+			this.RaisePropertyChanged("AutoCursorPositions");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		public IEnumerable<SelectionMethod> SelectionMethods
+		{
+			get { return this.m_SelectionMethods; }
+
+			// Reference comparison only: assigning a new sequence with equal contents still raises
+			// a change notification.
+			private set
+			{
+				var vCurrent = this.m_SelectionMethods;
+
+				if (vCurrent != value)
+				{
+					this.m_SelectionMethods = value;
+
+					this.RaisePropertyChanged("SelectionMethods");
+				}
+			}
+		}
+
+		public IEnumerable<SelectionContainment> SelectionContainments
+		{
+			get { return this.m_SelectionContainments; }
+
+			// Reference comparison only, as in SelectionMethods.
+			private set
+			{
+				var vCurrent = this.m_SelectionContainments;
+
+				if (vCurrent != value)
+				{
+					this.m_SelectionContainments = value;
+
+					this.RaisePropertyChanged("SelectionContainments");
+				}
+			}
+		}
+
+		/// <summary>
+		/// Get the auto cursor lock support.
+		/// </summary>
+		/// <remarks>
+		/// <para>
+		/// Use <see cref="T:System.Boolean"/> to verify
+		/// if Auto Cursor is currently running and if there is a pre-set axis lock.
+		/// </para>
+		/// </remarks>
+		public bool IsAutoCursorLockSupported
+		{
+			get
+			{
+				// True only while auto cursor is active and the override reports a lock; reading
+				// HasLock assumes AutoCursorPositionOverride is not null.
+				var vIsAutoCursorLockSupported = (this.IsAutoCursorActive && this.AutoCursorPositionOverride.HasLock);
+
+				// Keeps this wrapper alive until the native-backed reads above complete.
+				GC.KeepAlive(this);
+
+				return vIsAutoCursorLockSupported;
+			}
+		}
+
+		#endregion // Public Properties
+
+		#region Protected Methods
+
+		/// <summary>
+		/// Allows cleanup to run even when native code raised a corrupted-state exception.
+		/// </summary>
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		{
+			try
+			{
+				if (disposing)
+				{
+					// Managed cleanup runs only on explicit disposal; the finalizer path skips it
+					// and goes straight to the base class.
+					this.CleanUp();
+				}
+			}
+			finally
+			{
+				// The base always disposes, even if CleanUp throws, so native handles are
+				// released.
+				base.Dispose(disposing);
+			}
+		}
+
+		#endregion // Protected Methods
+	}
+}

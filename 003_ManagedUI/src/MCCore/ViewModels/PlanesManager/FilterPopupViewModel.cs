@@ -1,0 +1,230 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Input;
+using ManagedUI.Interop;
+
+namespace MCCore.ViewModels.PlanesManager
+{
+    /// <summary>
+    /// View model for the planes manager filter popup; owns its root group and popup commands and
+    /// hands native teardown to NativeFilterModelViewModel.
+    /// </summary>
+    public class FilterPopupViewModel : NativeFilterModelViewModel
+    {
+        #region Destroyer implementation
+
+        /// <summary>
+        /// Clears and announces RootGroup before disposing it, so no binding is left holding a
+        /// disposed group.
+        /// </summary>
+        private void DestroyRootGroupProperty()
+        {
+            // Flags the notification below as part of teardown rather than an ordinary change.
+            m_InPropertyDestroyer = true;
+
+            MCCoreBase.ViewModels.Planes.GroupReferenceViewModel rootGroup = m_RootGroup;
+
+            m_RootGroup = null;
+
+            RaisePropertyChanged("RootGroup");
+
+            // A null root group is skipped; a non-null one is cast and always disposed.
+            if (rootGroup != null)
+            {
+                ((IDisposable)rootGroup).Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        #endregion
+
+        private Boolean m_IsDisposed;
+        private MCCoreBase.ViewModels.Planes.GroupReferenceViewModel m_RootGroup;
+        private ICommand m_OpeningCommand;
+
+        [DisplayName("OpeningCommand")]
+        public ICommand OpeningCommand { get { return this.m_OpeningCommand; } }
+
+        /// <summary>
+        /// Same order as every destroyer: take a local copy, clear the field, notify, then dispose
+        /// the copy if it is disposable.
+        /// </summary>
+        private void DestroyOpeningCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand openingCommand = m_OpeningCommand;
+
+            m_OpeningCommand = null;
+
+            RaisePropertyChanged("OpeningCommand");
+
+            if (openingCommand as IDisposable != null)
+            {
+                var obj = openingCommand as IDisposable;
+                obj.Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        private ICommand m_ClosedCommand;
+
+        [DisplayName("ClosedCommand")]
+        public ICommand ClosedCommand { get { return this.m_ClosedCommand; } }
+
+        private void DestroyClosedCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand closedCommand = m_ClosedCommand;
+
+            m_ClosedCommand = null;
+
+            RaisePropertyChanged("ClosedCommand");
+
+            if (closedCommand as IDisposable != null)
+            {
+                var obj = closedCommand as IDisposable;
+                obj.Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        private ICommand m_ToggleExpansionCommand;
+
+        [DisplayName("ToggleExpansionCommand")]
+        public ICommand ToggleExpansionCommand { get { return this.m_ToggleExpansionCommand; } }
+
+        private void DestroyToggleExpansionCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand toggleExpansionCommand = m_ToggleExpansionCommand;
+
+            m_ToggleExpansionCommand = null;
+
+            RaisePropertyChanged("ToggleExpansionCommand");
+
+            if (toggleExpansionCommand as IDisposable != null)
+            {
+                var obj = toggleExpansionCommand as IDisposable;
+                obj.Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        private ICommand m_ClearAllCommand;
+
+        [DisplayName("ClearAllCommand")]
+        public ICommand ClearAllCommand { get { return this.m_ClearAllCommand; } }
+
+        private void DestroyClearAllCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand clearAllCommand = m_ClearAllCommand;
+
+            m_ClearAllCommand = null;
+
+            RaisePropertyChanged("ClearAllCommand");
+
+            if (clearAllCommand as IDisposable != null)
+            {
+                var obj = clearAllCommand as IDisposable;
+                obj.Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        private ICommand m_OKCommand;
+
+        [DisplayName("OKCommand")]
+        public ICommand OKCommand { get { return this.m_OKCommand; } }
+
+        private void DestroyOKCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand okCommand = m_OKCommand;
+
+            m_OKCommand = null;
+
+            RaisePropertyChanged("OKCommand");
+
+            if (okCommand as IDisposable != null)
+            {
+                var obj = okCommand as IDisposable;
+                obj.Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        private ICommand m_CancelCommand;
+
+        [DisplayName("CancelCommand")]
+        public ICommand CancelCommand { get { return this.m_CancelCommand; } }
+
+        private void DestroyCancelCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand cancelCommand = m_CancelCommand;
+
+            m_CancelCommand = null;
+
+            RaisePropertyChanged("CancelCommand");
+
+            if (cancelCommand as IDisposable != null)
+            {
+                var obj = cancelCommand as IDisposable;
+                obj.Dispose();
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// The attribute lets corrupted-state exceptions reach this method's handlers; base.Dispose
+        /// runs in finally either way.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    // The flag guards only this class's own step; base.Dispose is reached on every
+                    // call.
+                    if (! m_IsDisposed)
+                    {
+                        m_IsDisposed = true;
+
+                    }
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,254 @@
+using System;
+using System.Windows.Input;
+using ManagedUI.Interop;
+using Cnc.PlanesManager.Observable;
+
+namespace MCCore.ViewModels.PlanesManager
+{
+	public partial class SortPopupViewModel : NativeSortModelViewModel
+	{
+		private bool m_IsDisposed;
+		private EditableBoolViewModel m_SortByName;
+		private EditableBoolViewModel m_SortByWorkOffset;
+		private EditableBoolViewModel m_SortByGnomonState;
+		private EditableBoolViewModel m_SortBySectionViewState;
+		private EditableBoolViewModel m_SortByCoordinateType;
+		private EditableBoolViewModel m_SortByLockedState;
+		private EditableBoolViewModel m_SortByLinkedType;
+		private ICommand m_ActiveSortDirectionCommand;
+		private EditableSortDirectionViewModel m_ActiveSortDirection;
+		private ICommand m_SortResetCommand;
+
+		/// <summary>
+		/// Underlying values 0 and 1 are what Enum.Parse in OnAssignValueCommand resolves names to;
+		/// renaming a member breaks any caller passing the old name.
+		/// </summary>
+		public enum SortDirection
+		{
+			Ascending = 0,
+			Descending = 1,
+		}
+
+		[System.ComponentModel.DisplayName("ActiveSortDirectionCommand")]
+		public ICommand ActiveSortDirectionCommand
+		{
+			get
+			{
+				return m_ActiveSortDirectionCommand;
+			}
+		}
+
+		[System.ComponentModel.DisplayName("SortResetCommand")]
+		public ICommand SortResetCommand
+		{
+			get
+			{
+				return m_SortResetCommand;
+			}
+		}
+
+		/// <summary>
+		/// Only flips the guard flag; the child view models are released by the DestroyXxxProperty
+		/// methods, not here.
+		/// </summary>
+		private void Destroy()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		/// <summary>
+		/// Order matters: the field is cleared and the change raised before disposal, so bindings
+		/// drop the old view model before it is torn down. A null field is tolerated.
+		/// </summary>
+		private void DestroySortByNameProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortByName;
+			m_SortByName = null;
+			RaisePropertyChanged("SortByName");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		private void DestroySortByWorkOffsetProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortByWorkOffset;
+			m_SortByWorkOffset = null;
+			RaisePropertyChanged("SortByWorkOffset");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		private void DestroySortByGnomonStateProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortByGnomonState;
+			m_SortByGnomonState = null;
+			RaisePropertyChanged("SortByGnomonState");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		private void DestroySortBySectionViewStateProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortBySectionViewState;
+			m_SortBySectionViewState = null;
+			RaisePropertyChanged("SortBySectionViewState");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		private void DestroySortByCoordinateTypeProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortByCoordinateType;
+			m_SortByCoordinateType = null;
+			RaisePropertyChanged("SortByCoordinateType");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		private void DestroySortByLockedStateProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortByLockedState;
+			m_SortByLockedState = null;
+			RaisePropertyChanged("SortByLockedState");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		private void DestroySortByLinkedTypeProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel viewModel = m_SortByLinkedType;
+			m_SortByLinkedType = null;
+			RaisePropertyChanged("SortByLinkedType");
+			if (viewModel != null)
+			{
+				((IDisposable)viewModel).Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Commands need not be disposable, so disposal is attempted only when the command
+		/// implements IDisposable.
+		/// </summary>
+		private void DestroyActiveSortDirectionCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand command = m_ActiveSortDirectionCommand;
+			m_ActiveSortDirectionCommand = null;
+			RaisePropertyChanged("ActiveSortDirectionCommand");
+			IDisposable disposable = command as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Same order as the other destroyers: clear, notify, then dispose the detached direction
+		/// view model.
+		/// </summary>
+		private void DestroyActiveSortDirectionProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableSortDirectionViewModel viewModel = m_ActiveSortDirection;
+			m_ActiveSortDirection = null;
+			RaisePropertyChanged("ActiveSortDirection");
+			if (viewModel != null)
+			{
+				viewModel.Dispose();
+			}
+		}
+
+		private void DestroySortResetCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand command = m_SortResetCommand;
+			m_SortResetCommand = null;
+			RaisePropertyChanged("SortResetCommand");
+			IDisposable disposable = command as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Destroy runs first and base disposal always follows through finally, even if Destroy
+		/// throws. The finalizer path skips Destroy and passes false on.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					Destroy();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		public partial class EditableSortDirectionViewModel : EditableEnumValueViewModel2
+		{
+			private bool m_IsDisposed;
+
+			private void Destroy()
+			{
+				if (!m_IsDisposed)
+				{
+					m_IsDisposed = true;
+				}
+			}
+
+			/// <summary>
+			/// Same pattern as the outer class: local guard first, then the base chain in finally.
+			/// </summary>
+			protected override void Dispose(bool disposing)
+			{
+				if (disposing)
+				{
+					try
+					{
+						Destroy();
+					}
+					finally
+					{
+						base.Dispose(true);
+					}
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+		};
+	};
+};

@@ -1,0 +1,143 @@
+using ManagedUI.Interop;
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Input;
+
+namespace MCCore.ViewModels
+{
+  public partial class ToolpathDefaultsManagerViewModel : NativeManagerViewModelBase {
+    private bool m_IsDisposed;
+    private EditableStringViewModel m_DefaultsLibrary;
+    private MachineGroupCollection m_MachineGroups;
+    private ICommand m_EnumUsingDefaultsOriginCommand;
+    private ICommand m_SelectCustomDefaultsLibraryCommand;
+    private ToolpathDefaultsMachineGroupViewModel m_SelectedMachineGroup;
+
+    private void DestroyDefaultsLibraryProperty() {
+      // Destroyers null the field and raise the change before disposing, so the interface stops
+      // reading a disposed object.
+      this.m_InPropertyDestroyer = true;
+      EditableStringViewModel defaultsLibrary = this.m_DefaultsLibrary;
+      this.m_DefaultsLibrary = (EditableStringViewModel) null;
+      this.RaisePropertyChanged("DefaultsLibrary");
+      defaultsLibrary?.Dispose();
+      GC.KeepAlive((object)this);
+    }
+
+    public MachineGroupCollection MachineGroups => this.m_MachineGroups;
+
+    private void DestroyMachineGroupsProperty() {
+      this.m_InPropertyDestroyer = true;
+      MachineGroupCollection machineGroups = this.m_MachineGroups;
+      this.m_MachineGroups = (MachineGroupCollection) null;
+      this.RaisePropertyChanged("MachineGroups");
+      machineGroups?.Dispose();
+      GC.KeepAlive((object)this);
+    }
+
+    public ToolpathDefaultsMachineGroupViewModel SelectedMachineGroup {
+      get => this.m_SelectedMachineGroup;
+      set {
+        this.m_SelectedMachineGroup = value;
+        // The change is raised on every set, even when the same group is assigned again.
+        this.RaisePropertyChanged("SelectedMachineGroup");
+      }
+    }
+
+    [DisplayName("EnumUsingDefaultsOriginCommand")]
+    public ICommand EnumUsingDefaultsOriginCommand => this.m_EnumUsingDefaultsOriginCommand;
+
+    private void DestroyEnumUsingDefaultsOriginCommandProperty() {
+      this.m_InPropertyDestroyer = true;
+      ICommand defaultsOriginCommand = this.m_EnumUsingDefaultsOriginCommand;
+      this.m_EnumUsingDefaultsOriginCommand = (ICommand) null;
+      this.RaisePropertyChanged("EnumUsingDefaultsOriginCommand");
+      (defaultsOriginCommand as IDisposable)?.Dispose();
+      GC.KeepAlive((object)this);
+    }
+
+    [DisplayName("SelectCustomDefaultsLibraryCommand")]
+    public ICommand SelectCustomDefaultsLibraryCommand => this.m_SelectCustomDefaultsLibraryCommand;
+
+    private void DestroySelectCustomDefaultsLibraryCommandProperty() {
+      this.m_InPropertyDestroyer = true;
+      ICommand defaultsLibraryCommand = this.m_SelectCustomDefaultsLibraryCommand;
+      this.m_SelectCustomDefaultsLibraryCommand = (ICommand) null;
+      this.RaisePropertyChanged("SelectCustomDefaultsLibraryCommand");
+      (defaultsLibraryCommand as IDisposable)?.Dispose();
+      GC.KeepAlive((object)this);
+    }
+
+    private void OnEnumUsingDefaultsOriginCommand(string value) {
+      // The command text is parsed as a DefaultsOrigin name, for example "Custom" gives 1; any
+      // other text throws.
+      this.UsingDefaultsOrigin = (DefaultsOrigin) Enum
+        .Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), 
+        value);
+      GC.KeepAlive((object)this);
+    }
+
+    public override void RaisePropertyChanged(string propertyName) {
+      base.RaisePropertyChanged(propertyName);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose(
+      [MarshalAs(UnmanagedType.I1)] bool disposing) {
+      if (disposing) {
+        try {
+          // This guard only sets the flag; the base dispose runs every time.
+          if (!this.m_IsDisposed) {
+            this.m_IsDisposed = true;
+          }
+        }
+        finally {
+          base.Dispose(true);
+        }
+      }
+      else {
+        try {
+        }
+        finally {
+          base.Dispose(false);
+        }
+      }
+    }
+
+    public partial class EditableDefaultsOriginViewModel : EditableEnumValueViewModel {
+      private bool m_IsDisposed;
+
+      [HandleProcessCorruptedStateExceptions]
+      protected override void Dispose(
+        [MarshalAs(UnmanagedType.I1)] bool disposing) {
+        if (disposing) {
+          try {
+            if (!this.m_IsDisposed) {
+              this.m_IsDisposed = true;
+            }
+          }
+          finally {
+            base.Dispose(true);
+          }
+        }
+        else {
+          try {
+          }
+          finally {
+            base.Dispose(false);
+          }
+        }
+      }
+    }
+
+    /// <summary>
+    /// The numeric values 0 and 1 are also accepted as command text by Enum.Parse.
+    /// </summary>
+    public enum DefaultsOrigin {
+      Default = 0,
+      Custom = 1,
+    }
+  }
+}

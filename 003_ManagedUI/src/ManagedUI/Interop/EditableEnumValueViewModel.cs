@@ -1,0 +1,64 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Windows.Input;
+using MCCore.ViewModels;
+
+namespace ManagedUI.Interop {
+  /// <summary>
+  /// Editable value for an enum whose named members can be assigned from command text.
+  /// </summary>
+  public abstract class EditableEnumValueViewModel : EditableValueViewModel2 {
+    private bool m_IsDisposed;
+    private ICommand m_AssignValueCommand;
+
+    [DisplayName("AssignValueCommand")]
+    [Browsable(false)]
+    public ICommand AssignValueCommand => this.m_AssignValueCommand;
+
+    private void DestroyAssignValueCommandProperty() {
+      this.m_InPropertyDestroyer = true;
+      ICommand assignValueCommand = this.m_AssignValueCommand;
+      this.m_AssignValueCommand = (ICommand) null;
+      // The cleared property is announced before the old command is disposed, so bindings release
+      // it first.
+      this.RaisePropertyChanged("AssignValueCommand");
+      (assignValueCommand as IDisposable)?.Dispose();
+      GC.KeepAlive((object)this);
+    }
+
+    public override ToolpathDefaultsManagerViewModel.DefaultsOrigin Value { get; set; }
+
+    private void OnAssignValueCommand(string value) {
+      // Parsing is by member name or number and is case sensitive; an unknown name makes
+      // Enum.Parse throw, leaving Value unchanged.
+      this.Value = (ToolpathDefaultsManagerViewModel.DefaultsOrigin) Enum.Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), value);
+      GC.KeepAlive((object)this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose(
+      [MarshalAs(UnmanagedType.I1)] bool disposing) {
+      if (disposing) {
+        try {
+          // The flag makes repeat disposes skip the body; the base dispose still runs every time.
+          if (!this.m_IsDisposed) {
+            this.m_IsDisposed = true;
+          }
+        }
+        finally {
+          base.Dispose(true);
+        }
+      }
+      else {
+        try {
+        }
+        finally {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}

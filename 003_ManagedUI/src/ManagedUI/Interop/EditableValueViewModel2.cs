@@ -1,0 +1,153 @@
+using MCCore.ViewModels;
+using NativeLayouts;
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Input;
+
+namespace ManagedUI.Interop {
+  [DebuggerDisplay("{DebuggerDisplay,nq}")]
+  public abstract class EditableValueViewModel2 : NativeViewModelBase, IDisposable {
+    private bool m_IsDisposed;
+    private ICommand m_EnterKeyCommand;
+    private ICommand m_DeleteCommand;
+    private ToolpathDefaultsManagerViewModel.DefaultsOrigin m_Value;
+    private ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> m_StandardValues;
+    private ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> m_RecentValues;
+    private readonly global::ValueObserverHandle m_spStandardValuesObserver;
+    private readonly global::ValueObserverHandle m_spRecentValuesObserver;
+
+    protected abstract unsafe void AddCollectionValue(
+      ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
+      Record057* spValue);
+
+    protected abstract unsafe void RemoveCollectionValue(
+      ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
+      Record057* spValue);
+
+    private unsafe void DisposeManaged() {
+      // Each observer is detached through its proxy before its handle is reset, because the proxy
+      // pointer is read from the handle.
+      Module1.pbk(this.m_spStandardValuesObserver.op_MemberSelection());
+      this.m_spStandardValuesObserver.reset();
+      Module1.pbk(this.m_spRecentValuesObserver.op_MemberSelection());
+      this.m_spRecentValuesObserver.reset();
+      // The native detach above runs on every call; only the flag is guarded.
+      if (this.m_IsDisposed)
+        return;
+      this.m_IsDisposed = true;
+    }
+
+    [Category("EditableValue")]
+    [DisplayName("EnterKeyCommand")]
+    public ICommand EnterKeyCommand => this.m_EnterKeyCommand;
+
+    private void DestroyEnterKeyCommandProperty() {
+      // Marks that a property destroyer is running, so code that checks the flag can tell a
+      // teardown from an ordinary change.
+      this.m_InPropertyDestroyer = true;
+      ICommand enterKeyCommand = this.m_EnterKeyCommand;
+      this.m_EnterKeyCommand = (ICommand) null;
+      // Listeners hear the property is null before the old command is disposed, so bindings let go
+      // before the object dies.
+      this.RaisePropertyChanged("EnterKeyCommand");
+      (enterKeyCommand as IDisposable)?.Dispose();
+      GC.KeepAlive((object)this);
+    }
+
+    [DisplayName("DeleteCommand")]
+    [Category("EditableValue")]
+    public ICommand DeleteCommand => this.m_DeleteCommand;
+
+    [Category("EditableValue")]
+    public virtual ToolpathDefaultsManagerViewModel.DefaultsOrigin Value {
+      get => this.m_Value;
+      set => this.m_Value = value;
+    }
+
+    [Category("EditableValue")]
+    public bool IsEnabled { get; set; }
+
+    [Category("EditableValue")]
+    public bool IsReadOnly { get; set; }
+
+    [Category("EditableValue")]
+    public bool IsHardLocked { get; set; }
+
+    [Category("EditableValue")]
+    public bool IsSoftLocked { get; set; }
+
+    [Category("EditableValue")]
+    public bool HasSyntaxError { get; set; }
+
+    [Category("EditableValue")]
+    public bool HasValue { get; set; }
+
+    [Category("EditableValue")]
+    public ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> StandardValues {
+      get => this.m_StandardValues;
+      set => this.m_StandardValues = value;
+    }
+
+    [Category("EditableValue")]
+    public bool UseRecentValues { get; set; }
+
+    [Category("EditableValue")]
+    public bool CanRemoveRecentValues { get; set; }
+
+    [Category("EditableValue")]
+    public ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> RecentValues {
+      get => this.m_RecentValues;
+      set => this.m_RecentValues = value;
+    }
+
+    protected virtual string DebuggerDisplay {
+      get {
+        // Value is an enum, so ToString gives its name; for Custom this shows "{Custom}".
+        string str1 = this.Value.ToString();
+        string str2 = "}";
+        string displayPrefix 
+        = "{" + str1 + str2;
+        GC.KeepAlive((object)this);
+        return displayPrefix 
+;
+      }
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose(
+      [MarshalAs(UnmanagedType.I1)] bool disposing) {
+      if (disposing) {
+        try {
+          // Order is own observers detached, then base teardown, then the observer handles
+          // disposed, so the handles outlive the detach calls.
+          this.DisposeManaged();
+        }
+        finally {
+          try {
+            base.Dispose(true);
+          }
+          finally {
+            try {
+              ((IDisposable) this.m_spRecentValuesObserver).Dispose();
+            }
+            finally {
+              ((IDisposable) this.m_spStandardValuesObserver).Dispose();
+            }
+          }
+        }
+      }
+      else {
+        try {
+        }
+        finally {
+          // The finalizer path only forwards to the base, touching no managed fields.
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}

@@ -1,0 +1,154 @@
+#pragma warning disable CS1591
+#pragma warning disable CS1572
+#pragma warning disable CS1584
+#pragma warning disable CS1658
+#pragma warning disable CS1573
+#pragma warning disable CS0612
+#pragma warning disable CS1574
+
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Security;
+using Newtonsoft.Json;
+using NativeLayouts;
+
+namespace ManagedUI.Interop
+{
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public partial class NativeOperationReferenceBase : IViewModelBase, IDisposable
+    {
+        public static string IsInvalidPropertyName;
+
+        public static string ErrorSeverity;
+
+        public static string WarningSeverity;
+
+        public static string InformationSeverity;
+
+        private PropertyChangedEventHandler __PropertyChanged;
+
+        public virtual event PropertyChangedEventHandler PropertyChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                __PropertyChanged += value;
+                GC.KeepAlive( this );
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                __PropertyChanged -= value;
+                GC.KeepAlive( this );
+            }
+        }
+
+        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) => __PropertyChanged?.Invoke( value0, value1 );
+
+        public virtual void RaisePropertyChanged(string propertyName) => raise_PropertyChanged( this, new PropertyChangedEventArgs( propertyName ) );
+
+        private EventHandler<DataErrorsChangedEventArgs> __ErrorsChanged;
+
+        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                __ErrorsChanged += value;
+                GC.KeepAlive( this );
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                __ErrorsChanged -= value;
+                GC.KeepAlive( this );
+            }
+        }
+
+        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1) => __ErrorsChanged?.Invoke( value0, value1 );
+
+        [global::System.ComponentModel.Browsable(false)]
+        public unsafe IToolpathDefaultsOperationReference* RawNativeModel
+        {
+            get
+            {
+                // The pointer is valid only while m_spNativeModel is undisposed. GC.KeepAlive
+                // stops this wrapper from being collected before the read finishes.
+                IToolpathDefaultsOperationReference* result = m_spNativeModel.GetNativePointer(); GC.KeepAlive( this );
+                return result;
+            }
+        }
+
+        protected readonly OperationReferenceHandle m_spNativeModel;
+
+        protected unsafe IObservableModelProxy* m_pModelProxy;
+        protected bool m_InPropertyDestroyer = false;
+
+        private readonly OperationReferenceObserver m_spModelObserver;
+
+        private bool m_IsDisposed;
+
+        /// <summary>
+        /// Order matters: native state first, then the observer that watches the model, then the
+        /// model handle itself. Nested finally blocks keep a failure early in the chain from
+        /// skipping later releases.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    DisposeNative();
+                }
+                finally
+                {
+                    try
+                    {
+                        m_spModelObserver.Dispose();
+                    }
+                    finally
+                    {
+                        try
+                        {
+                            m_spNativeModel.Dispose();
+                        }
+                        finally
+                        {
+                        }
+                    }
+                }
+            }
+
+            return;
+        }
+
+        public void Dispose()
+        {
+            Dispose( true );
+            GC.SuppressFinalize( this );
+            GC.KeepAlive( this );
+        }
+
+        public void RaiseErrorsChanged(string propertyName) => raise_ErrorsChanged(this, new DataErrorsChangedEventArgs( propertyName ));
+
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            // Duplicate registrations of the same delegate are ignored; a null chain simply takes
+            // the first one.
+            if (m_PropertyDestroyer == null || Array.LastIndexOf( m_PropertyDestroyer.GetInvocationList(), destroyer ) == -1)
+            {
+                m_PropertyDestroyer = ( Action )Delegate.Combine( m_PropertyDestroyer, destroyer );
+            }
+
+            GC.KeepAlive( this );
+        }
+
+        private Action m_PropertyDestroyer;
+    }
+}

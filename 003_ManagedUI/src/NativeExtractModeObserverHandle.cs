@@ -1,0 +1,39 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.InteropServices;
+using Microsoft.Extensions.Logging;
+using ManagedUI.Interop;
+
+public sealed partial class NativeExtractModeObserverHandle : IDisposable
+{
+    private unsafe NativeLayouts.Record126* pPtr;
+
+    public unsafe void reset()
+    {
+        // KeepAlive prevents the wrapper from being finalized while the native reset runs.
+        NativeMethods.ResetExtractModeObserver(this.pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        // true destroys the handle. false is the finalizer path.
+        if (A_0)
+        {
+            this.DestroyHandle();
+        }
+        else
+        {
+            this.FinalizeHandle();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        // The handle is already destroyed, so finalization is suppressed.
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace NativeLayouts
+{
+	/// <summary>
+	/// Size must match the native layout of 64 bytes; only the first field is declared, the rest is
+	/// opaque.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 64)]
+	[NativeCppClass]
+	[UnsafeValueType]
+	public struct NativeBlock2
+	{
+		private long m_FirstField;
+
+		/// <summary>
+		/// Destroys the native object in place; the block must not be used afterwards.
+		/// </summary>
+		[SpecialName]
+		public static unsafe void DestroyNative(NativeBlock2* block)
+		{
+			global::Module1.nmm((global::NativeStruct*)block);
+		}
+	}
+}

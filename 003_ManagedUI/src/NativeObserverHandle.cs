@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayouts;
+
+public sealed partial class NativeObserverHandle : IDisposable
+{
+  private unsafe Record123* pPtr;
+
+  public unsafe void reset()
+  {
+    // Releases the held native observer; the handle stays usable for Dispose.
+    Module1.pdr(this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
+  {
+    // Only the native side is released when called from a finalizer.
+    if (disposing)
+      this.DisposeManaged();
+    else
+    {
+      this.ReleaseNative();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

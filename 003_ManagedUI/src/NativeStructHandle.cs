@@ -1,0 +1,74 @@
+using System;
+using System.Runtime.InteropServices;
+using NativeLayouts;
+
+public sealed partial class NativeStructHandle :
+	IDisposable
+{
+	private unsafe Record128* pPtr;
+
+	/// <summary>
+	/// Allocates a 16-byte native holder for target; if npc throws, the block is freed and the
+	/// exception rethrown so nothing leaks.
+	/// </summary>
+	public unsafe NativeStructHandle(NativeBlock2* target)
+	{
+		Record128* vN_0 = (Record128*)global::Module1.@new(16UL);
+		try
+		{
+			if (vN_0 != null)
+			{
+				this.pPtr = global::Module1.npc(vN_0, target);
+			}
+			else
+			{
+				// Allocation returned null, so the handle holds no pointer; GetTarget would then
+				// dereference null.
+				this.pPtr = null;
+			}
+		}
+		catch
+		{
+			global::Module1.delete((void*)vN_0, 16UL);
+			throw;
+		}
+	}
+
+	public unsafe NativeBlock2* GetTarget()
+	{
+		// Reads the first pointer stored in the holder; valid only before disposal.
+		NativeBlock2* ptr = *(NativeBlock2**)pPtr;
+		GC.KeepAlive(this);
+		return ptr;
+	}
+
+	public unsafe void reset()
+	{
+		global::Module1.ncn(this.pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+	{
+		var flag = disposing;
+		if (flag)
+		{
+			this.thz();
+		}
+		else
+		{
+			this.thy();
+		}
+	}
+
+	/// <summary>
+	/// Finalization is suppressed because explicit disposal already released the native holder.
+	/// </summary>
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,43 @@
+#pragma warning disable 1591
+
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed unsafe partial class NativeUserObserver : IDisposable
+{
+    private NativeLayouts.Record110* pPtr;
+
+    /// <summary>
+    /// Passes the record to the native reset; KeepAlive holds the wrapper until that call returns.
+    /// </summary>
+    public void reset()
+    {
+        NativeModule.ResetUserObserver(this.pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // Explicit dispose goes through ReleaseManaged, while the finalizer calls only
+        // ReleaseNative.
+        if (disposing)
+        {
+            this.ReleaseManaged();
+        }
+        else
+        {
+            this.ReleaseNative();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,107 @@
+#pragma warning disable CS1591
+#pragma warning disable CS1572
+#pragma warning disable CS1584
+#pragma warning disable CS1658
+#pragma warning disable CS1573
+#pragma warning disable CS0612
+#pragma warning disable CS1574
+#pragma warning disable 8600
+#pragma warning disable 8601
+#pragma warning disable 8602
+#pragma warning disable 8603
+#pragma warning disable 8604
+#pragma warning disable 8618
+#pragma warning disable 8619
+#pragma warning disable 8620
+#pragma warning disable 8631
+#pragma warning disable 8765
+#pragma warning disable 8764
+
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Security;
+using Newtonsoft.Json;
+using NativeLayouts;
+
+public sealed partial class OperationReferenceHandle : System.IDisposable
+{
+/////////////////////////////////////////////
+    private unsafe NativeLayouts.Record063* pPtr;
+/////////////////////////////////////////////
+    public unsafe IToolpathDefaultsOperationReference* GetNativePointer()
+    {
+        // pPtr points at a block whose first field is the interface pointer; this reads that
+        // field. pPtr must be non-null.
+        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )((ulong)pPtr) ); GC.KeepAlive( this );
+        return result;
+    }
+    [global::System.Runtime.CompilerServices.SpecialName]
+    public unsafe IToolpathDefaultsOperationReference* op_MemberSelection()
+    {
+        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )((ulong)pPtr) ); GC.KeepAlive( this );
+        return result;
+    }
+    public unsafe void reset()
+    {
+        // Releases the held native reference through the block; the handle object itself stays
+        // alive.
+        Module1.pec(pPtr);
+        GC.KeepAlive( this );
+    }
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    {
+        if (A_0)
+        {
+            DisposeNative();
+        }
+        else
+        {
+            FinalizeNative();
+        }
+
+        return;
+    }
+    public void Dispose()
+    {
+        this.Dispose( true );
+        // Suppresses finalization so FinalizeNative never runs after DisposeNative.
+        System.GC.SuppressFinalize( this );
+        System.GC.KeepAlive( this );
+    }
+}
+
+public sealed partial class OperationReferenceObserver : System.IDisposable
+{
+/////////////////////////////////////////////
+    private unsafe NativeLayouts.Record120* pPtr;
+/////////////////////////////////////////////
+    public unsafe void reset()
+    {
+        Module1.pck(pPtr);
+        GC.KeepAlive( this );
+    }
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    {
+        if (A_0)
+        {
+            DisposeNative();
+        }
+        else
+        {
+            FinalizeNative();
+        }
+
+        return;
+    }
+    public void Dispose()
+    {
+        this.Dispose( true );
+        System.GC.SuppressFinalize( this );
+        System.GC.KeepAlive( this );
+    }
+}

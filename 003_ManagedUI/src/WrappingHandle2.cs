@@ -1,0 +1,69 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayouts;
+
+public sealed partial class WrappingHandle2 : IDisposable
+{
+  private unsafe Record135* pPtr;
+
+  public unsafe NativeWrappedTarget* GetNativePointer()
+  {
+    NativeWrappedTarget* target = *(NativeWrappedTarget**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return target;
+  }
+
+  public unsafe void reset()
+  {
+    Module1.pdm(this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
+  {
+    if (disposing)
+      this.DisposeManaged();
+    else
+    {
+      this.ReleaseNative();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+
+  public unsafe WrappingHandle2(NativeWrappedTarget* t)
+  {
+    // Native storage of 16 bytes is allocated for the holder record.
+    Record135* allocated = (Record135*) Module1.@new(16UL);
+    bool constructed = false;
+    Record135* holder;
+    try
+    {
+      // A failed allocation leaves the handle null instead of throwing here.
+      if (allocated != null)
+      {
+        holder = Module1.rah(allocated, t);
+      }
+      else
+      {
+        holder = null;
+      }
+      constructed = true;
+    }
+    finally
+    {
+      // If construction threw, the raw storage is freed so it does not leak; on success the holder
+      // takes it over.
+      if (!constructed)
+        Module1.delete((void*) allocated, 16UL);
+    }
+    this.pPtr = holder;
+  }
+}
