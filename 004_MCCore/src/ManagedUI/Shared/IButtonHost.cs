@@ -1,0 +1,9 @@
+namespace ManagedUI.Shared
+{
+    /// <summary>
+    /// A view that hosts function buttons.
+    /// </summary>
+    public interface IButtonHost
+    {
+    }
+}

@@ -1,0 +1,4 @@
+// Stands in for the CAD host: placeholder until the host's model types come in.
+namespace CncHost
+{
+}
