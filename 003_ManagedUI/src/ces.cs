@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using QuameFen.Controls;
-using QuameFen.Controls.Dataview;
-using BridaNixBase.ViewModels.Levels;
 using Cnc.LevelsManager.Observable;
 
 public sealed partial class SortPopupHandle : IDisposable

@@ -1,0 +1,160 @@
+using System;
+using System.Runtime.InteropServices;
+using CncHost;
+using ManagedUI.Interop;
+
+/// <summary>
+/// The native side of the handles: operator new and delete, and the records they own. A model record
+/// holds the model's interface pointer and one reference on it; an observer record points at a native
+/// observer block ([0] the observed model, with a reference; [8] the GCHandle of the sink registered
+/// with it); a wrapping record points at a block whose first slot is the GCHandle of the wrapped
+/// callback. Every reset is a no-op on a cleared or null record.
+/// </summary>
+internal partial class Module1
+{
+    internal static unsafe void* @new(ulong size) {return NativeMemory.AllocZeroed((nuint)size);}
+    internal static unsafe void delete(void* block, ulong size) {NativeMemory.Free(block);}
+
+    internal static unsafe T* AttachModel<T>(T* self, void* model) where T : unmanaged {*(void**)self = model; if (model != null) HostObject.AddRef(model); return self;}
+    internal static unsafe T* NewModel<T>(void* model) where T : unmanaged {return AttachModel((T*)@new((ulong)sizeof(T)), model);}
+    internal static unsafe void ResetModel(void* self)
+    {
+        void* model = self == null ? null : *(void**)self;
+        if (model == null) return;
+        *(void**)self = null;
+        HostObject.Release(model);
+    }
+    /// <summary>
+    /// Copy-assigns a model record: the new pointer gains a reference before the old one loses its own.
+    /// </summary>
+    internal static unsafe void CopyModel(void* self, void* other)
+    {
+        if (self == other) return;
+        void* model = *(void**)other;
+        if (model != null) HostObject.AddRef(model);
+        ResetModel(self);
+        *(void**)self = model;
+    }
+
+    internal static unsafe T* AttachObserver<T>(T* self, void* model, ModelObserverSink sink) where T : unmanaged
+    {
+        void** block = (void**)@new(16);
+        block[0] = model;
+        HostObject.AddRef(model);
+        block[1] = GCHandle.ToIntPtr(GCHandle.Alloc(sink)).ToPointer();
+        sink.Register(HostObject.From(model), true);
+        *(void***)self = block;
+        return self;
+    }
+    internal static unsafe T* NewObserver<T>(void* model, ModelObserverSink sink) where T : unmanaged {return AttachObserver((T*)@new((ulong)sizeof(T)), model, sink);}
+    /// <summary>
+    /// Takes the sink off the model, so no more notices arrive; the block stays until the record is reset.
+    /// </summary>
+    internal static unsafe void DetachObserver(void* block)
+    {
+        if (block == null || ((void**)block)[1] == null) return;
+        ((ModelObserverSink)GCHandle.FromIntPtr((IntPtr)((void**)block)[1]).Target).Register(HostObject.From(((void**)block)[0]), false);
+    }
+    internal static unsafe void ResetObserver(void* self)
+    {
+        void** block = self == null ? null : *(void***)self;
+        if (block == null) return;
+        *(void**)self = null;
+        DetachObserver(block);
+        GCHandle.FromIntPtr((IntPtr)block[1]).Free();
+        HostObject.Release(block[0]);
+        delete(block, 16);
+    }
+
+    /// <summary>
+    /// A wrapping block of T's size whose first slot keeps the callback alive until it is destroyed.
+    /// </summary>
+    internal static unsafe T* NewWrapping<T>(object callback) where T : unmanaged
+    {
+        T* block = (T*)@new((ulong)sizeof(T));
+        *(IntPtr*)block = GCHandle.ToIntPtr(GCHandle.Alloc(callback));
+        return block;
+    }
+    internal static unsafe void DestroyWrapping(void* block)
+    {
+        if (block == null || *(IntPtr*)block == IntPtr.Zero) return;
+        GCHandle.FromIntPtr(*(IntPtr*)block).Free();
+        *(IntPtr*)block = IntPtr.Zero;
+    }
+    internal static unsafe T* HoldWrapping<T>(T* self, void* block) where T : unmanaged {*(void**)self = block; return self;}
+    internal static unsafe void ResetWrapping(void* self, ulong size)
+    {
+        void* block = self == null ? null : *(void**)self;
+        if (block == null) return;
+        *(void**)self = null;
+        DestroyWrapping(block);
+        delete(block, size);
+    }
+
+    /// <summary>
+    /// Frees a handle's record once: the field is cleared, so a second Dispose finds nothing to free.
+    /// </summary>
+    internal static unsafe void FreeRecord<T>(ref T* record) where T : unmanaged
+    {
+        if (record == null) return;
+        delete(record, (ulong)sizeof(T));
+        record = null;
+    }
+
+    internal static unsafe void ResetCollectionObserverPointer(NativeLayouts.Record071* self) {ResetObserver(self);}
+    internal static unsafe void ResetEditableOriginHandle(NativeLayouts.Record061* self) {ResetModel(self);}
+    internal static unsafe void ResetFileCursor(NativeLayouts.Record122* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileInfo(NativeLayouts.Record065* self) {ResetModel(self);}
+    internal static unsafe void ResetMachineGroupHandle(NativeLayouts.Record060* self) {ResetModel(self);}
+    internal static unsafe void ResetMachineGroupObserver(NativeLayouts.Record117* self) {ResetObserver(self);}
+    internal static unsafe void ResetManagerHandle(NativeLayouts.Record062* self) {ResetModel(self);}
+    internal static unsafe void ResetManagerObserver(NativeLayouts.Record119* self) {ResetObserver(self);}
+    internal static unsafe void ResetObserverPointer(NativeLayouts.Record114* self) {ResetObserver(self);}
+    internal static unsafe void ResetOperationReferenceObserver(NativeLayouts.Record079* self) {ResetObserver(self);}
+    internal static unsafe void ResetOriginObserver(NativeLayouts.Record118* self) {ResetObserver(self);}
+    internal static unsafe void ResetPlaneRotateObserverPointer(NativeLayouts.Record097* self) {ResetObserver(self);}
+    internal static unsafe void ResetPlaneRotatePointer(NativeLayouts.Record015* self) {ResetModel(self);}
+    internal static unsafe void ResetPointer(NativeLayouts.Record088* self) {ResetObserver(self);}
+    internal static unsafe void ResetRecentFunctionsPointer(NativeLayouts.Record052* self) {ResetModel(self);}
+    internal static unsafe void ResetToolpathGroupObserver(NativeLayouts.Record080* self) {ResetObserver(self);}
+    internal static unsafe void ncp(NativeLayouts.Record072* self) {ResetObserver(self);}
+    internal static unsafe void ntw(NativeLayouts.Record102* self) {ResetObserver(self);}
+    internal static unsafe void num(NativeLayouts.Record027* self) {ResetModel(self);}
+    internal static unsafe void pck(NativeLayouts.Record120* self) {ResetObserver(self);}
+    internal static unsafe void pcm(NativeLayouts.Record121* self) {ResetObserver(self);}
+    internal static unsafe void pdh(NativeLayouts.Record087* self) {ResetObserver(self);}
+    internal static unsafe void pdo(NativeLayouts.Record078* self) {ResetObserver(self);}
+    internal static unsafe void pdr(NativeLayouts.Record123* self) {ResetObserver(self);}
+    internal static unsafe void pdw(NativeLayouts.Record066* self) {ResetModel(self);}
+    internal static unsafe void peb(NativeLayouts.Record064* self) {ResetModel(self);}
+    internal static unsafe void pec(NativeLayouts.Record063* self) {ResetModel(self);}
+
+    internal static unsafe void DestroyOperationReferenceObserver(NativeOperationReferenceTarget* block) {DetachObserver(block);}
+    internal static unsafe void DestroyToolpathGroupObserver(NativeToolpathGroupTarget* block) {DetachObserver(block);}
+    internal static unsafe void ReleaseObservedCollection(ObservedCollectionNative* block) {DetachObserver(block);}
+    internal static unsafe void ReleaseObserver(ValueCollectionObserver* block) {DetachObserver(block);}
+    internal static unsafe void nag(NativeCollectionItem* block) {DetachObserver(block);}
+    internal static unsafe void pbk(NativeModelProxy* block) {DetachObserver(block);}
+    internal static unsafe void pbo(NativeCollectionProxy* block) {DetachObserver(block);}
+
+    internal static unsafe NativeLayouts.SizedBlock16B* ConstructToolpathGroupWrapper(NativeLayouts.SizedBlock16B* self, NativeLayouts.NativeToolpathWrapperTarget* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.Record129* ConstructWrapping(NativeLayouts.Record129* self, NativeLayouts.NativeBlock* block) {return HoldWrapping(self, block);}
+    internal static unsafe NativeLayouts.Record128* npc(NativeLayouts.Record128* self, NativeLayouts.NativeBlock2* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.Record135* rah(NativeLayouts.Record135* self, NativeWrappedTarget* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.SizedBlock16A* rep(NativeLayouts.SizedBlock16A* self, NativeLayouts.NativeOperationCollection* target) {return HoldWrapping(self, target);}
+    internal static unsafe void ResetToolpathGroupWrapper(NativeLayouts.SizedBlock16B* self) {ResetWrapping(self, 16);}
+    internal static unsafe void ResetWrappingPointer(NativeLayouts.Record129* self) {ResetWrapping(self, 64);}
+    internal static unsafe void ncn(NativeLayouts.Record128* self) {ResetWrapping(self, 64);}
+    internal static unsafe void pco(NativeLayouts.SizedBlock16A* self) {ResetWrapping(self, 16);}
+    internal static unsafe void pdm(NativeLayouts.Record135* self) {ResetWrapping(self, 16);}
+    internal static unsafe void DestroyStorage(NativeStorage* block) {DestroyWrapping(block);}
+    internal static unsafe void nmm(NativeStruct* block) {DestroyWrapping(block);}
+    internal static unsafe void nmm(NativeLayouts.zh* block) {DestroyWrapping(block);}
+
+    internal static unsafe void nvd(NativeLayouts.Layout16Block057* self, NativeLayouts.Layout16Block057* _Other) {*self = *_Other;}
+    internal static unsafe void nve(NativeLayouts.Layout16Block085* self, NativeLayouts.Layout16Block085* _Other) {*self = *_Other;}
+    internal static unsafe void nvf(NativeLayouts.Layout16Block028* self, NativeLayouts.Layout16Block028* _Other) {*self = *_Other;}
+    internal static unsafe void nvg(NativeLayouts.Layout16Block086* self, NativeLayouts.Layout16Block086* _Other) {*self = *_Other;}
+    internal static unsafe void nvh(NativeLayouts.Layout16Block029* self, NativeLayouts.Layout16Block029* _Other) {*self = *_Other;}
+    internal static unsafe void nvi(NativeLayouts.adb* self, NativeLayouts.adb* _Other) {CopyModel(self, _Other);}
+}
