@@ -61,9 +61,9 @@ public sealed partial class NativeMigratableFileTypeOption : IDisposable
 
 public sealed partial class CursorNativeModel : IDisposable
 {
-	private unsafe NativeLayouts.Record020* pPtr;
+	private unsafe NativeLayouts.NativeCursorStorage* pPtr;
 
-	public unsafe CursorNativeModel(IEditableAutoCursorPosition* model) { pPtr = Module1.NewModel<NativeLayouts.Record020>(model); }
+	public unsafe CursorNativeModel(IEditableAutoCursorPosition* model) { pPtr = Module1.NewModel<NativeLayouts.NativeCursorStorage>(model); }
 
 	public unsafe IEditableAutoCursorPosition* @get() { var result = *(IEditableAutoCursorPosition**)pPtr; GC.KeepAlive(this); return result; }
 

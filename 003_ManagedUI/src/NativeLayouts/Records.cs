@@ -111,6 +111,7 @@ namespace NativeLayouts
     public unsafe struct NativeBrowserObserver { private void* m_First, m_Second; }
     public unsafe struct NativeBrowserStorage { private void* m_First, m_Second; }
     public unsafe struct NativeCursorObserver { private void* m_First, m_Second; }
+    public unsafe struct NativeCursorStorage { private void* m_First, m_Second; }
     public unsafe struct NativeFunctionTableCommand { private void* m_First, m_Second; }
     public unsafe struct NativeOperationCollection { private void* m_First, m_Second; }
     public unsafe struct NativePlanesPanel { private void* m_First, m_Second; }
