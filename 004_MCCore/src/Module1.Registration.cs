@@ -1,0 +1,16 @@
+using ManagedUI.Shared;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// The Initialize calls that Uninitialize has not yet matched.
+    /// </summary>
+    private static int initializeCount;
+
+    /// <summary>
+    /// Registers each view factory under the view model that its view shows.
+    /// </summary>
+    private static void RegisterViewFactories()
+    {
+    }
+}
