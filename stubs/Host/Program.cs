@@ -3,18 +3,28 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using ManagedUI.Shared;
 
 namespace Host
 {
     public static class Program
     {
+        static readonly TabControl s_Screens = new TabControl();
+
         [STAThread]
         public static void Main()
         {
             Application application = new Application();
-            TabControl screens = new TabControl();
-            Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = screens };
+            Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
             application.Run(window);
+        }
+
+        /// <summary>
+        /// Shows a view model in the view that the program registered for it.
+        /// </summary>
+        static void Show(string title, object viewModel)
+        {
+            s_Screens.Items.Add(new TabItem { Header = title, Content = ViewFactories.CreateView(viewModel) });
         }
     }
 }
