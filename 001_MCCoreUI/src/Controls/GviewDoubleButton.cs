@@ -11,7 +11,7 @@ namespace MCCore.UI.Controls
     public class GviewDoubleButton : UserControl
     {
 
-        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(GviewDoubleButton), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(GviewDoubleButton), new UIPropertyMetadata(Orientation.Horizontal));
         public static readonly DependencyProperty FirstButtonContentProperty = DependencyProperty.Register("FirstButtonContent", typeof(object), typeof(GviewDoubleButton), new UIPropertyMetadata(null));
         public static readonly DependencyProperty SecondButtonContentProperty = DependencyProperty.Register("SecondButtonContent", typeof(object), typeof(GviewDoubleButton), new UIPropertyMetadata(null));
         public static readonly DependencyProperty FirstButtonToolTipProperty = DependencyProperty.Register("FirstButtonToolTip", typeof(string), typeof(GviewDoubleButton), new UIPropertyMetadata(null));

@@ -5,7 +5,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
 using ActiproSoftware.Windows.Controls.Editors.Primitives;
-using ManagedUI.Shared.Extensions;
 
 namespace MCCore.UI.Controls
 {

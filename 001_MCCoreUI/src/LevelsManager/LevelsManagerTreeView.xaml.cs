@@ -3,9 +3,7 @@ namespace MCCore.UI.LevelsManager
 	using System.Windows;
 	using System.Windows.Controls;
 
-	using ActiproSoftware.Windows.Controls.Bars;
 	using ActiproSoftware.Windows.Controls.Grids;
-	using ActiproSoftware.Windows.Controls.Ribbon;
 
 	using MCCore.ViewModels;
 	using MCCore.ViewModels.Levels;

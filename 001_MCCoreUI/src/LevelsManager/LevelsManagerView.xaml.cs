@@ -6,8 +6,6 @@ namespace MCCore.UI.LevelsManager
 	using ActiproSoftware.Windows;
 	using ActiproSoftware.Windows.Controls.Editors;
 	using ActiproSoftware.Windows.Controls.Grids;
-	using ActiproSoftware.Windows.Extensions;
-	using ActiproSoftware.Windows.Input;
 	using ActiproSoftware.Windows.Media;
 
 	using MCCore.ViewModels;

@@ -1,4 +1,3 @@
-using ActiproSoftware.Windows.Media.Converters;
 using MCCore.ViewModels;
 using MCCore.ViewModels.Data;
 using System.Windows;

@@ -1,5 +1,4 @@
 using ActiproSoftware.Windows.Controls;
-using ActiproSoftware.Windows.Media.Converters;
 using MCCore.ViewModels;
 using MCCore.ViewModels.Data;
 using System.Windows;
