@@ -117,7 +117,7 @@ internal partial class Module1
 
     internal static LevelsManagerView CreateLevelsManagerView() => CreateView<LevelsManagerView>();
 
-    internal static MyDorririaManagerView CreateMyDorririaManagerView() => CreateView<MyDorririaManagerView>();
+    internal static BridaNix.UI.MyDorriria.MyDorririaManagerView CreateMyDorririaManagerView() => CreateView<BridaNix.UI.MyDorriria.MyDorririaManagerView>();
 
     internal static ProductFeedbackBrowserManagerView CreateProductFeedbackBrowserManagerView() => CreateView<ProductFeedbackBrowserManagerView>();
 
