@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Text.RegularExpressions;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
@@ -8,10 +9,22 @@ namespace QuameFen.Controls
 {
     /// <summary>
     /// Text box for a real number: typing that can't lead to a number is refused; Enter writes the
-    /// text to its binding's source and Escape takes the source's value back.
+    /// text to its binding's source and Escape takes the source's value back. Bound by its Value, it
+    /// shows the value and Enter (or leaving the box) writes the number typed to it.
     /// </summary>
     public class EditableDoubleTextBox : TextBox
     {
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(nameof(Value), typeof(double), typeof(EditableDoubleTextBox),
+            new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (box, e) => ((EditableDoubleTextBox)box).ShowValue()));
+
+        public double Value
+        {
+            get => (double)GetValue(ValueProperty);
+            set => SetValue(ValueProperty, value);
+        }
+
+        void ShowValue() => Text = Value.ToString(CultureInfo.CurrentCulture);
+
         protected override void OnPreviewTextInput(TextCompositionEventArgs e)
         {
             string separator = Regex.Escape(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
@@ -21,8 +34,40 @@ namespace QuameFen.Controls
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            EditableText.CommitOrRevert(this, e);
+            if (!BindingOperations.IsDataBound(this, ValueProperty))
+            {
+                EditableText.CommitOrRevert(this, e);
+            }
+            else if (e.Key == Key.Enter || e.Key == Key.Escape)
+            {
+                if (e.Key == Key.Enter)
+                {
+                    CommitValue();
+                }
+                ShowValue();
+                e.Handled = true;
+            }
             base.OnKeyDown(e);
+        }
+
+        /// <summary>
+        /// Like a bound Text, a bound Value takes the typed number when the box loses the focus.
+        /// </summary>
+        protected override void OnLostKeyboardFocus(KeyboardFocusChangedEventArgs e)
+        {
+            if (BindingOperations.IsDataBound(this, ValueProperty))
+            {
+                CommitValue();
+            }
+            base.OnLostKeyboardFocus(e);
+        }
+
+        void CommitValue()
+        {
+            if (double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double value))
+            {
+                SetCurrentValue(ValueProperty, value);
+            }
         }
     }
 

@@ -4,6 +4,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using ManagedUI.Shared;
+using MCCore.UI.Planes;
+using MCCore.UI.PlanesManager;
 
 namespace Host
 {
@@ -16,6 +18,9 @@ namespace Host
         {
             Application application = new Application();
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
+            // No view model: the views as Module1.CreatePlaneCreate(Relative)ManagerView makes them.
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = new PlaneCreateManagerView() });
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = new PlaneCreateRelativeManagerView() });
             application.Run(window);
         }
 
