@@ -9,6 +9,7 @@ using System;
 /// </summary>
 public sealed partial class CollectionObserverHandle2
 {
+	public unsafe CollectionObserverHandle2(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record078>(collection, sink); }
 	~CollectionObserverHandle2() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -23,6 +24,7 @@ public sealed partial class FileTypeOptionObserverHandle
 
 public sealed partial class FilterPopupHandle2
 {
+	public unsafe FilterPopupHandle2(global::Cnc.PlanesManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record013>(model); }
 	~FilterPopupHandle2() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -30,6 +32,7 @@ public sealed partial class FilterPopupHandle2
 
 public sealed partial class GraphicsOverlayManagerHandle
 {
+	public unsafe GraphicsOverlayManagerHandle(global::IGraphicsOverlayManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record028>(model); }
 	~GraphicsOverlayManagerHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -37,6 +40,7 @@ public sealed partial class GraphicsOverlayManagerHandle
 
 public sealed partial class GraphicsObserverHandle
 {
+	public unsafe GraphicsObserverHandle(global::IGraphicsOverlayManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record103>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~GraphicsObserverHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -44,6 +48,7 @@ public sealed partial class GraphicsObserverHandle
 
 public sealed partial class NativeModel
 {
+	public unsafe NativeModel(global::IGviewOverlayPanel* model) { pPtr = Module1.NewModel<NativeLayouts.Record030>(model); }
 	~NativeModel() { Dispose(false); }
 	private void OnDispose() { OnFinalize(); }
 	private unsafe void OnFinalize() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -51,6 +56,7 @@ public sealed partial class NativeModel
 
 public sealed partial class NativeModelObserver4
 {
+	public unsafe NativeModelObserver4(global::IGviewOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record105>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeModelObserver4() { Dispose(false); }
 	private void OnDispose() { OnFinalize(); }
 	private unsafe void OnFinalize() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -58,6 +64,7 @@ public sealed partial class NativeModelObserver4
 
 public sealed partial class SortDirectionObserverHandle
 {
+	public unsafe SortDirectionObserverHandle(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record099>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortDirectionObserverHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -65,6 +72,7 @@ public sealed partial class SortDirectionObserverHandle
 
 public sealed partial class ModelObserverHandle2
 {
+	public unsafe ModelObserverHandle2(global::IGraphicsOverlayQuickMaskPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record104>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ModelObserverHandle2() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -72,6 +80,7 @@ public sealed partial class ModelObserverHandle2
 
 public sealed partial class NativeCollectionObserver2
 {
+	public unsafe NativeCollectionObserver2(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record072>(collection, sink); }
 	~NativeCollectionObserver2() { Dispose(false); }
 	private void tib() { tia(); }
 	private unsafe void tia() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -79,6 +88,7 @@ public sealed partial class NativeCollectionObserver2
 
 public sealed partial class NativeEditableExtractModeHandle
 {
+	public unsafe NativeEditableExtractModeHandle(global::IZipToGoWizardManager.IEditableFileExtractMode* model) { pPtr = Module1.NewModel<NativeLayouts.Record069>(model); }
 	~NativeEditableExtractModeHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -86,6 +96,7 @@ public sealed partial class NativeEditableExtractModeHandle
 
 public sealed partial class NativeExtractModeObserverHandle
 {
+	public unsafe NativeExtractModeObserverHandle(global::IZipToGoWizardManager.IEditableFileExtractMode* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record126>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeExtractModeObserverHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -93,6 +104,7 @@ public sealed partial class NativeExtractModeObserverHandle
 
 public sealed partial class NativeFileMigratorHandle
 {
+	public unsafe NativeFileMigratorHandle(global::IFileMigrator* model) { pPtr = Module1.NewModel<NativeLayouts.Record027>(model); }
 	~NativeFileMigratorHandle() { Dispose(false); }
 	private void trd() { trc(); }
 	private unsafe void trc() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -107,6 +119,7 @@ public sealed partial class NativeFolderInfoHandle
 
 public sealed partial class NativeFolderObserverHandle
 {
+	public unsafe NativeFolderObserverHandle(global::IZipToGoFolderInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record124>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeFolderObserverHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -114,6 +127,7 @@ public sealed partial class NativeFolderObserverHandle
 
 public sealed partial class NativeCollectionObserver
 {
+	public unsafe NativeCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record079>(collection, sink); }
 	~NativeCollectionObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -121,6 +135,7 @@ public sealed partial class NativeCollectionObserver
 
 public sealed partial class NativeMachineGroupHandle
 {
+	public unsafe NativeMachineGroupHandle(global::IToolpathDefaultsMachineGroup* model) { pPtr = Module1.NewModel<NativeLayouts.Record060>(model); }
 	~NativeMachineGroupHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -128,6 +143,7 @@ public sealed partial class NativeMachineGroupHandle
 
 public sealed partial class NativeModelObserver3
 {
+	public unsafe NativeModelObserver3(global::IToolpathDefaultsMachineGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record117>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeModelObserver3() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -142,6 +158,7 @@ public sealed partial class NativeToolpathGroupWrapper
 
 public sealed partial class NativeToolpathGroupObserver
 {
+	public unsafe NativeToolpathGroupObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record080>(collection, sink); }
 	~NativeToolpathGroupObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -149,6 +166,7 @@ public sealed partial class NativeToolpathGroupObserver
 
 public sealed partial class NativeMachineManagerHandle
 {
+	public unsafe NativeMachineManagerHandle(global::IToolpathDefaultsManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record062>(model); }
 	~NativeMachineManagerHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -156,6 +174,7 @@ public sealed partial class NativeMachineManagerHandle
 
 public sealed partial class NativeManagerModelObserver
 {
+	public unsafe NativeManagerModelObserver(global::IToolpathDefaultsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record119>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeManagerModelObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -163,6 +182,7 @@ public sealed partial class NativeManagerModelObserver
 
 public sealed partial class NativeEditableOriginHandle
 {
+	public unsafe NativeEditableOriginHandle(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* model) { pPtr = Module1.NewModel<NativeLayouts.Record061>(model); }
 	~NativeEditableOriginHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -170,6 +190,7 @@ public sealed partial class NativeEditableOriginHandle
 
 public sealed partial class NativeOriginObserver
 {
+	public unsafe NativeOriginObserver(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record118>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeOriginObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -177,6 +198,7 @@ public sealed partial class NativeOriginObserver
 
 public sealed partial class NativeValuesObserver
 {
+	internal unsafe NativeValuesObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record086>(value, name, added, removed); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -197,6 +219,7 @@ public sealed partial class NativePlanesManagerObserver
 
 public sealed partial class ModelObserverHandle
 {
+	public unsafe ModelObserverHandle(global::IMigratableFileTypeOption* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record106>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ModelObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -204,6 +227,7 @@ public sealed partial class ModelObserverHandle
 
 public sealed partial class MigratableVersionHandle
 {
+	public unsafe MigratableVersionHandle(global::IMigratableVersionOption* model) { pPtr = Module1.NewModel<NativeLayouts.Record032>(model); }
 	~MigratableVersionHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -211,6 +235,7 @@ public sealed partial class MigratableVersionHandle
 
 public sealed partial class MigratableVersionObserverHandle
 {
+	public unsafe MigratableVersionObserverHandle(global::IMigratableVersionOption* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record107>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~MigratableVersionObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -218,6 +243,7 @@ public sealed partial class MigratableVersionObserverHandle
 
 public sealed partial class SplashScreenManagerHandle
 {
+	public unsafe SplashScreenManagerHandle(global::ISplashScreenManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record059>(model); }
 	~SplashScreenManagerHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -225,6 +251,7 @@ public sealed partial class SplashScreenManagerHandle
 
 public sealed partial class SplashScreenManagerObserverHandle
 {
+	public unsafe SplashScreenManagerObserverHandle(global::ISplashScreenManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record116>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SplashScreenManagerObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -232,6 +259,7 @@ public sealed partial class SplashScreenManagerObserverHandle
 
 public sealed partial class FunctionTableCommandHandle
 {
+	public unsafe FunctionTableCommandHandle(global::Cnc.IFunctionTableCommand* model) { pPtr = Module1.NewModel<NativeLayouts.NativeFunctionTableCommand>(model); }
 	~FunctionTableCommandHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -239,6 +267,7 @@ public sealed partial class FunctionTableCommandHandle
 
 public sealed partial class FunctionTableCommandObserverHandle
 {
+	public unsafe FunctionTableCommandObserverHandle(global::Cnc.IFunctionTableCommand* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record090>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~FunctionTableCommandObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -246,6 +275,7 @@ public sealed partial class FunctionTableCommandObserverHandle
 
 public sealed partial class MigrationFolderInfoHandle
 {
+	public unsafe MigrationFolderInfoHandle(global::IMigrationFolderInfo* model) { pPtr = Module1.NewModel<NativeLayouts.Record033>(model); }
 	~MigrationFolderInfoHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -253,6 +283,7 @@ public sealed partial class MigrationFolderInfoHandle
 
 public sealed partial class MigrationFolderObserverHandle
 {
+	public unsafe MigrationFolderObserverHandle(global::IMigrationFolderInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record108>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~MigrationFolderObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -260,6 +291,7 @@ public sealed partial class MigrationFolderObserverHandle
 
 public sealed partial class CollectionObserverHandle
 {
+	public unsafe CollectionObserverHandle(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record071>(collection, sink); }
 	~CollectionObserverHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -267,6 +299,7 @@ public sealed partial class CollectionObserverHandle
 
 public sealed partial class NativeManagerModel
 {
+	public unsafe NativeManagerModel(global::IMyDorririaManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record038>(model); }
 	~NativeManagerModel() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -274,6 +307,7 @@ public sealed partial class NativeManagerModel
 
 public sealed partial class NativeManagerObserver
 {
+	public unsafe NativeManagerObserver(global::IMyDorririaManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record109>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeManagerObserver() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -281,6 +315,7 @@ public sealed partial class NativeManagerObserver
 
 public sealed partial class NativeModelObserver
 {
+	public unsafe NativeModelObserver(global::IFileMigrator* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record102>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeModelObserver() { Dispose(false); }
 	private void trf() { tre(); }
 	private unsafe void tre() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -302,6 +337,7 @@ public sealed partial class NativeStructHandle
 
 public sealed partial class NativeUserModel
 {
+	public unsafe NativeUserModel(global::IMyDorririaUser* model) { pPtr = Module1.NewModel<NativeLayouts.Record039>(model); }
 	~NativeUserModel() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -309,6 +345,7 @@ public sealed partial class NativeUserModel
 
 public sealed partial class NativeUserObserver
 {
+	public unsafe NativeUserObserver(global::IMyDorririaUser* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record110>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeUserObserver() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -330,6 +367,7 @@ public sealed partial class NativeWizardManagerHandle
 
 public sealed partial class NativeWizardObserverHandle
 {
+	public unsafe NativeWizardObserverHandle(global::IZipToGoWizardManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record127>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeWizardObserverHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -337,6 +375,7 @@ public sealed partial class NativeWizardObserverHandle
 
 public sealed partial class ObserverHandle
 {
+	public unsafe ObserverHandle(global::IRecentFunctionsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record114>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ObserverHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -351,6 +390,7 @@ public sealed partial class OperationCollectionHandle
 
 public sealed partial class OperationReferenceHandle
 {
+	public unsafe OperationReferenceHandle(global::IToolpathDefaultsOperationReference* model) { pPtr = Module1.NewModel<NativeLayouts.Record063>(model); }
 	~OperationReferenceHandle() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -358,6 +398,7 @@ public sealed partial class OperationReferenceHandle
 
 public sealed partial class OperationReferenceObserver
 {
+	public unsafe OperationReferenceObserver(global::IToolpathDefaultsOperationReference* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record120>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~OperationReferenceObserver() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -365,6 +406,7 @@ public sealed partial class OperationReferenceObserver
 
 public sealed partial class PlaneRotateManagerHandle
 {
+	public unsafe PlaneRotateManagerHandle(global::Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record015>(model); }
 	~PlaneRotateManagerHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -372,6 +414,7 @@ public sealed partial class PlaneRotateManagerHandle
 
 public sealed partial class PlaneRotateObserverHandle
 {
+	public unsafe PlaneRotateObserverHandle(global::Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record097>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~PlaneRotateObserverHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -379,6 +422,7 @@ public sealed partial class PlaneRotateObserverHandle
 
 public sealed partial class SortPopupHandle2
 {
+	public unsafe SortPopupHandle2(global::Cnc.PlanesManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record018>(model); }
 	~SortPopupHandle2() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -386,6 +430,7 @@ public sealed partial class SortPopupHandle2
 
 public sealed partial class SortPopupObserverHandle
 {
+	public unsafe SortPopupObserverHandle(global::Cnc.PlanesManager.Observable.ISortPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record100>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortPopupObserverHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -393,6 +438,7 @@ public sealed partial class SortPopupObserverHandle
 
 public sealed partial class FilterPopupObserverHandle
 {
+	public unsafe FilterPopupObserverHandle(global::Cnc.PlanesManager.Observable.IFilterPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record095>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~FilterPopupObserverHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -400,6 +446,7 @@ public sealed partial class FilterPopupObserverHandle
 
 public sealed partial class PlanesPanelHandle
 {
+	public unsafe PlanesPanelHandle(global::Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* model) { pPtr = Module1.NewModel<NativeLayouts.NativePlanesPanel>(model); }
 	~PlanesPanelHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -407,6 +454,7 @@ public sealed partial class PlanesPanelHandle
 
 public sealed partial class PlanesObserverHandle
 {
+	public unsafe PlanesObserverHandle(global::Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record089>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~PlanesObserverHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -414,6 +462,7 @@ public sealed partial class PlanesObserverHandle
 
 public sealed partial class QuickMaskPanelHandle
 {
+	public unsafe QuickMaskPanelHandle(global::IGraphicsOverlayQuickMaskPanel* model) { pPtr = Module1.NewModel<NativeLayouts.Record029>(model); }
 	~QuickMaskPanelHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -421,6 +470,7 @@ public sealed partial class QuickMaskPanelHandle
 
 public sealed partial class RecentFunctionsHandle
 {
+	public unsafe RecentFunctionsHandle(global::IRecentFunctionsManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record052>(model); }
 	~RecentFunctionsHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -428,6 +478,7 @@ public sealed partial class RecentFunctionsHandle
 
 public sealed partial class SortDirectionHandle2
 {
+	public unsafe SortDirectionHandle2(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.Record017>(model); }
 	~SortDirectionHandle2() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -435,6 +486,7 @@ public sealed partial class SortDirectionHandle2
 
 public sealed partial class ToolpathGroupHandle
 {
+	public unsafe ToolpathGroupHandle(global::IToolpathDefaultsToolpathGroup* model) { pPtr = Module1.NewModel<NativeLayouts.Record064>(model); }
 	~ToolpathGroupHandle() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -442,6 +494,7 @@ public sealed partial class ToolpathGroupHandle
 
 public sealed partial class ToolpathGroupObserver
 {
+	public unsafe ToolpathGroupObserver(global::IToolpathDefaultsToolpathGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record121>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ToolpathGroupObserver() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -449,6 +502,7 @@ public sealed partial class ToolpathGroupObserver
 
 public sealed partial class ValueObserverHandle
 {
+	internal unsafe ValueObserverHandle(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record087>(value, name, added, removed); }
 	~ValueObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -470,6 +524,7 @@ public sealed partial class WrappingHandle2
 
 public sealed partial class ZipToGoFileCursor
 {
+	public unsafe ZipToGoFileCursor(global::IZipToGoFileInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record122>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ZipToGoFileCursor() { Dispose(false); }
 	private void ReleasePointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -484,6 +539,7 @@ public sealed partial class ZipToGoFileHandle
 
 public sealed partial class FilterPopupHandle
 {
+	public unsafe FilterPopupHandle(global::Cnc.LevelsManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record002>(model); }
 	~FilterPopupHandle() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -491,6 +547,7 @@ public sealed partial class FilterPopupHandle
 
 public sealed partial class FilterModelObserver
 {
+	public unsafe FilterModelObserver(global::Cnc.LevelsManager.Observable.IFilterPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record091>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~FilterModelObserver() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -498,6 +555,7 @@ public sealed partial class FilterModelObserver
 
 public sealed partial class SortPopupHandle
 {
+	public unsafe SortPopupHandle(global::Cnc.LevelsManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record005>(model); }
 	~SortPopupHandle() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -505,6 +563,7 @@ public sealed partial class SortPopupHandle
 
 public sealed partial class SortModelObserver
 {
+	public unsafe SortModelObserver(global::Cnc.LevelsManager.Observable.ISortPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record094>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortModelObserver() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -512,6 +571,7 @@ public sealed partial class SortModelObserver
 
 public sealed partial class SortDirectionHandle
 {
+	public unsafe SortDirectionHandle(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.Record004>(model); }
 	~SortDirectionHandle() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -519,6 +579,7 @@ public sealed partial class SortDirectionHandle
 
 public sealed partial class SortDirectionObserver
 {
+	public unsafe SortDirectionObserver(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record093>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortDirectionObserver() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -526,6 +587,7 @@ public sealed partial class SortDirectionObserver
 
 public sealed partial class NativeLevelsManagerHandle
 {
+	public unsafe NativeLevelsManagerHandle(global::Cnc.LevelsManager.Observable.ILevelsManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record003>(model); }
 	~NativeLevelsManagerHandle() { Dispose(false); }
 	private void ReleaseHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -533,6 +595,7 @@ public sealed partial class NativeLevelsManagerHandle
 
 public sealed partial class NativeStateObserver
 {
+	public unsafe NativeStateObserver(global::Cnc.LevelsManager.Observable.ILevelsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record092>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeStateObserver() { Dispose(false); }
 	private void ReleaseObserver() { FinalizeObserver(); }
 	private unsafe void FinalizeObserver() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -540,6 +603,7 @@ public sealed partial class NativeStateObserver
 
 public sealed partial class CollectionValuesObserver
 {
+	internal unsafe CollectionValuesObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record084>(value, name, added, removed); }
 	~CollectionValuesObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -549,6 +613,7 @@ namespace ManagedUI.Interop
 {
 	public sealed partial class NativeValueObserver
 	{
+		internal unsafe NativeValueObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record085>(value, name, added, removed); }
 		~NativeValueObserver() { Dispose(false); }
 		private void ReleaseObserver() { FinalizeObserver(); }
 		private unsafe void FinalizeObserver() { reset(); Module1.FreeRecord(ref pPtr); }

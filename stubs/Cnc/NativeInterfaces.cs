@@ -40,6 +40,7 @@ namespace Cnc.Planes.Observable
 }
 
 public struct IObservableModelProxy { }
+public struct IEditableValue { }
 public struct IGraphicsOverlayManager { }
 public struct IGraphicsOverlayQuickMaskPanel { }
 public struct IGviewOverlayPanel { }

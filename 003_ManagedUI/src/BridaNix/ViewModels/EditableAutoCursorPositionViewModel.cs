@@ -26,6 +26,8 @@ namespace BridaNix.ViewModels
 	{
 		bool m_IsDisposed;
 
+		public unsafe EditableAutoCursorPositionViewModel(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel) { }
+
 		//----------------------------------------------------------------------------------------------
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -12,6 +12,8 @@ namespace MCCore.ViewModels
 {
     public class FunctionTableCommandViewModel : FunctionTableCommandViewModelBase, IDisposable
     {
+        public unsafe FunctionTableCommandViewModel(global::Cnc.IFunctionTableCommand* pNativeModel) : base(pNativeModel) { }
+
         /// <summary>
         /// Releases all resources used by this ViewModel.
         /// </summary>

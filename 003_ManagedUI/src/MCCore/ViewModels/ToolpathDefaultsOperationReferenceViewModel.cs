@@ -13,6 +13,8 @@ namespace MCCore.ViewModels
     public class ToolpathDefaultsOperationReferenceViewModel : NativeOperationReferenceBase
     {
         private bool m_IsDisposed;
+
+        public unsafe ToolpathDefaultsOperationReferenceViewModel(IToolpathDefaultsOperationReference* pNativeModel) : base(pNativeModel) { }
         private ICommand m_DataGridCellGotFocusCommand;
         [DisplayName("DataGridCellGotFocusCommand")]
         public ICommand DataGridCellGotFocusCommand => this.m_DataGridCellGotFocusCommand;

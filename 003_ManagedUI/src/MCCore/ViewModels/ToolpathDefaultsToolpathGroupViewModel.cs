@@ -14,6 +14,8 @@ namespace MCCore.ViewModels
     public class ToolpathDefaultsToolpathGroupViewModel : NativeToolpathGroupBase
     {
         private bool m_IsDisposed;
+
+        public unsafe ToolpathDefaultsToolpathGroupViewModel(IToolpathDefaultsToolpathGroup* pNativeModel) : base(pNativeModel) { }
         private ManagedUI.Interop.OperationCollectionViewModel m_Operations;
         public ManagedUI.Interop.OperationCollectionViewModel Operations
         {

@@ -56,13 +56,21 @@ namespace ManagedUI.Interop
 		}
 		
 		//----------------------------------------------------------------------------------------------
-		public override AutoCursorPosition Value
+		public override AutoCursorPosition Value { get => base.Value; set => base.Value = value; }
+
+		/// <summary>
+		/// Made over the model's editable value; AssignValueCommand runs OnAssignValueCommand. A standard
+		/// or recent value of the model holds the enum's number.
+		/// </summary>
+		public unsafe AssignableValueBase(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel)
 		{
-			// This auto-property hides the base field, so a value set here is not visible through
-			// the base m_Value.
-			get;
-			set;
+			m_AssignValueCommand = new RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}
+
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition> collection, NativeLayouts.Record054* spValue) => collection.Add(Module1.GetModelValue<AutoCursorPosition>(*(void**)spValue, "Value"));
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition> collection, NativeLayouts.Record054* spValue) => collection.Remove(Module1.GetModelValue<AutoCursorPosition>(*(void**)spValue, "Value"));
 
 		//----------------------------------------------------------------------------------------------
 		void OnAssignValueCommand(string value)

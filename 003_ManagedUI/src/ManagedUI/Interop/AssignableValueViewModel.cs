@@ -30,7 +30,21 @@ public class AssignableValueViewModel : EditableValueViewModel
     System.GC.KeepAlive((object) this);
   }
 
-  public override ZipToGoWizardManagerViewModel.FileExtractMode Value { get; set; }
+  public override ZipToGoWizardManagerViewModel.FileExtractMode Value { get => base.Value; set => base.Value = value; }
+
+  /// <summary>
+  /// Made over the model's editable value; AssignValueCommand runs OnAssignValueCommand. A standard
+  /// or recent value of the model holds the enum's number.
+  /// </summary>
+  public unsafe AssignableValueViewModel(global::IZipToGoWizardManager.IEditableFileExtractMode* pNativeModel) : base(pNativeModel)
+  {
+    m_AssignValueCommand = new RelayCommand<string>(OnAssignValueCommand);
+    RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+  }
+
+  protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection, NativeLayouts.Record058* spValue) => collection.Add(Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(*(void**)spValue, "Value"));
+
+  protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection, NativeLayouts.Record058* spValue) => collection.Remove(Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(*(void**)spValue, "Value"));
 
   private void OnAssignValueCommand(string value)
   {

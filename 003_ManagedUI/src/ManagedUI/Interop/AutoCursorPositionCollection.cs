@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using MCCore.ViewModels;
+using BridaNix.ViewModels;
 
 namespace ManagedUI.Interop
 {
@@ -53,6 +53,20 @@ namespace ManagedUI.Interop
 		/// encapsulates the lifetime management of the native collection observer
 		/// </summary>
 		private readonly global::NativeCollectionObserver2 m_spCollectionObserver;
+
+		/// <summary>
+		/// Made over the native collection: each item is wrapped as its view model over the item's
+		/// pointer, and the items follow the native collection's until disposed.
+		/// </summary>
+		public unsafe AutoCursorPositionCollection(global::NativeCursorPositionCollection* collection)
+			: base(new ObservableCollection<EditableAutoCursorPositionViewModel>())
+		{
+			m_ProxyWrapping = proxy => new EditableAutoCursorPositionViewModel((global::IEditableAutoCursorPosition*)proxy);
+			m_spWrapping = new global::NativeStructHandle(Module1.NewWrapping<NativeLayouts.NativeBlock2>(m_ProxyWrapping));
+			ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+			m_spCollectionObserver = new global::NativeCollectionObserver2(collection, sink);
+			Module1.FillCollection(collection, sink);
+		}
 
 		/// <summary>
 		/// Order matters: drop the wrapping callback, detach from the native collection, then

@@ -29,7 +29,21 @@ namespace ManagedUI.Interop {
       GC.KeepAlive((object)this);
     }
 
-    public override ToolpathDefaultsManagerViewModel.DefaultsOrigin Value { get; set; }
+    public override ToolpathDefaultsManagerViewModel.DefaultsOrigin Value { get => base.Value; set => base.Value = value; }
+
+    /// <summary>
+    /// Made over the model's editable value; AssignValueCommand runs OnAssignValueCommand. A standard
+    /// or recent value of the model holds the enum's number.
+    /// </summary>
+    protected unsafe EditableEnumValueViewModel(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel)
+    {
+      m_AssignValueCommand = new RelayCommand<string>(OnAssignValueCommand);
+      RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+    }
+
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection, NativeLayouts.Record057* spValue) => collection.Add(Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(*(void**)spValue, "Value"));
+
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection, NativeLayouts.Record057* spValue) => collection.Remove(Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(*(void**)spValue, "Value"));
 
     private void OnAssignValueCommand(string value) {
       // Parsing is by member name or number and is case sensitive; an unknown name makes

@@ -45,10 +45,23 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Auto-property shadows the base storage, so m_Value in the base class is not updated
-		/// through this override.
+		/// Reads and writes the model's value, as the base does.
 		/// </summary>
-		public override SortPopupViewModel.SortDirection Value { get; set; }
+		public override SortPopupViewModel.SortDirection Value { get => base.Value; set => base.Value = value; }
+
+		/// <summary>
+		/// Made over the model's editable value; AssignValueCommand runs OnAssignValueCommand. A standard
+		/// or recent value of the model holds the enum's number.
+		/// </summary>
+		protected unsafe EditableEnumValueViewModel2(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel)
+		{
+			m_AssignValueCommand = new RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.Record056* spValue) => collection.Add(Module1.GetModelValue<SortPopupViewModel.SortDirection>(*(void**)spValue, "Value"));
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.Record056* spValue) => collection.Remove(Module1.GetModelValue<SortPopupViewModel.SortDirection>(*(void**)spValue, "Value"));
 
 		/// <summary>
 		/// Enum.Parse is case-sensitive here and throws ArgumentNullException for null and

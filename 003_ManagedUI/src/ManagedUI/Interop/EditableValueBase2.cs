@@ -102,37 +102,36 @@ namespace ManagedUI.Interop
 			}
 		}
 		
-		AutoCursorPosition m_Value;
 		[Category("EditableValue")]
-		public virtual AutoCursorPosition Value
+		public virtual unsafe AutoCursorPosition Value
 		{
 			get
 			{
-				return m_Value;
+				return Module1.GetModelValue<AutoCursorPosition>(RawNativeModel, "Value");
 			}
 			set
 			{
-				m_Value = value;
+				Module1.SetModelValue(RawNativeModel, "Value", value);
 			}
 		}
 		
 		[Category("EditableValue")]
-		public bool IsEnabled { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool IsEnabled { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsEnabled"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsEnabled", value); }
 		
 		[Category("EditableValue")]
-		public bool IsReadOnly { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool IsReadOnly { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsReadOnly"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsReadOnly", value); }
 		
 		[Category("EditableValue")]
-		public bool IsHardLocked { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool IsHardLocked { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsHardLocked"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsHardLocked", value); }
 		
 		[Category("EditableValue")]
-		public bool IsSoftLocked { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool IsSoftLocked { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsSoftLocked"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsSoftLocked", value); }
 		
 		[Category("EditableValue")]
-		public bool HasSyntaxError { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool HasSyntaxError { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "HasSyntaxError"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "HasSyntaxError", value); }
 		
 		[Category("EditableValue")]
-		public bool HasValue { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool HasValue { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "HasValue"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "HasValue", value); }
 		
 		ObservableCollection<AutoCursorPosition> m_StandardValues;
 		[Category("EditableValue")]
@@ -149,10 +148,10 @@ namespace ManagedUI.Interop
 		}
 		
 		[Category("EditableValue")]
-		public bool UseRecentValues { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool UseRecentValues { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "UseRecentValues"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "UseRecentValues", value); }
 		
 		[Category("EditableValue")]
-		public bool CanRemoveRecentValues { [return:MarshalAs(UnmanagedType.U1)] get; [param:MarshalAs(UnmanagedType.U1)] set; }
+		public unsafe bool CanRemoveRecentValues { [return:MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "CanRemoveRecentValues"); [param:MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "CanRemoveRecentValues", value); }
 		
 		ObservableCollection<AutoCursorPosition> m_RecentValues;
 		[Category("EditableValue")]
@@ -171,6 +170,18 @@ namespace ManagedUI.Interop
 		private readonly global::CollectionValuesObserver m_spStandardValuesObserver;
 		
 		private readonly global::CollectionValuesObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Made over the model's editable value; the standard and recent values follow the model's,
+		/// each added or removed through AddCollectionValue and RemoveCollectionValue.
+		/// </summary>
+		protected unsafe EditableValueBase2(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel)
+		{
+			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
+			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
+			m_spStandardValuesObserver = new global::CollectionValuesObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record054*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record054*)spValue));
+			m_spRecentValuesObserver = new global::CollectionValuesObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record054*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record054*)spValue));
+		}
 
 		//----------------------------------------------------------------------------------------------
 		protected virtual string DebuggerDisplay

@@ -15,11 +15,22 @@ public abstract class EditableValueViewModel : NativeViewModel, IDisposable
   private bool m_IsDisposed;
   private ICommand m_EnterKeyCommand;
   private ICommand m_DeleteCommand;
-  private ZipToGoWizardManagerViewModel.FileExtractMode m_Value;
   private ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> m_StandardValues;
   private ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> m_RecentValues;
   private readonly NativeValueObserver m_spStandardValuesObserver;
   private readonly NativeValueObserver m_spRecentValuesObserver;
+
+  /// <summary>
+  /// Made over the model's editable value; the standard and recent values follow the model's,
+  /// each added or removed through AddCollectionValue and RemoveCollectionValue.
+  /// </summary>
+  protected unsafe EditableValueViewModel(global::IZipToGoWizardManager.IEditableFileExtractMode* pNativeModel) : base(pNativeModel)
+  {
+    m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode>();
+    m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode>();
+    m_spStandardValuesObserver = new NativeValueObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record058*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record058*)spValue));
+    m_spRecentValuesObserver = new NativeValueObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record058*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record058*)spValue));
+  }
 
   protected abstract unsafe void AddCollectionValue(
     ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection,
@@ -69,52 +80,52 @@ public abstract class EditableValueViewModel : NativeViewModel, IDisposable
   public ICommand DeleteCommand => this.m_DeleteCommand;
 
   [Category("EditableValue")]
-  public virtual ZipToGoWizardManagerViewModel.FileExtractMode Value
+  public virtual unsafe ZipToGoWizardManagerViewModel.FileExtractMode Value
   {
-    get => this.m_Value;
-    set => this.m_Value = value;
+    get => Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(RawNativeModel, "Value");
+    set => Module1.SetModelValue(RawNativeModel, "Value", value);
   }
 
   [Category("EditableValue")]
-  public bool IsEnabled
+  public unsafe bool IsEnabled
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsEnabled");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsEnabled", value);
   }
 
   [Category("EditableValue")]
-  public bool IsReadOnly
+  public unsafe bool IsReadOnly
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsReadOnly");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsReadOnly", value);
   }
 
   [Category("EditableValue")]
-  public bool IsHardLocked
+  public unsafe bool IsHardLocked
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsHardLocked");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsHardLocked", value);
   }
 
   [Category("EditableValue")]
-  public bool IsSoftLocked
+  public unsafe bool IsSoftLocked
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "IsSoftLocked");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "IsSoftLocked", value);
   }
 
   [Category("EditableValue")]
-  public bool HasSyntaxError
+  public unsafe bool HasSyntaxError
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "HasSyntaxError");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "HasSyntaxError", value);
   }
 
   [Category("EditableValue")]
-  public bool HasValue
+  public unsafe bool HasValue
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "HasValue");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "HasValue", value);
   }
 
   [Category("EditableValue")]
@@ -125,17 +136,17 @@ public abstract class EditableValueViewModel : NativeViewModel, IDisposable
   }
 
   [Category("EditableValue")]
-  public bool UseRecentValues
+  public unsafe bool UseRecentValues
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "UseRecentValues");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "UseRecentValues", value);
   }
 
   [Category("EditableValue")]
-  public bool CanRemoveRecentValues
+  public unsafe bool CanRemoveRecentValues
   {
-    [return: MarshalAs(UnmanagedType.U1)] get;
-    [param: MarshalAs(UnmanagedType.U1)] set;
+    [return: MarshalAs(UnmanagedType.U1)] get => Module1.GetModelValue<bool>(RawNativeModel, "CanRemoveRecentValues");
+    [param: MarshalAs(UnmanagedType.U1)] set => Module1.SetModelValue(RawNativeModel, "CanRemoveRecentValues", value);
   }
 
   [Category("EditableValue")]

@@ -14,11 +14,22 @@ namespace ManagedUI.Interop {
     private bool m_IsDisposed;
     private ICommand m_EnterKeyCommand;
     private ICommand m_DeleteCommand;
-    private ToolpathDefaultsManagerViewModel.DefaultsOrigin m_Value;
     private ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> m_StandardValues;
     private ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> m_RecentValues;
     private readonly global::ValueObserverHandle m_spStandardValuesObserver;
     private readonly global::ValueObserverHandle m_spRecentValuesObserver;
+
+    /// <summary>
+    /// Made over the model's editable value; the standard and recent values follow the model's,
+    /// each added or removed through AddCollectionValue and RemoveCollectionValue.
+    /// </summary>
+    protected unsafe EditableValueViewModel2(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel)
+    {
+      m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
+      m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
+      m_spStandardValuesObserver = new global::ValueObserverHandle(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record057*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record057*)spValue));
+      m_spRecentValuesObserver = new global::ValueObserverHandle(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record057*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record057*)spValue));
+    }
 
     protected abstract unsafe void AddCollectionValue(
       ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
@@ -63,28 +74,28 @@ namespace ManagedUI.Interop {
     public ICommand DeleteCommand => this.m_DeleteCommand;
 
     [Category("EditableValue")]
-    public virtual ToolpathDefaultsManagerViewModel.DefaultsOrigin Value {
-      get => this.m_Value;
-      set => this.m_Value = value;
+    public virtual unsafe ToolpathDefaultsManagerViewModel.DefaultsOrigin Value {
+      get => Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(RawNativeModel, "Value");
+      set => Module1.SetModelValue(RawNativeModel, "Value", value);
     }
 
     [Category("EditableValue")]
-    public bool IsEnabled { get; set; }
+    public unsafe bool IsEnabled { get => Module1.GetModelValue<bool>(RawNativeModel, "IsEnabled"); set => Module1.SetModelValue(RawNativeModel, "IsEnabled", value); }
 
     [Category("EditableValue")]
-    public bool IsReadOnly { get; set; }
+    public unsafe bool IsReadOnly { get => Module1.GetModelValue<bool>(RawNativeModel, "IsReadOnly"); set => Module1.SetModelValue(RawNativeModel, "IsReadOnly", value); }
 
     [Category("EditableValue")]
-    public bool IsHardLocked { get; set; }
+    public unsafe bool IsHardLocked { get => Module1.GetModelValue<bool>(RawNativeModel, "IsHardLocked"); set => Module1.SetModelValue(RawNativeModel, "IsHardLocked", value); }
 
     [Category("EditableValue")]
-    public bool IsSoftLocked { get; set; }
+    public unsafe bool IsSoftLocked { get => Module1.GetModelValue<bool>(RawNativeModel, "IsSoftLocked"); set => Module1.SetModelValue(RawNativeModel, "IsSoftLocked", value); }
 
     [Category("EditableValue")]
-    public bool HasSyntaxError { get; set; }
+    public unsafe bool HasSyntaxError { get => Module1.GetModelValue<bool>(RawNativeModel, "HasSyntaxError"); set => Module1.SetModelValue(RawNativeModel, "HasSyntaxError", value); }
 
     [Category("EditableValue")]
-    public bool HasValue { get; set; }
+    public unsafe bool HasValue { get => Module1.GetModelValue<bool>(RawNativeModel, "HasValue"); set => Module1.SetModelValue(RawNativeModel, "HasValue", value); }
 
     [Category("EditableValue")]
     public ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> StandardValues {
@@ -93,10 +104,10 @@ namespace ManagedUI.Interop {
     }
 
     [Category("EditableValue")]
-    public bool UseRecentValues { get; set; }
+    public unsafe bool UseRecentValues { get => Module1.GetModelValue<bool>(RawNativeModel, "UseRecentValues"); set => Module1.SetModelValue(RawNativeModel, "UseRecentValues", value); }
 
     [Category("EditableValue")]
-    public bool CanRemoveRecentValues { get; set; }
+    public unsafe bool CanRemoveRecentValues { get => Module1.GetModelValue<bool>(RawNativeModel, "CanRemoveRecentValues"); set => Module1.SetModelValue(RawNativeModel, "CanRemoveRecentValues", value); }
 
     [Category("EditableValue")]
     public ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> RecentValues {

@@ -13,7 +13,6 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 		private ICommand m_EnterKeyCommand;
 		private ICommand m_DeleteCommand;
-		private SortPopupViewModel.SortDirection m_Value;
 		private ObservableCollection<SortPopupViewModel.SortDirection> m_StandardValues;
 		private ObservableCollection<SortPopupViewModel.SortDirection> m_RecentValues;
 		/// <summary>
@@ -22,6 +21,18 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private readonly NativeValuesObserver m_spStandardValuesObserver;
 		private readonly NativeValuesObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Made over the model's editable value; the standard and recent values follow the model's,
+		/// each added or removed through AddCollectionValue and RemoveCollectionValue.
+		/// </summary>
+		protected unsafe EditableValueViewModelBase(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel)
+		{
+			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection>();
+			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection>();
+			m_spStandardValuesObserver = new NativeValuesObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record056*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record056*)spValue));
+			m_spRecentValuesObserver = new NativeValuesObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record056*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record056*)spValue));
+		}
 
 		/// <summary>
 		/// Implementations map one native value record to an enum entry in the given collection;
@@ -85,35 +96,35 @@ namespace ManagedUI.Interop
 		}
 
 		[Category("EditableValue")]
-		public virtual SortPopupViewModel.SortDirection Value
+		public virtual unsafe SortPopupViewModel.SortDirection Value
 		{
 			get
 			{
-				return m_Value;
+				return Module1.GetModelValue<SortPopupViewModel.SortDirection>(RawNativeModel, "Value");
 			}
 			set
 			{
-				m_Value = value;
+				Module1.SetModelValue(RawNativeModel, "Value", value);
 			}
 		}
 
 		[Category("EditableValue")]
-		public bool IsEnabled { get; set; }
+		public unsafe bool IsEnabled { get => Module1.GetModelValue<bool>(RawNativeModel, "IsEnabled"); set => Module1.SetModelValue(RawNativeModel, "IsEnabled", value); }
 
 		[Category("EditableValue")]
-		public bool IsReadOnly { get; set; }
+		public unsafe bool IsReadOnly { get => Module1.GetModelValue<bool>(RawNativeModel, "IsReadOnly"); set => Module1.SetModelValue(RawNativeModel, "IsReadOnly", value); }
 
 		[Category("EditableValue")]
-		public bool IsHardLocked { get; set; }
+		public unsafe bool IsHardLocked { get => Module1.GetModelValue<bool>(RawNativeModel, "IsHardLocked"); set => Module1.SetModelValue(RawNativeModel, "IsHardLocked", value); }
 
 		[Category("EditableValue")]
-		public bool IsSoftLocked { get; set; }
+		public unsafe bool IsSoftLocked { get => Module1.GetModelValue<bool>(RawNativeModel, "IsSoftLocked"); set => Module1.SetModelValue(RawNativeModel, "IsSoftLocked", value); }
 
 		[Category("EditableValue")]
-		public bool HasSyntaxError { get; set; }
+		public unsafe bool HasSyntaxError { get => Module1.GetModelValue<bool>(RawNativeModel, "HasSyntaxError"); set => Module1.SetModelValue(RawNativeModel, "HasSyntaxError", value); }
 
 		[Category("EditableValue")]
-		public bool HasValue { get; set; }
+		public unsafe bool HasValue { get => Module1.GetModelValue<bool>(RawNativeModel, "HasValue"); set => Module1.SetModelValue(RawNativeModel, "HasValue", value); }
 
 		[Category("EditableValue")]
 		public ObservableCollection<SortPopupViewModel.SortDirection> StandardValues
@@ -129,10 +140,10 @@ namespace ManagedUI.Interop
 		}
 
 		[Category("EditableValue")]
-		public bool UseRecentValues { get; set; }
+		public unsafe bool UseRecentValues { get => Module1.GetModelValue<bool>(RawNativeModel, "UseRecentValues"); set => Module1.SetModelValue(RawNativeModel, "UseRecentValues", value); }
 
 		[Category("EditableValue")]
-		public bool CanRemoveRecentValues { get; set; }
+		public unsafe bool CanRemoveRecentValues { get => Module1.GetModelValue<bool>(RawNativeModel, "CanRemoveRecentValues"); set => Module1.SetModelValue(RawNativeModel, "CanRemoveRecentValues", value); }
 
 		[Category("EditableValue")]
 		public ObservableCollection<SortPopupViewModel.SortDirection> RecentValues

@@ -4,13 +4,27 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 namespace ManagedUI.Interop
 {
-    public partial class ToolpathDefaultsToolpathGroupCollection : ReadOnlyObservableCollection<BridaNix.ViewModels.ToolpathDefaultsToolpathGroupViewModel>, IDisposable
+    public partial class ToolpathDefaultsToolpathGroupCollection : ReadOnlyObservableCollection<MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel>, IDisposable
     {
         private bool m_IsDisposed;
-        unsafe public delegate BridaNix.ViewModels.ToolpathDefaultsToolpathGroupViewModel ProxyWrapping(IObservableModelProxy *proxy);
+        unsafe public delegate MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel ProxyWrapping(IObservableModelProxy *proxy);
         private ProxyWrapping m_ProxyWrapping = null;
         private readonly NativeToolpathGroupWrapper m_spWrapping;
         private readonly NativeToolpathGroupObserver m_spCollectionObserver;
+
+        /// <summary>
+        /// Made over the native collection: each item is wrapped as its view model over the item's
+        /// pointer, and the items follow the native collection's until disposed.
+        /// </summary>
+        public unsafe ToolpathDefaultsToolpathGroupCollection(global::NativeToolpathGroupCollection* collection)
+            : base(new ObservableCollection<MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel>())
+        {
+            m_ProxyWrapping = proxy => new MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel((global::IToolpathDefaultsToolpathGroup*)proxy);
+            m_spWrapping = new NativeToolpathGroupWrapper(Module1.NewWrapping<NativeLayouts.NativeToolpathWrapperTarget>(m_ProxyWrapping));
+            ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+            m_spCollectionObserver = new NativeToolpathGroupObserver(collection, sink);
+            Module1.FillCollection(collection, sink);
+        }
         /// <summary>
         /// Order matters: the wrapper and proxy delegate are dropped first, then the native
         /// observer is destroyed and reset, so no change notice reaches the items while they are
@@ -52,11 +66,11 @@ namespace ManagedUI.Interop
         /// Relies on the list given to the base constructor being an ObservableCollection; any
         /// other list type makes this cast throw.
         /// </summary>
-        protected ObservableCollection<BridaNix.ViewModels.ToolpathDefaultsToolpathGroupViewModel> ObservableItems
+        protected ObservableCollection<MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel> ObservableItems
         {
             get
             {
-                return (ObservableCollection<BridaNix.ViewModels.ToolpathDefaultsToolpathGroupViewModel>)base.Items;
+                return (ObservableCollection<MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel>)base.Items;
             }
         }
         /// <summary>
@@ -106,8 +120,10 @@ namespace BridaNix.ViewModels
     public class ToolpathDefaultsMachineGroupViewModel : NativeBackedViewModelBase
     {
         private bool m_IsDisposed;
+
+        public unsafe ToolpathDefaultsMachineGroupViewModel(IToolpathDefaultsMachineGroup* pNativeModel) : base(pNativeModel) { }
         private ManagedUI.Interop.ToolpathDefaultsToolpathGroupCollection m_ToolpathGroups;
-        public BridaNix.ViewModels.ToolpathDefaultsToolpathGroupViewModel m_SelectedToolpathGroup;
+        public MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel m_SelectedToolpathGroup;
         private void DestroyProperties()
         {
             if (!m_IsDisposed)
@@ -140,7 +156,7 @@ namespace BridaNix.ViewModels
             oldValue?.Dispose();
             System.GC.KeepAlive(this);
         }
-        public BridaNix.ViewModels.ToolpathDefaultsToolpathGroupViewModel SelectedToolpathGroup
+        public MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel SelectedToolpathGroup
         {
             get
             {

@@ -1,4 +1,5 @@
 using MCCore.ViewModels;
+using BridaNix.ViewModels;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -16,6 +17,20 @@ namespace ManagedUI.Interop {
     private ProxyWrapping m_ProxyWrapping;
     private readonly global::WrappingHandle2 m_spWrapping;
     private readonly global::CollectionObserverHandle2 m_spCollectionObserver;
+
+    /// <summary>
+    /// Made over the native collection: each item is wrapped as its view model over the item's
+    /// pointer, and the items follow the native collection's until disposed.
+    /// </summary>
+    public unsafe MachineGroupCollection(global::NativeMachineGroupCollection* collection)
+        : base(new ObservableCollection<ToolpathDefaultsMachineGroupViewModel>())
+    {
+        m_ProxyWrapping = proxy => new ToolpathDefaultsMachineGroupViewModel((global::IToolpathDefaultsMachineGroup*)proxy);
+        m_spWrapping = new global::WrappingHandle2(Module1.NewWrapping<NativeWrappedTarget>(m_ProxyWrapping));
+        ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+        m_spCollectionObserver = new global::CollectionObserverHandle2(collection, sink);
+        Module1.FillCollection(collection, sink);
+    }
 
     private unsafe void DisposeManaged() {
       // The wrapping factory is released first so no new item can be built while the observer is

@@ -195,8 +195,6 @@ namespace ManagedUI.Interop
 
 		private ICommand m_DeleteCommand;
 
-		private SortDirection m_Value;
-
 		private ObservableCollection<SortDirection> m_StandardValues;
 
 		private ObservableCollection<SortDirection> m_RecentValues;
@@ -204,6 +202,18 @@ namespace ManagedUI.Interop
 		private readonly NativeValueObserver m_spStandardValuesObserver;
 
 		private readonly NativeValueObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Made over the model's editable value; the standard and recent values follow the model's,
+		/// each added or removed through AddCollectionValue and RemoveCollectionValue.
+		/// </summary>
+		protected unsafe EditableValueBase(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel)
+		{
+			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<SortDirection>();
+			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<SortDirection>();
+			m_spStandardValuesObserver = new NativeValueObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record055*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record055*)spValue));
+			m_spRecentValuesObserver = new NativeValueObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record055*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record055*)spValue));
+		}
 
 		protected abstract unsafe void AddCollectionValue(ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue);
 
@@ -262,70 +272,70 @@ namespace ManagedUI.Interop
 		}
 
 		[Category("EditableValue")]
-		public virtual SortDirection Value
+		public virtual unsafe SortDirection Value
 		{
 			get
 			{
-				return m_Value;
+				return Module1.GetModelValue<SortDirection>(RawNativeModel, "Value");
 			}
 			set
 			{
-				m_Value = value;
+				Module1.SetModelValue(RawNativeModel, "Value", value);
 			}
 		}
 
 		[Category("EditableValue")]
-		public bool IsEnabled
+		public unsafe bool IsEnabled
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "IsEnabled");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "IsEnabled", value);
 		}
 
 		[Category("EditableValue")]
-		public bool IsReadOnly
+		public unsafe bool IsReadOnly
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "IsReadOnly");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "IsReadOnly", value);
 		}
 
 		[Category("EditableValue")]
-		public bool IsHardLocked
+		public unsafe bool IsHardLocked
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "IsHardLocked");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "IsHardLocked", value);
 		}
 
 		[Category("EditableValue")]
-		public bool IsSoftLocked
+		public unsafe bool IsSoftLocked
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "IsSoftLocked");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "IsSoftLocked", value);
 		}
 
 		[Category("EditableValue")]
-		public bool HasSyntaxError
+		public unsafe bool HasSyntaxError
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "HasSyntaxError");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "HasSyntaxError", value);
 		}
 
 		[Category("EditableValue")]
-		public bool HasValue
+		public unsafe bool HasValue
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "HasValue");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "HasValue", value);
 		}
 
 		[Category("EditableValue")]
@@ -342,21 +352,21 @@ namespace ManagedUI.Interop
 		}
 
 		[Category("EditableValue")]
-		public bool UseRecentValues
+		public unsafe bool UseRecentValues
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "UseRecentValues");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "UseRecentValues", value);
 		}
 
 		[Category("EditableValue")]
-		public bool CanRemoveRecentValues
+		public unsafe bool CanRemoveRecentValues
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get => Module1.GetModelValue<bool>(RawNativeModel, "CanRemoveRecentValues");
 			[param: MarshalAs(UnmanagedType.U1)]
-			set;
+			set => Module1.SetModelValue(RawNativeModel, "CanRemoveRecentValues", value);
 		}
 
 		[Category("EditableValue")]
@@ -459,7 +469,21 @@ namespace ManagedUI.Interop
 			GC.KeepAlive(this);
 		}
 
-		public override SortDirection Value { get; set; }
+		public override SortDirection Value { get => base.Value; set => base.Value = value; }
+
+		/// <summary>
+		/// Made over the model's editable value; AssignValueCommand runs OnAssignValueCommand. A standard
+		/// or recent value of the model holds the enum's number.
+		/// </summary>
+		protected unsafe AssignableEditableValue(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel)
+		{
+			m_AssignValueCommand = new RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue) => collection.Add(Module1.GetModelValue<SortDirection>(*(void**)spValue, "Value"));
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue) => collection.Remove(Module1.GetModelValue<SortDirection>(*(void**)spValue, "Value"));
 
 		/// <summary>
 		/// Enum.Parse is case-sensitive and also accepts numbers. "Descending" and "1" both give

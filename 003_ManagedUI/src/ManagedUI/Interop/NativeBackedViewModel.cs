@@ -255,6 +255,9 @@ namespace ManagedUI.Interop
 			field = new VersionOptionsViewModel((NativeVersionOptions*)collection, wrapping, mode);
 		}
 
+		public unsafe NativeBackedViewModel(global::IFileMigrator* pNativeModel) { m_spNativeModel = new global::NativeFileMigratorHandle(pNativeModel); m_spModelObserver = new global::NativeModelObserver(pNativeModel, RaisePropertyChanged); }
+		private void tri() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
+
 		/// <seealso cref="System.IDisposable"/>
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using BridaNix.ViewModels;
+using MCCore.ViewModels;
 
 namespace ManagedUI.Interop
 {
@@ -24,6 +25,20 @@ namespace ManagedUI.Interop
 
         private readonly unsafe WrappingHandle m_spWrapping;
         private readonly unsafe CollectionObserverHandle m_spCollectionObserver;
+
+        /// <summary>
+        /// Made over the native collection: each item is wrapped as its view model over the item's
+        /// pointer, and the items follow the native collection's until disposed.
+        /// </summary>
+        public unsafe RecentFunctionCollection(global::RecentFunctionsCollectionNative* collection)
+            : base(new ObservableCollection<FunctionTableCommandViewModel>())
+        {
+            m_ProxyWrapping = proxy => new FunctionTableCommandViewModel((global::Cnc.IFunctionTableCommand*)proxy);
+            m_spWrapping = new WrappingHandle(Module1.NewWrapping<NativeLayouts.NativeBlock>(m_ProxyWrapping));
+            ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+            m_spCollectionObserver = new CollectionObserverHandle(collection, sink);
+            Module1.FillCollection(collection, sink);
+        }
 
         private unsafe void DestroyManaged ( )
         {

@@ -4,13 +4,27 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 namespace ManagedUI.Interop
 {
-    public partial class OperationCollectionViewModel : ReadOnlyObservableCollection<BridaNix.ViewModels.ToolpathDefaultsOperationReferenceViewModel>, IDisposable
+    public partial class OperationCollectionViewModel : ReadOnlyObservableCollection<MCCore.ViewModels.ToolpathDefaultsOperationReferenceViewModel>, IDisposable
     {
         private bool m_IsDisposed;
-        unsafe public delegate BridaNix.ViewModels.ToolpathDefaultsOperationReferenceViewModel ProxyWrapping(IObservableModelProxy *proxy);
+        unsafe public delegate MCCore.ViewModels.ToolpathDefaultsOperationReferenceViewModel ProxyWrapping(IObservableModelProxy *proxy);
         private ProxyWrapping m_ProxyWrapping;
         private readonly OperationCollectionHandle m_spWrapping;
         private readonly NativeCollectionObserver m_spCollectionObserver;
+
+        /// <summary>
+        /// Made over the native collection: each item is wrapped as its view model over the item's
+        /// pointer, and the items follow the native collection's until disposed.
+        /// </summary>
+        public unsafe OperationCollectionViewModel(global::NativeOperationReferenceCollection* collection)
+            : base(new ObservableCollection<MCCore.ViewModels.ToolpathDefaultsOperationReferenceViewModel>())
+        {
+            m_ProxyWrapping = proxy => new MCCore.ViewModels.ToolpathDefaultsOperationReferenceViewModel((global::IToolpathDefaultsOperationReference*)proxy);
+            m_spWrapping = new OperationCollectionHandle(Module1.NewWrapping<NativeLayouts.NativeOperationCollection>(m_ProxyWrapping));
+            ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+            m_spCollectionObserver = new NativeCollectionObserver(collection, sink);
+            Module1.FillCollection(collection, sink);
+        }
         /// <summary>
         /// Same teardown order as the toolpath-group collection: wrapper, delegate, then observer
         /// target destroyed before reset, then items.
@@ -43,11 +57,11 @@ namespace ManagedUI.Interop
             if (m_spCollectionObserver.GetNativePointer() != null)
                  base.OnCollectionChanged(args);
         }
-        protected ObservableCollection<BridaNix.ViewModels.ToolpathDefaultsOperationReferenceViewModel> ObservableItems
+        protected ObservableCollection<MCCore.ViewModels.ToolpathDefaultsOperationReferenceViewModel> ObservableItems
         {
             get
             {
-                return (ObservableCollection<BridaNix.ViewModels.ToolpathDefaultsOperationReferenceViewModel>)base.Items;
+                return (ObservableCollection<MCCore.ViewModels.ToolpathDefaultsOperationReferenceViewModel>)base.Items;
             }
         }
         unsafe protected virtual void Dispose(bool disposing)

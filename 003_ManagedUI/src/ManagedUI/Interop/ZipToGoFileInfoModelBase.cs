@@ -27,13 +27,14 @@ namespace ManagedUI.Interop
         private System.Action m_PropertyDestroyer;
 
         /// <summary>
-        /// Only stores the handle, so ownership passes to this wrapper. The handle is disposed
+        /// Keeps the handle, so ownership passes to this wrapper, and observes its model. The handle is disposed
         /// together with the wrapper.
         /// </summary>
         public ZipToGoFileInfoModelBase(global::ZipToGoFileHandle spNativeModel)
             : base()
         {
             m_spNativeModel = spNativeModel;
+            unsafe { m_spModelObserver = new global::ZipToGoFileCursor(spNativeModel.GetFileInfo(), RaisePropertyChanged); }
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

@@ -29,6 +29,7 @@ namespace ManagedUI.Interop
             : base()
         {
             m_spNativeModel = spNativeModel;
+            unsafe { m_spModelObserver = new global::NativeFolderObserverHandle(spNativeModel.GetNativePointer(), RaisePropertyChanged); }
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

@@ -29,6 +29,7 @@ namespace ManagedUI.Interop
             : base()
         {
             m_spNativeModel = spNativeModel;
+            unsafe { m_spModelObserver = new global::NativeWizardObserverHandle(spNativeModel.GetNativePointer(), RaisePropertyChanged); }
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -117,6 +118,8 @@ namespace ManagedUI.Interop
         {
             field = new FileInfoCollectionModel((global::NativeFileInfoCollection*)collection);
         }
+
+        private void DestroyModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool In_DisposeManagedResources)

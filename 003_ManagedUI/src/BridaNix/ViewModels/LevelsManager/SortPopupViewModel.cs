@@ -26,6 +26,27 @@ namespace BridaNix.ViewModels.LevelsManager
 		private ICommand m_SortResetCommand;
 
 		/// <summary>
+		/// Made over the levels' sort popup model: each option is the model's editable value of the
+		/// same name, and each is registered for teardown.
+		/// </summary>
+		public unsafe SortPopupViewModel(global::Cnc.LevelsManager.Observable.ISortPopup* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_SortByName = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByName"));
+			RegisterPropertyDestroyer(DestroySortByNameProperty);
+			m_ActiveSortDirection = new EditableSortDirectionViewModel((global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection*)Module1.GetEditableValue(pNativeModel, "ActiveSortDirection"));
+			RegisterPropertyDestroyer(DestroyActiveSortDirectionProperty);
+		}
+
+		public EditableBoolViewModel SortByName
+		{
+			get
+			{
+				return m_SortByName;
+			}
+		}
+
+		/// <summary>
 		/// The teardown order is fixed: detach the field, raise the change so bindings drop the old
 		/// object, then dispose it. Disposing first would let a bound view read a disposed model
 		/// during the notification.
@@ -93,6 +114,14 @@ namespace BridaNix.ViewModels.LevelsManager
 			GC.KeepAlive(this);
 		}
 
+		public EditableSortDirectionViewModel ActiveSortDirection
+		{
+			get
+			{
+				return m_ActiveSortDirection;
+			}
+		}
+
 		private void DestroyActiveSortDirectionProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -146,6 +175,8 @@ namespace BridaNix.ViewModels.LevelsManager
 		public partial class EditableSortDirectionViewModel : AssignableEditableValue
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableSortDirectionViewModel(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel) { }
 
 			/// <summary>
 			/// This follows the same pattern as the outer view model: set the flag, then always

@@ -8,6 +8,8 @@ namespace MCCore.ViewModels.PlanesManager
 	public partial class SortPopupViewModel : NativeSortModelViewModel
 	{
 		private bool m_IsDisposed;
+
+		public unsafe SortPopupViewModel(global::Cnc.PlanesManager.Observable.ISortPopup* pNativeModel) : base(pNativeModel) { }
 		private EditableBoolViewModel m_SortByName;
 		private EditableBoolViewModel m_SortByWorkOffset;
 		private EditableBoolViewModel m_SortByGnomonState;
@@ -219,6 +221,8 @@ namespace MCCore.ViewModels.PlanesManager
 		public partial class EditableSortDirectionViewModel : EditableEnumValueViewModel2
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableSortDirectionViewModel(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel) { }
 
 			private void Destroy()
 			{

@@ -1,0 +1,4 @@
+// Namespaces of the maker's libraries that files of this part import and use nothing from.
+namespace ManagedUI.MyDorriria { }
+namespace ManagedUI.Shared { }
+namespace CNCSoftware.Controls { }
