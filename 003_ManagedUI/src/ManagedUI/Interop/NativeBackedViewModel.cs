@@ -255,6 +255,7 @@ namespace ManagedUI.Interop
 			field = new VersionOptionsViewModel((NativeVersionOptions*)collection, wrapping, mode);
 		}
 
+		// Made and torn down as the other bases are (ViewModelBases.Life.cs).
 		public unsafe NativeBackedViewModel(global::IFileMigrator* pNativeModel) { m_spNativeModel = new global::NativeFileMigratorHandle(pNativeModel); m_spModelObserver = new global::NativeModelObserver(pNativeModel, RaisePropertyChanged); }
 		private void tri() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 

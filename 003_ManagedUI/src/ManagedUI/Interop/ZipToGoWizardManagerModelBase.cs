@@ -119,6 +119,7 @@ namespace ManagedUI.Interop
             field = new FileInfoCollectionModel((global::NativeFileInfoCollection*)collection);
         }
 
+        // Torn down as the other bases are (ViewModelBases.Life.cs).
         private void DestroyModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using BridaNix.ViewModels.LevelsManager;
+using CncHost;
+using ManagedUI.Interop;
+using Xunit;
+using ISortPopup = Cnc.LevelsManager.Observable.ISortPopup;
+
+namespace Tests
+{
+    /// <summary>
+    /// A view model's life over its native model, through the Levels Manager's sort popup as the
+    /// host stand-in will hand it its model: the options are the model's editable values.
+    /// </summary>
+    public unsafe class ViewModelFoundationTests
+    {
+        readonly HostObject m_Popup = new HostObject();
+        readonly EditableValue m_SortByName = new EditableValue(false);
+        readonly EditableValue m_Direction = new EditableValue(0);
+
+        public ViewModelFoundationTests()
+        {
+            m_Direction.Get<HostCollection>("StandardValues").Add(Item(0));
+            m_Direction.Get<HostCollection>("StandardValues").Add(Item(1));
+            m_Popup.Set("SortByName", m_SortByName);
+            m_Popup.Set("ActiveSortDirection", m_Direction);
+        }
+
+        static HostObject Item(object value)
+        {
+            var item = new HostObject();
+            item.Set("Value", value);
+            return item;
+        }
+
+        SortPopupViewModel NewViewModel() => new SortPopupViewModel(m_Popup.As<ISortPopup>());
+
+        [Fact]
+        public void EditableValueFollowsTheModelAndWritesThrough()
+        {
+            var viewModel = NewViewModel();
+            var names = new List<string>();
+            viewModel.SortByName.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
+
+            m_SortByName.Value = true;
+            Assert.Equal(new[] { "Value" }, names);
+            Assert.True(viewModel.SortByName.Value);
+
+            viewModel.SortByName.Value = false;
+            Assert.Equal(false, m_SortByName.Value);
+            viewModel.Dispose();
+        }
+
+        [Fact]
+        public void AssignValueCommandRunsItsHandlerOnTheModel()
+        {
+            var viewModel = NewViewModel();
+            var direction = viewModel.ActiveSortDirection;
+            Assert.Equal(new[] { SortPopupViewModel.SortDirection.Ascending, SortPopupViewModel.SortDirection.Descending }, direction.StandardValues);
+            m_Direction.Get<HostCollection>("RecentValues").Add(Item(1));
+            Assert.Equal(new[] { SortPopupViewModel.SortDirection.Descending }, direction.RecentValues);
+
+            direction.AssignValueCommand.Execute("Descending");
+            Assert.Equal(1, m_Direction.Value);
+            Assert.Equal(SortPopupViewModel.SortDirection.Descending, direction.Value);
+            Assert.Throws<ArgumentException>(() => direction.AssignValueCommand.Execute("Sideways"));
+            viewModel.Dispose();
+        }
+
+        [Fact]
+        public void DisposeRunsEachDestroyerOnceAndReleasesTheModels()
+        {
+            var viewModel = NewViewModel();
+            var notices = new List<string>();
+            viewModel.PropertyChanged += (sender, e) =>
+            {
+                object value = e.PropertyName == "SortByName" ? viewModel.SortByName : viewModel.ActiveSortDirection;
+                notices.Add(e.PropertyName + "=" + (value ?? "null"));
+            };
+            var assigned = new List<string>();
+            viewModel.ActiveSortDirection.PropertyChanged += (sender, e) => assigned.Add(e.PropertyName);
+
+            viewModel.Dispose();
+            viewModel.Dispose();
+            Assert.Equal(new[] { "SortByName=null", "ActiveSortDirection=null" }, notices);
+            Assert.Equal(new[] { "AssignValueCommand" }, assigned);
+            foreach (HostObject model in new[] { m_Popup, m_SortByName, m_Direction, m_Direction.Get<HostObject>("StandardValues") })
+            {
+                Assert.Equal(0, HostObject.References(model.Pointer));
+            }
+            m_Popup.Notify("SortByName");
+            Assert.Equal(2, notices.Count);
+        }
+
+        [Fact]
+        public void CollectionWrapsTheModelsItemsAndFollowsThem()
+        {
+            var operations = new HostCollection();
+            var first = new HostObject();
+            operations.Add(first);
+            var collection = new OperationCollectionViewModel((NativeOperationReferenceCollection*)operations.Pointer);
+            Assert.True(collection[0].RawNativeModel == first.As<IToolpathDefaultsOperationReference>());
+
+            var second = new HostObject();
+            operations.Insert(0, second);
+            Assert.True(collection[0].RawNativeModel == second.As<IToolpathDefaultsOperationReference>());
+            operations.Remove(second);
+            Assert.Single(collection);
+            Assert.Equal(0, HostObject.References(second.Pointer));
+
+            collection.Dispose();
+            Assert.Equal(0, HostObject.References(first.Pointer));
+            Assert.Equal(0, HostObject.References(operations.Pointer));
+        }
+    }
+}
