@@ -3,6 +3,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using BridaNix.ViewModels.PlanesManager;
+using Cnc.PlanesManager.Observable;
+using CncHost;
 using ManagedUI.Shared;
 using MCCore.UI.Planes;
 using MCCore.UI.PlanesManager;
@@ -14,13 +17,14 @@ namespace Host
         static readonly TabControl s_Screens = new TabControl();
 
         [STAThread]
-        public static void Main()
+        public static unsafe void Main()
         {
             Application application = new Application();
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
             // No view model: the views as Module1.CreatePlaneCreate(Relative)ManagerView makes them.
             s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = new PlaneCreateManagerView() });
             s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = new PlaneCreateRelativeManagerView() });
+            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(PlaneRotateIncrementalModel.Plane("Top")).As<IPlaneRotateIncrementalManager>()));
             application.Run(window);
         }
 

@@ -2,3 +2,6 @@
 namespace ManagedUI.MyDorriria { }
 namespace ManagedUI.Shared { }
 namespace CNCSoftware.Controls { }
+namespace QuameFen.MVVM { }
+namespace QuameFen.Controls { }
+namespace BridaNixBase.ViewModels { }

@@ -36,6 +36,32 @@ namespace BridaNix.ViewModels
 
       #endregion // Fields
 
+      #region Constructor
+
+      /// <summary>
+      /// Made over the dialog's model: each command runs the model's function of the same name, and
+      /// each is registered for teardown.
+      /// </summary>
+      public unsafe CommandDialogViewModel(Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* pNativeModel)
+         : base(pNativeModel)
+      {
+         m_OKCommand = NewModelCommand("OK");
+         RegisterPropertyDestroyer(DestroyOKCommandProperty);
+         m_ApplyCommand = NewModelCommand("Apply");
+         RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+         m_CancelCommand = NewModelCommand("Cancel");
+         RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+         m_HelpCommand = NewModelCommand("Help");
+         RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+      }
+
+      private unsafe System.Windows.Input.ICommand NewModelCommand(string name)
+      {
+         return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
+      }
+
+      #endregion // Constructor
+
       #region Dispose pattern
 
       #region IDisposable Members

@@ -31,6 +31,25 @@ namespace BridaNix.ViewModels.PlanesManager
 
       #endregion // Fields
 
+      #region Constructor
+
+      /// <summary>
+      /// Made over the rotate model: each angle is the model's editable value of the same name, and
+      /// each is registered for teardown.
+      /// </summary>
+      public unsafe PlaneRotateIncrementalManagerViewModel(Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* pNativeModel)
+         : base(pNativeModel)
+      {
+         m_AboutX = new EditableDoubleViewModel(Module1.GetEditableValue(pNativeModel, "AboutX"));
+         RegisterPropertyDestroyer(DestroyAboutXProperty);
+         m_AboutY = new EditableDoubleViewModel(Module1.GetEditableValue(pNativeModel, "AboutY"));
+         RegisterPropertyDestroyer(DestroyAboutYProperty);
+         m_AboutZ = new EditableDoubleViewModel(Module1.GetEditableValue(pNativeModel, "AboutZ"));
+         RegisterPropertyDestroyer(DestroyAboutZProperty);
+      }
+
+      #endregion // Constructor
+
       #region Dispose pattern
 
       #region IDisposable Members
@@ -80,6 +99,12 @@ namespace BridaNix.ViewModels.PlanesManager
       /// Raises the change before disposing the old angle, so the view lets go of a value that is
       /// still alive; a null field is skipped.
       /// </summary>
+      /// <summary/>
+      public EditableDoubleViewModel AboutX
+      {
+         get { return m_AboutX; }
+      }
+
       private void DestroyAboutXProperty()
       {
          // Flags teardown so property-changed handling can ignore this null assignment.
@@ -93,6 +118,12 @@ namespace BridaNix.ViewModels.PlanesManager
          GC.KeepAlive(this);
       }
 
+      /// <summary/>
+      public EditableDoubleViewModel AboutY
+      {
+         get { return m_AboutY; }
+      }
+
       private void DestroyAboutYProperty()
       {
          m_InPropertyDestroyer = true;
@@ -103,6 +134,12 @@ namespace BridaNix.ViewModels.PlanesManager
          if (tmp != null)
             ((IDisposable)tmp).Dispose();
          GC.KeepAlive(this);
+      }
+
+      /// <summary/>
+      public EditableDoubleViewModel AboutZ
+      {
+         get { return m_AboutZ; }
       }
 
       private void DestroyAboutZProperty()
