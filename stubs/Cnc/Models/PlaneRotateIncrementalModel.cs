@@ -5,7 +5,8 @@
 //
 // The chosen plane is the model's "Plane" value: any host object with an "Orientation" value
 // (double[9], its rows the plane's X, Y and Z axes in world coordinates). The planes model hands
-// over the plane the user picked with Set("Plane", planeItem); Plane(name) makes a plain one.
+// over the plane the user picked with Set("Plane", planeItem); Plane(name) makes a plain one (a
+// plane's tree item with an orientation).
 using System;
 
 namespace CncHost
@@ -28,12 +29,11 @@ namespace CncHost
         }
 
         /// <summary>
-        /// A plane in the world's orientation.
+        /// A plane's tree item in the world's orientation.
         /// </summary>
-        public static HostObject Plane(string name)
+        public static TreeItem Plane(string name)
         {
-            HostObject plane = new HostObject();
-            plane.Set("Name", name);
+            TreeItem plane = new TreeItem(name);
             plane.Set("Orientation", new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 });
             return plane;
         }
