@@ -10,8 +10,7 @@ namespace MCCore.UI.MyDorriria
         #region Constructor
 
         /// <summary>
-        /// Not-linked screen; it binds EmailAddress directly, not through User as the other screens
-        /// do.
+        /// Not-linked screen; it shows the user's email and machine ID from its data context.
         /// </summary>
         public AccountLinkingNotLinkedView()
         {
