@@ -12,10 +12,11 @@ namespace Host
         static readonly TabControl s_Screens = new TabControl();
 
         [STAThread]
-        public static void Main()
+        public static unsafe void Main()
         {
             Application application = new Application();
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
+            Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             application.Run(window);
         }
 

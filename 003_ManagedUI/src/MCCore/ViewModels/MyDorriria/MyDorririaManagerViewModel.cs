@@ -93,6 +93,37 @@ namespace MCCore.ViewModels.MyDorriria
         public DateTime MaintenanceExpirationDate { get; set; }
         public DateTime LicenseExpirationDate { get; set; }
 
+        #region Constructor
+
+        /// <summary>
+        /// Over the host's My Dorriria model. The log-in command takes the view's PasswordBox; the
+        /// user is made at once, so the Can... guards always have one to read.
+        /// </summary>
+        public unsafe MyDorririaManagerViewModel(IMyDorririaManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_LogInCommand = new RelayCommand(value => OnLogInCommand((PasswordBox)value), value => CanLogInCommand((PasswordBox)value));
+            m_LogOutCommand = new RelayCommand(OnLogOutCommand, CanLogOutCommand);
+            m_NavigateToUrlCommand = new RelayCommand(OnNavigateToUrlCommand);
+            m_LinkAccountCommand = new RelayCommand(OnLinkAccountCommand, CanLinkAccountCommand);
+            m_UnlinkAccountCommand = new RelayCommand(OnUnlinkAccountCommand, CanUnlinkAccountCommand);
+            m_CancelCommand = new RelayCommand(OnCancelCommand, CanCancelCommand);
+            m_RetryCommand = new RelayCommand(OnRetryCommand, CanRetryCommand);
+            m_ContinueCommand = new RelayCommand(OnContinueCommand, CanContinueCommand);
+            RegisterPropertyDestroyer(DestroyLogInCommandProperty);
+            RegisterPropertyDestroyer(DestroyLogOutCommandProperty);
+            RegisterPropertyDestroyer(DestroyNavigateToUrlCommandProperty);
+            RegisterPropertyDestroyer(DestroyLinkAccountCommandProperty);
+            RegisterPropertyDestroyer(DestroyUnlinkAccountCommandProperty);
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            RegisterPropertyDestroyer(DestroyRetryCommandProperty);
+            RegisterPropertyDestroyer(DestroyContinueCommandProperty);
+
+            InitializeUserFromService();
+        }
+
+        #endregion
+
         #region Class Constants and Variables
 
         bool m_IsDisposed = false;
@@ -287,6 +318,53 @@ namespace MCCore.ViewModels.MyDorriria
 
         #region User
 
+        public MyDorririaUserViewModel User
+        {
+            get { return m_User; }
+            // A non-null user registers its destroyer. The replaced user is disposed after the change
+            // event, so no binding reads a disposed one.
+            private set { if (value != null) { RegisterPropertyDestroyer(DestroyUserProperty); } if (m_User != value) { MyDorririaUserViewModel OLD_VALUE = m_User; m_User = value; RaisePropertyChanged("User"); if (OLD_VALUE != null) { ((IDisposable)OLD_VALUE).Dispose(); } } }
+        }
+
+        /// <summary>
+        /// The account layout for the user's affiliation; a linked customer's is the industrial or
+        /// educational one.
+        /// </summary>
+        public AccountInformationView ShowUserAs
+        {
+            get
+            {
+                switch (m_User != null ? m_User.AffiliatedWith : MyDorririaUserViewModel.UserAffiliation.None)
+                {
+                    case MyDorririaUserViewModel.UserAffiliation.Customer:
+                        return AccountInformationView.IndustrialEducational;
+                    case MyDorririaUserViewModel.UserAffiliation.Reseller:
+                        return AccountInformationView.Reseller;
+                    case MyDorririaUserViewModel.UserAffiliation.Partner:
+                        return AccountInformationView.Partner;
+                    default:
+                        return AccountInformationView.Other;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Makes the user afresh over the host's user model and fills it from the account that the
+        /// service fetched last (empty while no one is signed in).
+        /// </summary>
+        unsafe void InitializeUserFromService()
+        {
+            IMyDorririaService service = MyDorriria;
+            MyDorririaUserViewModel user = new MyDorririaUserViewModel(Module1.GetModelValue<CncHost.HostObject>(RawNativeModel, "User").As<IMyDorririaUser>());
+            MyDorririaUserViewModel.UserAffiliation affiliation;
+            Enum.TryParse(service.AffiliatedWith, out affiliation);
+            user.EmailAddress = service.EmailAddress;
+            user.AffiliatedWith = affiliation;
+            user.ResellerName = service.ResellerName;
+            User = user;
+            RaisePropertyChanged("ShowUserAs");
+        }
+
         /// <summary>
         /// Same null-notify-dispose order as the command destroyers, applied to the user view
         /// model.
@@ -378,6 +456,31 @@ namespace MCCore.ViewModels.MyDorriria
             {
                 return m_IsCommunicatingWithServer;
             }
+        }
+
+        string m_UserName;
+        /// <summary>
+        /// The user name typed in the log-in box.
+        /// </summary>
+        public string UserName
+        {
+            set
+            {
+                if (m_UserName != value)
+                {
+                    m_UserName = value;
+                    RaisePropertyChanged("UserName");
+                }
+            }
+            get { return m_UserName; }
+        }
+
+        /// <summary>
+        /// This seat's machine ID, as the host's model gives it.
+        /// </summary>
+        public unsafe string MID
+        {
+            get { string mid = Module1.GetModelValue<string>(RawNativeModel, "MID"); GC.KeepAlive(this); return mid; }
         }
 
         /// <summary>
@@ -535,6 +638,40 @@ namespace MCCore.ViewModels.MyDorriria
         bool CanLogOutCommand()
         {
             return m_IsCommunicatingWithServer == false;
+        }
+
+        /// <summary>
+        /// Mirrors the unlink: the Error state together with LinkingError lets Retry repeat the link,
+        /// because User.IsLinked is still false.
+        /// </summary>
+        private void OnLinkAccountCommand()
+        {
+            LinkingError = LinkingErrorCode.None;
+
+            if (!MyDorriria.CheckInternetConnection())
+            {
+                LinkingError = LinkingErrorCode.NoInternet;
+                LinkingState = AccountLinkingView.Error;
+            }
+            else
+            {
+                LinkingState = AccountLinkingView.Processing;
+
+                var task = MyDorriria.LinkToLicense();
+                if (BeginService(task, OnLinkAccountCompleted) == false)
+                {
+                    LinkingError = LinkingErrorCode.Unknown;
+                    LinkingState = AccountLinkingView.Error;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the page in the user's browser.
+        /// </summary>
+        private void OnNavigateToUrlCommand(object url)
+        {
+            Process.Start(new ProcessStartInfo(url.ToString()) { UseShellExecute = true });
         }
 
         /// <summary>
@@ -876,6 +1013,33 @@ namespace MCCore.ViewModels.MyDorriria
         bool FollowUpTaskCompleted(Task<IUnlinkResult> task)
         {
             return (task != null && task.IsCompleted && task.Status == TaskStatus.RanToCompletion && task.Result != null);
+        }
+
+        /// <summary>
+        /// None for a success, the code that the service names for a failure (Unknown when this view
+        /// model has no such code), CommunicationError when the request did not run to completion and
+        /// Unknown when it gave no result.
+        /// </summary>
+        static T GetErrorCode<T>(Task task, IResult result) where T : struct
+        {
+            string code = task.Status != TaskStatus.RanToCompletion ? "CommunicationError" : result == null ? "Unknown" : result.IsSuccess ? "None" : result.ErrorCode;
+            T value;
+            return Enum.TryParse(code, out value) ? value : (T)Enum.Parse(typeof(T), "Unknown");
+        }
+
+        LogInErrorCode GetTaskErrorCode(Task<ILogInResult> task)
+        {
+            return GetErrorCode<LogInErrorCode>(task, FollowUpTaskCompleted(task) ? task.Result : null);
+        }
+
+        LinkingErrorCode GetTaskErrorCode(Task<ILinkResult> task)
+        {
+            return GetErrorCode<LinkingErrorCode>(task, FollowUpTaskCompleted(task) ? task.Result : null);
+        }
+
+        UnlinkingErrorCode GetTaskErrorCode(Task<IUnlinkResult> task)
+        {
+            return GetErrorCode<UnlinkingErrorCode>(task, FollowUpTaskCompleted(task) ? task.Result : null);
         }
         #endregion
     }

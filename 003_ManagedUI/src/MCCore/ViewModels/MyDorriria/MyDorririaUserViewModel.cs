@@ -14,6 +14,64 @@ namespace MCCore.ViewModels.MyDorriria
 
     public partial class MyDorririaUserViewModel : UserViewModelBase
     {
+        public unsafe MyDorririaUserViewModel(IMyDorririaUser* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
+
+        public string EmailAddress
+        {
+            get
+            {
+                return this.m_EmailAddress;
+            }
+            set
+            {
+                if (this.m_EmailAddress != value)
+                {
+                    this.m_EmailAddress = value;
+                    this.RaisePropertyChanged("EmailAddress");
+                }
+            }
+        }
+
+        /// <summary>
+        /// IsLinked follows the affiliation, so it is raised with it.
+        /// </summary>
+        public UserAffiliation AffiliatedWith
+        {
+            get
+            {
+                return this.m_AffiliatedWith;
+            }
+            set
+            {
+                if (this.m_AffiliatedWith != value)
+                {
+                    this.m_AffiliatedWith = value;
+                    this.RaisePropertyChanged("AffiliatedWith");
+                    this.RaisePropertyChanged("IsLinked");
+                }
+            }
+        }
+
+        public string ResellerName
+        {
+            get
+            {
+                return this.m_ResellerName;
+            }
+            set
+            {
+                if (this.m_ResellerName != value)
+                {
+                    this.m_ResellerName = value;
+                    this.RaisePropertyChanged("ResellerName");
+                    this.RaisePropertyChanged("HasResellerName");
+                }
+            }
+        }
+
         /// <summary>
         /// Changes are detected by reference, so assigning the same image instance again raises no
         /// notification.
@@ -108,6 +166,12 @@ namespace MCCore.ViewModels.MyDorriria
         private ImageSource m_Avatar;
 
         private ValueType m_LinkExpirationDate;
+
+        private string m_EmailAddress;
+
+        private UserAffiliation m_AffiliatedWith;
+
+        private string m_ResellerName;
 
         #region MyDorririaUserViewModel.cs api extension
         /// <summary>
