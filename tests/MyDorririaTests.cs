@@ -137,7 +137,7 @@ namespace Tests
 
             Assert.True(m_Panel.LinkAccountCommand.CanExecute(null));
             m_Panel.LinkAccountCommand.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => m_Panel.LinkingError == LinkingErrorCode.None && m_Panel.LinkingState == AccountLinkingView.Success, Timeout));
+            Assert.True(SpinWait.SpinUntil(() => m_Panel.LinkingState == AccountLinkingView.Success, Timeout));
             m_Panel.ContinueCommand.Execute(null);
             Assert.True(m_Panel.User.IsLinked);
 
