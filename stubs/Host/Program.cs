@@ -25,6 +25,7 @@ namespace Host
             s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = new PlaneCreateManagerView() });
             s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = new PlaneCreateRelativeManagerView() });
             Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(PlaneRotateIncrementalModel.Plane("Top")).As<IPlaneRotateIncrementalManager>()));
+            Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             application.Run(window);
         }
 

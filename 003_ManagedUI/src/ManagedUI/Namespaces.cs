@@ -5,3 +5,4 @@ namespace CNCSoftware.Controls { }
 namespace QuameFen.MVVM { }
 namespace QuameFen.Controls { }
 namespace BridaNixBase.ViewModels { }
+namespace MCCoreBase.ViewModels { }
