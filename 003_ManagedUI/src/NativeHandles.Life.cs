@@ -17,6 +17,7 @@ public sealed partial class CollectionObserverHandle2
 
 public sealed partial class FileTypeOptionObserverHandle
 {
+	public unsafe FileTypeOptionObserverHandle(global::IZipToGoFileTypeOptionReference* model) { pPtr = Module1.NewModel<NativeLayouts.Record066>(model); }
 	~FileTypeOptionObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -112,6 +113,7 @@ public sealed partial class NativeFileMigratorHandle
 
 public sealed partial class NativeFolderInfoHandle
 {
+	public unsafe NativeFolderInfoHandle(global::IZipToGoFolderInfo* model) { pPtr = Module1.NewModel<NativeLayouts.Record067>(model); }
 	~NativeFolderInfoHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -360,6 +362,7 @@ public sealed partial class NativeValueObserver
 
 public sealed partial class NativeWizardManagerHandle
 {
+	public unsafe NativeWizardManagerHandle(global::IZipToGoWizardManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record070>(model); }
 	~NativeWizardManagerHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -532,6 +535,7 @@ public sealed partial class ZipToGoFileCursor
 
 public sealed partial class ZipToGoFileHandle
 {
+	public unsafe ZipToGoFileHandle(global::IZipToGoFileInfo* model) { pPtr = Module1.NewModel<NativeLayouts.Record065>(model); }
 	~ZipToGoFileHandle() { Dispose(false); }
 	private void ReleasePointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }

@@ -17,9 +17,39 @@ namespace MCCore.ViewModels
         private System.Windows.Input.ICommand m_RemoveFileCommand;
         private string m_ViewModelOnlyFilePath;
 
-        public ZipToGoFileInfoViewModel(global::ZipToGoFileHandle spNativeModel)
+        private EditableBoolViewModel m_IsSelected;
+
+        /// <summary>
+        /// RemoveFileCommand takes the file off its list (the model's Remove); IsSelected picks an
+        /// entry to extract.
+        /// </summary>
+        public unsafe ZipToGoFileInfoViewModel(global::ZipToGoFileHandle spNativeModel)
             : base(spNativeModel)
         {
+            m_RemoveFileCommand = new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, "Remove"));
+            RegisterPropertyDestroyer(DestroyRemoveFileCommandProperty);
+            m_IsSelected = new EditableBoolViewModel(Module1.GetEditableValue(spNativeModel.GetFileInfo(), "IsSelected"));
+            RegisterPropertyDestroyer(DestroyIsSelectedProperty);
+        }
+
+        public unsafe string NameExtension => Module1.GetModelValue<string>(RawNativeModel, "NameExtension");
+
+        public unsafe string PathString => Module1.GetModelValue<string>(RawNativeModel, "PathString");
+
+        public unsafe string TypeString => Module1.GetModelValue<string>(RawNativeModel, "TypeString");
+
+        public unsafe DateTime DateModified => Module1.GetModelValue<DateTime>(RawNativeModel, "DateModified");
+
+        public EditableBoolViewModel IsSelected => m_IsSelected;
+
+        private void DestroyIsSelectedProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            EditableBoolViewModel tempIsSelected = m_IsSelected;
+            m_IsSelected = null;
+            RaisePropertyChanged("IsSelected");
+            tempIsSelected?.Dispose();
+            GC.KeepAlive(this);
         }
 
         [DisplayName("RemoveFileCommand")]

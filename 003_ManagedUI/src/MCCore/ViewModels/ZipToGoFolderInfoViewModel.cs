@@ -13,9 +13,25 @@ namespace MCCore.ViewModels
     {
         private bool m_IsDisposed;
 
-        public ZipToGoFolderInfoViewModel(NativeFolderInfoHandle spNativeModel)
+        private EditableFolderViewModel m_Folder;
+
+        public unsafe ZipToGoFolderInfoViewModel(NativeFolderInfoHandle spNativeModel)
             : base(spNativeModel)
         {
+            m_Folder = new EditableFolderViewModel(Module1.GetEditableValue(spNativeModel.GetNativePointer(), "Folder"));
+            RegisterPropertyDestroyer(DestroyFolderProperty);
+        }
+
+        public EditableFolderViewModel Folder => m_Folder;
+
+        private void DestroyFolderProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            EditableFolderViewModel tempFolder = m_Folder;
+            m_Folder = null;
+            RaisePropertyChanged("Folder");
+            tempFolder?.Dispose();
+            System.GC.KeepAlive(this);
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

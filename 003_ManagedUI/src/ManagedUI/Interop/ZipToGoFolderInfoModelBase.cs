@@ -81,6 +81,18 @@ namespace ManagedUI.Interop
             }
         }
 
+        /// <summary>
+        /// Each destroyer is added once, as in the other bases.
+        /// </summary>
+        protected void RegisterPropertyDestroyer(System.Action destroyer)
+        {
+            if ((m_PropertyDestroyer == null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
+            {
+                m_PropertyDestroyer = (System.Action)System.Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+            System.GC.KeepAlive(this);
+        }
+
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool In_DisposeManagedResources)
         {
