@@ -38,6 +38,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe T* GetModel<T>(void* model, string name) where T : unmanaged => HostObject.From(model).Get<HostObject>(name).As<T>();
 
+    /// <summary>
+    /// A property destroyer's work: the field is cleared, the property announced (so bindings let go
+    /// of the old value, reading null), then the old value disposed.
+    /// </summary>
+    internal static void DestroyProperty<T>(ref T field, Action<string> raisePropertyChanged, string propertyName) where T : class
+    {
+        T oldValue = field;
+        field = null;
+        raisePropertyChanged(propertyName);
+        (oldValue as IDisposable)?.Dispose();
+    }
+
     internal static T ToValue<T>(object value)
     {
         if (value is T result) return result;

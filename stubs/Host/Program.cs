@@ -1,9 +1,12 @@
 // Stands in for the CAD host program: it starts the parts the way the host does (Module1 of MCCore),
 // shows each screen with its view model over the host stand-in's models (stubs/Cnc), and no more.
 using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using CncHost;
 using ManagedUI.Shared;
+using MCCore.ViewModels;
 
 namespace Host
 {
@@ -12,9 +15,13 @@ namespace Host
         static readonly TabControl s_Screens = new TabControl();
 
         [STAThread]
-        public static void Main()
+        public static unsafe void Main()
         {
             Application application = new Application();
+            string files = Path.Combine(Path.GetTempPath(), "Host");
+            Show("Zip To Go", new ZipToGoWizardManagerViewModel(new NativeWizardManagerHandle(ZipToGoWizardManager.Create("Create", Path.Combine(files, "ZipToGo.zip"), Path.Combine(files, "ZipToGo")).As<IZipToGoWizardManager>())));
+            FileMigrator.PickFolder = folder => { var dialog = new Microsoft.Win32.OpenFolderDialog { InitialDirectory = folder }; return dialog.ShowDialog() == true ? dialog.FolderName : null; };
+            Show("File Migrator", new FileMigratorViewModel(FileMigrator.Create(Path.Combine(files, "Versions"), Path.Combine(files, "Migrated")).As<IFileMigrator>()));
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
             application.Run(window);
         }

@@ -3,3 +3,4 @@ namespace ManagedUI.MyDorriria { }
 namespace ManagedUI.Shared { }
 namespace CNCSoftware.Controls { }
 namespace QuameFen.MVVM { }
+namespace CNCSoftware.Controls.Commands { }

@@ -107,6 +107,7 @@ namespace CncHost
             {
                 File.Delete(zipFile);
             }
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(zipFile)));
             var chosen = Get<HostCollection>("FileTypeOptions").Items.Cast<HostOption>().Where(o => o.IsChosen).Select(o => o.Name).ToList();
             using (ZipArchive zip = ZipFile.Open(zipFile, ZipArchiveMode.Update))
             {

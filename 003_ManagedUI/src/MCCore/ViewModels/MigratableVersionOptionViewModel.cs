@@ -12,6 +12,29 @@ namespace MCCore.ViewModels
 {
     public class MigratableVersionOptionViewModel : MigratableVersionViewModelBase
     {
+        private EditableBoolViewModel m_IsSelected;
+
+        /// <summary>
+        /// An option of the migration: its name and whether it is chosen (the model's IsSelected).
+        /// </summary>
+        public unsafe MigratableVersionOptionViewModel(global::IMigratableVersionOption* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_IsSelected = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "IsSelected"));
+            RegisterPropertyDestroyer(DestroyIsSelectedProperty);
+        }
+
+        public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
+
+        public EditableBoolViewModel IsSelected => m_IsSelected;
+
+        private void DestroyIsSelectedProperty()
+        {
+            m_InPropertyDestroyer = true;
+            Module1.DestroyProperty(ref m_IsSelected, RaisePropertyChanged, nameof(IsSelected));
+            System.GC.KeepAlive(this);
+        }
+
         /// <summary>
         /// Releases all resources used by this ViewModel.
         /// </summary>

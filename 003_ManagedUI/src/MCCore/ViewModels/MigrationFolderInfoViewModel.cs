@@ -14,6 +14,37 @@ namespace MCCore.ViewModels
     public class MigrationFolderInfoViewModel : NativeMigrationFolderInfoBase
     {
         private bool m_IsDisposed;
+        private EditableFolderViewModel m_SourceFolder;
+        private EditableFolderViewModel m_DestinationFolder;
+
+        /// <summary>
+        /// The source and destination folders are the model's editable values; browsing for either is
+        /// the model's (the host shows its folder dialog).
+        /// </summary>
+        public unsafe MigrationFolderInfoViewModel(IMigrationFolderInfo* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_SourceFolder = new EditableFolderViewModel(Module1.GetEditableValue(pNativeModel, "SourceFolder"));
+            RegisterPropertyDestroyer(() => DestroyFolderProperty(ref m_SourceFolder, nameof(SourceFolder)));
+            m_DestinationFolder = new EditableFolderViewModel(Module1.GetEditableValue(pNativeModel, "DestinationFolder"));
+            RegisterPropertyDestroyer(() => DestroyFolderProperty(ref m_DestinationFolder, nameof(DestinationFolder)));
+            m_BrowseSourceFolderCommand = new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, "BrowseSourceFolder"));
+            RegisterPropertyDestroyer(DestroyBrowseSourceFolderCommandProperty);
+            m_BrowseDestinationFolderCommand = new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, "BrowseDestinationFolder"));
+            RegisterPropertyDestroyer(DestroyBrowseDestinationFolderCommandProperty);
+        }
+
+        public EditableFolderViewModel SourceFolder => m_SourceFolder;
+
+        public EditableFolderViewModel DestinationFolder => m_DestinationFolder;
+
+        private void DestroyFolderProperty(ref EditableFolderViewModel field, string propertyName)
+        {
+            m_InPropertyDestroyer = true;
+            Module1.DestroyProperty(ref field, RaisePropertyChanged, propertyName);
+            GC.KeepAlive(this);
+        }
+
         private ICommand m_BrowseSourceFolderCommand;
         [DisplayName("BrowseSourceFolderCommand")]
         public ICommand BrowseSourceFolderCommand => this.m_BrowseSourceFolderCommand;

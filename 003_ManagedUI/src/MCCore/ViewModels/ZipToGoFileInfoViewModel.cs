@@ -45,10 +45,7 @@ namespace MCCore.ViewModels
         private void DestroyIsSelectedProperty()
         {
             this.m_InPropertyDestroyer = true;
-            EditableBoolViewModel tempIsSelected = m_IsSelected;
-            m_IsSelected = null;
-            RaisePropertyChanged("IsSelected");
-            tempIsSelected?.Dispose();
+            Module1.DestroyProperty(ref m_IsSelected, RaisePropertyChanged, "IsSelected");
             GC.KeepAlive(this);
         }
 

@@ -27,10 +27,7 @@ namespace MCCore.ViewModels
         private void DestroyFolderProperty()
         {
             this.m_InPropertyDestroyer = true;
-            EditableFolderViewModel tempFolder = m_Folder;
-            m_Folder = null;
-            RaisePropertyChanged("Folder");
-            tempFolder?.Dispose();
+            Module1.DestroyProperty(ref m_Folder, RaisePropertyChanged, "Folder");
             System.GC.KeepAlive(this);
         }
 

@@ -119,10 +119,7 @@ namespace MCCore.ViewModels
         private void DestroyProperty<T>(ref T field, string propertyName) where T : class
         {
             this.m_InPropertyDestroyer = true;
-            T oldValue = field;
-            field = null;
-            RaisePropertyChanged(propertyName);
-            (oldValue as IDisposable)?.Dispose();
+            Module1.DestroyProperty(ref field, RaisePropertyChanged, propertyName);
             GC.KeepAlive(this);
         }
 

@@ -64,6 +64,18 @@ namespace ManagedUI.Interop
 		{
 		}
 
+		/// <summary>
+		/// Each destroyer is added once, as in the other bases.
+		/// </summary>
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+			{
+				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+			}
+			GC.KeepAlive(this);
+		}
+
 		// Dispose() calls Dispose(true)
 		protected virtual void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
 		{

@@ -118,3 +118,32 @@ namespace ManagedUI.Interop
 		}
 	}
 }
+
+namespace ManagedUI.Interop
+{
+	/// <summary>
+	/// The file types the File Migrator can migrate.
+	/// </summary>
+	public class FileTypeOptionsViewModel : NativeItemCollection<MCCore.ViewModels.MigratableFileTypeOptionViewModel>
+	{
+		public unsafe delegate MCCore.ViewModels.MigratableFileTypeOptionViewModel ProxyWrapping(global::IObservableModelProxy* proxy);
+
+		public unsafe FileTypeOptionsViewModel(global::NativeFileTypeOptions* collection, ProxyWrapping wrapping, int mode)
+			: base(collection, proxy => wrapping((global::IObservableModelProxy*)proxy))
+		{
+		}
+	}
+
+	/// <summary>
+	/// The older versions the File Migrator found under the source folder.
+	/// </summary>
+	public class VersionOptionsViewModel : NativeItemCollection<MCCore.ViewModels.MigratableVersionOptionViewModel>
+	{
+		public unsafe delegate MCCore.ViewModels.MigratableVersionOptionViewModel ProxyWrapping(global::IObservableModelProxy* proxy);
+
+		public unsafe VersionOptionsViewModel(global::NativeVersionOptions* collection, ProxyWrapping wrapping, int mode)
+			: base(collection, proxy => wrapping((global::IObservableModelProxy*)proxy))
+		{
+		}
+	}
+}
