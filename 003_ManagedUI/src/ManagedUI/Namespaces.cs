@@ -6,3 +6,4 @@ namespace QuameFen.MVVM { }
 namespace QuameFen.Controls { }
 namespace BridaNixBase.ViewModels { }
 namespace MCCoreBase.ViewModels { }
+namespace CNCSoftware.Controls.Commands { }

@@ -13,9 +13,22 @@ namespace MCCore.ViewModels
     {
         private bool m_IsDisposed;
 
-        public ZipToGoFolderInfoViewModel(NativeFolderInfoHandle spNativeModel)
+        private EditableFolderViewModel m_Folder;
+
+        public unsafe ZipToGoFolderInfoViewModel(NativeFolderInfoHandle spNativeModel)
             : base(spNativeModel)
         {
+            m_Folder = new EditableFolderViewModel(Module1.GetEditableValue(spNativeModel.GetNativePointer(), "Folder"));
+            RegisterPropertyDestroyer(DestroyFolderProperty);
+        }
+
+        public EditableFolderViewModel Folder => m_Folder;
+
+        private void DestroyFolderProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            Module1.DestroyProperty(ref m_Folder, RaisePropertyChanged, "Folder");
+            System.GC.KeepAlive(this);
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
