@@ -115,13 +115,9 @@ internal partial class Module1
 
     internal static PlaneRotateIncrementalManagerView CreatePlaneRotateIncrementalManagerView() => CreateView<PlaneRotateIncrementalManagerView>();
 
-    internal static LevelsManagerView CreateLevelsManagerView() => CreateView<LevelsManagerView>();
-
     internal static BridaNix.UI.MyDorriria.MyDorririaManagerView CreateMyDorririaManagerView() => CreateView<BridaNix.UI.MyDorriria.MyDorririaManagerView>();
 
     internal static ProductFeedbackBrowserManagerView CreateProductFeedbackBrowserManagerView() => CreateView<ProductFeedbackBrowserManagerView>();
 
     internal static FunctionPanelView CreateFunctionPanelView() => CreateView<FunctionPanelView>();
-
-    internal static PlanesManagerView CreatePlanesManagerView() => CreateView<PlanesManagerView>();
 }

@@ -3,6 +3,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using CncHost;
+using MCCore.Controllers;
 using ManagedUI.Shared;
 
 namespace Host
@@ -15,6 +17,17 @@ namespace Host
         public static void Main()
         {
             Application application = new Application();
+            Module1.Initialize();
+            application.Exit += (sender, e) => Module1.Uninitialize();
+            Module1.SetupDorririaConfiguration(true, 0.001);
+
+            // The overlays over the graphics window: their view models take the host's open models.
+            CurrentModels.GraphicsOverlayManager = GraphicsOverlayManagerModel.Create();
+            CurrentModels.SplashScreenManager = SplashScreenManagerModel.Create();
+            using GraphicsOverlayController overlay = new GraphicsOverlayController();
+            using SplashScreenOverlayController splash = Module1.CreateSplashScreenOverlayController();
+            splash.ShowSplashScreen(SplashScreens.Welcome);
+
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
             application.Run(window);
         }

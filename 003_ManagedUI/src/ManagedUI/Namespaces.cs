@@ -2,3 +2,4 @@
 namespace ManagedUI.MyDorriria { }
 namespace ManagedUI.Shared { }
 namespace CNCSoftware.Controls { }
+namespace CNCSoftware.Controls.Commands { }

@@ -35,8 +35,9 @@ namespace CncHost
             model.Set("IsSelecting", true);
             model.Set("IsAutoCursorActive", false);
             model.Set("AutoCursorPositionOverride", new HostObject { ["HasLock"] = false });
+            // The positions the auto cursor snaps to, each the number of a host position.
             var positions = new HostCollection();
-            foreach (string position in new[] { "Endpoint", "Midpoint", "Center" })
+            foreach (int position in new[] { 0, 1, 2 })
             {
                 positions.Add(new EditableValue(position));
             }

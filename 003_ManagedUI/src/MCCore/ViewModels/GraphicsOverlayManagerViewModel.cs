@@ -166,10 +166,6 @@ namespace MCCore.ViewModels
 
 		private GraphicsOverlayQuickMaskPanelViewModel m_QuickMaskPanel;
 
-		private GraphicsOverlay.GviewOverlayPanelViewModel m_GviewPanel;
-
-		private GraphicsOverlay.PlanesManagerOverlayPanelViewModel m_PlanesManagerPanel;
-
 		private AutoCursorPositionCollection m_AutoCursorPositions;
 
 		private IEnumerable<SelectionMethod> m_SelectionMethods;
@@ -177,6 +173,53 @@ namespace MCCore.ViewModels
 		private IEnumerable<SelectionContainment> m_SelectionContainments;
 
 		#endregion // Private Members
+
+		#region Constructors
+
+		/// <summary>
+		/// Made for the controller over the graphics overlay manager that the host has open: the
+		/// commands are the manager's functions, the quick-mask panel is made over the manager's
+		/// panel, and the auto cursor's positions follow the manager's collection.
+		/// </summary>
+		public unsafe GraphicsOverlayManagerViewModel(MCCore.Controllers.IGraphicsOverlayController controller)
+			: base(CncHost.CurrentModels.GraphicsOverlayManager.As<IGraphicsOverlayManager>())
+		{
+			this.m_AutoCursorFastPointCommand = this.CreateCommand("AutoCursorFastPoint", this.DestroyAutoCursorFastPointCommandProperty);
+			this.m_AutoCursorConfigurationCommand = this.CreateCommand("AutoCursorConfiguration", this.DestroyAutoCursorConfigurationCommandProperty);
+			this.m_StandardSelectionCommand = this.CreateCommand("StandardSelection", this.DestroyStandardSelectionCommandProperty);
+			this.m_SolidSelectionCommand = this.CreateCommand("SolidSelection", this.DestroySolidSelectionCommandProperty);
+			this.m_SolidEdgeSelectionCommand = this.CreateCommand("SolidEdgeSelection", this.DestroySolidEdgeSelectionCommandProperty);
+			this.m_SolidFaceSelectionCommand = this.CreateCommand("SolidFaceSelection", this.DestroySolidFaceSelectionCommandProperty);
+			this.m_SolidBodySelectionCommand = this.CreateCommand("SolidBodySelection", this.DestroySolidBodySelectionCommandProperty);
+			this.m_SolidBackSelectionCommand = this.CreateCommand("SolidBackSelection", this.DestroySolidBackSelectionCommandProperty);
+			this.m_InvertSelectionCommand = this.CreateCommand("InvertSelection", this.DestroyInvertSelectionCommandProperty);
+			this.m_SelectLastCommand = this.CreateCommand("SelectLast", this.DestroySelectLastCommandProperty);
+			this.m_EndSelectionCommand = this.CreateCommand("EndSelection", this.DestroyEndSelectionCommandProperty);
+			this.m_ClearSelectionCommand = this.CreateCommand("ClearSelection", this.DestroyClearSelectionCommandProperty);
+			this.m_DisplayTemporaryCenterPointCommand = this.CreateCommand("DisplayTemporaryCenterPoint", this.DestroyDisplayTemporaryCenterPointCommandProperty);
+
+			this.m_QuickMaskPanel = new GraphicsOverlayQuickMaskPanelViewModel((IGraphicsOverlayQuickMaskPanel*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "QuickMaskPanel").Pointer);
+			this.RegisterPropertyDestroyer(this.DestroyQuickMaskPanelProperty);
+
+			this.InitializeCursorCollection(ref this.m_AutoCursorPositions, (IEditableAutoCursorPositionCollection*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositions").Pointer);
+			this.RegisterPropertyDestroyer(this.DestroyAutoCursorPositionsProperty);
+
+			this.SelectionMethods = (SelectionMethod[])Enum.GetValues(typeof(SelectionMethod));
+			this.SelectionContainments = (SelectionContainment[])Enum.GetValues(typeof(SelectionContainment));
+
+			this.OnConstructed();
+		}
+
+		/// <summary>
+		/// A command that runs the manager's function of that name; its destroyer is registered.
+		/// </summary>
+		private unsafe ICommand CreateCommand(string function, Action destroyer)
+		{
+			this.RegisterPropertyDestroyer(destroyer);
+			return Module1.NewModelCommand(this.RawNativeModel, function);
+		}
+
+		#endregion // Constructors
 
 		#region Private Methods
 
@@ -509,6 +552,11 @@ namespace MCCore.ViewModels
 			GC.KeepAlive(this);
 		}
 
+		public GraphicsOverlayQuickMaskPanelViewModel QuickMaskPanel
+		{
+			get { return this.m_QuickMaskPanel; }
+		}
+
 		/// <summary>
 		/// Same clear, notify, dispose sequence as the command destroyers, applied to the quick
 		/// mask panel.
@@ -522,36 +570,6 @@ namespace MCCore.ViewModels
 			this.m_QuickMaskPanel = null;
 
 			this.RaisePropertyChanged("QuickMaskPanel");
-
-			(observable as IDisposable)?.Dispose();
-
-			GC.KeepAlive(this);
-		}
-
-		void DestroyGviewPanelProperty()
-		{
-			this.m_InPropertyDestroyer = true;
-
-			var observable = this.m_GviewPanel;
-
-			this.m_GviewPanel = null;
-
-			this.RaisePropertyChanged("GviewPanel");
-
-			(observable as IDisposable)?.Dispose();
-
-			GC.KeepAlive(this);
-		}
-
-		void DestroyPlanesManagerPanelProperty()
-		{
-			this.m_InPropertyDestroyer = true;
-
-			var observable = this.m_PlanesManagerPanel;
-
-			this.m_PlanesManagerPanel = null;
-
-			this.RaisePropertyChanged("PlanesManagerPanel");
 
 			(observable as IDisposable)?.Dispose();
 
@@ -617,6 +635,22 @@ namespace MCCore.ViewModels
 					this.RaisePropertyChanged("SelectionContainments");
 				}
 			}
+		}
+
+		/// <summary>
+		/// Whether the host's auto cursor is running now.
+		/// </summary>
+		public unsafe bool IsAutoCursorActive
+		{
+			get { return Module1.GetModelValue<bool>(this.RawNativeModel, "IsAutoCursorActive"); }
+		}
+
+		/// <summary>
+		/// The auto cursor's pre-set position override, as the host holds it now.
+		/// </summary>
+		public unsafe AutoCursorPositionOverride AutoCursorPositionOverride
+		{
+			get { return new AutoCursorPositionOverride(Module1.GetModelValue<bool>(Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositionOverride").Pointer, "HasLock")); }
 		}
 
 		/// <summary>

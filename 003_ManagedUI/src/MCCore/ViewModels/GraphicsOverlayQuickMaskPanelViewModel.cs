@@ -51,6 +51,57 @@ namespace MCCore.ViewModels
         private ICommand m_ClearSelectionCommand;
         private ICommand m_ClearAllMaskingCommand;
         #endregion //Fields
+
+        #region Constructors
+        /// <summary>
+        /// Made over the overlay's quick-mask panel: each command runs the panel's function for its
+        /// mask (select all of it, select only it) or clears the selection or the masking.
+        /// </summary>
+        public unsafe GraphicsOverlayQuickMaskPanelViewModel(IGraphicsOverlayQuickMaskPanel* pNativeModel)
+            : base(pNativeModel)
+        {
+            this.m_SelectAllPointsCommand = this.CreateCommand("SelectAll", "Points", this.DestroySelectAllPointsCommandProperty);
+            this.m_SelectAllLinesCommand = this.CreateCommand("SelectAll", "Lines", this.DestroySelectAllLinesCommandProperty);
+            this.m_SelectAllArcsCommand = this.CreateCommand("SelectAll", "Arcs", this.DestroySelectAllArcsCommandProperty);
+            this.m_SelectAllSplinesCommand = this.CreateCommand("SelectAll", "Splines", this.DestroySelectAllSplinesCommandProperty);
+            this.m_SelectAllWireframeCommand = this.CreateCommand("SelectAll", "Wireframe", this.DestroySelectAllWireframeCommandProperty);
+            this.m_SelectAllDraftingCommand = this.CreateCommand("SelectAll", "Drafting", this.DestroySelectAllDraftingCommandProperty);
+            this.m_SelectAllSurfacesCommand = this.CreateCommand("SelectAll", "Surfaces", this.DestroySelectAllSurfacesCommandProperty);
+            this.m_SelectAllSurfaceCurvesCommand = this.CreateCommand("SelectAll", "SurfaceCurves", this.DestroySelectAllSurfaceCurvesCommandProperty);
+            this.m_SelectAllPolygonalMeshesCommand = this.CreateCommand("SelectAll", "PolygonalMeshes", this.DestroySelectAllPolygonalMeshesCommandProperty);
+            this.m_SelectAllSolidsCommand = this.CreateCommand("SelectAll", "Solids", this.DestroySelectAllSolidsCommandProperty);
+            this.m_SelectAllResultsCommand = this.CreateCommand("SelectAll", "Results", this.DestroySelectAllResultsCommandProperty);
+            this.m_SelectAllGroupsCommand = this.CreateCommand("SelectAll", "Groups", this.DestroySelectAllGroupsCommandProperty);
+            this.m_SelectAllNamedGroupsCommand = this.CreateCommand("SelectAll", "NamedGroups", this.DestroySelectAllNamedGroupsCommandProperty);
+            this.m_SelectAllColorsCommand = this.CreateCommand("SelectAll", "Colors", this.DestroySelectAllColorsCommandProperty);
+            this.m_SelectAllLevelsCommand = this.CreateCommand("SelectAll", "Levels", this.DestroySelectAllLevelsCommandProperty);
+            this.m_SelectAllAdvancedCommand = this.CreateCommand("SelectAll", "Advanced", this.DestroySelectAllAdvancedCommandProperty);
+            this.m_SelectOnlyPointsCommand = this.CreateCommand("SelectOnly", "Points", this.DestroySelectOnlyPointsCommandProperty);
+            this.m_SelectOnlyLinesCommand = this.CreateCommand("SelectOnly", "Lines", this.DestroySelectOnlyLinesCommandProperty);
+            this.m_SelectOnlyArcsCommand = this.CreateCommand("SelectOnly", "Arcs", this.DestroySelectOnlyArcsCommandProperty);
+            this.m_SelectOnlySplinesCommand = this.CreateCommand("SelectOnly", "Splines", this.DestroySelectOnlySplinesCommandProperty);
+            this.m_SelectOnlyWireframeCommand = this.CreateCommand("SelectOnly", "Wireframe", this.DestroySelectOnlyWireframeCommandProperty);
+            this.m_SelectOnlyDraftingCommand = this.CreateCommand("SelectOnly", "Drafting", this.DestroySelectOnlyDraftingCommandProperty);
+            this.m_SelectOnlySurfacesCommand = this.CreateCommand("SelectOnly", "Surfaces", this.DestroySelectOnlySurfacesCommandProperty);
+            this.m_SelectOnlySurfaceCurvesCommand = this.CreateCommand("SelectOnly", "SurfaceCurves", this.DestroySelectOnlySurfaceCurvesCommandProperty);
+            this.m_SelectOnlyPolygonalMeshesCommand = this.CreateCommand("SelectOnly", "PolygonalMeshes", this.DestroySelectOnlyPolygonalMeshesCommandProperty);
+            this.m_SelectOnlySolidsCommand = this.CreateCommand("SelectOnly", "Solids", this.DestroySelectOnlySolidsCommandProperty);
+            this.m_SelectOnlyColorsCommand = this.CreateCommand("SelectOnly", "Colors", this.DestroySelectOnlyColorsCommandProperty);
+            this.m_SelectOnlyLevelsCommand = this.CreateCommand("SelectOnly", "Levels", this.DestroySelectOnlyLevelsCommandProperty);
+            this.m_SelectOnlyAdvancedCommand = this.CreateCommand("SelectOnly", "Advanced", this.DestroySelectOnlyAdvancedCommandProperty);
+            this.m_ClearSelectionCommand = this.CreateCommand("ClearSelection", null, this.DestroyClearSelectionCommandProperty);
+            this.m_ClearAllMaskingCommand = this.CreateCommand("ClearAllMasking", null, this.DestroyClearAllMaskingCommandProperty);
+        }
+
+        /// <summary>
+        /// A command that runs the panel's function with its mask; its destroyer is registered.
+        /// </summary>
+        private unsafe ICommand CreateCommand(string function, string mask, Action destroyer)
+        {
+            RegisterPropertyDestroyer(destroyer);
+            return Module1.NewModelCommand(RawNativeModel, function, mask);
+        }
+        #endregion //Constructors
  
         #region Destructors
         /// <summary>

@@ -11,6 +11,7 @@ using CNCSoftware.Controls;
 using CNCSoftware.Controls.Commands;
 using CNCSoftware.MVVM;
 using ManagedUI.Interop;
+using MCCore.Controllers;
 
 namespace MCCore.ViewModels
 {
@@ -20,6 +21,20 @@ namespace MCCore.ViewModels
         {
             Maintenance,
             License
+        }
+
+        /// <summary>
+        /// Made for the controller over the splash screen manager that the host has open: Cancel runs
+        /// OnCancelCommand, SetSplashScreen shows a splash screen on the manager at its size.
+        /// </summary>
+        public unsafe SplashScreenManagerViewModel(ISplashScreenManagerSource source)
+            : base(CncHost.CurrentModels.SplashScreenManager.As<ISplashScreenManager>())
+        {
+            this.m_CancelCommand = new RelayCommand(this.OnCancelCommand);
+            this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+            this.m_SetSplashScreenCommand = new RelayCommand<SplashScreens>(this.OnSetSplashScreenCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetSplashScreenCommandProperty);
+            this.ReadSplashScreenSize();
         }
 
 
@@ -85,6 +100,34 @@ namespace MCCore.ViewModels
         }
 
         /// <summary>
+        /// Gets the SetSplashScreenCommand command, which the controller runs with the splash
+        /// screen to show.
+        /// </summary>
+        [DisplayName("SetSplashScreenCommand")]
+        public ICommand SetSplashScreenCommand
+        {
+            get { return this.m_SetSplashScreenCommand; }
+        }
+        private void DestroySetSplashScreenCommandProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            ICommand oldValue = this.m_SetSplashScreenCommand;
+            this.m_SetSplashScreenCommand = null;
+            this.RaisePropertyChanged("SetSplashScreenCommand");
+            IDisposable disposable = oldValue as IDisposable;
+            if (disposable != null) disposable.Dispose();
+        }
+
+        /// <summary>
+        /// Whether the user cancelled the splash screen, as the manager notes it.
+        /// </summary>
+        public unsafe bool Canceled
+        {
+            get { return Module1.GetModelValue<bool>(this.RawNativeModel, "Canceled"); }
+            set { Module1.SetModelValue(this.RawNativeModel, "Canceled", value); }
+        }
+
+        /// <summary>
         /// Gets or sets the SplashScreenHeight property value.
         /// </summary>
         public double SplashScreenHeight
@@ -130,11 +173,27 @@ namespace MCCore.ViewModels
             this.Canceled = true;
         }
 
+        /// <summary>
+        /// Shows the splash screen on the manager, then takes its size.
+        /// </summary>
+        private unsafe void OnSetSplashScreenCommand(SplashScreens splashScreen)
+        {
+            Module1.InvokeModel(this.RawNativeModel, "SetSplashScreen", splashScreen.ToString());
+            this.ReadSplashScreenSize();
+        }
+
+        private unsafe void ReadSplashScreenSize()
+        {
+            this.SplashScreenWidth = Module1.GetModelValue<double>(this.RawNativeModel, "Width");
+            this.SplashScreenHeight = Module1.GetModelValue<double>(this.RawNativeModel, "Height");
+        }
+
         private double m_SplashScreenHeight;
         private double m_SplashScreenWidth;
      
 
         private ICommand m_CancelCommand;
+        private ICommand m_SetSplashScreenCommand;
         
     }
 }

@@ -19,7 +19,6 @@ namespace MCCore.Controllers
             IDisposable viewModel = _viewModel;
             _viewModel = null;
             viewModel?.Dispose();
-            GC.SuppressFinalize(this);
         }
     }
 }

@@ -15,6 +15,9 @@ namespace MCCore.Controllers
     {
         public SplashScreenOverlayController()
         {
+            // The base constructor's overlay view model is torn down first, so it lets go of the
+            // host's overlay manager.
+            ((IDisposable)_viewModel).Dispose();
             // The view model is handed this controller, which lets it call back into the splash
             // screen members.
             _viewModel = new SplashScreenManagerViewModel(this);

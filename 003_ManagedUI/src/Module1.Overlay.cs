@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Input;
+using CNCSoftware.MVVM;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// A command that runs the model's function of that name (with the argument) on the model.
+    /// </summary>
+    internal static unsafe ICommand NewModelCommand(void* model, string function, object argument = null)
+    {
+        IntPtr target = (IntPtr)model;
+        return new RelayCommand(() => InvokeModel((void*)target, function, argument));
+    }
+}
