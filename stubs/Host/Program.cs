@@ -3,6 +3,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using BridaNix.ViewModels.PlanesManager;
+using Cnc.PlanesManager.Observable;
 using CncHost;
 using MCCore.Controllers;
 using ManagedUI.Shared;
@@ -14,7 +16,7 @@ namespace Host
         static readonly TabControl s_Screens = new TabControl();
 
         [STAThread]
-        public static void Main()
+        public static unsafe void Main()
         {
             Application application = new Application();
             Module1.Initialize();
@@ -29,6 +31,10 @@ namespace Host
             splash.ShowSplashScreen(SplashScreens.Welcome);
 
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
+            // No view model: the views as Module1 makes them.
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = Module1.CreatePlaneCreateManagerView() });
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = Module1.CreatePlaneCreateRelativeManagerView() });
+            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(PlaneRotateIncrementalModel.Plane("Top")).As<IPlaneRotateIncrementalManager>()));
             application.Run(window);
         }
 

@@ -3,3 +3,6 @@ namespace ManagedUI.MyDorriria { }
 namespace ManagedUI.Shared { }
 namespace CNCSoftware.Controls { }
 namespace CNCSoftware.Controls.Commands { }
+namespace QuameFen.MVVM { }
+namespace QuameFen.Controls { }
+namespace BridaNixBase.ViewModels { }
