@@ -2,6 +2,7 @@
 namespace ManagedUI.MyDorriria { }
 namespace ManagedUI.Shared { }
 namespace CNCSoftware.Controls { }
+namespace CNCSoftware.Controls.Commands { }
 namespace QuameFen.MVVM { }
 namespace QuameFen.Controls { }
 namespace BridaNixBase.ViewModels { }
