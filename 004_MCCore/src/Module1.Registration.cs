@@ -12,5 +12,9 @@ internal partial class Module1
     /// </summary>
     private static void RegisterViewFactories()
     {
+        ViewFactories.Register(typeof(BridaNix.ViewModels.PlanesManager.PlaneRotateIncrementalManagerViewModel), CreatePlaneRotateIncrementalManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel), CreateMyDorririaManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.ZipToGoWizardManagerViewModel), CreateZipToGoWizardManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.FileMigratorViewModel), CreateFileMigratorView);
     }
 }
