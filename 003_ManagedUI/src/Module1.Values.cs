@@ -33,6 +33,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe IEditableValue* GetEditableValue(void* model, string name) => HostObject.From(model).Get<EditableValue>(name).As<IEditableValue>();
 
+    /// <summary>
+    /// The child model (a collection, a sub-model) a model holds under a name.
+    /// </summary>
+    internal static unsafe void* GetModelObject(void* model, string name) => HostObject.From(model).Get<HostObject>(name).Pointer;
+
     internal static T ToValue<T>(object value)
     {
         if (value is T result) return result;

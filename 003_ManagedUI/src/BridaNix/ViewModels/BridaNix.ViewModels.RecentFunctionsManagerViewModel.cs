@@ -1,3 +1,4 @@
+using MCCore.ViewModels;
 using ManagedUI.Interop;
 using System;
 using System.ComponentModel;
@@ -17,6 +18,22 @@ namespace BridaNix.ViewModels
         private ICommand m_RecentFunctionCommand;
         private RecentFunctionCollection m_RecentFunctions;
         private EditableColorViewModel m_FontColor;
+
+        /// <summary>
+        /// Made by the host over its recent-functions manager: the recent functions follow the
+        /// model's, RecentFunctionCommand runs the chosen one on the host, the font colour is the
+        /// model's editable value.
+        /// </summary>
+        public unsafe RecentFunctionsManagerViewModel(IRecentFunctionsManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_RecentFunctionCommand = new RelayCommand<FunctionTableCommandViewModel>(function => Module1.InvokeModel(RawNativeModel, "RunRecentFunction", (IntPtr)function.RawNativeModel));
+            RegisterPropertyDestroyer(DestroyRecentFunctionCommandProperty);
+            CreateRecentFunctions(ref m_RecentFunctions, (IRecentFunctionsCollection*)Module1.GetModelObject(pNativeModel, "RecentFunctions"));
+            RegisterPropertyDestroyer(DestroyRecentFunctionsProperty);
+            m_FontColor = new EditableColorViewModel(Module1.GetEditableValue(pNativeModel, "FontColor"));
+            RegisterPropertyDestroyer(DestroyFontColorProperty);
+        }
 
         [DisplayName("RecentFunctionCommand")]
         public ICommand RecentFunctionCommand
@@ -60,6 +77,14 @@ namespace BridaNix.ViewModels
             // The collection is disposed only after listeners have let go of it.
             oldValue?.Dispose();
             GC.KeepAlive(this);
+        }
+
+        public EditableColorViewModel FontColor
+        {
+            get
+            {
+                return m_FontColor;
+            }
         }
 
         private void DestroyFontColorProperty()

@@ -15,6 +15,16 @@ namespace MCCore.ViewModels
         public unsafe FunctionTableCommandViewModel(global::Cnc.IFunctionTableCommand* pNativeModel) : base(pNativeModel) { }
 
         /// <summary>
+        /// The function as the host's function table gives it: its name, its icon and what running
+        /// it does.
+        /// </summary>
+        public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
+
+        public unsafe string Icon => Module1.GetModelValue<string>(RawNativeModel, "Icon");
+
+        public unsafe string ToolTip => Module1.GetModelValue<string>(RawNativeModel, "ToolTip");
+
+        /// <summary>
         /// Releases all resources used by this ViewModel.
         /// </summary>
         protected override void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Windows.Media;
 
 namespace NativeLayouts
 {
@@ -104,7 +103,11 @@ namespace ManagedUI.Interop
 		public unsafe EditableDoubleViewModel(IEditableValue* pNativeValue) : base(pNativeValue) { }
 	}
 
-	public class EditableColorViewModel : EditableValueViewModel<Color>
+	/// <summary>
+	/// A colour as the host gives it, by its text ("#AARRGGBB" or a colour's name), which a view's
+	/// brush or colour takes as it is.
+	/// </summary>
+	public class EditableColorViewModel : EditableValueViewModel<string>
 	{
 		public unsafe EditableColorViewModel(IEditableValue* pNativeValue) : base(pNativeValue) { }
 	}
