@@ -12,6 +12,35 @@ namespace BridaNix.ViewModels
         private bool m_IsDisposed;
         private PropertyChangedEventHandler m_PropertyChangedDelegate;
 
+        /// <summary>
+        /// Made by the host over its feedback browser model; each change of the model's values is
+        /// announced again as a change of SurveyUrl.
+        /// </summary>
+        public unsafe ProductFeedbackBrowserManagerViewModel(IProductFeedbackBrowserManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_PropertyChangedDelegate = OnPropertyChanged;
+            PropertyChanged += m_PropertyChangedDelegate;
+        }
+
+        public unsafe string SurveyUrlRoot => Module1.GetModelValue<string>(RawNativeModel, "SurveyUrlRoot");
+
+        public unsafe string LocaleName => Module1.GetModelValue<string>(RawNativeModel, "LocaleName");
+
+        public unsafe string LicenseNumber => Module1.GetModelValue<string>(RawNativeModel, "LicenseNumber");
+
+        public unsafe string Username => Module1.GetModelValue<string>(RawNativeModel, "Username");
+
+        public unsafe string FriendlyFtCategory => Module1.GetModelValue<string>(RawNativeModel, "FriendlyFtCategory");
+
+        public unsafe string FriendlyFtName => Module1.GetModelValue<string>(RawNativeModel, "FriendlyFtName");
+
+        public unsafe string MachineType => Module1.GetModelValue<string>(RawNativeModel, "MachineType");
+
+        public unsafe string VersionProductName => Module1.GetModelValue<string>(RawNativeModel, "VersionProductName");
+
+        public unsafe string VersionNumber => Module1.GetModelValue<string>(RawNativeModel, "VersionNumber");
+
         public unsafe string SurveyUrl
         {
             get
