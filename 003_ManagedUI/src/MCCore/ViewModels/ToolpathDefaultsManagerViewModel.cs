@@ -1,3 +1,4 @@
+using BridaNix.ViewModels;
 using ManagedUI.Interop;
 using System;
 using System.ComponentModel;
@@ -14,6 +15,32 @@ namespace MCCore.ViewModels
     private ICommand m_EnumUsingDefaultsOriginCommand;
     private ICommand m_SelectCustomDefaultsLibraryCommand;
     private ToolpathDefaultsMachineGroupViewModel m_SelectedMachineGroup;
+
+    /// <summary>
+    /// Made over the host's toolpath defaults manager: the custom library's file and the machine
+    /// groups are the model's, the commands set the origin of the defaults in use or choose the
+    /// custom library on the model.
+    /// </summary>
+    public unsafe ToolpathDefaultsManagerViewModel(IToolpathDefaultsManager* pNativeModel) : base(pNativeModel) {
+      this.m_DefaultsLibrary = new EditableStringViewModel(Module1.GetEditableValue(pNativeModel, "DefaultsLibrary"));
+      this.RegisterPropertyDestroyer(this.DestroyDefaultsLibraryProperty);
+      this.InitializeCollection(ref this.m_MachineGroups, (IToolpathDefaultsMachineGroupCollection*)Module1.GetModelObject(pNativeModel, "MachineGroups"));
+      this.RegisterPropertyDestroyer(this.DestroyMachineGroupsProperty);
+      this.m_EnumUsingDefaultsOriginCommand = new RelayCommand<string>(this.OnEnumUsingDefaultsOriginCommand);
+      this.RegisterPropertyDestroyer(this.DestroyEnumUsingDefaultsOriginCommandProperty);
+      this.m_SelectCustomDefaultsLibraryCommand = new RelayCommand(path => Module1.InvokeModel(this.RawNativeModel, "SelectCustomDefaultsLibrary", path));
+      this.RegisterPropertyDestroyer(this.DestroySelectCustomDefaultsLibraryCommandProperty);
+    }
+
+    public EditableStringViewModel DefaultsLibrary => this.m_DefaultsLibrary;
+
+    /// <summary>
+    /// The origin of the defaults in use, the model's.
+    /// </summary>
+    public unsafe DefaultsOrigin UsingDefaultsOrigin {
+      get => Module1.GetModelValue<DefaultsOrigin>(this.RawNativeModel, "UsingDefaultsOrigin");
+      set => Module1.SetModelValue(this.RawNativeModel, "UsingDefaultsOrigin", value);
+    }
 
     private void DestroyDefaultsLibraryProperty() {
       // Destroyers null the field and raise the change before disposing, so the interface stops
@@ -108,6 +135,8 @@ namespace MCCore.ViewModels
 
     public partial class EditableDefaultsOriginViewModel : EditableEnumValueViewModel {
       private bool m_IsDisposed;
+
+      public unsafe EditableDefaultsOriginViewModel(IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel) { }
 
       [HandleProcessCorruptedStateExceptions]
       protected override void Dispose(

@@ -15,6 +15,17 @@ namespace MCCore.ViewModels
         private bool m_IsDisposed;
 
         public unsafe ToolpathDefaultsOperationReferenceViewModel(IToolpathDefaultsOperationReference* pNativeModel) : base(pNativeModel) { }
+
+        public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
+
+        /// <summary>
+        /// Whether the operation is among the selected ones that DeleteSelectedOperations removes.
+        /// </summary>
+        public unsafe bool IsSelected
+        {
+            get => Module1.GetModelValue<bool>(RawNativeModel, "IsSelected");
+            set => Module1.SetModelValue(RawNativeModel, "IsSelected", value);
+        }
         private ICommand m_DataGridCellGotFocusCommand;
         [DisplayName("DataGridCellGotFocusCommand")]
         public ICommand DataGridCellGotFocusCommand => this.m_DataGridCellGotFocusCommand;

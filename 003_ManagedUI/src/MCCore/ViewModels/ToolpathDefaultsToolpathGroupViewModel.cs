@@ -15,7 +15,29 @@ namespace MCCore.ViewModels
     {
         private bool m_IsDisposed;
 
-        public unsafe ToolpathDefaultsToolpathGroupViewModel(IToolpathDefaultsToolpathGroup* pNativeModel) : base(pNativeModel) { }
+        /// <summary>
+        /// Made over a toolpath group of the host: its default operations and the name to enter
+        /// are the model's; the add/edit, cancel, edit and delete commands run the model's functions.
+        /// </summary>
+        public unsafe ToolpathDefaultsToolpathGroupViewModel(IToolpathDefaultsToolpathGroup* pNativeModel) : base(pNativeModel)
+        {
+            InitializeOperations(ref m_Operations, (IToolpathDefaultsOperationReferenceCollection*)Module1.GetModelObject(pNativeModel, "Operations"));
+            RegisterPropertyDestroyer(DestroyOperationsProperty);
+            m_AddEditOperationName = new ManagedUI.Interop.EditableStringViewModel(Module1.GetEditableValue(pNativeModel, "AddEditOperationName"));
+            RegisterPropertyDestroyer(DestroyAddEditOperationNameProperty);
+            m_AddEditOperationCommand = ModelCommand("AddEditOperation");
+            RegisterPropertyDestroyer(DestroyAddEditOperationCommandProperty);
+            m_CancelAddEditOperationCommand = ModelCommand("CancelAddEditOperation");
+            RegisterPropertyDestroyer(DestroyCancelAddEditOperationCommandProperty);
+            m_EditOperationCommand = ModelCommand("EditOperation");
+            RegisterPropertyDestroyer(DestroyEditOperationCommandProperty);
+            m_DeleteSelectedOperationsCommand = ModelCommand("DeleteSelectedOperations");
+            RegisterPropertyDestroyer(DestroyDeleteSelectedOperationsCommandProperty);
+        }
+
+        private unsafe ICommand ModelCommand(string function) => new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, function));
+
+        public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
         private ManagedUI.Interop.OperationCollectionViewModel m_Operations;
         public ManagedUI.Interop.OperationCollectionViewModel Operations
         {
@@ -43,10 +65,7 @@ namespace MCCore.ViewModels
         }
 
         private ManagedUI.Interop.EditableStringViewModel m_AddEditOperationName;
-        /// <summary>
-        /// Notifies by literal name because no public AddEditOperationName property is declared
-        /// here; the string must match the bound name exactly.
-        /// </summary>
+        public ManagedUI.Interop.EditableStringViewModel AddEditOperationName => this.m_AddEditOperationName;
         private void DestroyAddEditOperationNameProperty()
         {
             m_InPropertyDestroyer = true;

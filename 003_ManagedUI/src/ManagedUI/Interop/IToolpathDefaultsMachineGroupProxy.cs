@@ -121,7 +121,16 @@ namespace BridaNix.ViewModels
     {
         private bool m_IsDisposed;
 
-        public unsafe ToolpathDefaultsMachineGroupViewModel(IToolpathDefaultsMachineGroup* pNativeModel) : base(pNativeModel) { }
+        /// <summary>
+        /// Made over a machine group of the host: its toolpath groups follow the model's.
+        /// </summary>
+        public unsafe ToolpathDefaultsMachineGroupViewModel(IToolpathDefaultsMachineGroup* pNativeModel) : base(pNativeModel)
+        {
+            InitializeCollection(ref m_ToolpathGroups, (IToolpathDefaultsToolpathGroupCollection*)Module1.GetModelObject(pNativeModel, "ToolpathGroups"));
+            RegisterPropertyDestroyer(DestroyToolpathGroupsProperty);
+        }
+
+        public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
         private ManagedUI.Interop.ToolpathDefaultsToolpathGroupCollection m_ToolpathGroups;
         public MCCore.ViewModels.ToolpathDefaultsToolpathGroupViewModel m_SelectedToolpathGroup;
         private void DestroyProperties()
