@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using BridaNix.ViewModels;
-using CncHost.Models;
+using CncHost;
 using Xunit;
 
 namespace Tests

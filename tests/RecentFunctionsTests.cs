@@ -1,6 +1,6 @@
 using System.Linq;
 using BridaNix.ViewModels;
-using CncHost.Models;
+using CncHost;
 using Xunit;
 
 namespace Tests

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using CncHost.Models;
+using CncHost;
 using MCCore.ViewModels;
 using Xunit;
 

@@ -6,9 +6,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using BridaNix.ViewModels;
-using CncHost.Models;
+using BridaNix.ViewModels.PlanesManager;
+using Cnc.PlanesManager.Observable;
+using CncHost;
 using MCCore.ViewModels;
 using ManagedUI.Shared;
+using MCCore.UI.Planes;
+using MCCore.UI.PlanesManager;
 
 namespace Host
 {
@@ -21,6 +25,11 @@ namespace Host
         {
             Application application = new Application();
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
+            // No view model: the views as Module1.CreatePlaneCreate(Relative)ManagerView makes them.
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = new PlaneCreateManagerView() });
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = new PlaneCreateRelativeManagerView() });
+            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(PlaneRotateIncrementalModel.Plane("Top")).As<IPlaneRotateIncrementalManager>()));
+            Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             // The Toolpath Defaults view model's view, as Module1.Initialize injects it.
             ApplicationResourceInjector.InjectResourceDictionary(new Uri("pack://application:,,,/MCCore.UI;component/Resources/DataTemplates/ToolpathDefaults.xaml"));
             RecentFunctionsManagerModel recentFunctions = RecentFunctionsManagerModel.Create();

@@ -1,6 +1,6 @@
 // Stands in for the CAD host: the product feedback browser's model (IProductFeedbackBrowserManager),
 // the values the survey page is opened with. The survey's root address is a setting of the stand-in.
-namespace CncHost.Models
+namespace CncHost
 {
     public class ProductFeedbackBrowserManagerModel : HostObject
     {

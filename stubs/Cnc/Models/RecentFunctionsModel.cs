@@ -4,7 +4,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace CncHost.Models
+namespace CncHost
 {
     /// <summary>
     /// One function of the host's function table (Cnc.IFunctionTableCommand).

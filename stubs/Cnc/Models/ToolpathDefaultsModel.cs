@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-namespace CncHost.Models
+namespace CncHost
 {
     public class ToolpathDefaultsOperationReferenceModel : HostObject
     {
