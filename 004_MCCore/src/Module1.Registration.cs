@@ -16,5 +16,7 @@ internal partial class Module1
         ViewFactories.Register(typeof(MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel), CreateMyDorririaManagerView);
         ViewFactories.Register(typeof(MCCore.ViewModels.ZipToGoWizardManagerViewModel), CreateZipToGoWizardManagerView);
         ViewFactories.Register(typeof(MCCore.ViewModels.FileMigratorViewModel), CreateFileMigratorView);
+        ViewFactories.Register(typeof(BridaNix.ViewModels.RecentFunctionsManagerViewModel), CreateRecentFunctionsManagerView);
+        ViewFactories.Register(typeof(BridaNix.ViewModels.ProductFeedbackBrowserManagerViewModel), CreateProductFeedbackBrowserManagerView);
     }
 }
