@@ -24,6 +24,7 @@ namespace Tests
             m_Direction.Get<HostCollection>("StandardValues").Add(Item(0));
             m_Direction.Get<HostCollection>("StandardValues").Add(Item(1));
             m_Popup.Set("SortByName", m_SortByName);
+            foreach (string name in new[] { "SortByLevelNumber", "SortByEntityCount", "SortByVisibility" }) m_Popup.Set(name, new EditableValue(false));
             m_Popup.Set("ActiveSortDirection", m_Direction);
         }
 
@@ -75,7 +76,7 @@ namespace Tests
             var notices = new List<string>();
             viewModel.PropertyChanged += (sender, e) =>
             {
-                object value = e.PropertyName == "SortByName" ? viewModel.SortByName : viewModel.ActiveSortDirection;
+                object value = typeof(SortPopupViewModel).GetProperty(e.PropertyName).GetValue(viewModel);
                 notices.Add(e.PropertyName + "=" + (value ?? "null"));
             };
             var assigned = new List<string>();
@@ -83,14 +84,14 @@ namespace Tests
 
             viewModel.Dispose();
             viewModel.Dispose();
-            Assert.Equal(new[] { "SortByName=null", "ActiveSortDirection=null" }, notices);
+            Assert.Equal(new[] { "SortByName=null", "SortByLevelNumber=null", "SortByEntityCount=null", "SortByVisibility=null", "ActiveSortDirectionCommand=null", "ActiveSortDirection=null", "SortResetCommand=null" }, notices);
             Assert.Equal(new[] { "AssignValueCommand" }, assigned);
             foreach (HostObject model in new[] { m_Popup, m_SortByName, m_Direction, m_Direction.Get<HostObject>("StandardValues") })
             {
                 Assert.Equal(0, HostObject.References(model.Pointer));
             }
             m_Popup.Notify("SortByName");
-            Assert.Equal(2, notices.Count);
+            Assert.Equal(7, notices.Count);
         }
 
         [Fact]

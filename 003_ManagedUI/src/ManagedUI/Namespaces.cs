@@ -2,3 +2,6 @@
 namespace ManagedUI.MyDorriria { }
 namespace ManagedUI.Shared { }
 namespace CNCSoftware.Controls { }
+namespace QuameFen.MVVM { }
+namespace MCCoreBase.ViewModels.Shared { }
+namespace MCCoreBase.ViewModels.UI { }

@@ -3,7 +3,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using BridaNixBase.ViewModels.Levels;
+using MCCoreBase.ViewModels.Levels;
 using ManagedUI.Interop;
 using System.ComponentModel;
 
@@ -40,6 +40,38 @@ namespace BridaNix.ViewModels.LevelsManager
 
 
       #endregion // Fields
+
+      #region Constructor
+
+      /// <summary>
+      /// Made over the levels filter's model: the tree of group references is the model's, and each
+      /// command runs the model's function of the same name; each is registered for teardown.
+      /// </summary>
+      public unsafe FilterPopupViewModel(global::Cnc.LevelsManager.Observable.IFilterPopup* pNativeModel)
+         : base(pNativeModel)
+      {
+         m_RootGroup = new GroupReferenceViewModel(Module1.GetModel<IObservableModelProxy>(pNativeModel, "RootGroup"));
+         RegisterPropertyDestroyer(DestroyRootGroupProperty);
+         m_OpeningCommand = NewModelCommand("Opening");
+         RegisterPropertyDestroyer(DestroyOpeningCommandProperty);
+         m_ClosedCommand = NewModelCommand("Closed");
+         RegisterPropertyDestroyer(DestroyClosedCommandProperty);
+         m_ToggleExpansionCommand = NewModelCommand("ToggleExpansion");
+         RegisterPropertyDestroyer(DestroyToggleExpansionCommandProperty);
+         m_ClearAllCommand = NewModelCommand("ClearAll");
+         RegisterPropertyDestroyer(DestroyClearAllCommandProperty);
+         m_OKCommand = NewModelCommand("OK");
+         RegisterPropertyDestroyer(DestroyOKCommandProperty);
+         m_CancelCommand = NewModelCommand("Cancel");
+         RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+      }
+
+      private unsafe ICommand NewModelCommand(string name)
+      {
+         return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
+      }
+
+      #endregion // Constructor
 
       #region Dispose pattern
 
@@ -82,6 +114,12 @@ namespace BridaNix.ViewModels.LevelsManager
       #endregion // Dispose pattern
 
       #region Plain Properties
+
+      /// <summary/>
+      public GroupReferenceViewModel RootGroup
+      {
+         get { return m_RootGroup; }
+      }
 
       /// <summary>
       /// Clears and announces the root group before disposing it, so bound tree views drop it

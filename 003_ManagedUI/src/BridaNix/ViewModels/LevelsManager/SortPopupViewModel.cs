@@ -27,15 +27,31 @@ namespace BridaNix.ViewModels.LevelsManager
 
 		/// <summary>
 		/// Made over the levels' sort popup model: each option is the model's editable value of the
-		/// same name, and each is registered for teardown.
+		/// same name, each command runs the model's function of its name, and each is registered for
+		/// teardown.
 		/// </summary>
 		public unsafe SortPopupViewModel(global::Cnc.LevelsManager.Observable.ISortPopup* pNativeModel)
 			: base(pNativeModel)
 		{
 			m_SortByName = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByName"));
 			RegisterPropertyDestroyer(DestroySortByNameProperty);
+			m_SortByLevelNumber = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByLevelNumber"));
+			RegisterPropertyDestroyer(DestroySortByLevelNumberProperty);
+			m_SortByEntityCount = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByEntityCount"));
+			RegisterPropertyDestroyer(DestroySortByEntityCountProperty);
+			m_SortByVisibility = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByVisibility"));
+			RegisterPropertyDestroyer(DestroySortByVisibilityProperty);
+			m_ActiveSortDirectionCommand = NewModelCommand("ActiveSortDirection");
+			RegisterPropertyDestroyer(DestroyActiveSortDirectionCommandProperty);
 			m_ActiveSortDirection = new EditableSortDirectionViewModel((global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection*)Module1.GetEditableValue(pNativeModel, "ActiveSortDirection"));
 			RegisterPropertyDestroyer(DestroyActiveSortDirectionProperty);
+			m_SortResetCommand = NewModelCommand("SortReset");
+			RegisterPropertyDestroyer(DestroySortResetCommandProperty);
+		}
+
+		private unsafe ICommand NewModelCommand(string name)
+		{
+			return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
 		}
 
 		public EditableBoolViewModel SortByName
@@ -65,6 +81,14 @@ namespace BridaNix.ViewModels.LevelsManager
 			GC.KeepAlive(this);
 		}
 
+		public EditableBoolViewModel SortByLevelNumber
+		{
+			get
+			{
+				return m_SortByLevelNumber;
+			}
+		}
+
 		private void DestroySortByLevelNumberProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -75,6 +99,14 @@ namespace BridaNix.ViewModels.LevelsManager
 			GC.KeepAlive(this);
 		}
 
+		public EditableBoolViewModel SortByEntityCount
+		{
+			get
+			{
+				return m_SortByEntityCount;
+			}
+		}
+
 		private void DestroySortByEntityCountProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -83,6 +115,14 @@ namespace BridaNix.ViewModels.LevelsManager
 			RaisePropertyChanged("SortByEntityCount");
 			((IDisposable)sortByEntityCount)?.Dispose();
 			GC.KeepAlive(this);
+		}
+
+		public EditableBoolViewModel SortByVisibility
+		{
+			get
+			{
+				return m_SortByVisibility;
+			}
 		}
 
 		private void DestroySortByVisibilityProperty()

@@ -12,6 +12,7 @@ namespace MCCore.ViewModels.LevelsManager
     using System.Windows;
     using System.Windows.Input;
     using ManagedUI.Interop;
+    using BridaNix.ViewModels.LevelsManager;
     using MCCoreBase.ViewModels.Levels;
     using MCCoreBase.ViewModels.Shared;
     using MCCoreBase.ViewModels.UI;
@@ -26,6 +27,104 @@ namespace MCCore.ViewModels.LevelsManager
     /// </summary>
     public class LevelsManagerViewModel : NativeLevelsManagerViewModel, IDragHost
     {
+        /// <summary>
+        /// Made over the host's levels manager: the tree, the options and the two popups over the
+        /// model's own, each command running the model's function of the same name (the drag start
+        /// its handler), each registered for teardown.
+        /// </summary>
+        public unsafe LevelsManagerViewModel(global::Cnc.LevelsManager.Observable.ILevelsManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            this.m_ModalContentStack = new ModalContentBaseViewModelStack();
+            this.RegisterPropertyDestroyer(this.DestroyModalContentStackProperty);
+            this.m_RootGroup = new GroupTreeItemViewModel(Module1.GetModel<IObservableModelProxy>(pNativeModel, "RootGroup"));
+            this.RegisterPropertyDestroyer(this.DestroyRootGroupProperty);
+            this.m_ActiveAlwaysVisible = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ActiveAlwaysVisible"));
+            this.RegisterPropertyDestroyer(this.DestroyActiveAlwaysVisibleProperty);
+            this.m_OnlyActiveVisible = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "OnlyActiveVisible"));
+            this.RegisterPropertyDestroyer(this.DestroyOnlyActiveVisibleProperty);
+            this.m_ArrowKeysSetActiveLevel = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ArrowKeysSetActiveLevel"));
+            this.RegisterPropertyDestroyer(this.DestroyArrowKeysSetActiveLevelProperty);
+            this.m_IgnoreBlanked = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "IgnoreBlanked"));
+            this.RegisterPropertyDestroyer(this.DestroyIgnoreBlankedProperty);
+            this.m_AreAllLevelsOn = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "AreAllLevelsOn"));
+            this.RegisterPropertyDestroyer(this.DestroyAreAllLevelsOnProperty);
+            this.m_AreAllLevelsOff = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "AreAllLevelsOff"));
+            this.RegisterPropertyDestroyer(this.DestroyAreAllLevelsOffProperty);
+            this.m_ContrastRows = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ContrastRows"));
+            this.RegisterPropertyDestroyer(this.DestroyContrastRowsProperty);
+            this.m_SearchText = new EditableStringViewModel(Module1.GetEditableValue(pNativeModel, "SearchText"));
+            this.RegisterPropertyDestroyer(this.DestroySearchTextProperty);
+            this.m_Filter = new FilterPopupViewModel(Module1.GetModel<global::Cnc.LevelsManager.Observable.IFilterPopup>(pNativeModel, "Filter"));
+            this.RegisterPropertyDestroyer(this.DestroyFilterProperty);
+            this.m_LevelBringIntoViewItem = this.NewLevelBringIntoViewItem();
+            this.RegisterPropertyDestroyer(this.DestroyLevelBringIntoViewItemProperty);
+            this.m_IsSortingActive = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "IsSortingActive"));
+            this.RegisterPropertyDestroyer(this.DestroyIsSortingActiveProperty);
+            this.m_Sort = new SortPopupViewModel(Module1.GetModel<global::Cnc.LevelsManager.Observable.ISortPopup>(pNativeModel, "Sort"));
+            this.RegisterPropertyDestroyer(this.DestroySortProperty);
+            this.m_GotFocusCommand = this.NewModelCommand("GotFocus");
+            this.RegisterPropertyDestroyer(this.DestroyGotFocusCommandProperty);
+            this.m_LostFocusCommand = this.NewModelCommand("LostFocus");
+            this.RegisterPropertyDestroyer(this.DestroyLostFocusCommandProperty);
+            this.m_HelpCommand = this.NewModelCommand("Help");
+            this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+            this.m_AddLevelCommand = this.NewModelCommand("AddLevel");
+            this.RegisterPropertyDestroyer(this.DestroyAddLevelCommandProperty);
+            this.m_AddGroupCommand = this.NewModelCommand("AddGroup");
+            this.RegisterPropertyDestroyer(this.DestroyAddGroupCommandProperty);
+            this.m_FindLevelCommand = this.NewModelCommand("FindLevel");
+            this.RegisterPropertyDestroyer(this.DestroyFindLevelCommandProperty);
+            this.m_ResetAllLevelsCommand = this.NewModelCommand("ResetAllLevels");
+            this.RegisterPropertyDestroyer(this.DestroyResetAllLevelsCommandProperty);
+            this.m_ReportSelectedCommand = this.NewModelCommand("ReportSelected");
+            this.RegisterPropertyDestroyer(this.DestroyReportSelectedCommandProperty);
+            this.m_ReportVisibleCommand = this.NewModelCommand("ReportVisible");
+            this.RegisterPropertyDestroyer(this.DestroyReportVisibleCommandProperty);
+            this.m_ReportAllCommand = this.NewModelCommand("ReportAll");
+            this.RegisterPropertyDestroyer(this.DestroyReportAllCommandProperty);
+            this.m_DragInitializeCommand = new RelayCommand<DragInitializeArgs>(this.OnDragInitializeCommand);
+            this.RegisterPropertyDestroyer(this.DestroyDragInitializeCommandProperty);
+        }
+
+        private unsafe ICommand NewModelCommand(string name)
+        {
+            return new RelayCommand(parameter => Module1.InvokeModel(this.RawNativeModel, name, parameter));
+        }
+
+        /// <summary>
+        /// The level the model asks to bring into view (one found or added), or null.
+        /// </summary>
+        private unsafe LevelTreeItemViewModel NewLevelBringIntoViewItem()
+        {
+            if (Module1.GetModelValue<object>(this.RawNativeModel, "LevelBringIntoViewItem") == null)
+            {
+                return null;
+            }
+            return new LevelTreeItemViewModel(Module1.GetModel<IObservableModelProxy>(this.RawNativeModel, "LevelBringIntoViewItem"));
+        }
+
+        /// <summary>
+        /// A new level to bring into view, announced by the model, replaces the old one: the change
+        /// is raised with the new one in place, then the old one is disposed. Teardown is left to the
+        /// destroyer.
+        /// </summary>
+        public override void RaisePropertyChanged(string propertyName)
+        {
+            if (propertyName == "LevelBringIntoViewItem" && !this.m_InPropertyDestroyer)
+            {
+                LevelTreeItemViewModel value = this.m_LevelBringIntoViewItem;
+                this.m_LevelBringIntoViewItem = this.NewLevelBringIntoViewItem();
+                base.RaisePropertyChanged(propertyName);
+                if (value != null)
+                {
+                    value.Dispose();
+                }
+                return;
+            }
+            base.RaisePropertyChanged(propertyName);
+        }
+
         public ModalContentBaseViewModelStack ModalContentStack
         {
             get { return this.m_ModalContentStack; }
@@ -53,6 +152,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public GroupTreeItemViewModel RootGroup
+        {
+            get { return this.m_RootGroup; }
+        }
+
         private void DestroyRootGroupProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -68,6 +172,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public EditableBoolViewModel ActiveAlwaysVisible
+        {
+            get { return this.m_ActiveAlwaysVisible; }
+        }
+
         private void DestroyActiveAlwaysVisibleProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -79,6 +188,11 @@ namespace MCCore.ViewModels.LevelsManager
                 value.Dispose();
             }
             GC.KeepAlive(this);
+        }
+
+        public EditableBoolViewModel OnlyActiveVisible
+        {
+            get { return this.m_OnlyActiveVisible; }
         }
 
         private void DestroyOnlyActiveVisibleProperty()
@@ -94,6 +208,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public EditableBoolViewModel ArrowKeysSetActiveLevel
+        {
+            get { return this.m_ArrowKeysSetActiveLevel; }
+        }
+
         private void DestroyArrowKeysSetActiveLevelProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -105,6 +224,11 @@ namespace MCCore.ViewModels.LevelsManager
                 value.Dispose();
             }
             GC.KeepAlive(this);
+        }
+
+        public EditableBoolViewModel IgnoreBlanked
+        {
+            get { return this.m_IgnoreBlanked; }
         }
 
         private void DestroyIgnoreBlankedProperty()
@@ -120,6 +244,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public EditableBoolViewModel AreAllLevelsOn
+        {
+            get { return this.m_AreAllLevelsOn; }
+        }
+
         private void DestroyAreAllLevelsOnProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -131,6 +260,11 @@ namespace MCCore.ViewModels.LevelsManager
                 value.Dispose();
             }
             GC.KeepAlive(this);
+        }
+
+        public EditableBoolViewModel AreAllLevelsOff
+        {
+            get { return this.m_AreAllLevelsOff; }
         }
 
         private void DestroyAreAllLevelsOffProperty()
@@ -146,6 +280,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public EditableBoolViewModel ContrastRows
+        {
+            get { return this.m_ContrastRows; }
+        }
+
         private void DestroyContrastRowsProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -157,6 +296,11 @@ namespace MCCore.ViewModels.LevelsManager
                 value.Dispose();
             }
             GC.KeepAlive(this);
+        }
+
+        public EditableStringViewModel SearchText
+        {
+            get { return this.m_SearchText; }
         }
 
         private void DestroySearchTextProperty()
@@ -172,6 +316,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public FilterPopupViewModel Filter
+        {
+            get { return this.m_Filter; }
+        }
+
         private void DestroyFilterProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -183,6 +332,11 @@ namespace MCCore.ViewModels.LevelsManager
                 value.Dispose();
             }
             GC.KeepAlive(this);
+        }
+
+        public LevelTreeItemViewModel LevelBringIntoViewItem
+        {
+            get { return this.m_LevelBringIntoViewItem; }
         }
 
         /// <summary>
@@ -202,6 +356,11 @@ namespace MCCore.ViewModels.LevelsManager
             GC.KeepAlive(this);
         }
 
+        public EditableBoolViewModel IsSortingActive
+        {
+            get { return this.m_IsSortingActive; }
+        }
+
         private void DestroyIsSortingActiveProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -213,6 +372,11 @@ namespace MCCore.ViewModels.LevelsManager
                 value.Dispose();
             }
             GC.KeepAlive(this);
+        }
+
+        public SortPopupViewModel Sort
+        {
+            get { return this.m_Sort; }
         }
 
         private void DestroySortProperty()

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CncHost;
+using MCCore.ViewModels.LevelsManager;
+using MCCoreBase.ViewModels.Common;
+using MCCoreBase.ViewModels.Levels;
+using Xunit;
+using ILevelsManager = Cnc.LevelsManager.Observable.ILevelsManager;
+
+namespace Tests
+{
+    /// <summary>
+    /// The Levels Manager panel through its view model, made over the host stand-in's levels model as
+    /// the host shows it: levels 1 Wireframe (active), 2 Solids, 5 Dimensions, and the group Fixture
+    /// holding 10 Vise and 11 Clamps.
+    /// </summary>
+    public unsafe class LevelsManagerTests : IDisposable
+    {
+        readonly LevelsManagerModel m_Model = LevelsManagerModel.Create();
+        readonly LevelsManagerViewModel m_ViewModel;
+
+        public LevelsManagerTests()
+        {
+            m_ViewModel = new LevelsManagerViewModel(m_Model.As<ILevelsManager>());
+        }
+
+        public void Dispose() => m_ViewModel.Dispose();
+
+        static string Row(TreeItemViewModel item) => item is LevelTreeItemViewModel level ? level.LevelNumber.Value + " " + level.Name.Value : item.Name.Value;
+
+        static IEnumerable<TreeItemViewModel> Children(TreeItemViewModel item) => item is GroupTreeItemViewModel group ? group.Children : ((LevelTreeItemViewModel)item).Children;
+
+        static IEnumerable<TreeItemViewModel> Rows(IEnumerable<TreeItemViewModel> items) => items.SelectMany(item => new[] { item }.Concat(Rows(Children(item))));
+
+        string[] RootRows() => m_ViewModel.RootGroup.Children.Select(Row).ToArray();
+
+        static IEnumerable<Level> ModelLevels(TreeItem item) => item.Children.Items.Cast<TreeItem>().SelectMany(child => child is Level level ? new[] { level } : ModelLevels(child));
+
+        [Fact]
+        public void TreeListsTheModelsLevels()
+        {
+            Assert.Equal(new[] { "1 Wireframe", "2 Solids", "5 Dimensions", "Fixture" }, RootRows());
+            Assert.Equal(new[] { "10 Vise", "11 Clamps" }, Children(m_ViewModel.RootGroup.Children[3]).Select(Row));
+            Assert.Equal(new[] { "1 Wireframe" }, Rows(m_ViewModel.RootGroup.Children).OfType<LevelTreeItemViewModel>().Where(level => level.IsActive).Select(Row));
+        }
+
+        [Fact]
+        public void AddLevelAddsOneThatTheTreeShows()
+        {
+            m_ViewModel.AddLevelCommand.Execute(null);
+            Assert.Equal(new[] { "1 Wireframe", "2 Solids", "5 Dimensions", "Fixture", "12 " }, RootRows());
+            Assert.True(m_ViewModel.RootGroup.Children[4].IsSelected);
+            Assert.Equal(12, m_ViewModel.LevelBringIntoViewItem.LevelNumber.Value);
+        }
+
+        [Fact]
+        public void OnlyActiveVisibleWritesThroughAndHidesTheOthers()
+        {
+            var hidden = ModelLevels(m_Model.Get<TreeItem>("RootGroup")).First(level => level.Number == 2);
+            hidden.IsVisible = false;
+
+            m_ViewModel.OnlyActiveVisible.Value = true;
+            Assert.Equal(true, m_Model.Get<EditableValue>("OnlyActiveVisible").Value);
+            Assert.Equal(new[] { 1 }, ModelLevels(m_Model.Get<TreeItem>("RootGroup")).Where(level => level.IsVisible).Select(level => level.Number));
+
+            m_ViewModel.OnlyActiveVisible.Value = false;
+            Assert.Equal(new[] { 1, 5, 10, 11 }, ModelLevels(m_Model.Get<TreeItem>("RootGroup")).Where(level => level.IsVisible).Select(level => level.Number));
+        }
+
+        [Fact]
+        public void SortingByLevelNumberDescendingOrdersTheTree()
+        {
+            m_ViewModel.Sort.SortByLevelNumber.Value = true;
+            m_ViewModel.Sort.ActiveSortDirection.AssignValueCommand.Execute("Descending");
+            Assert.True(m_ViewModel.IsSortingActive.Value);
+            Assert.Equal(new[] { "Fixture", "5 Dimensions", "2 Solids", "1 Wireframe" }, RootRows());
+            Assert.Equal(new[] { "11 Clamps", "10 Vise" }, Children(m_ViewModel.RootGroup.Children[0]).Select(Row));
+
+            m_ViewModel.Sort.SortResetCommand.Execute(null);
+            Assert.False(m_ViewModel.IsSortingActive.Value);
+            Assert.Equal(new[] { "1 Wireframe", "2 Solids", "5 Dimensions", "Fixture" }, RootRows());
+        }
+
+        [Fact]
+        public void FilterByNameKeepsOnlyMatchingLevels()
+        {
+            m_ViewModel.SearchText.Value = "l";
+            Assert.Equal(new[] { "2 Solids", "Fixture", "11 Clamps" }, Rows(m_ViewModel.RootGroup.Children).Where(item => item.SatisfiesFilter.Value == true).Select(Row));
+        }
+    }
+}
