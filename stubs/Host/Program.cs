@@ -3,7 +3,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using CncHost;
 using ManagedUI.Shared;
+using MCCore.ViewModels.LevelsManager;
 
 namespace Host
 {
@@ -12,9 +14,10 @@ namespace Host
         static readonly TabControl s_Screens = new TabControl();
 
         [STAThread]
-        public static void Main()
+        public static unsafe void Main()
         {
             Application application = new Application();
+            Show("Levels Manager", new LevelsManagerViewModel(LevelsManagerModel.Create().As<Cnc.LevelsManager.Observable.ILevelsManager>()));
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
             application.Run(window);
         }
