@@ -1,10 +1,15 @@
 // Stands in for the CAD host program: it starts the parts the way the host does (Module1 of MCCore),
 // shows each screen with its view model over the host stand-in's models (stubs/Cnc), and no more.
 using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using BridaNix.ViewModels.PlanesManager;
+using Cnc.PlanesManager.Observable;
 using CncHost;
+using MCCore.Controllers;
 using ManagedUI.Shared;
+using MCCore.ViewModels;
 using MCCore.ViewModels.LevelsManager;
 
 namespace Host
@@ -17,8 +22,28 @@ namespace Host
         public static unsafe void Main()
         {
             Application application = new Application();
+            Module1.Initialize();
+            application.Exit += (sender, e) => Module1.Uninitialize();
+            Module1.SetupDorririaConfiguration(true, 0.001);
+
+            // The overlays over the graphics window: their view models take the host's open models.
+            CurrentModels.GraphicsOverlayManager = GraphicsOverlayManagerModel.Create();
+            CurrentModels.SplashScreenManager = SplashScreenManagerModel.Create();
+            using GraphicsOverlayController overlay = new GraphicsOverlayController();
+            using SplashScreenOverlayController splash = Module1.CreateSplashScreenOverlayController();
+            splash.ShowSplashScreen(SplashScreens.Welcome);
+
+            string files = Path.Combine(Path.GetTempPath(), "Host");
+            Show("Zip To Go", new ZipToGoWizardManagerViewModel(new NativeWizardManagerHandle(ZipToGoWizardManager.Create("Create", Path.Combine(files, "ZipToGo.zip"), Path.Combine(files, "ZipToGo")).As<IZipToGoWizardManager>())));
+            FileMigrator.PickFolder = folder => { var dialog = new Microsoft.Win32.OpenFolderDialog { InitialDirectory = folder }; return dialog.ShowDialog() == true ? dialog.FolderName : null; };
+            Show("File Migrator", new FileMigratorViewModel(FileMigrator.Create(Path.Combine(files, "Versions"), Path.Combine(files, "Migrated")).As<IFileMigrator>()));
             Show("Levels Manager", new LevelsManagerViewModel(LevelsManagerModel.Create().As<Cnc.LevelsManager.Observable.ILevelsManager>()));
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
+            // No view model: the views as Module1 makes them.
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = Module1.CreatePlaneCreateManagerView() });
+            s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = Module1.CreatePlaneCreateRelativeManagerView() });
+            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(PlaneRotateIncrementalModel.Plane("Top")).As<IPlaneRotateIncrementalManager>()));
+            Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             application.Run(window);
         }
 
