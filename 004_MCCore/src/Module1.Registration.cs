@@ -18,5 +18,6 @@ internal partial class Module1
         ViewFactories.Register(typeof(MCCore.ViewModels.FileMigratorViewModel), CreateFileMigratorView);
         ViewFactories.Register(typeof(BridaNix.ViewModels.RecentFunctionsManagerViewModel), CreateRecentFunctionsManagerView);
         ViewFactories.Register(typeof(BridaNix.ViewModels.ProductFeedbackBrowserManagerViewModel), CreateProductFeedbackBrowserManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.LevelsManager.LevelsManagerViewModel), CreateLevelsManagerView);
     }
 }

@@ -12,6 +12,7 @@ using CncHost;
 using MCCore.Controllers;
 using MCCore.ViewModels;
 using ManagedUI.Shared;
+using MCCore.ViewModels.LevelsManager;
 
 namespace Host
 {
@@ -38,6 +39,7 @@ namespace Host
             Show("Zip To Go", new ZipToGoWizardManagerViewModel(new NativeWizardManagerHandle(ZipToGoWizardManager.Create("Create", Path.Combine(files, "ZipToGo.zip"), Path.Combine(files, "ZipToGo")).As<IZipToGoWizardManager>())));
             FileMigrator.PickFolder = folder => { var dialog = new Microsoft.Win32.OpenFolderDialog { InitialDirectory = folder }; return dialog.ShowDialog() == true ? dialog.FolderName : null; };
             Show("File Migrator", new FileMigratorViewModel(FileMigrator.Create(Path.Combine(files, "Versions"), Path.Combine(files, "Migrated")).As<IFileMigrator>()));
+            Show("Levels Manager", new LevelsManagerViewModel(LevelsManagerModel.Create().As<Cnc.LevelsManager.Observable.ILevelsManager>()));
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
             // No view model: the views as Module1 makes them.
             s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = Module1.CreatePlaneCreateManagerView() });

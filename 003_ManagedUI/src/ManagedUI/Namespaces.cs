@@ -8,3 +8,5 @@ namespace QuameFen.Controls { }
 namespace BridaNixBase.ViewModels { }
 namespace MCCoreBase.ViewModels { }
 namespace CNCSoftware.Controls.Commands { }
+namespace MCCoreBase.ViewModels.Shared { }
+namespace MCCoreBase.ViewModels.UI { }
