@@ -33,6 +33,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe IEditableValue* GetEditableValue(void* model, string name) => HostObject.From(model).Get<EditableValue>(name).As<IEditableValue>();
 
+    /// <summary>
+    /// A child model (a collection, an item, a popup's model) that a model holds under a name, as its
+    /// interface; null where it holds none.
+    /// </summary>
+    internal static unsafe T* GetModel<T>(void* model, string name) where T : unmanaged => HostObject.From(model).Get<HostObject>(name) is HostObject child ? child.As<T>() : null;
+
     internal static T ToValue<T>(object value)
     {
         if (value is T result) return result;

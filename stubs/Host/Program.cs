@@ -3,7 +3,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Cnc.PlanesManager.Observable;
+using CncHost;
 using ManagedUI.Shared;
+using MCCore.ViewModels.PlanesManager;
 
 namespace Host
 {
@@ -12,10 +15,11 @@ namespace Host
         static readonly TabControl s_Screens = new TabControl();
 
         [STAThread]
-        public static void Main()
+        public static unsafe void Main()
         {
             Application application = new Application();
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
+            Show("Planes Manager", new PlanesManagerViewModel(PlanesManagerModel.Create().As<IPlanesManager>()));
             application.Run(window);
         }
 

@@ -32,7 +32,7 @@ namespace MCCore.UI.Behaviors
         /// <summary>
         /// Property sets
         /// </summary>
-        public static void SetDataFilter(DependencyObject obj, bool value) => obj.SetValue(DataFilterProperty, value);
+        public static void SetDataFilter(DependencyObject obj, TreeItemDataFilterGroup value) => obj.SetValue(DataFilterProperty, value);
 
         private static void OnDataFilterPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args) {
 

@@ -56,7 +56,7 @@ namespace MCCore.UI.PlanesManager
                 List<string> hierarchyNames = new List<string>();
                 // Walks up the LinkedParent chain from the nearest parent, so the list runs from
                 // nearest to root until reversed.
-                for (; parent != null; parent = parent.LinkedParent) { hierarchyNames.Add(parent.Name); }
+                for (; parent != null; parent = parent.LinkedParent) { hierarchyNames.Add(parent.Name.Value); }
                 hierarchyNames.Reverse();
 
                 foreach (string hierarchyName in hierarchyNames)
@@ -88,7 +88,7 @@ namespace MCCore.UI.PlanesManager
 
                         toolTipDescription += "<p>";
                         for (int i = 0;  i < currentDepth;  i++) { toolTipDescription += "&nbsp;&nbsp;&nbsp;"; }
-                        toolTipDescription += currentPlane.Name + "</p>";
+                        toolTipDescription += currentPlane.Name.Value + "</p>";
 
                         if (currentPlane.LinkedChildren != null)
                         {

@@ -43,6 +43,36 @@ namespace MCCore.ViewModels.PlanesManager
 
         private Boolean m_IsDisposed;
         private MCCoreBase.ViewModels.Planes.GroupReferenceViewModel m_RootGroup;
+
+        /// <summary>
+        /// Made over the filter popup's model: its references to the tree's groups and planes
+        /// (RootGroup), and a command for each of the model's functions of the same name.
+        /// </summary>
+        public unsafe FilterPopupViewModel(global::Cnc.PlanesManager.Observable.IFilterPopup* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_RootGroup = new MCCoreBase.ViewModels.Planes.GroupReferenceViewModel(Module1.GetModel<global::Cnc.Planes.Observable.IGroupReference>(pNativeModel, "RootGroup"));
+            RegisterPropertyDestroyer(DestroyRootGroupProperty);
+            m_OpeningCommand = NewModelCommand("Opening");
+            RegisterPropertyDestroyer(DestroyOpeningCommandProperty);
+            m_ClosedCommand = NewModelCommand("Closed");
+            RegisterPropertyDestroyer(DestroyClosedCommandProperty);
+            m_ToggleExpansionCommand = NewModelCommand("ToggleExpansion");
+            RegisterPropertyDestroyer(DestroyToggleExpansionCommandProperty);
+            m_ClearAllCommand = NewModelCommand("ClearAll");
+            RegisterPropertyDestroyer(DestroyClearAllCommandProperty);
+            m_OKCommand = NewModelCommand("OK");
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_CancelCommand = NewModelCommand("Cancel");
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+        }
+
+        private unsafe ICommand NewModelCommand(string name)
+        {
+            return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
+        }
+
+        public MCCoreBase.ViewModels.Planes.GroupReferenceViewModel RootGroup { get { return this.m_RootGroup; } }
         private ICommand m_OpeningCommand;
 
         [DisplayName("OpeningCommand")]

@@ -478,6 +478,235 @@ namespace MCCore.ViewModels.PlanesManager
         #region Construction and Destruction
 
         /// <summary>
+        /// Made over the host's planes model: each property is made from the model's value of the same
+        /// name (the tree's root group, the planes it names, its editable options, its filter and sort
+        /// popups), each command runs the model's function of its name (DragInitializeCommand runs
+        /// OnDragInitializeCommand), and each is registered for teardown.
+        /// </summary>
+        /// <param name="pNativeModel">The host's planes model.</param>
+        public unsafe PlanesManagerViewModel(global::Cnc.PlanesManager.Observable.IPlanesManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_ModalContentStack = new global::ManagedUI.Interop.ModalContentBaseViewModelStack();
+            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+            m_RootGroup = new global::MCCoreBase.ViewModels.Planes.GroupTreeItemViewModel(Module1.GetModel<global::Cnc.Planes.Observable.IGroupTreeItem>(pNativeModel, "RootGroup"));
+            RegisterPropertyDestroyer(DestroyRootGroupProperty);
+            m_CompositePlaneProperties = NewPlane("CompositePlaneProperties");
+            RegisterPropertyDestroyer(DestroyCompositePlanePropertiesProperty);
+            m_ActiveWcs = NewPlane("ActiveWcs");
+            RegisterPropertyDestroyer(DestroyActiveWcsProperty);
+            m_ActiveCplane = NewPlane("ActiveCplane");
+            RegisterPropertyDestroyer(DestroyActiveCplaneProperty);
+            m_ActiveTplane = NewPlane("ActiveTplane");
+            RegisterPropertyDestroyer(DestroyActiveTplaneProperty);
+            m_SearchText = new global::ManagedUI.Interop.EditableStringViewModel(Module1.GetEditableValue(pNativeModel, "SearchText"));
+            RegisterPropertyDestroyer(DestroySearchTextProperty);
+            m_Filter = new global::MCCore.ViewModels.PlanesManager.FilterPopupViewModel(Module1.GetModel<global::Cnc.PlanesManager.Observable.IFilterPopup>(pNativeModel, "Filter"));
+            RegisterPropertyDestroyer(DestroyFilterProperty);
+            m_IsSortingActive = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "IsSortingActive"));
+            RegisterPropertyDestroyer(DestroyIsSortingActiveProperty);
+            m_Sort = new global::MCCore.ViewModels.PlanesManager.SortPopupViewModel(Module1.GetModel<global::Cnc.PlanesManager.Observable.ISortPopup>(pNativeModel, "Sort"));
+            RegisterPropertyDestroyer(DestroySortProperty);
+            m_ListOnlyAssociatedPlanes = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ListOnlyAssociatedPlanes"));
+            RegisterPropertyDestroyer(DestroyListOnlyAssociatedPlanesProperty);
+            m_IsPropertiesPanelExpanded = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "IsPropertiesPanelExpanded"));
+            RegisterPropertyDestroyer(DestroyIsPropertiesPanelExpandedProperty);
+            m_DisplayRelativeToWCS = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayRelativeToWCS"));
+            RegisterPropertyDestroyer(DestroyDisplayRelativeToWCSProperty);
+            m_DisplayOriginValuesInWorldCoordinates = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayOriginValuesInWorldCoordinates"));
+            RegisterPropertyDestroyer(DestroyDisplayOriginValuesInWorldCoordinatesProperty);
+            m_ContrastRows = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ContrastRows"));
+            RegisterPropertyDestroyer(DestroyContrastRowsProperty);
+            m_DisplayLockToggle = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayLockToggle"));
+            RegisterPropertyDestroyer(DestroyDisplayLockToggleProperty);
+            m_DisplayGnomonToggle = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayGnomonToggle"));
+            RegisterPropertyDestroyer(DestroyDisplayGnomonToggleProperty);
+            m_DisplaySectionViewToggle = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionViewToggle"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewToggleProperty);
+            m_DisplayWorkOffset = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayWorkOffset"));
+            RegisterPropertyDestroyer(DestroyDisplayWorkOffsetProperty);
+            m_DisplayOrigin = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayOrigin"));
+            RegisterPropertyDestroyer(DestroyDisplayOriginProperty);
+            m_DisplayCoordinate = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayCoordinate"));
+            RegisterPropertyDestroyer(DestroyDisplayCoordinateProperty);
+            m_DisplayAssociativeOrigin = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayAssociativeOrigin"));
+            RegisterPropertyDestroyer(DestroyDisplayAssociativeOriginProperty);
+            m_DisplayAssociativeOrientation = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayAssociativeOrientation"));
+            RegisterPropertyDestroyer(DestroyDisplayAssociativeOrientationProperty);
+            m_DisplayColor = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayColor"));
+            RegisterPropertyDestroyer(DestroyDisplayColorProperty);
+            m_DisplayComment = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplayComment"));
+            RegisterPropertyDestroyer(DestroyDisplayCommentProperty);
+            m_CplaneTplaneFollowsWCS = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "CplaneTplaneFollowsWCS"));
+            RegisterPropertyDestroyer(DestroyCplaneTplaneFollowsWCSProperty);
+            m_GviewFollowsWCS = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "GviewFollowsWCS"));
+            RegisterPropertyDestroyer(DestroyGviewFollowsWCSProperty);
+            m_CplaneFollowsGview = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "CplaneFollowsGview"));
+            RegisterPropertyDestroyer(DestroyCplaneFollowsGviewProperty);
+            m_TplaneFollowsCplane = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "TplaneFollowsCplane"));
+            RegisterPropertyDestroyer(DestroyTplaneFollowsCplaneProperty);
+            m_CplaneEqualsTopInIsometricGview = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "CplaneEqualsTopInIsometricGview"));
+            RegisterPropertyDestroyer(DestroyCplaneEqualsTopInIsometricGviewProperty);
+            m_DisplaySectionView = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionView"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewProperty);
+            m_DisplaySectionViewStockModels = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionViewStockModels"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewStockModelsProperty);
+            m_DisplaySectionViewShadedEntities = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionViewShadedEntities"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewShadedEntitiesProperty);
+            m_DisplaySectionViewWireframeEntities = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionViewWireframeEntities"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewWireframeEntitiesProperty);
+            m_DisplaySectionViewToolpaths = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionViewToolpaths"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewToolpathsProperty);
+            m_DisplaySectionViewShowCaps = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "DisplaySectionViewShowCaps"));
+            RegisterPropertyDestroyer(DestroyDisplaySectionViewShowCapsProperty);
+            m_ShowGnomons = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomons"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsProperty);
+            m_ShowGnomonsSelectedPlanes = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsSelectedPlanes"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsSelectedPlanesProperty);
+            m_ShowGnomonsWCS = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsWCS"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsWCSProperty);
+            m_ShowGnomonsCplane = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsCplane"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsCplaneProperty);
+            m_ShowGnomonsTplane = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsTplane"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsTplaneProperty);
+            m_ShowGnomonsCplaneAndTplaneInCorners = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsCplaneAndTplaneInCorners"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsCplaneAndTplaneInCornersProperty);
+            m_ShowGnomonsPlaneNames = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsPlaneNames"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsPlaneNamesProperty);
+            m_ShowGnomonsUseOriginColors = new global::ManagedUI.Interop.EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "ShowGnomonsUseOriginColors"));
+            RegisterPropertyDestroyer(DestroyShowGnomonsUseOriginColorsProperty);
+            m_PlaneBringIntoViewItem = NewPlane("PlaneBringIntoViewItem");
+            RegisterPropertyDestroyer(DestroyPlaneBringIntoViewItemProperty);
+            m_GotFocusCommand = NewModelCommand("GotFocus");
+            RegisterPropertyDestroyer(DestroyGotFocusCommandProperty);
+            m_LostFocusCommand = NewModelCommand("LostFocus");
+            RegisterPropertyDestroyer(DestroyLostFocusCommandProperty);
+            m_HelpCommand = NewModelCommand("Help");
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+            m_CreateNewPlaneFromGeometryCommand = NewModelCommand("CreateNewPlaneFromGeometry");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneFromGeometryCommandProperty);
+            m_CreateNewPlaneFromSolidFaceCommand = NewModelCommand("CreateNewPlaneFromSolidFace");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneFromSolidFaceCommandProperty);
+            m_CreateNewPlaneFromGviewCommand = NewModelCommand("CreateNewPlaneFromGview");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneFromGviewCommandProperty);
+            m_CreateNewPlaneFromEntityNormalCommand = NewModelCommand("CreateNewPlaneFromEntityNormal");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneFromEntityNormalCommandProperty);
+            m_SelectLathePlaneDPosZPosCommand = NewModelCommand("SelectLathePlaneDPosZPos");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneDPosZPosCommandProperty);
+            m_SelectLathePlaneDNegZPosCommand = NewModelCommand("SelectLathePlaneDNegZPos");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneDNegZPosCommandProperty);
+            m_SelectLathePlaneDPosZNegCommand = NewModelCommand("SelectLathePlaneDPosZNeg");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneDPosZNegCommandProperty);
+            m_SelectLathePlaneDNegZNegCommand = NewModelCommand("SelectLathePlaneDNegZNeg");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneDNegZNegCommandProperty);
+            m_SelectLathePlaneXPosZPosCommand = NewModelCommand("SelectLathePlaneXPosZPos");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneXPosZPosCommandProperty);
+            m_SelectLathePlaneXNegZPosCommand = NewModelCommand("SelectLathePlaneXNegZPos");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneXNegZPosCommandProperty);
+            m_SelectLathePlaneXPosZNegCommand = NewModelCommand("SelectLathePlaneXPosZNeg");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneXPosZNegCommandProperty);
+            m_SelectLathePlaneXNegZNegCommand = NewModelCommand("SelectLathePlaneXNegZNeg");
+            RegisterPropertyDestroyer(DestroySelectLathePlaneXNegZNegCommandProperty);
+            m_CreateNewPlaneRelativeToWCSTopCommand = NewModelCommand("CreateNewPlaneRelativeToWCSTop");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneRelativeToWCSTopCommandProperty);
+            m_CreateNewPlaneRelativeToWCSFrontCommand = NewModelCommand("CreateNewPlaneRelativeToWCSFront");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneRelativeToWCSFrontCommandProperty);
+            m_CreateNewPlaneRelativeToWCSBackCommand = NewModelCommand("CreateNewPlaneRelativeToWCSBack");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneRelativeToWCSBackCommandProperty);
+            m_CreateNewPlaneRelativeToWCSBottomCommand = NewModelCommand("CreateNewPlaneRelativeToWCSBottom");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneRelativeToWCSBottomCommandProperty);
+            m_CreateNewPlaneRelativeToWCSRightCommand = NewModelCommand("CreateNewPlaneRelativeToWCSRight");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneRelativeToWCSRightCommandProperty);
+            m_CreateNewPlaneRelativeToWCSLeftCommand = NewModelCommand("CreateNewPlaneRelativeToWCSLeft");
+            RegisterPropertyDestroyer(DestroyCreateNewPlaneRelativeToWCSLeftCommandProperty);
+            m_ImportCommand = NewModelCommand("Import");
+            RegisterPropertyDestroyer(DestroyImportCommandProperty);
+            m_CreateQuickCplaneCommand = NewModelCommand("CreateQuickCplane");
+            RegisterPropertyDestroyer(DestroyCreateQuickCplaneCommandProperty);
+            m_CreatePlaneDynamicCommand = NewModelCommand("CreatePlaneDynamic");
+            RegisterPropertyDestroyer(DestroyCreatePlaneDynamicCommandProperty);
+            m_AddGroupCommand = NewModelCommand("AddGroup");
+            RegisterPropertyDestroyer(DestroyAddGroupCommandProperty);
+            m_FindPlaneFromGeometryCommand = NewModelCommand("FindPlaneFromGeometry");
+            RegisterPropertyDestroyer(DestroyFindPlaneFromGeometryCommandProperty);
+            m_FindPlaneFromPlaneAllCommand = NewModelCommand("FindPlaneFromPlaneAll");
+            RegisterPropertyDestroyer(DestroyFindPlaneFromPlaneAllCommandProperty);
+            m_FindPlaneFromPlaneSelectedCommand = NewModelCommand("FindPlaneFromPlaneSelected");
+            RegisterPropertyDestroyer(DestroyFindPlaneFromPlaneSelectedCommandProperty);
+            m_FindPlaneFromPlaneDisplayedCommand = NewModelCommand("FindPlaneFromPlaneDisplayed");
+            RegisterPropertyDestroyer(DestroyFindPlaneFromPlaneDisplayedCommandProperty);
+            m_FindPlaneRelativeToWCSTopCommand = NewModelCommand("FindPlaneRelativeToWCSTop");
+            RegisterPropertyDestroyer(DestroyFindPlaneRelativeToWCSTopCommandProperty);
+            m_FindPlaneRelativeToWCSFrontCommand = NewModelCommand("FindPlaneRelativeToWCSFront");
+            RegisterPropertyDestroyer(DestroyFindPlaneRelativeToWCSFrontCommandProperty);
+            m_FindPlaneRelativeToWCSBackCommand = NewModelCommand("FindPlaneRelativeToWCSBack");
+            RegisterPropertyDestroyer(DestroyFindPlaneRelativeToWCSBackCommandProperty);
+            m_FindPlaneRelativeToWCSBottomCommand = NewModelCommand("FindPlaneRelativeToWCSBottom");
+            RegisterPropertyDestroyer(DestroyFindPlaneRelativeToWCSBottomCommandProperty);
+            m_FindPlaneRelativeToWCSRightCommand = NewModelCommand("FindPlaneRelativeToWCSRight");
+            RegisterPropertyDestroyer(DestroyFindPlaneRelativeToWCSRightCommandProperty);
+            m_FindPlaneRelativeToWCSLeftCommand = NewModelCommand("FindPlaneRelativeToWCSLeft");
+            RegisterPropertyDestroyer(DestroyFindPlaneRelativeToWCSLeftCommandProperty);
+            m_SetWCSCplaneTplaneToSelectedPlaneCommand = NewModelCommand("SetWCSCplaneTplaneToSelectedPlane");
+            RegisterPropertyDestroyer(DestroySetWCSCplaneTplaneToSelectedPlaneCommandProperty);
+            m_ResetWCSCplaneTplaneCommand = NewModelCommand("ResetWCSCplaneTplane");
+            RegisterPropertyDestroyer(DestroyResetWCSCplaneTplaneCommandProperty);
+            m_ToggleCplaneModeCommand = NewModelCommand("ToggleCplaneMode");
+            RegisterPropertyDestroyer(DestroyToggleCplaneModeCommandProperty);
+            m_PlaneGnomonSettingsCommand = NewModelCommand("PlaneGnomonSettings");
+            RegisterPropertyDestroyer(DestroyPlaneGnomonSettingsCommandProperty);
+            m_DragInitializeCommand = new RelayCommand<global::ManagedUI.Interop.DragDrop.DragInitializeArgs>(OnDragInitializeCommand);
+            RegisterPropertyDestroyer(DestroyDragInitializeCommandProperty);
+            m_ScreenSettingsCommand = NewModelCommand("ScreenSettings");
+            RegisterPropertyDestroyer(DestroyScreenSettingsCommandProperty);
+            m_ReportSelectedCommand = NewModelCommand("ReportSelected");
+            RegisterPropertyDestroyer(DestroyReportSelectedCommandProperty);
+            m_ReportUsedCommand = NewModelCommand("ReportUsed");
+            RegisterPropertyDestroyer(DestroyReportUsedCommandProperty);
+            m_ReportAllCommand = NewModelCommand("ReportAll");
+            RegisterPropertyDestroyer(DestroyReportAllCommandProperty);
+            m_MoveSelectedItemsCommand = NewModelCommand("MoveSelectedItems");
+            RegisterPropertyDestroyer(DestroyMoveSelectedItemsCommandProperty);
+        }
+
+        /// <summary>
+        /// A plane the model names, or null where it names none.
+        /// </summary>
+        private unsafe global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel NewPlane(string name)
+        {
+            global::Cnc.Planes.Observable.IPlaneTreeItem* pPlane = Module1.GetModel<global::Cnc.Planes.Observable.IPlaneTreeItem>(RawNativeModel, name);
+            return pPlane == null ? null : new global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel(pPlane);
+        }
+
+        private unsafe global::System.Windows.Input.ICommand NewModelCommand(string name)
+        {
+            return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
+        }
+
+        /// <summary>
+        /// When the model names another plane (the active WCS, Cplane or Tplane, the plane whose
+        /// properties are shown, the plane to bring into view), the property is made over it before the
+        /// change is raised, and the old one disposed after; not while the properties are destroyed.
+        /// </summary>
+        public override void RaisePropertyChanged(string propertyName)
+        {
+            global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel oldValue = null;
+            if (!m_InPropertyDestroyer)
+            {
+                switch (propertyName)
+                {
+                    case "CompositePlaneProperties": oldValue = m_CompositePlaneProperties; m_CompositePlaneProperties = NewPlane(propertyName); break;
+                    case "ActiveWcs": oldValue = m_ActiveWcs; m_ActiveWcs = NewPlane(propertyName); break;
+                    case "ActiveCplane": oldValue = m_ActiveCplane; m_ActiveCplane = NewPlane(propertyName); break;
+                    case "ActiveTplane": oldValue = m_ActiveTplane; m_ActiveTplane = NewPlane(propertyName); break;
+                    case "PlaneBringIntoViewItem": oldValue = m_PlaneBringIntoViewItem; m_PlaneBringIntoViewItem = NewPlane(propertyName); break;
+                }
+            }
+            base.RaisePropertyChanged(propertyName);
+            oldValue?.Dispose();
+        }
+
+        /// <summary>
         /// Destroys the object.
         /// </summary>
         /// <param name="isExplicitlyDisposing"><c>true</c> if explicitly disposing; otherwise, <c>false</c>.</param>
@@ -576,6 +805,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="RootGroup"/> property.
+        /// </summary>
+        public global::MCCoreBase.ViewModels.Planes.GroupTreeItemViewModel RootGroup
+        {
+            get
+            {
+                return m_RootGroup;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="RootGroup"/> property.
         /// </summary>
         private void DestroyRootGroupProperty()
@@ -602,6 +842,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="CompositePlaneProperties"/> property.
+        /// </summary>
+        public global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel CompositePlaneProperties
+        {
+            get
+            {
+                return m_CompositePlaneProperties;
+            }
         }
 
         /// <summary>
@@ -634,6 +885,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="ActiveWcs"/> property.
+        /// </summary>
+        public global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel ActiveWcs
+        {
+            get
+            {
+                return m_ActiveWcs;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="ActiveWcs"/> property.
         /// </summary>
         private void DestroyActiveWcsProperty()
@@ -660,6 +922,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ActiveCplane"/> property.
+        /// </summary>
+        public global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel ActiveCplane
+        {
+            get
+            {
+                return m_ActiveCplane;
+            }
         }
 
         /// <summary>
@@ -692,6 +965,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="ActiveTplane"/> property.
+        /// </summary>
+        public global::MCCoreBase.ViewModels.Planes.PlaneTreeItemViewModel ActiveTplane
+        {
+            get
+            {
+                return m_ActiveTplane;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="ActiveTplane"/> property.
         /// </summary>
         private void DestroyActiveTplaneProperty()
@@ -718,6 +1002,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="SearchText"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableStringViewModel SearchText
+        {
+            get
+            {
+                return m_SearchText;
+            }
         }
 
         /// <summary>
@@ -750,6 +1045,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="Filter"/> property.
+        /// </summary>
+        public global::MCCore.ViewModels.PlanesManager.FilterPopupViewModel Filter
+        {
+            get
+            {
+                return m_Filter;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="Filter"/> property.
         /// </summary>
         private void DestroyFilterProperty()
@@ -776,6 +1082,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="IsSortingActive"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel IsSortingActive
+        {
+            get
+            {
+                return m_IsSortingActive;
+            }
         }
 
         /// <summary>
@@ -808,6 +1125,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="Sort"/> property.
+        /// </summary>
+        public global::MCCore.ViewModels.PlanesManager.SortPopupViewModel Sort
+        {
+            get
+            {
+                return m_Sort;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="Sort"/> property.
         /// </summary>
         private void DestroySortProperty()
@@ -834,6 +1162,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ListOnlyAssociatedPlanes"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ListOnlyAssociatedPlanes
+        {
+            get
+            {
+                return m_ListOnlyAssociatedPlanes;
+            }
         }
 
         /// <summary>
@@ -866,6 +1205,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="IsPropertiesPanelExpanded"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel IsPropertiesPanelExpanded
+        {
+            get
+            {
+                return m_IsPropertiesPanelExpanded;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="IsPropertiesPanelExpanded"/> property.
         /// </summary>
         private void DestroyIsPropertiesPanelExpandedProperty()
@@ -892,6 +1242,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplayRelativeToWCS"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayRelativeToWCS
+        {
+            get
+            {
+                return m_DisplayRelativeToWCS;
+            }
         }
 
         /// <summary>
@@ -925,6 +1286,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplayOriginValuesInWorldCoordinates"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayOriginValuesInWorldCoordinates
+        {
+            get
+            {
+                return m_DisplayOriginValuesInWorldCoordinates;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplayOriginValuesInWorldCoordinates"/> property.
         /// </summary>
         private void DestroyDisplayOriginValuesInWorldCoordinatesProperty()
@@ -951,6 +1323,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ContrastRows"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ContrastRows
+        {
+            get
+            {
+                return m_ContrastRows;
+            }
         }
 
         /// <summary>
@@ -982,6 +1365,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplayLockToggle"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayLockToggle
+        {
+            get
+            {
+                return m_DisplayLockToggle;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplayLockToggle"/> property.
         /// </summary>
         private void DestroyDisplayLockToggleProperty()
@@ -1007,6 +1401,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplayGnomonToggle"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayGnomonToggle
+        {
+            get
+            {
+                return m_DisplayGnomonToggle;
+            }
         }
 
         /// <summary>
@@ -1038,6 +1443,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplaySectionViewToggle"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionViewToggle
+        {
+            get
+            {
+                return m_DisplaySectionViewToggle;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplaySectionViewToggle"/> property.
         /// </summary>
         private void DestroyDisplaySectionViewToggleProperty()
@@ -1063,6 +1479,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplayWorkOffset"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayWorkOffset
+        {
+            get
+            {
+                return m_DisplayWorkOffset;
+            }
         }
 
         /// <summary>
@@ -1094,6 +1521,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplayOrigin"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayOrigin
+        {
+            get
+            {
+                return m_DisplayOrigin;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplayOrigin"/> property.
         /// </summary>
         private void DestroyDisplayOriginProperty()
@@ -1119,6 +1557,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplayCoordinate"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayCoordinate
+        {
+            get
+            {
+                return m_DisplayCoordinate;
+            }
         }
 
         /// <summary>
@@ -1150,6 +1599,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplayAssociativeOrigin"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayAssociativeOrigin
+        {
+            get
+            {
+                return m_DisplayAssociativeOrigin;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplayAssociativeOrigin"/> property.
         /// </summary>
         private void DestroyDisplayAssociativeOriginProperty()
@@ -1175,6 +1635,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplayAssociativeOrientation"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayAssociativeOrientation
+        {
+            get
+            {
+                return m_DisplayAssociativeOrientation;
+            }
         }
 
         /// <summary>
@@ -1206,6 +1677,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplayColor"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayColor
+        {
+            get
+            {
+                return m_DisplayColor;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplayColor"/> property.
         /// </summary>
         private void DestroyDisplayColorProperty()
@@ -1234,6 +1716,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplayComment"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplayComment
+        {
+            get
+            {
+                return m_DisplayComment;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplayComment"/> property.
         /// </summary>
         private void DestroyDisplayCommentProperty()
@@ -1259,6 +1752,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="CplaneTplaneFollowsWCS"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel CplaneTplaneFollowsWCS
+        {
+            get
+            {
+                return m_CplaneTplaneFollowsWCS;
+            }
         }
 
         /// <summary>
@@ -1291,6 +1795,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="GviewFollowsWCS"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel GviewFollowsWCS
+        {
+            get
+            {
+                return m_GviewFollowsWCS;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="GviewFollowsWCS"/> property.
         /// </summary>
         private void DestroyGviewFollowsWCSProperty()
@@ -1316,6 +1831,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="CplaneFollowsGview"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel CplaneFollowsGview
+        {
+            get
+            {
+                return m_CplaneFollowsGview;
+            }
         }
 
         /// <summary>
@@ -1347,6 +1873,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="TplaneFollowsCplane"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel TplaneFollowsCplane
+        {
+            get
+            {
+                return m_TplaneFollowsCplane;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="TplaneFollowsCplane"/> property.
         /// </summary>
         private void DestroyTplaneFollowsCplaneProperty()
@@ -1375,6 +1912,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="CplaneEqualsTopInIsometricGview"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel CplaneEqualsTopInIsometricGview
+        {
+            get
+            {
+                return m_CplaneEqualsTopInIsometricGview;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="CplaneEqualsTopInIsometricGview"/> property.
         /// </summary>
         private void DestroyCplaneEqualsTopInIsometricGviewProperty()
@@ -1400,6 +1948,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplaySectionView"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionView
+        {
+            get
+            {
+                return m_DisplaySectionView;
+            }
         }
 
         /// <summary>
@@ -1432,6 +1991,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplaySectionViewStockModels"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionViewStockModels
+        {
+            get
+            {
+                return m_DisplaySectionViewStockModels;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplaySectionViewStockModels"/> property.
         /// </summary>
         private void DestroyDisplaySectionViewStockModelsProperty()
@@ -1457,6 +2027,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplaySectionViewShadedEntities"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionViewShadedEntities
+        {
+            get
+            {
+                return m_DisplaySectionViewShadedEntities;
+            }
         }
 
         /// <summary>
@@ -1488,6 +2069,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplaySectionViewWireframeEntities"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionViewWireframeEntities
+        {
+            get
+            {
+                return m_DisplaySectionViewWireframeEntities;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplaySectionViewWireframeEntities"/> property.
         /// </summary>
         private void DestroyDisplaySectionViewWireframeEntitiesProperty()
@@ -1513,6 +2105,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="DisplaySectionViewToolpaths"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionViewToolpaths
+        {
+            get
+            {
+                return m_DisplaySectionViewToolpaths;
+            }
         }
 
         /// <summary>
@@ -1544,6 +2147,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="DisplaySectionViewShowCaps"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel DisplaySectionViewShowCaps
+        {
+            get
+            {
+                return m_DisplaySectionViewShowCaps;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="DisplaySectionViewShowCaps"/> property.
         /// </summary>
         private void DestroyDisplaySectionViewShowCapsProperty()
@@ -1569,6 +2183,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ShowGnomons"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomons
+        {
+            get
+            {
+                return m_ShowGnomons;
+            }
         }
 
         /// <summary>
@@ -1601,6 +2226,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="ShowGnomonsSelectedPlanes"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsSelectedPlanes
+        {
+            get
+            {
+                return m_ShowGnomonsSelectedPlanes;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="ShowGnomonsSelectedPlanes"/> property.
         /// </summary>
         private void DestroyShowGnomonsSelectedPlanesProperty()
@@ -1626,6 +2262,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ShowGnomonsWCS"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsWCS
+        {
+            get
+            {
+                return m_ShowGnomonsWCS;
+            }
         }
 
         /// <summary>
@@ -1657,6 +2304,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="ShowGnomonsCplane"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsCplane
+        {
+            get
+            {
+                return m_ShowGnomonsCplane;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="ShowGnomonsCplane"/> property.
         /// </summary>
         private void DestroyShowGnomonsCplaneProperty()
@@ -1682,6 +2340,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ShowGnomonsTplane"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsTplane
+        {
+            get
+            {
+                return m_ShowGnomonsTplane;
+            }
         }
 
         /// <summary>
@@ -1713,6 +2382,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="ShowGnomonsCplaneAndTplaneInCorners"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsCplaneAndTplaneInCorners
+        {
+            get
+            {
+                return m_ShowGnomonsCplaneAndTplaneInCorners;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="ShowGnomonsCplaneAndTplaneInCorners"/> property.
         /// </summary>
         private void DestroyShowGnomonsCplaneAndTplaneInCornersProperty()
@@ -1741,6 +2421,17 @@ namespace MCCore.ViewModels.PlanesManager
         }
 
         /// <summary>
+        /// Gets the <see cref="ShowGnomonsPlaneNames"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsPlaneNames
+        {
+            get
+            {
+                return m_ShowGnomonsPlaneNames;
+            }
+        }
+
+        /// <summary>
         /// Destroys the <see cref="ShowGnomonsPlaneNames"/> property.
         /// </summary>
         private void DestroyShowGnomonsPlaneNamesProperty()
@@ -1766,6 +2457,17 @@ namespace MCCore.ViewModels.PlanesManager
 
             // Keep this view-model alive until all potential listeners are notified.
             global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ShowGnomonsUseOriginColors"/> property.
+        /// </summary>
+        public global::ManagedUI.Interop.EditableBoolViewModel ShowGnomonsUseOriginColors
+        {
+            get
+            {
+                return m_ShowGnomonsUseOriginColors;
+            }
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ namespace MCCore.ViewModels.PlanesManager
 	{
 		private bool m_IsDisposed;
 
-		public unsafe SortPopupViewModel(global::Cnc.PlanesManager.Observable.ISortPopup* pNativeModel) : base(pNativeModel) { }
 		private EditableBoolViewModel m_SortByName;
 		private EditableBoolViewModel m_SortByWorkOffset;
 		private EditableBoolViewModel m_SortByGnomonState;
@@ -20,6 +19,99 @@ namespace MCCore.ViewModels.PlanesManager
 		private ICommand m_ActiveSortDirectionCommand;
 		private EditableSortDirectionViewModel m_ActiveSortDirection;
 		private ICommand m_SortResetCommand;
+
+		/// <summary>
+		/// Made over the planes' sort popup model: each key is the model's editable value of the same
+		/// name, ActiveSortDirection its direction; ActiveSortDirectionCommand and SortResetCommand run
+		/// the model's functions of those names. Each is registered for teardown.
+		/// </summary>
+		public unsafe SortPopupViewModel(global::Cnc.PlanesManager.Observable.ISortPopup* pNativeModel) : base(pNativeModel)
+		{
+			m_SortByName = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByName"));
+			RegisterPropertyDestroyer(DestroySortByNameProperty);
+			m_SortByWorkOffset = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByWorkOffset"));
+			RegisterPropertyDestroyer(DestroySortByWorkOffsetProperty);
+			m_SortByGnomonState = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByGnomonState"));
+			RegisterPropertyDestroyer(DestroySortByGnomonStateProperty);
+			m_SortBySectionViewState = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortBySectionViewState"));
+			RegisterPropertyDestroyer(DestroySortBySectionViewStateProperty);
+			m_SortByCoordinateType = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByCoordinateType"));
+			RegisterPropertyDestroyer(DestroySortByCoordinateTypeProperty);
+			m_SortByLockedState = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByLockedState"));
+			RegisterPropertyDestroyer(DestroySortByLockedStateProperty);
+			m_SortByLinkedType = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByLinkedType"));
+			RegisterPropertyDestroyer(DestroySortByLinkedTypeProperty);
+			m_ActiveSortDirectionCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "ActiveSortDirection"));
+			RegisterPropertyDestroyer(DestroyActiveSortDirectionCommandProperty);
+			m_ActiveSortDirection = new EditableSortDirectionViewModel((global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection*)Module1.GetEditableValue(pNativeModel, "ActiveSortDirection"));
+			RegisterPropertyDestroyer(DestroyActiveSortDirectionProperty);
+			m_SortResetCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "SortReset"));
+			RegisterPropertyDestroyer(DestroySortResetCommandProperty);
+		}
+
+		public EditableBoolViewModel SortByName
+		{
+			get
+			{
+				return m_SortByName;
+			}
+		}
+
+		public EditableBoolViewModel SortByWorkOffset
+		{
+			get
+			{
+				return m_SortByWorkOffset;
+			}
+		}
+
+		public EditableBoolViewModel SortByGnomonState
+		{
+			get
+			{
+				return m_SortByGnomonState;
+			}
+		}
+
+		public EditableBoolViewModel SortBySectionViewState
+		{
+			get
+			{
+				return m_SortBySectionViewState;
+			}
+		}
+
+		public EditableBoolViewModel SortByCoordinateType
+		{
+			get
+			{
+				return m_SortByCoordinateType;
+			}
+		}
+
+		public EditableBoolViewModel SortByLockedState
+		{
+			get
+			{
+				return m_SortByLockedState;
+			}
+		}
+
+		public EditableBoolViewModel SortByLinkedType
+		{
+			get
+			{
+				return m_SortByLinkedType;
+			}
+		}
+
+		public EditableSortDirectionViewModel ActiveSortDirection
+		{
+			get
+			{
+				return m_ActiveSortDirection;
+			}
+		}
 
 		/// <summary>
 		/// Underlying values 0 and 1 are what Enum.Parse in OnAssignValueCommand resolves names to;

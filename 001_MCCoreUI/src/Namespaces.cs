@@ -1,0 +1,2 @@
+// Namespaces that files of this part import and use nothing from.
+namespace MCCore.ViewModels.Data { }
