@@ -34,9 +34,10 @@ internal partial class Module1
     internal static unsafe IEditableValue* GetEditableValue(void* model, string name) => HostObject.From(model).Get<EditableValue>(name).As<IEditableValue>();
 
     /// <summary>
-    /// A child model (a collection, a folder, ...) that a model holds under a name, as its interface.
+    /// A child model (a collection, an item, a popup's model) that a model holds under a name, as its
+    /// interface; null where it holds none.
     /// </summary>
-    internal static unsafe T* GetModel<T>(void* model, string name) where T : unmanaged => HostObject.From(model).Get<HostObject>(name).As<T>();
+    internal static unsafe T* GetModel<T>(void* model, string name) where T : unmanaged => HostObject.From(model).Get<HostObject>(name) is HostObject child ? child.As<T>() : null;
 
     /// <summary>
     /// A property destroyer's work: the field is cleared, the property announced (so bindings let go

@@ -19,5 +19,6 @@ internal partial class Module1
         ViewFactories.Register(typeof(BridaNix.ViewModels.RecentFunctionsManagerViewModel), CreateRecentFunctionsManagerView);
         ViewFactories.Register(typeof(BridaNix.ViewModels.ProductFeedbackBrowserManagerViewModel), CreateProductFeedbackBrowserManagerView);
         ViewFactories.Register(typeof(MCCore.ViewModels.LevelsManager.LevelsManagerViewModel), CreateLevelsManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.PlanesManager.PlanesManagerViewModel), CreatePlanesManagerView);
     }
 }

@@ -13,6 +13,7 @@ using MCCore.Controllers;
 using MCCore.ViewModels;
 using ManagedUI.Shared;
 using MCCore.ViewModels.LevelsManager;
+using MCCore.ViewModels.PlanesManager;
 
 namespace Host
 {
@@ -44,7 +45,10 @@ namespace Host
             // No view model: the views as Module1 makes them.
             s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = Module1.CreatePlaneCreateManagerView() });
             s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = Module1.CreatePlaneCreateRelativeManagerView() });
-            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(PlaneRotateIncrementalModel.Plane("Top")).As<IPlaneRotateIncrementalManager>()));
+            PlanesManagerModel planes = PlanesManagerModel.Create();
+            Show("Planes Manager", new PlanesManagerViewModel(planes.As<IPlanesManager>()));
+            // The rotate panel turns the plane chosen in the planes model.
+            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(planes.ChosenPlane ?? planes.Planes().First()).As<IPlaneRotateIncrementalManager>()));
             Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             RecentFunctionsManagerModel recentFunctions = RecentFunctionsManagerModel.Create();
             Show("Recent Functions", new RecentFunctionsManagerViewModel(recentFunctions.As<IRecentFunctionsManager>()));
