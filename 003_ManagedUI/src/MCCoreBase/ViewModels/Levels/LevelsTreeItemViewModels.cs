@@ -10,28 +10,11 @@ namespace MCCoreBase.ViewModels.Levels
 	/// wrapped as its row, an added one inserted at its index, a removed one taken out and disposed.
 	/// Disposing it lets go of the children and of the rows still in it.
 	/// </summary>
-	public sealed class LevelsTreeItemCollection<T> : ReadOnlyObservableCollection<T>, IDisposable where T : TreeItemViewModel
+	public sealed class LevelsTreeItemCollection<T> : NativeItemCollection<T> where T : TreeItemViewModel
 	{
-		private unsafe NativeLayouts.EditableValueRecord* m_spCollectionObserver;
-
 		internal unsafe LevelsTreeItemCollection(IObservableModelProxy* pNativeItem, Func<IntPtr, T> wrap)
-			: base(new ObservableCollection<T>())
+			: base(Module1.GetModel<IObservableModelProxy>(pNativeItem, "Children"), wrap)
 		{
-			IObservableModelProxy* children = Module1.GetModel<IObservableModelProxy>(pNativeItem, "Children");
-			ModelObserverSink sink = Module1.FollowCollection((ObservableCollection<T>)Items, wrap);
-			m_spCollectionObserver = Module1.NewObserver<NativeLayouts.EditableValueRecord>(children, sink);
-			Module1.FillCollection(children, sink);
-		}
-
-		public unsafe void Dispose()
-		{
-			Module1.ResetObserver(m_spCollectionObserver);
-			Module1.FreeRecord(ref m_spCollectionObserver);
-			foreach (T item in Items)
-			{
-				item.Dispose();
-			}
-			Items.Clear();
 		}
 	}
 

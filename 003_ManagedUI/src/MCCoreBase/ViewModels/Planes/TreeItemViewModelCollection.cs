@@ -1,5 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels.Common;
 
@@ -10,30 +9,11 @@ namespace MCCoreBase.ViewModels.Planes
 	/// item is wrapped as its view model, and the rows follow the collection (an added item wrapped and
 	/// inserted at its index, a removed one taken out and disposed) until disposed, which disposes them.
 	/// </summary>
-	public class TreeItemViewModelCollection<T> : ReadOnlyObservableCollection<T>, IDisposable where T : TreeItemViewModel
+	public class TreeItemViewModelCollection<T> : NativeItemCollection<T> where T : TreeItemViewModel
 	{
-		private unsafe NativeLayouts.EditableValueRecord* m_spCollectionObserver;
-
 		internal unsafe TreeItemViewModelCollection(void* pNativeCollection, Func<IntPtr, T> wrap)
-			: base(new ObservableCollection<T>())
+			: base(pNativeCollection, wrap)
 		{
-			ModelObserverSink sink = Module1.FollowCollection((ObservableCollection<T>)Items, wrap);
-			m_spCollectionObserver = Module1.NewObserver<NativeLayouts.EditableValueRecord>(pNativeCollection, sink);
-			Module1.FillCollection(pNativeCollection, sink);
-		}
-
-		/// <summary>
-		/// The observer goes first, so no notice reaches rows being disposed.
-		/// </summary>
-		public unsafe void Dispose()
-		{
-			Module1.ResetObserver(m_spCollectionObserver);
-			Module1.FreeRecord(ref m_spCollectionObserver);
-			foreach (T item in Items)
-			{
-				item.Dispose();
-			}
-			Items.Clear();
 		}
 	}
 
