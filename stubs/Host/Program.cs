@@ -30,7 +30,10 @@ namespace Host
             Module1.SetupDorririaConfiguration(true, 0.001);
 
             // The overlays over the graphics window: their view models take the host's open models.
+            PlanesManagerModel planes = PlanesManagerModel.Create();
             CurrentModels.GraphicsOverlayManager = GraphicsOverlayManagerModel.Create();
+            CurrentModels.GraphicsOverlayManager["GviewPanel"] = new GviewOverlayPanelModel(planes);
+            CurrentModels.GraphicsOverlayManager["PlanesManagerPanel"] = new PlanesManagerOverlayPanelModel(planes);
             CurrentModels.SplashScreenManager = SplashScreenManagerModel.Create();
             using GraphicsOverlayController overlay = new GraphicsOverlayController();
             using SplashScreenOverlayController splash = Module1.CreateSplashScreenOverlayController();
@@ -45,7 +48,6 @@ namespace Host
             // No view model: the views as Module1 makes them.
             s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = Module1.CreatePlaneCreateManagerView() });
             s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = Module1.CreatePlaneCreateRelativeManagerView() });
-            PlanesManagerModel planes = PlanesManagerModel.Create();
             Show("Planes Manager", new PlanesManagerViewModel(planes.As<IPlanesManager>()));
             // The rotate panel turns the plane chosen in the planes model.
             Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(planes.ChosenPlane ?? planes.Planes().First()).As<IPlaneRotateIncrementalManager>()));

@@ -256,7 +256,7 @@ namespace CncHost
         /// <summary>
         /// A new WCS; the Cplane and Tplane, and the Gview, follow it where the options say so.
         /// </summary>
-        void SetWcs(Plane plane)
+        internal void SetWcs(Plane plane)
         {
             Set("ActiveWcs", plane);
             if (Option("CplaneTplaneFollowsWCS"))
@@ -271,7 +271,7 @@ namespace CncHost
             }
         }
 
-        Plane SetCplane(Plane plane)
+        internal Plane SetCplane(Plane plane)
         {
             Set("ActiveCplane", plane);
             if (Option("TplaneFollowsCplane")) { Set("ActiveTplane", plane); }

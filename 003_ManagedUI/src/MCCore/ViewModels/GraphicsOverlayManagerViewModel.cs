@@ -200,6 +200,7 @@ namespace MCCore.ViewModels
 
 			this.m_QuickMaskPanel = new GraphicsOverlayQuickMaskPanelViewModel((IGraphicsOverlayQuickMaskPanel*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "QuickMaskPanel").Pointer);
 			this.RegisterPropertyDestroyer(this.DestroyQuickMaskPanelProperty);
+			this.CreatePanels();
 
 			this.InitializeCursorCollection(ref this.m_AutoCursorPositions, (IEditableAutoCursorPositionCollection*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositions").Pointer);
 			this.RegisterPropertyDestroyer(this.DestroyAutoCursorPositionsProperty);

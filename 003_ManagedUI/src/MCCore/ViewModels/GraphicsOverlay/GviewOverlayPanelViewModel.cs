@@ -14,6 +14,42 @@ namespace MCCore.ViewModels.GraphicsOverlay
 	/// </summary>
 	public class GviewOverlayPanelViewModel : NativeBoundViewModel
 	{
+		#region Constructors
+
+		/// <summary>
+		/// Made over the overlay's Gview panel: the arrow and flip commands run the panel's function
+		/// of their name with the modifier keys held, and the screen coordinates go to the panel.
+		/// </summary>
+		public unsafe GviewOverlayPanelViewModel(IGviewOverlayPanel* pNativeModel)
+			: base(pNativeModel)
+		{
+			// One pixel per unit until the view tells its own scale.
+			m_DpiScale = 1.0;
+			m_FlipRotateCommand = NewKeyedCommand("FlipRotate");
+			RegisterPropertyDestroyer(DestroyFlipRotateCommandProperty);
+			m_ArrowUpCommand = NewKeyedCommand("ArrowUp");
+			RegisterPropertyDestroyer(DestroyArrowUpCommandProperty);
+			m_ArrowDownCommand = NewKeyedCommand("ArrowDown");
+			RegisterPropertyDestroyer(DestroyArrowDownCommandProperty);
+			m_ArrowLeftCommand = NewKeyedCommand("ArrowLeft");
+			RegisterPropertyDestroyer(DestroyArrowLeftCommandProperty);
+			m_ArrowRightCommand = NewKeyedCommand("ArrowRight");
+			RegisterPropertyDestroyer(DestroyArrowRightCommandProperty);
+			m_ScreenCoordinatesUpdatedCommand = new RelayCommand(parameter => Module1.InvokeModel(RawNativeModel, "ScreenCoordinatesUpdated", parameter));
+			RegisterPropertyDestroyer(DestroyScreenCoordinatesUpdatedCommandProperty);
+		}
+
+		/// <summary>
+		/// A command that hands the panel's function the modifier keys: the mask it is given as its
+		/// parameter, else the keys held now.
+		/// </summary>
+		private unsafe ICommand NewKeyedCommand(String function)
+		{
+			return new RelayCommand(parameter => Module1.InvokeModel(RawNativeModel, function, parameter is Byte keys ? keys : CaptureModifierKeys()));
+		}
+
+		#endregion
+
 		#region Destroyer implementation
 
 		public enum ScreenCoordinate : int
@@ -235,6 +271,35 @@ namespace MCCore.ViewModels.GraphicsOverlay
 					RaisePropertyChanged("DpiScale");
 				}
 			}
+		}
+
+		/// <summary>
+		/// The view cube's size in the host's pixels.
+		/// </summary>
+		public unsafe Double CubeSize
+		{
+			get { return Module1.GetModelValue<Double>(RawNativeModel, "CubeSize"); }
+		}
+
+		public unsafe Double CubeScale
+		{
+			get { return Module1.GetModelValue<Double>(RawNativeModel, "CubeScale"); }
+		}
+
+		/// <summary>
+		/// The room the cube takes in the view: its pixels in the view's units.
+		/// </summary>
+		public Double CubeViewportSize
+		{
+			get { return CubeSize / m_DpiScale; }
+		}
+
+		/// <summary>
+		/// The arrows' padding around the cube: the panel's padding at the cube's scale.
+		/// </summary>
+		public unsafe Double ArrowPadding
+		{
+			get { return Module1.GetModelValue<Double>(RawNativeModel, "ArrowPadding") * CubeScale; }
 		}
 
 		#endregion

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using MCCore.ViewModels.PlanesManager;
 using MCCoreBase.ViewModels.Planes;
 using ManagedUI.Interop;
+using Cnc.GraphicsOverlay.Observable;
 
 namespace MCCore.ViewModels.GraphicsOverlay
 {
@@ -232,6 +233,15 @@ namespace MCCore.ViewModels.GraphicsOverlay
       /// </summary>
       public const string PLANESMANAGER_PROPERTYNAME = "PlanesManager";
 
+      [DisplayName(PLANESMANAGER_PROPERTYNAME)]
+      public PlanesManagerViewModel PlanesManager
+      {
+        get
+        {
+          return m_PlanesManager;
+        }
+      }
+
       /// <summary>
       /// Same order as the command destroyers: clear, notify, then dispose the old value.
       /// </summary>
@@ -260,6 +270,15 @@ namespace MCCore.ViewModels.GraphicsOverlay
       /// </summary>
       public const string ROOTGROUP_PROPERTYNAME = "RootGroup";
 
+      [DisplayName(ROOTGROUP_PROPERTYNAME)]
+      public GroupReferenceViewModel RootGroup
+      {
+        get
+        {
+          return m_RootGroup;
+        }
+      }
+
       /// <summary>
       /// Clears, notifies, then disposes; a null root group is skipped.
       /// </summary>
@@ -286,6 +305,15 @@ namespace MCCore.ViewModels.GraphicsOverlay
       /// </summary>
       public const string SELECTEDPLANE_PROPERTYNAME = "SelectedPlane";
 
+      [DisplayName(SELECTEDPLANE_PROPERTYNAME)]
+      public PlaneReferenceViewModel SelectedPlane
+      {
+        get
+        {
+          return m_SelectedPlane;
+        }
+      }
+
       /// <summary>
       /// Clears, notifies, then disposes; when nothing is selected the dispose step is skipped.
       /// </summary>
@@ -307,6 +335,60 @@ namespace MCCore.ViewModels.GraphicsOverlay
       #region Methods
 
         #region Ctor/Dtors
+        /// <summary>
+        /// Made over the overlay's plane-assignment panel: a command for each of the panel's
+        /// functions of the same name, the planes manager it assigns in, the references to its
+        /// planes' tree and the plane selected among them.
+        /// </summary>
+        public unsafe PlanesManagerOverlayPanelViewModel(IPlanesManagerOverlayPanel* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_BeginAssignGviewCommand = Module1.NewModelCommand(pNativeModel, "BeginAssignGview");
+            RegisterPropertyDestroyer(DestroyBeginAssignGviewCommandProperty);
+            m_BeginAssignWcsCommand = Module1.NewModelCommand(pNativeModel, "BeginAssignWcs");
+            RegisterPropertyDestroyer(DestroyBeginAssignWcsCommandProperty);
+            m_BeginAssignCplaneCommand = Module1.NewModelCommand(pNativeModel, "BeginAssignCplane");
+            RegisterPropertyDestroyer(DestroyBeginAssignCplaneCommandProperty);
+            m_BeginAssignTplaneCommand = Module1.NewModelCommand(pNativeModel, "BeginAssignTplane");
+            RegisterPropertyDestroyer(DestroyBeginAssignTplaneCommandProperty);
+            m_EndAssignPlaneCommand = Module1.NewModelCommand(pNativeModel, "EndAssignPlane");
+            RegisterPropertyDestroyer(DestroyEndAssignPlaneCommandProperty);
+            m_PlanesManager = new PlanesManagerViewModel(Module1.GetModel<global::Cnc.PlanesManager.Observable.IPlanesManager>(pNativeModel, PLANESMANAGER_PROPERTYNAME));
+            RegisterPropertyDestroyer(DestroyPlanesManagerProperty);
+            m_RootGroup = new GroupReferenceViewModel(Module1.GetModel<global::Cnc.Planes.Observable.IGroupReference>(pNativeModel, ROOTGROUP_PROPERTYNAME));
+            RegisterPropertyDestroyer(DestroyRootGroupProperty);
+            m_SelectedPlane = NewSelectedPlane();
+            RegisterPropertyDestroyer(DestroySelectedPlaneProperty);
+        }
+
+        /// <summary>
+        /// The reference to the plane selected in the panel; null while none is.
+        /// </summary>
+        private unsafe PlaneReferenceViewModel NewSelectedPlane()
+        {
+            var pSelectedPlane = Module1.GetModel<global::Cnc.Planes.Observable.IPlaneReference>(RawNativeModel, SELECTEDPLANE_PROPERTYNAME);
+            return pSelectedPlane == null ? null : new PlaneReferenceViewModel(pSelectedPlane);
+        }
+
+        /// <summary>
+        /// The panel's notice of another selected plane brings in the reference to it (not while
+        /// the destroyers tear the properties down): clear, notify, then dispose the old one.
+        /// </summary>
+        public override void RaisePropertyChanged(string propertyName)
+        {
+            PlaneReferenceViewModel tmp = null;
+            if (propertyName == SELECTEDPLANE_PROPERTYNAME && !m_InPropertyDestroyer)
+            {
+                tmp = m_SelectedPlane;
+                m_SelectedPlane = NewSelectedPlane();
+            }
+            base.RaisePropertyChanged(propertyName);
+            if (tmp != null)
+            {
+                ((IDisposable)tmp).Dispose();
+            }
+        }
+
         /// <summary>
         /// The flag only records the first call; base.Dispose runs every time, so base cleanup has
         /// to tolerate repeats.
