@@ -54,7 +54,9 @@ namespace Host
             Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             RecentFunctionsManagerModel recentFunctions = RecentFunctionsManagerModel.Create();
             Show("Recent Functions", new RecentFunctionsManagerViewModel(recentFunctions.As<IRecentFunctionsManager>()));
-            s_Screens.Items.Add(new TabItem { Header = "Function Panel", Content = new FunctionPanelView { DataContext = recentFunctions.Functions.Select(function => FunctionButton(recentFunctions, function)).ToList() } });
+            FunctionPanelView functionPanel = Module1.CreateFunctionPanelView();
+            functionPanel.DataContext = recentFunctions.Functions.Select(function => FunctionButton(recentFunctions, function)).ToList();
+            s_Screens.Items.Add(new TabItem { Header = "Function Panel", Content = functionPanel });
             Show("Product Feedback", new ProductFeedbackBrowserManagerViewModel(ProductFeedbackBrowserManagerModel.Create().As<IProductFeedbackBrowserManager>()));
             string defaultsLibrary = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Host", "ToolpathDefaults.txt");
             Show("Toolpath Defaults", new ToolpathDefaultsManagerViewModel(ToolpathDefaultsManagerModel.Create(defaultsLibrary).As<IToolpathDefaultsManager>()));
