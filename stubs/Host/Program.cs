@@ -49,8 +49,10 @@ namespace Host
             s_Screens.Items.Add(new TabItem { Header = "Plane Create", Content = Module1.CreatePlaneCreateManagerView() });
             s_Screens.Items.Add(new TabItem { Header = "Plane Create Relative", Content = Module1.CreatePlaneCreateRelativeManagerView() });
             Show("Planes Manager", new PlanesManagerViewModel(planes.As<IPlanesManager>()));
-            // The rotate panel turns the plane chosen in the planes model.
-            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(PlaneRotateIncrementalModel.Create(planes.ChosenPlane ?? planes.Planes().First()).As<IPlaneRotateIncrementalManager>()));
+            // The rotate panel turns the plane chosen in the planes model, which hands it each plane chosen.
+            PlaneRotateIncrementalModel rotate = PlaneRotateIncrementalModel.Create(planes.ChosenPlane ?? planes.Planes().First());
+            planes.Set("PlaneRotateIncremental", rotate);
+            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(rotate.As<IPlaneRotateIncrementalManager>()));
             Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             RecentFunctionsManagerModel recentFunctions = RecentFunctionsManagerModel.Create();
             Show("Recent Functions", new RecentFunctionsManagerViewModel(recentFunctions.As<IRecentFunctionsManager>()));

@@ -308,15 +308,17 @@ namespace CncHost
         }
 
         /// <summary>
-        /// An item of the tree changed: a selection changes the properties the panel shows; any other
-        /// change may change what the filter lets through and the planes' order. A work offset made
-        /// manual takes the lowest number no other plane uses; made automatic, it has none.
+        /// An item of the tree changed: a selection changes the properties the panel shows and the plane
+        /// the rotate panel turns; any other change may change what the filter lets through and the
+        /// planes' order. A work offset made manual takes the lowest number no other plane uses; made
+        /// automatic, it has none.
         /// </summary>
         internal void OnItemChanged(TreeItem item, string name)
         {
             if (name == "IsSelected")
             {
                 Set("CompositePlaneProperties", ChosenPlane);
+                if (ChosenPlane != null) { Get<HostObject>("PlaneRotateIncremental")?.Set("Plane", ChosenPlane); }
                 return;
             }
             if (Array.IndexOf(s_RowStates, name) >= 0) { return; }
