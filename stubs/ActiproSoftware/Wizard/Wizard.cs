@@ -14,7 +14,8 @@ namespace ActiproSoftware.Windows.Controls.Wizard
 {
     /// <summary>
     /// Holds its pages as items and shows the one at SelectedIndex (the first, once it has pages);
-    /// its Back and Next buttons move SelectedIndex between the pages.
+    /// the others stay in the tree, hidden, so every page is loaded with the wizard. Its Back and
+    /// Next buttons move SelectedIndex between the pages.
     /// </summary>
     public class Wizard : Selector
     {
@@ -46,13 +47,23 @@ namespace ActiproSoftware.Windows.Controls.Wizard
         {
             base.OnItemsChanged(e);
             if (SelectedIndex < 0 && Items.Count > 0) { SelectedIndex = 0; }
+            UpdatePages();
             UpdateButtons();
         }
 
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
             base.OnSelectionChanged(e);
+            UpdatePages();
             UpdateButtons();
+        }
+
+        private void UpdatePages()
+        {
+            for (int index = 0; index < Items.Count; index++)
+            {
+                if (Items[index] is UIElement page) { page.Visibility = index == SelectedIndex ? Visibility.Visible : Visibility.Hidden; }
+            }
         }
 
         private void OnBackClick(object sender, RoutedEventArgs e) => SelectedIndex--;
