@@ -5,11 +5,12 @@ using CNCSoftware.MVVM;
 internal partial class Module1
 {
     /// <summary>
-    /// A command that runs the model's function of that name (with the argument) on the model.
+    /// A command that runs the model's function of that name on the model, handing it the argument,
+    /// or, without one, the command's parameter.
     /// </summary>
     internal static unsafe ICommand NewModelCommand(void* model, string function, object argument = null)
     {
         IntPtr target = (IntPtr)model;
-        return new RelayCommand(() => InvokeModel((void*)target, function, argument));
+        return new RelayCommand(parameter => InvokeModel((void*)target, function, argument ?? parameter));
     }
 }

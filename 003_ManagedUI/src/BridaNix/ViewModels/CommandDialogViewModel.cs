@@ -45,19 +45,14 @@ namespace BridaNix.ViewModels
       public unsafe CommandDialogViewModel(Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* pNativeModel)
          : base(pNativeModel)
       {
-         m_OKCommand = NewModelCommand("OK");
+         m_OKCommand = Module1.NewModelCommand(RawNativeModel, "OK");
          RegisterPropertyDestroyer(DestroyOKCommandProperty);
-         m_ApplyCommand = NewModelCommand("Apply");
+         m_ApplyCommand = Module1.NewModelCommand(RawNativeModel, "Apply");
          RegisterPropertyDestroyer(DestroyApplyCommandProperty);
-         m_CancelCommand = NewModelCommand("Cancel");
+         m_CancelCommand = Module1.NewModelCommand(RawNativeModel, "Cancel");
          RegisterPropertyDestroyer(DestroyCancelCommandProperty);
-         m_HelpCommand = NewModelCommand("Help");
+         m_HelpCommand = Module1.NewModelCommand(RawNativeModel, "Help");
          RegisterPropertyDestroyer(DestroyHelpCommandProperty);
-      }
-
-      private unsafe System.Windows.Input.ICommand NewModelCommand(string name)
-      {
-         return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
       }
 
       #endregion // Constructor

@@ -52,23 +52,18 @@ namespace BridaNix.ViewModels.LevelsManager
       {
          m_RootGroup = new GroupReferenceViewModel(Module1.GetModel<IObservableModelProxy>(pNativeModel, "RootGroup"));
          RegisterPropertyDestroyer(DestroyRootGroupProperty);
-         m_OpeningCommand = NewModelCommand("Opening");
+         m_OpeningCommand = Module1.NewModelCommand(RawNativeModel, "Opening");
          RegisterPropertyDestroyer(DestroyOpeningCommandProperty);
-         m_ClosedCommand = NewModelCommand("Closed");
+         m_ClosedCommand = Module1.NewModelCommand(RawNativeModel, "Closed");
          RegisterPropertyDestroyer(DestroyClosedCommandProperty);
-         m_ToggleExpansionCommand = NewModelCommand("ToggleExpansion");
+         m_ToggleExpansionCommand = Module1.NewModelCommand(RawNativeModel, "ToggleExpansion");
          RegisterPropertyDestroyer(DestroyToggleExpansionCommandProperty);
-         m_ClearAllCommand = NewModelCommand("ClearAll");
+         m_ClearAllCommand = Module1.NewModelCommand(RawNativeModel, "ClearAll");
          RegisterPropertyDestroyer(DestroyClearAllCommandProperty);
-         m_OKCommand = NewModelCommand("OK");
+         m_OKCommand = Module1.NewModelCommand(RawNativeModel, "OK");
          RegisterPropertyDestroyer(DestroyOKCommandProperty);
-         m_CancelCommand = NewModelCommand("Cancel");
+         m_CancelCommand = Module1.NewModelCommand(RawNativeModel, "Cancel");
          RegisterPropertyDestroyer(DestroyCancelCommandProperty);
-      }
-
-      private unsafe ICommand NewModelCommand(string name)
-      {
-         return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
       }
 
       #endregion // Constructor

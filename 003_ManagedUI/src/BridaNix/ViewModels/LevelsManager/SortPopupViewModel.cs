@@ -41,17 +41,12 @@ namespace BridaNix.ViewModels.LevelsManager
 			RegisterPropertyDestroyer(DestroySortByEntityCountProperty);
 			m_SortByVisibility = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByVisibility"));
 			RegisterPropertyDestroyer(DestroySortByVisibilityProperty);
-			m_ActiveSortDirectionCommand = NewModelCommand("ActiveSortDirection");
+			m_ActiveSortDirectionCommand = Module1.NewModelCommand(RawNativeModel, "ActiveSortDirection");
 			RegisterPropertyDestroyer(DestroyActiveSortDirectionCommandProperty);
 			m_ActiveSortDirection = new EditableSortDirectionViewModel((global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection*)Module1.GetEditableValue(pNativeModel, "ActiveSortDirection"));
 			RegisterPropertyDestroyer(DestroyActiveSortDirectionProperty);
-			m_SortResetCommand = NewModelCommand("SortReset");
+			m_SortResetCommand = Module1.NewModelCommand(RawNativeModel, "SortReset");
 			RegisterPropertyDestroyer(DestroySortResetCommandProperty);
-		}
-
-		private unsafe ICommand NewModelCommand(string name)
-		{
-			return new RelayCommand(() => Module1.InvokeModel(RawNativeModel, name));
 		}
 
 		public EditableBoolViewModel SortByName

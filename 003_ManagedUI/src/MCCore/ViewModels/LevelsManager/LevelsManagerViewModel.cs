@@ -63,33 +63,28 @@ namespace MCCore.ViewModels.LevelsManager
             this.RegisterPropertyDestroyer(this.DestroyIsSortingActiveProperty);
             this.m_Sort = new SortPopupViewModel(Module1.GetModel<global::Cnc.LevelsManager.Observable.ISortPopup>(pNativeModel, "Sort"));
             this.RegisterPropertyDestroyer(this.DestroySortProperty);
-            this.m_GotFocusCommand = this.NewModelCommand("GotFocus");
+            this.m_GotFocusCommand = Module1.NewModelCommand(RawNativeModel, "GotFocus");
             this.RegisterPropertyDestroyer(this.DestroyGotFocusCommandProperty);
-            this.m_LostFocusCommand = this.NewModelCommand("LostFocus");
+            this.m_LostFocusCommand = Module1.NewModelCommand(RawNativeModel, "LostFocus");
             this.RegisterPropertyDestroyer(this.DestroyLostFocusCommandProperty);
-            this.m_HelpCommand = this.NewModelCommand("Help");
+            this.m_HelpCommand = Module1.NewModelCommand(RawNativeModel, "Help");
             this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
-            this.m_AddLevelCommand = this.NewModelCommand("AddLevel");
+            this.m_AddLevelCommand = Module1.NewModelCommand(RawNativeModel, "AddLevel");
             this.RegisterPropertyDestroyer(this.DestroyAddLevelCommandProperty);
-            this.m_AddGroupCommand = this.NewModelCommand("AddGroup");
+            this.m_AddGroupCommand = Module1.NewModelCommand(RawNativeModel, "AddGroup");
             this.RegisterPropertyDestroyer(this.DestroyAddGroupCommandProperty);
-            this.m_FindLevelCommand = this.NewModelCommand("FindLevel");
+            this.m_FindLevelCommand = Module1.NewModelCommand(RawNativeModel, "FindLevel");
             this.RegisterPropertyDestroyer(this.DestroyFindLevelCommandProperty);
-            this.m_ResetAllLevelsCommand = this.NewModelCommand("ResetAllLevels");
+            this.m_ResetAllLevelsCommand = Module1.NewModelCommand(RawNativeModel, "ResetAllLevels");
             this.RegisterPropertyDestroyer(this.DestroyResetAllLevelsCommandProperty);
-            this.m_ReportSelectedCommand = this.NewModelCommand("ReportSelected");
+            this.m_ReportSelectedCommand = Module1.NewModelCommand(RawNativeModel, "ReportSelected");
             this.RegisterPropertyDestroyer(this.DestroyReportSelectedCommandProperty);
-            this.m_ReportVisibleCommand = this.NewModelCommand("ReportVisible");
+            this.m_ReportVisibleCommand = Module1.NewModelCommand(RawNativeModel, "ReportVisible");
             this.RegisterPropertyDestroyer(this.DestroyReportVisibleCommandProperty);
-            this.m_ReportAllCommand = this.NewModelCommand("ReportAll");
+            this.m_ReportAllCommand = Module1.NewModelCommand(RawNativeModel, "ReportAll");
             this.RegisterPropertyDestroyer(this.DestroyReportAllCommandProperty);
             this.m_DragInitializeCommand = new RelayCommand<DragInitializeArgs>(this.OnDragInitializeCommand);
             this.RegisterPropertyDestroyer(this.DestroyDragInitializeCommandProperty);
-        }
-
-        private unsafe ICommand NewModelCommand(string name)
-        {
-            return new RelayCommand(parameter => Module1.InvokeModel(this.RawNativeModel, name, parameter));
         }
 
         /// <summary>
