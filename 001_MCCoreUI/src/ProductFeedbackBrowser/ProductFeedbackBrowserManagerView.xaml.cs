@@ -1,3 +1,4 @@
+using BridaNix.ViewModels;
 using System.Windows.Controls;
 
 namespace MCCore.UI.ProductFeedbackBrowser
@@ -11,6 +12,15 @@ namespace MCCore.UI.ProductFeedbackBrowser
         {
             // Loads the XAML-defined layout for this view.
             InitializeComponent();
+            // Goes to the survey page, and again whenever the view model announces a new SurveyUrl.
+            DataContextChanged += (sender, e) =>
+            {
+                if (e.NewValue is ProductFeedbackBrowserManagerViewModel viewModel)
+                {
+                    viewModel.PropertyChanged += (source, args) => { if (args.PropertyName == nameof(viewModel.SurveyUrl)) SurveyWebBrowser.Navigate(viewModel.SurveyUrl); };
+                    SurveyWebBrowser.Navigate(viewModel.SurveyUrl);
+                }
+            };
         }
     }
 }
