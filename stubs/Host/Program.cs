@@ -52,7 +52,12 @@ namespace Host
             // The rotate panel turns the plane chosen in the planes model, which hands it each plane chosen.
             PlaneRotateIncrementalModel rotate = PlaneRotateIncrementalModel.Create(planes.ChosenPlane ?? planes.Planes().First());
             planes.Set("PlaneRotateIncremental", rotate);
-            Show("Plane Rotate Incremental", new PlaneRotateIncrementalManagerViewModel(rotate.As<IPlaneRotateIncrementalManager>()));
+            // The host gives the function's panel its OK, Apply, Cancel and Help buttons.
+            PlaneRotateIncrementalManagerViewModel rotateViewModel = new PlaneRotateIncrementalManagerViewModel(rotate.As<IPlaneRotateIncrementalManager>());
+            FunctionPanelView rotateButtons = Module1.CreateFunctionPanelView();
+            rotateButtons.DataContext = new[] { ("OK", rotateViewModel.OKCommand), ("Apply", rotateViewModel.ApplyCommand), ("Cancel", rotateViewModel.CancelCommand), ("Help", rotateViewModel.HelpCommand) }
+                .Select(function => new Button { Content = function.Item1, Command = function.Item2, Margin = new Thickness(2) }).ToList();
+            s_Screens.Items.Add(new TabItem { Header = "Plane Rotate Incremental", Content = new StackPanel { Children = { ViewFactories.CreateView(rotateViewModel), rotateButtons } } });
             Show("My Dorriria", new MCCore.ViewModels.MyDorriria.MyDorririaManagerViewModel(CncHost.MyDorririaModel.Create().As<IMyDorririaManager>()));
             RecentFunctionsManagerModel recentFunctions = RecentFunctionsManagerModel.Create();
             Show("Recent Functions", new RecentFunctionsManagerViewModel(recentFunctions.As<IRecentFunctionsManager>()));
