@@ -55,7 +55,8 @@ namespace Tests
         }
 
         void WriteSettings(bool online) => File.WriteAllText(m_Settings, "{ \"InternetConnection\": " + (online ? "true" : "false") +
-            ", \"Accounts\": [ { \"UserName\": \"Jane\", \"Password\": \"s3cret\", \"EmailAddress\": \"jane@example.com\", \"AffiliatedWith\": \"Other\" } ] }");
+            ", \"Accounts\": [ { \"UserName\": \"Jane\", \"Password\": \"s3cret\", \"EmailAddress\": \"jane@example.com\", \"AffiliatedWith\": \"Other\" }, " +
+            "{ \"UserName\": \"John\", \"Password\": \"s3cret\", \"EmailAddress\": \"john@example.com\", \"AffiliatedWith\": \"Other\" } ] }");
 
         /// <summary>
         /// OnLogInCommand takes the password from the view's PasswordBox (WPF): it is read, not run.
@@ -150,6 +151,23 @@ namespace Tests
             Assert.Equal(new[] { AccountLinkingView.Processing, AccountLinkingView.Success, AccountLinkingView.Linked,
                 AccountLinkingView.Processing, AccountLinkingView.Success, AccountLinkingView.NotLinked }, states);
             Assert.Equal(new[] { true, true }, refused);
+        }
+
+        [Fact]
+        public void AfterALinkedUserSignsOutTheNextUserIsOfferedLink()
+        {
+            SignIn();
+            m_Panel.LinkAccountCommand.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => m_Panel.LinkingState == AccountLinkingView.Success, Timeout));
+            m_Panel.ContinueCommand.Execute(null);
+            m_Panel.LogOutCommand.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => !m_Panel.IsLoggedIn && !m_Panel.IsCommunicatingWithServer, Timeout));
+
+            m_Panel.UserName = "john";
+            SignIn();
+            Assert.Equal(AccountLinkingView.NotLinked, m_Panel.LinkingState);
+            Assert.False(m_Panel.User.IsLinked);
+            Assert.True(m_Panel.LinkAccountCommand.CanExecute(null));
         }
     }
 }

@@ -870,6 +870,8 @@ namespace MCCore.ViewModels.MyDorriria
 
             if (IsLoggedIn)
             {
+                // The linking step follows the user who signed in, not the last session's.
+                LinkingState = AccountLinkingView.NotLinked;
                 IsAccountInformationAvailable = false;
                 // Non-blocking request
                 var taskToGetUserInfo = MyDorriria.GetUserInfo();
