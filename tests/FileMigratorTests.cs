@@ -51,5 +51,16 @@ namespace Tests
             Assert.Equal(new[] { Path.Combine("posts", "a.post") }, Directory.GetFiles(destination, "*", SearchOption.AllDirectories).Select(f => Path.GetRelativePath(destination, f)));
             Assert.Equal("2024/posts/a.post", File.ReadAllText(Path.Combine(destination, "posts", "a.post")));
         }
+
+        [Fact]
+        public void MigratingToABlankDestinationWritesNothing()
+        {
+            var migrator = Open();
+            migrator.VersionOptions.ToList().ForEach(v => v.IsSelected.Value = true);
+            migrator.FileTypeOptions.Single(t => t.Name == "Post").IsSelected.Value = true;
+            migrator.FolderInfo.DestinationFolder.Value = "";
+            migrator.MigrateCommand.Execute(null);
+            Assert.False(Directory.Exists("posts"));
+        }
     }
 }

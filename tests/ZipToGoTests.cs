@@ -60,6 +60,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ABlankOrMissingPathIsPassedOverAndFilesOfOneNameAreAllKept()
+        {
+            Open("ExtractZip", m_Folder).OKCommand.Execute(null);
+            var wizard = CreateWithTwoFiles();
+            wizard.AddFileCommand.Execute("");
+            wizard.AddFileCommand.Execute(Path.Combine(m_Folder, "none.post"));
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(m_Folder, "other")).FullName, "a.post"), "other a.post");
+            wizard.AddFileCommand.Execute(Path.Combine(m_Folder, "other", "a.post"));
+            wizard.OKCommand.Execute(null);
+            using (ZipArchive zip = ZipFile.OpenRead(ZipPath))
+            {
+                Assert.Equal(new[] { "a (2).post", "a.post", "b.tools" }, zip.Entries.Select(e => e.FullName).OrderBy(n => n));
+            }
+            Open("ExtractZip", "").OKCommand.Execute(null);
+        }
+
+        [Fact]
         public void RemoveFileCommandTakesTheFileOffTheList()
         {
             var wizard = CreateWithTwoFiles();

@@ -75,6 +75,10 @@ namespace CncHost
         void Migrate()
         {
             string destination = (string)Folder("Destination").Value;
+            if (string.IsNullOrWhiteSpace(destination))
+            {
+                return;
+            }
             var types = FileTypes.Items.Cast<HostOption>().Where(t => t.IsChosen).Select(t => t.Name).ToList();
             foreach (HostOption version in Versions.Items.Cast<HostOption>().Where(v => v.IsChosen))
             {

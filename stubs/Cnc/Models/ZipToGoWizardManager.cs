@@ -2,6 +2,7 @@
 // options and destination folder. It does the work on the file system: collects the chosen files,
 // writes the zip, lists a zip's entries and extracts them to the destination.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -90,6 +91,10 @@ namespace CncHost
 
         void AddFile(string path)
         {
+            if (!File.Exists(path))
+            {
+                return;
+            }
             var file = new ZipToGoFileInfo(Path.GetFullPath(path), File.GetLastWriteTime(path));
             file.Define("Remove", _ => Files.Remove(file));
             Files.Add(file);
@@ -109,11 +114,17 @@ namespace CncHost
             }
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(zipFile)));
             var chosen = Get<HostCollection>("FileTypeOptions").Items.Cast<HostOption>().Where(o => o.IsChosen).Select(o => o.Name).ToList();
+            var written = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             using (ZipArchive zip = ZipFile.Open(zipFile, ZipArchiveMode.Update))
             {
                 foreach (ZipToGoFileInfo file in Files.Items.Cast<ZipToGoFileInfo>().Where(f => chosen.Contains(f.Get<string>("TypeString"))))
                 {
+                    // A chosen file whose name an earlier one took goes in as "name (2).ext", "name (3).ext", ...
                     string name = Path.GetFileName(file.FilePath);
+                    for (int n = 2; !written.Add(name); n++)
+                    {
+                        name = $"{Path.GetFileNameWithoutExtension(file.FilePath)} ({n}){Path.GetExtension(file.FilePath)}";
+                    }
                     zip.GetEntry(name)?.Delete();
                     zip.CreateEntryFromFile(file.FilePath, name);
                 }
@@ -148,6 +159,10 @@ namespace CncHost
         void Extract()
         {
             string destination = (string)Get<HostObject>("DestinationFolderInfo").Get<EditableValue>("Folder").Value;
+            if (string.IsNullOrWhiteSpace(destination) || !File.Exists((string)Zip.Value))
+            {
+                return;
+            }
             bool selectedOnly = Convert.ToInt32(Get<EditableValue>("ExtractMode").Value) == 1;
             var chosen = Entries.Items.Where(e => !selectedOnly || Equals(e.Get<EditableValue>("IsSelected").Value, true))
                 .Select(e => e.Get<string>("FilePath")).ToList();
