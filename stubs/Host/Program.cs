@@ -42,6 +42,7 @@ namespace Host
             string files = Path.Combine(Path.GetTempPath(), "Host");
             Show("Zip To Go", new ZipToGoWizardManagerViewModel(new NativeWizardManagerHandle(ZipToGoWizardManager.Create("Create", Path.Combine(files, "ZipToGo.zip"), Path.Combine(files, "ZipToGo")).As<IZipToGoWizardManager>())));
             FileMigrator.PickFolder = folder => { var dialog = new Microsoft.Win32.OpenFolderDialog { InitialDirectory = folder }; return dialog.ShowDialog() == true ? dialog.FolderName : null; };
+            Directory.CreateDirectory(Path.Combine(files, "Versions"));
             Show("File Migrator", new FileMigratorViewModel(FileMigrator.Create(Path.Combine(files, "Versions"), Path.Combine(files, "Migrated")).As<IFileMigrator>()));
             Show("Levels Manager", new LevelsManagerViewModel(LevelsManagerModel.Create().As<Cnc.LevelsManager.Observable.ILevelsManager>()));
             Window window = new Window { Title = "Host", Width = 1000, Height = 700, Content = s_Screens };
