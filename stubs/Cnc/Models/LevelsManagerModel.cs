@@ -288,11 +288,11 @@ namespace CncHost
         }
 
         /// <summary>
-        /// Finds the level of the number given, or the active level without one.
+        /// Finds the level of the number given (as typed), or the active level without one.
         /// </summary>
         void FindLevel(object number)
         {
-            Level found = number == null ? Levels().FirstOrDefault(level => level.IsActive) : Levels().FirstOrDefault(level => level.Number == Convert.ToInt32(number));
+            Level found = int.TryParse(Convert.ToString(number), out int wanted) ? Levels().FirstOrDefault(level => level.Number == wanted) : Levels().FirstOrDefault(level => level.IsActive);
             if (found != null)
             {
                 BringIntoView(found);
