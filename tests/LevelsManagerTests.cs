@@ -83,6 +83,28 @@ namespace Tests
         }
 
         [Fact]
+        public void FindLevelWithATypedNumberSelectsItAndBringsItIntoView()
+        {
+            m_ViewModel.FindLevelCommand.Execute("10");
+            Assert.True(Children(m_ViewModel.RootGroup.Children[3]).First().IsSelected);
+            Assert.Equal(10, m_ViewModel.LevelBringIntoViewItem.LevelNumber.Value);
+        }
+
+        [Fact]
+        public void ArrowKeysSetActiveLevelMakesTheSelectedLevelActiveOnlyWhenOn()
+        {
+            var solids = (LevelTreeItemViewModel)m_ViewModel.RootGroup.Children[1];
+            var dimensions = (LevelTreeItemViewModel)m_ViewModel.RootGroup.Children[2];
+            solids.IsSelected = true;
+            Assert.False(solids.IsActive);
+
+            m_ViewModel.ArrowKeysSetActiveLevel.Value = true;
+            dimensions.IsSelected = true;
+            Assert.True(dimensions.IsActive);
+            Assert.False(((LevelTreeItemViewModel)m_ViewModel.RootGroup.Children[0]).IsActive);
+        }
+
+        [Fact]
         public void FilterByNameKeepsOnlyMatchingLevels()
         {
             m_ViewModel.SearchText.Value = "l";

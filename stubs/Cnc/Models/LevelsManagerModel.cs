@@ -154,6 +154,7 @@ namespace CncHost
                 level.Get<EditableValue>("LevelNumber").AddObserver(new ValueWatcher(this, null));
                 level.Get<EditableValue>("IsVisible").AddObserver(new ValueWatcher(this, null));
                 level.Define("MakeActive", argument => Update(() => MakeActive(level)));
+                level.AddObserver(new ValueWatcher(this, () => { if (Is("ArrowKeysSetActiveLevel") && level.Get<bool>("IsSelected")) MakeActive(level); }, "IsSelected"));
             }
             parent.Children.Add(item);
             return item;
@@ -352,23 +353,25 @@ namespace CncHost
         }
 
         /// <summary>
-        /// Told when an editable value changes: the model's own changes while it updates are not
-        /// changes to react to.
+        /// Told when an editable value (or the item's value of the name given) changes: the model's
+        /// own changes while it updates are not changes to react to.
         /// </summary>
         sealed class ValueWatcher : IHostObserver
         {
             readonly LevelsManagerModel m_Model;
             readonly Action m_Changed;
+            readonly string m_Name;
 
-            public ValueWatcher(LevelsManagerModel model, Action changed)
+            public ValueWatcher(LevelsManagerModel model, Action changed, string name = "Value")
             {
                 m_Model = model;
                 m_Changed = changed;
+                m_Name = name;
             }
 
             public void OnPropertyChanged(HostObject source, string propertyName)
             {
-                if (propertyName == "Value")
+                if (propertyName == m_Name)
                 {
                     m_Model.Update(m_Changed);
                 }
