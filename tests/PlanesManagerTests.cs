@@ -118,5 +118,24 @@ namespace Tests
             sort.SortResetCommand.Execute(null);
             Assert.Equal(new[] { "Top", "Front", "Back", "Bottom", "Right", "Left" }, Names(Group("Standard").Children));
         }
+
+        [Fact]
+        public void ChildPrefixAndSuffixNameTheNextLinkedPlaneAndThePrefixLocks()
+        {
+            SortPopupViewModel sort = m_ViewModel.Sort;
+            var announced = new List<string>();
+            sort.PropertyChanged += (sender, e) => announced.Add(e.PropertyName);
+            sort.PlanePrefixChildren = "Op ";
+            sort.PlaneSuffixChildren = " A";
+            m_ViewModel.CreateNewPlaneRelativeToWCSFrontCommand.Execute(null);
+            var plane = (PlaneTreeItemViewModel)m_ViewModel.RootGroup.Children.Last();
+            Assert.Equal("Op Front (Top) A", plane.Name.Value);
+            Assert.Equal("Top", plane.LinkedParent.Name.Value);
+
+            sort.LockPrefixCommand.Execute(null);
+            Assert.Contains("PlanePrefixIsLocked", announced);
+            Assert.True(sort.PlanePrefixIsLocked);
+            Assert.False(sort.PlaneSuffixIsLocked);
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace MCCore.UI.PlanesManager
     public partial class SortView : UserControl
     {
         /// <summary>
-        /// The sort popup: the keys and the direction the planes are ordered by.
+        /// Child prefix and suffix editor; each box turns read-only while its lock flag is set.
         /// </summary>
         public SortView()
         {

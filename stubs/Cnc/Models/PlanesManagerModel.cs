@@ -2,7 +2,7 @@
 // It holds the planes' tree (Planes.cs) under RootGroup, the active WCS, Cplane and Tplane, the
 // graphics view's orientation (Gview), the panel's options as editable values, its filter and sort
 // popups (IFilterPopup: which groups the tree lists; ISortPopup: the keys and direction its planes are
-// ordered by) and a function for each of the panel's commands, acting on that state. What the host
+// ordered by, and the prefix and suffix of a new linked plane's name) and a function for each of the panel's commands, acting on that state. What the host
 // takes from the graphics window (the normal and point the user picks) and from another file (the
 // planes an import brings) are its values PickedNormal, PickedPoint and ImportSource.
 using System;
@@ -199,12 +199,14 @@ namespace CncHost
         }
 
         /// <summary>
-        /// A plane in a standard view seen from the WCS, at the WCS's origin and linked to it.
+        /// A plane in a standard view seen from the WCS, at the WCS's origin and linked to it, its name
+        /// between the sort popup's child prefix and suffix.
         /// </summary>
         void CreateRelativeToWcs(string view)
         {
             Plane wcs = Get<Plane>("ActiveWcs");
-            Plane plane = AddPlane(Root, view + " (" + wcs.Name + ")", Orientations.Relative(Orientations.View(view), wcs.Orientation));
+            PlanesSortModel sort = Get<PlanesSortModel>("Sort");
+            Plane plane = AddPlane(Root, sort.Get<string>("PlanePrefixChildren") + view + " (" + wcs.Name + ")" + sort.Get<string>("PlaneSuffixChildren"), Orientations.Relative(Orientations.View(view), wcs.Orientation));
             foreach (string origin in new[] { "OriginX", "OriginY", "OriginZ" }) { plane.SetValue(origin, wcs.Value(origin)); }
             plane.LinkTo(wcs);
             Refresh();
@@ -444,6 +446,9 @@ namespace CncHost
     /// group are ordered by (in the order listed here, each one chosen breaking the ties of those
     /// before it) and the direction (ActiveSortDirection: 0 ascending, 1 descending). With no key the
     /// planes keep the order they were made in. Groups stay before planes, in their own order.
+    /// It also holds the prefix and suffix put around a new linked (child) plane's name
+    /// (PlanePrefixChildren, PlaneSuffixChildren), each with a lock flag that LockPrefix and LockSuffix
+    /// toggle (PlanePrefixIsLocked, PlaneSuffixIsLocked).
     /// </summary>
     public class PlanesSortModel : HostObject, IHostObserver
     {
@@ -476,6 +481,12 @@ namespace CncHost
                 foreach (string key in s_Keys) { Get<EditableValue>(key).Value = false; }
                 direction.Value = 0;
             });
+            Set("PlanePrefixChildren", string.Empty);
+            Set("PlaneSuffixChildren", string.Empty);
+            Set("PlanePrefixIsLocked", false);
+            Set("PlaneSuffixIsLocked", false);
+            Define("LockPrefix", argument => Set("PlanePrefixIsLocked", !Get<bool>("PlanePrefixIsLocked")));
+            Define("LockSuffix", argument => Set("PlaneSuffixIsLocked", !Get<bool>("PlaneSuffixIsLocked")));
         }
 
         public bool HasKeys => s_Keys.Any(key => Get<EditableValue>(key).Value is true);

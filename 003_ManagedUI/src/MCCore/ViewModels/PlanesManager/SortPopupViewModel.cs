@@ -19,11 +19,14 @@ namespace MCCore.ViewModels.PlanesManager
 		private ICommand m_ActiveSortDirectionCommand;
 		private EditableSortDirectionViewModel m_ActiveSortDirection;
 		private ICommand m_SortResetCommand;
+		private ICommand m_LockPrefixCommand;
+		private ICommand m_LockSuffixCommand;
 
 		/// <summary>
 		/// Made over the planes' sort popup model: each key is the model's editable value of the same
 		/// name, ActiveSortDirection its direction; ActiveSortDirectionCommand and SortResetCommand run
-		/// the model's functions of those names. Each is registered for teardown.
+		/// the model's functions of those names, LockPrefixCommand and LockSuffixCommand its LockPrefix and
+		/// LockSuffix. Each is registered for teardown.
 		/// </summary>
 		public unsafe SortPopupViewModel(global::Cnc.PlanesManager.Observable.ISortPopup* pNativeModel) : base(pNativeModel)
 		{
@@ -47,6 +50,10 @@ namespace MCCore.ViewModels.PlanesManager
 			RegisterPropertyDestroyer(DestroyActiveSortDirectionProperty);
 			m_SortResetCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "SortReset"));
 			RegisterPropertyDestroyer(DestroySortResetCommandProperty);
+			m_LockPrefixCommand = Module1.NewModelCommand(RawNativeModel, "LockPrefix");
+			RegisterPropertyDestroyer(DestroyLockPrefixCommandProperty);
+			m_LockSuffixCommand = Module1.NewModelCommand(RawNativeModel, "LockSuffix");
+			RegisterPropertyDestroyer(DestroyLockSuffixCommandProperty);
 		}
 
 		public EditableBoolViewModel SortByName
@@ -138,6 +145,78 @@ namespace MCCore.ViewModels.PlanesManager
 			get
 			{
 				return m_SortResetCommand;
+			}
+		}
+
+		/// <summary>
+		/// The prefix the model puts before the name of a new linked (child) plane.
+		/// </summary>
+		public unsafe string PlanePrefixChildren
+		{
+			get
+			{
+				return Module1.GetModelValue<string>(RawNativeModel, "PlanePrefixChildren");
+			}
+			set
+			{
+				Module1.SetModelValue(RawNativeModel, "PlanePrefixChildren", value);
+			}
+		}
+
+		public unsafe bool PlanePrefixIsLocked
+		{
+			get
+			{
+				return Module1.GetModelValue<bool>(RawNativeModel, "PlanePrefixIsLocked");
+			}
+			set
+			{
+				Module1.SetModelValue(RawNativeModel, "PlanePrefixIsLocked", value);
+			}
+		}
+
+		/// <summary>
+		/// The suffix the model puts after the name of a new linked (child) plane.
+		/// </summary>
+		public unsafe string PlaneSuffixChildren
+		{
+			get
+			{
+				return Module1.GetModelValue<string>(RawNativeModel, "PlaneSuffixChildren");
+			}
+			set
+			{
+				Module1.SetModelValue(RawNativeModel, "PlaneSuffixChildren", value);
+			}
+		}
+
+		public unsafe bool PlaneSuffixIsLocked
+		{
+			get
+			{
+				return Module1.GetModelValue<bool>(RawNativeModel, "PlaneSuffixIsLocked");
+			}
+			set
+			{
+				Module1.SetModelValue(RawNativeModel, "PlaneSuffixIsLocked", value);
+			}
+		}
+
+		[System.ComponentModel.DisplayName("LockPrefixCommand")]
+		public ICommand LockPrefixCommand
+		{
+			get
+			{
+				return m_LockPrefixCommand;
+			}
+		}
+
+		[System.ComponentModel.DisplayName("LockSuffixCommand")]
+		public ICommand LockSuffixCommand
+		{
+			get
+			{
+				return m_LockSuffixCommand;
 			}
 		}
 
@@ -280,6 +359,32 @@ namespace MCCore.ViewModels.PlanesManager
 			ICommand command = m_SortResetCommand;
 			m_SortResetCommand = null;
 			RaisePropertyChanged("SortResetCommand");
+			IDisposable disposable = command as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+		}
+
+		private void DestroyLockPrefixCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand command = m_LockPrefixCommand;
+			m_LockPrefixCommand = null;
+			RaisePropertyChanged("LockPrefixCommand");
+			IDisposable disposable = command as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+		}
+
+		private void DestroyLockSuffixCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand command = m_LockSuffixCommand;
+			m_LockSuffixCommand = null;
+			RaisePropertyChanged("LockSuffixCommand");
 			IDisposable disposable = command as IDisposable;
 			if (disposable != null)
 			{
