@@ -137,5 +137,17 @@ namespace Tests
             Assert.True(sort.PlanePrefixIsLocked);
             Assert.False(sort.PlaneSuffixIsLocked);
         }
+
+        [Fact]
+        public void APlanesGnomonToggledOnIsFoundFromPlaneDisplayed()
+        {
+            var setup1 = (PlaneTreeItemViewModel)Group("Machining").Children[0];
+            setup1.IsGnomonVisible = true;
+            Assert.True(m_Model.Planes().Single(plane => plane.Name == "Setup 1").Get<bool>("IsGnomonVisible"));
+
+            m_ViewModel.FindPlaneFromPlaneDisplayedCommand.Execute(null);
+            Assert.True(setup1.IsSelected);
+            Assert.False(Group("Standard").Children[0].IsSelected);
+        }
     }
 }

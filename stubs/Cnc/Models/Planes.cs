@@ -14,7 +14,8 @@ namespace CncHost
     /// <summary>
     /// A plane: its work offset (WorkOffsetType 0 automatic or 1 manual, WorkOffset the number, -1
     /// while automatic), origin, coordinate type (0 mill, 1 lathe radius, 2 lathe diameter),
-    /// associativity and comment as editable values; its orientation, flags and links as values.
+    /// associativity and comment as editable values; its orientation, flags (locked, gnomon visible,
+    /// section view active), colour ("#RRGGBB") and links as values.
     /// Each change of the plane or of one of its editable values is told to its manager.
     /// </summary>
     public class Plane : TreeItem, IHostObserver
@@ -36,8 +37,9 @@ namespace CncHost
             Set("AssociativeOrientation", new EditableValue(false));
             Set("Comment", new EditableValue(string.Empty));
             Set("IsLocked", false);
-            Set("IsGnomonDisplayed", false);
-            Set("IsSectionView", false);
+            Set("IsGnomonVisible", false);
+            Set("IsSectionViewActive", false);
+            Set("Color", "#000000");
             Set("LinkedChildren", new HostCollection());
             foreach (string value in s_EditableValues)
             {

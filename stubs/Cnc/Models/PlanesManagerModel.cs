@@ -167,7 +167,7 @@ namespace CncHost
             Define("FindPlaneFromGeometry", argument => Find(Planes(), plane => Orientations.Same(plane.Orientation, Orientations.FromNormal(Get<double[]>("PickedNormal")), 6, 3)));
             Define("FindPlaneFromPlaneAll", argument => Find(Planes(), Oriented(Get<double[]>("Gview"))));
             Define("FindPlaneFromPlaneSelected", argument => Find(Planes().Where(plane => plane.Get<bool>("IsSelected")).ToList(), Oriented(Get<double[]>("Gview"))));
-            Define("FindPlaneFromPlaneDisplayed", argument => Find(Planes().Where(plane => plane.Get<bool>("IsGnomonDisplayed")), Oriented(Get<double[]>("Gview"))));
+            Define("FindPlaneFromPlaneDisplayed", argument => Find(Planes().Where(plane => plane.Get<bool>("IsGnomonVisible")), Oriented(Get<double[]>("Gview"))));
             Define("SetWCSCplaneTplaneToSelectedPlane", argument => SetWcsCplaneTplane(ChosenPlane));
             Define("ResetWCSCplaneTplane", argument => SetWcsCplaneTplane(Planes().FirstOrDefault(plane => Orientations.Same(plane.Orientation, Orientations.View("Top"))) ?? Create("Top", Orientations.View("Top"))));
             Define("ToggleCplaneMode", argument => Set("CplaneMode", 1 - Get<int>("CplaneMode")));
@@ -518,8 +518,8 @@ namespace CncHost
         {
             "SortByName" => plane.Name,
             "SortByWorkOffset" => plane.Value("WorkOffset"),
-            "SortByGnomonState" => plane.Get<bool>("IsGnomonDisplayed"),
-            "SortBySectionViewState" => plane.Get<bool>("IsSectionView"),
+            "SortByGnomonState" => plane.Get<bool>("IsGnomonVisible"),
+            "SortBySectionViewState" => plane.Get<bool>("IsSectionViewActive"),
             "SortByCoordinateType" => plane.Value("CoordinateType"),
             "SortByLockedState" => plane.Get<bool>("IsLocked"),
             _ => plane.LinkedParent != null ? 1 : plane.Get<HostCollection>("LinkedChildren").Items.Count > 0 ? 2 : 0,

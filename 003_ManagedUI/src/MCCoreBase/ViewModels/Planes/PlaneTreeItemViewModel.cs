@@ -8,7 +8,8 @@ namespace MCCoreBase.ViewModels.Planes
 	/// <summary>
 	/// A plane of the planes' tree and the properties the panel shows of it: its work offset (whether
 	/// automatic or manual, and the number), origin, coordinate type, associativity and comment as its
-	/// editable values, whether it is locked, and its links: the plane it is linked to and the planes
+	/// editable values, whether it is locked, its gnomon visible and its section view active, its
+	/// colour as the host holds it ("#RRGGBB"), and its links: the plane it is linked to and the planes
 	/// linked to it, made when first read.
 	/// </summary>
 	public class PlaneTreeItemViewModel : TreeItemViewModel
@@ -83,6 +84,20 @@ namespace MCCoreBase.ViewModels.Planes
 			get => Module1.GetModelValue<bool>(RawNativeModel, "IsLocked");
 			set => Module1.SetModelValue(RawNativeModel, "IsLocked", value);
 		}
+
+		public unsafe bool IsGnomonVisible
+		{
+			get => Module1.GetModelValue<bool>(RawNativeModel, "IsGnomonVisible");
+			set => Module1.SetModelValue(RawNativeModel, "IsGnomonVisible", value);
+		}
+
+		public unsafe bool IsSectionViewActive
+		{
+			get => Module1.GetModelValue<bool>(RawNativeModel, "IsSectionViewActive");
+			set => Module1.SetModelValue(RawNativeModel, "IsSectionViewActive", value);
+		}
+
+		public unsafe string Color => Module1.GetModelValue<string>(RawNativeModel, "Color");
 
 		/// <summary>
 		/// The plane this one is linked to, or null.
