@@ -118,5 +118,36 @@ namespace Tests
             sort.SortResetCommand.Execute(null);
             Assert.Equal(new[] { "Top", "Front", "Back", "Bottom", "Right", "Left" }, Names(Group("Standard").Children));
         }
+
+        [Fact]
+        public void ChildPrefixAndSuffixNameTheNextLinkedPlaneAndThePrefixLocks()
+        {
+            SortPopupViewModel sort = m_ViewModel.Sort;
+            var announced = new List<string>();
+            sort.PropertyChanged += (sender, e) => announced.Add(e.PropertyName);
+            sort.PlanePrefixChildren = "Op ";
+            sort.PlaneSuffixChildren = " A";
+            m_ViewModel.CreateNewPlaneRelativeToWCSFrontCommand.Execute(null);
+            var plane = (PlaneTreeItemViewModel)m_ViewModel.RootGroup.Children.Last();
+            Assert.Equal("Op Front (Top) A", plane.Name.Value);
+            Assert.Equal("Top", plane.LinkedParent.Name.Value);
+
+            sort.LockPrefixCommand.Execute(null);
+            Assert.Contains("PlanePrefixIsLocked", announced);
+            Assert.True(sort.PlanePrefixIsLocked);
+            Assert.False(sort.PlaneSuffixIsLocked);
+        }
+
+        [Fact]
+        public void APlanesGnomonToggledOnIsFoundFromPlaneDisplayed()
+        {
+            var setup1 = (PlaneTreeItemViewModel)Group("Machining").Children[0];
+            setup1.IsGnomonVisible = true;
+            Assert.True(m_Model.Planes().Single(plane => plane.Name == "Setup 1").Get<bool>("IsGnomonVisible"));
+
+            m_ViewModel.FindPlaneFromPlaneDisplayedCommand.Execute(null);
+            Assert.True(setup1.IsSelected);
+            Assert.False(Group("Standard").Children[0].IsSelected);
+        }
     }
 }
