@@ -20,5 +20,8 @@ internal partial class Module1
         ViewFactories.Register(typeof(BridaNix.ViewModels.ProductFeedbackBrowserManagerViewModel), CreateProductFeedbackBrowserManagerView);
         ViewFactories.Register(typeof(MCCore.ViewModels.LevelsManager.LevelsManagerViewModel), CreateLevelsManagerView);
         ViewFactories.Register(typeof(MCCore.ViewModels.PlanesManager.PlanesManagerViewModel), CreatePlanesManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlayQuickMaskPanelViewModel), CreateGraphicsOverlayQuickMaskPanelView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlay.GviewOverlayPanelViewModel), CreateGviewOverlayPanelView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlay.PlanesManagerOverlayPanelViewModel), CreateSelectPlaneAssignmentTreeView);
     }
 }

@@ -1,4 +1,5 @@
 using MCCore.Controllers;
+using MCCore.UI.GraphicsOverlay;
 using MCCore.UI.LevelsManager;
 using MCCore.UI.Migration;
 using MCCore.UI.MyDorriria;
@@ -124,4 +125,10 @@ internal partial class Module1
     internal static FunctionPanelView CreateFunctionPanelView() => CreateView<FunctionPanelView>();
 
     internal static PlanesManagerView CreatePlanesManagerView() => CreateView<PlanesManagerView>();
+
+    internal static GraphicsOverlayQuickMaskPanelView CreateGraphicsOverlayQuickMaskPanelView() => CreateView<GraphicsOverlayQuickMaskPanelView>();
+
+    internal static GviewOverlayPanelView CreateGviewOverlayPanelView() => CreateView<GviewOverlayPanelView>();
+
+    internal static SelectPlaneAssignmentTreeView CreateSelectPlaneAssignmentTreeView() => CreateView<SelectPlaneAssignmentTreeView>();
 }
