@@ -36,6 +36,10 @@ namespace Host
             CurrentModels.GraphicsOverlayManager["PlanesManagerPanel"] = new PlanesManagerOverlayPanelModel(planes);
             CurrentModels.SplashScreenManager = SplashScreenManagerModel.Create();
             using GraphicsOverlayController overlay = new GraphicsOverlayController();
+            // The overlay's panels, which the host draws over the graphics window, each in the view registered for it.
+            Show("Quick Mask", overlay.ViewModel.QuickMaskPanel);
+            Show("Gview", overlay.ViewModel.GviewPanel);
+            Show("Plane Assignment", overlay.ViewModel.PlanesManagerPanel);
             using SplashScreenOverlayController splash = Module1.CreateSplashScreenOverlayController();
             splash.ShowSplashScreen(SplashScreens.Welcome);
 

@@ -12,6 +12,11 @@ namespace MCCore.Controllers
         protected dynamic _viewModel;
 
         /// <summary>
+        /// The overlay's view model, whose panels the host draws over the graphics window.
+        /// </summary>
+        internal MCCore.ViewModels.GraphicsOverlayManagerViewModel ViewModel => _viewModel;
+
+        /// <summary>
         /// Tears the view model down, which lets go of the host's model it holds.
         /// </summary>
         public void Dispose()
