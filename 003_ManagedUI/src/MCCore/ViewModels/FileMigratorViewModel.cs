@@ -26,7 +26,7 @@ namespace MCCore.ViewModels
             RegisterPropertyDestroyer(() => DestroyProperty(ref m_FileTypeOptions, nameof(FileTypeOptions)));
             SetVersionOptions(ref m_VersionOptions, Module1.GetModel<IMigratableVersionOptionCollection>(pNativeModel, "VersionOptions"), proxy => new MigratableVersionOptionViewModel((IMigratableVersionOption*)proxy), 0);
             RegisterPropertyDestroyer(() => DestroyProperty(ref m_VersionOptions, nameof(VersionOptions)));
-            m_MigrateCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "Migrate"));
+            m_MigrateCommand = Module1.NewModelCommand(RawNativeModel, "Migrate");
             RegisterPropertyDestroyer(() => DestroyProperty(ref m_MigrateCommand, nameof(MigrateCommand)));
         }
 

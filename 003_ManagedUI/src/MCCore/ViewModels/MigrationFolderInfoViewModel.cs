@@ -28,9 +28,9 @@ namespace MCCore.ViewModels
             RegisterPropertyDestroyer(() => DestroyFolderProperty(ref m_SourceFolder, nameof(SourceFolder)));
             m_DestinationFolder = new EditableFolderViewModel(Module1.GetEditableValue(pNativeModel, "DestinationFolder"));
             RegisterPropertyDestroyer(() => DestroyFolderProperty(ref m_DestinationFolder, nameof(DestinationFolder)));
-            m_BrowseSourceFolderCommand = new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, "BrowseSourceFolder"));
+            m_BrowseSourceFolderCommand = Module1.NewModelCommand(RawNativeModel, "BrowseSourceFolder");
             RegisterPropertyDestroyer(DestroyBrowseSourceFolderCommandProperty);
-            m_BrowseDestinationFolderCommand = new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, "BrowseDestinationFolder"));
+            m_BrowseDestinationFolderCommand = Module1.NewModelCommand(RawNativeModel, "BrowseDestinationFolder");
             RegisterPropertyDestroyer(DestroyBrowseDestinationFolderCommandProperty);
         }
 

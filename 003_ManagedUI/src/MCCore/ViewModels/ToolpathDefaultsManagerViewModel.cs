@@ -28,7 +28,7 @@ namespace MCCore.ViewModels
       this.RegisterPropertyDestroyer(this.DestroyMachineGroupsProperty);
       this.m_EnumUsingDefaultsOriginCommand = new RelayCommand<string>(this.OnEnumUsingDefaultsOriginCommand);
       this.RegisterPropertyDestroyer(this.DestroyEnumUsingDefaultsOriginCommandProperty);
-      this.m_SelectCustomDefaultsLibraryCommand = new RelayCommand(path => Module1.InvokeModel(this.RawNativeModel, "SelectCustomDefaultsLibrary", path));
+      this.m_SelectCustomDefaultsLibraryCommand = Module1.NewModelCommand(this.RawNativeModel, "SelectCustomDefaultsLibrary");
       this.RegisterPropertyDestroyer(this.DestroySelectCustomDefaultsLibraryCommandProperty);
     }
 

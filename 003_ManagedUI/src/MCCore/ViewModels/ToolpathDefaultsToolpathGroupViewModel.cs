@@ -25,17 +25,15 @@ namespace MCCore.ViewModels
             RegisterPropertyDestroyer(DestroyOperationsProperty);
             m_AddEditOperationName = new ManagedUI.Interop.EditableStringViewModel(Module1.GetEditableValue(pNativeModel, "AddEditOperationName"));
             RegisterPropertyDestroyer(DestroyAddEditOperationNameProperty);
-            m_AddEditOperationCommand = ModelCommand("AddEditOperation");
+            m_AddEditOperationCommand = Module1.NewModelCommand(RawNativeModel, "AddEditOperation");
             RegisterPropertyDestroyer(DestroyAddEditOperationCommandProperty);
-            m_CancelAddEditOperationCommand = ModelCommand("CancelAddEditOperation");
+            m_CancelAddEditOperationCommand = Module1.NewModelCommand(RawNativeModel, "CancelAddEditOperation");
             RegisterPropertyDestroyer(DestroyCancelAddEditOperationCommandProperty);
-            m_EditOperationCommand = ModelCommand("EditOperation");
+            m_EditOperationCommand = Module1.NewModelCommand(RawNativeModel, "EditOperation");
             RegisterPropertyDestroyer(DestroyEditOperationCommandProperty);
-            m_DeleteSelectedOperationsCommand = ModelCommand("DeleteSelectedOperations");
+            m_DeleteSelectedOperationsCommand = Module1.NewModelCommand(RawNativeModel, "DeleteSelectedOperations");
             RegisterPropertyDestroyer(DestroyDeleteSelectedOperationsCommandProperty);
         }
-
-        private unsafe ICommand ModelCommand(string function) => new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, function));
 
         public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
         private ManagedUI.Interop.OperationCollectionViewModel m_Operations;

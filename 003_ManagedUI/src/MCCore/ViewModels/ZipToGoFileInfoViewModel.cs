@@ -26,7 +26,7 @@ namespace MCCore.ViewModels
         public unsafe ZipToGoFileInfoViewModel(global::ZipToGoFileHandle spNativeModel)
             : base(spNativeModel)
         {
-            m_RemoveFileCommand = new CNCSoftware.MVVM.RelayCommand(() => Module1.InvokeModel(RawNativeModel, "Remove"));
+            m_RemoveFileCommand = Module1.NewModelCommand(RawNativeModel, "Remove");
             RegisterPropertyDestroyer(DestroyRemoveFileCommandProperty);
             m_IsSelected = new EditableBoolViewModel(Module1.GetEditableValue(spNativeModel.GetFileInfo(), "IsSelected"));
             RegisterPropertyDestroyer(DestroyIsSelectedProperty);

@@ -44,17 +44,17 @@ namespace MCCore.ViewModels
             : base(spNativeModel)
         {
             IZipToGoWizardManager* model = spNativeModel.GetNativePointer();
-            m_OKCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "OK"));
+            m_OKCommand = Module1.NewModelCommand(RawNativeModel, "OK");
             RegisterPropertyDestroyer(DestroyOKCommandProperty);
-            m_ApplyCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "Apply"));
+            m_ApplyCommand = Module1.NewModelCommand(RawNativeModel, "Apply");
             RegisterPropertyDestroyer(DestroyApplyCommandProperty);
-            m_CancelCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "Cancel"));
+            m_CancelCommand = Module1.NewModelCommand(RawNativeModel, "Cancel");
             RegisterPropertyDestroyer(DestroyCancelCommandProperty);
-            m_HelpCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "Help"));
+            m_HelpCommand = Module1.NewModelCommand(RawNativeModel, "Help");
             RegisterPropertyDestroyer(DestroyHelpCommandProperty);
-            m_SetModeCommand = new RelayCommand<string>(mode => Module1.InvokeModel(RawNativeModel, "SetMode", mode));
+            m_SetModeCommand = Module1.NewModelCommand(RawNativeModel, "SetMode");
             RegisterPropertyDestroyer(() => DestroyProperty(ref m_SetModeCommand, "SetModeCommand"));
-            m_AddFileCommand = new RelayCommand<string>(path => Module1.InvokeModel(RawNativeModel, "AddFile", path));
+            m_AddFileCommand = Module1.NewModelCommand(RawNativeModel, "AddFile");
             RegisterPropertyDestroyer(() => DestroyProperty(ref m_AddFileCommand, "AddFileCommand"));
             m_ZipFile = new EditableFileFilterViewModel(Module1.GetEditableValue(model, "ZipFile"));
             RegisterPropertyDestroyer(() => DestroyProperty(ref m_ZipFile, "ZipFile"));

@@ -35,7 +35,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 			RegisterPropertyDestroyer(DestroyArrowLeftCommandProperty);
 			m_ArrowRightCommand = NewKeyedCommand("ArrowRight");
 			RegisterPropertyDestroyer(DestroyArrowRightCommandProperty);
-			m_ScreenCoordinatesUpdatedCommand = new RelayCommand(parameter => Module1.InvokeModel(RawNativeModel, "ScreenCoordinatesUpdated", parameter));
+			m_ScreenCoordinatesUpdatedCommand = Module1.NewModelCommand(RawNativeModel, "ScreenCoordinatesUpdated");
 			RegisterPropertyDestroyer(DestroyScreenCoordinatesUpdatedCommandProperty);
 		}
 

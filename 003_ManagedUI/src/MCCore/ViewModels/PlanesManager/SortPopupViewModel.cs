@@ -44,11 +44,11 @@ namespace MCCore.ViewModels.PlanesManager
 			RegisterPropertyDestroyer(DestroySortByLockedStateProperty);
 			m_SortByLinkedType = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "SortByLinkedType"));
 			RegisterPropertyDestroyer(DestroySortByLinkedTypeProperty);
-			m_ActiveSortDirectionCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "ActiveSortDirection"));
+			m_ActiveSortDirectionCommand = Module1.NewModelCommand(RawNativeModel, "ActiveSortDirection");
 			RegisterPropertyDestroyer(DestroyActiveSortDirectionCommandProperty);
 			m_ActiveSortDirection = new EditableSortDirectionViewModel((global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection*)Module1.GetEditableValue(pNativeModel, "ActiveSortDirection"));
 			RegisterPropertyDestroyer(DestroyActiveSortDirectionProperty);
-			m_SortResetCommand = new RelayCommand(() => Module1.InvokeModel(RawNativeModel, "SortReset"));
+			m_SortResetCommand = Module1.NewModelCommand(RawNativeModel, "SortReset");
 			RegisterPropertyDestroyer(DestroySortResetCommandProperty);
 			m_LockPrefixCommand = Module1.NewModelCommand(RawNativeModel, "LockPrefix");
 			RegisterPropertyDestroyer(DestroyLockPrefixCommandProperty);
