@@ -23,13 +23,12 @@ namespace ManagedUI.Interop {
     /// pointer, and the items follow the native collection's until disposed.
     /// </summary>
     public unsafe MachineGroupCollection(global::NativeMachineGroupCollection* collection)
-        : base(new ObservableCollection<ToolpathDefaultsMachineGroupViewModel>())
-    {
-        m_ProxyWrapping = proxy => new ToolpathDefaultsMachineGroupViewModel((global::IToolpathDefaultsMachineGroup*)proxy);
-        m_spWrapping = new global::WrappingHandle2(Module1.NewWrapping<NativeWrappedTarget>(m_ProxyWrapping));
-        ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
-        m_spCollectionObserver = new global::CollectionObserverHandle2(collection, sink);
-        Module1.FillCollection(collection, sink);
+      : base(new ObservableCollection<ToolpathDefaultsMachineGroupViewModel>()) {
+      m_ProxyWrapping = proxy => new ToolpathDefaultsMachineGroupViewModel((global::IToolpathDefaultsMachineGroup*)proxy);
+      m_spWrapping = new global::WrappingHandle2(Module1.NewWrapping<NativeWrappedTarget>(m_ProxyWrapping));
+      ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+      m_spCollectionObserver = new global::CollectionObserverHandle2(collection, sink);
+      Module1.FillCollection(collection, sink);
     }
 
     private unsafe void DisposeManaged() {

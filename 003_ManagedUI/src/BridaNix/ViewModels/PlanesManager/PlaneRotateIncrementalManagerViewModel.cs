@@ -95,16 +95,16 @@ namespace BridaNix.ViewModels.PlanesManager
 
       #region Plain Properties
 
-      /// <summary>
-      /// Raises the change before disposing the old angle, so the view lets go of a value that is
-      /// still alive; a null field is skipped.
-      /// </summary>
       /// <summary/>
       public EditableDoubleViewModel AboutX
       {
          get { return m_AboutX; }
       }
 
+      /// <summary>
+      /// Raises the change before disposing the old angle, so the view lets go of a value that is
+      /// still alive; a null field is skipped.
+      /// </summary>
       private void DestroyAboutXProperty()
       {
          // Flags teardown so property-changed handling can ignore this null assignment.

@@ -8,7 +8,6 @@ namespace MCCore.ViewModels.PlanesManager
 	public partial class SortPopupViewModel : NativeSortModelViewModel
 	{
 		private bool m_IsDisposed;
-
 		private EditableBoolViewModel m_SortByName;
 		private EditableBoolViewModel m_SortByWorkOffset;
 		private EditableBoolViewModel m_SortByGnomonState;
