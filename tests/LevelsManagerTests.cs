@@ -103,12 +103,5 @@ namespace Tests
             Assert.True(dimensions.IsActive);
             Assert.False(((LevelTreeItemViewModel)m_ViewModel.RootGroup.Children[0]).IsActive);
         }
-
-        [Fact]
-        public void FilterByNameKeepsOnlyMatchingLevels()
-        {
-            m_ViewModel.SearchText.Value = "l";
-            Assert.Equal(new[] { "2 Solids", "Fixture", "11 Clamps" }, Rows(m_ViewModel.RootGroup.Children).Where(item => item.SatisfiesFilter.Value == true).Select(Row));
-        }
     }
 }

@@ -1,7 +1,7 @@
 // Stands in for the CAD host: the Levels Manager's model (ILevelsManager) over a small set of levels
 // in groups, with its filter and sort popups (IFilterPopup, ISortPopup). Its options and commands act
 // on the levels: the active level, which levels are visible, levels and groups added, which levels
-// pass the search and the filter, and the order of the tree.
+// pass the filter, and the order of the tree.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -81,7 +81,7 @@ namespace CncHost
             Option(this, "AreAllLevelsOn", false, on => SetAllVisible(on));
             Option(this, "AreAllLevelsOff", false, off => SetAllVisible(!off));
             Option(this, "ContrastRows", false);
-            Option(this, "SearchText", string.Empty);
+            Set("SearchText", new EditableValue(string.Empty));
             Option(this, "IsSortingActive", false, on => { if (!on) ResetSort(); });
             Set("LevelBringIntoViewItem", null);
             Define("AddLevel", argument => Update(() => BringIntoView(Add(m_Root, new Level(Levels().Select(level => level.Number).DefaultIfEmpty(0).Max() + 1, string.Empty, 0)))));
@@ -162,7 +162,7 @@ namespace CncHost
 
         /// <summary>
         /// Makes a change, then brings the model's state in line with its options: which levels are
-        /// visible, whether all are on or off, which items pass the search and the filter, and the
+        /// visible, whether all are on or off, which items pass the filter, and the
         /// order of each group's items. The values set on the way are not taken for changes.
         /// </summary>
         void Update(Action change)
@@ -185,11 +185,9 @@ namespace CncHost
                 }
                 Get<EditableValue>("AreAllLevelsOn").Value = Levels().All(level => level.IsVisible);
                 Get<EditableValue>("AreAllLevelsOff").Value = Levels().All(level => !level.IsVisible);
-                string text = (string)Get<EditableValue>("SearchText").Value;
-                bool filtering = !string.IsNullOrEmpty(text) || m_FilterGroups.Count > 0;
                 foreach (TreeItem item in m_Root.Children.Items)
                 {
-                    Filter(item, m_FilterGroups.Count == 0, text, filtering);
+                    Filter(item, m_FilterGroups.Count == 0);
                 }
                 Get<EditableValue>("IsSortingActive").Value = s_SortKeys.Any(key => Convert.ToBoolean(m_Sort.Get<EditableValue>(key).Value));
                 Order(m_Root);
@@ -201,23 +199,23 @@ namespace CncHost
         }
 
         /// <summary>
-        /// A level passes when its group passes the filter and its name holds the search text; a group
-        /// when one of its items passes, or when nothing filters.
+        /// A level passes when its group passes the filter; a group when one of its items passes, or
+        /// when nothing filters.
         /// </summary>
-        bool Filter(TreeItem item, bool groupPasses, string text, bool filtering)
+        bool Filter(TreeItem item, bool groupPasses)
         {
             bool passes;
-            if (item is Level level)
+            if (item is Level)
             {
-                passes = groupPasses && (string.IsNullOrEmpty(text) || level.Name.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0);
+                passes = groupPasses;
             }
             else
             {
                 groupPasses |= m_FilterGroups.Contains(item);
-                passes = !filtering;
+                passes = m_FilterGroups.Count == 0;
                 foreach (TreeItem child in item.Children.Items)
                 {
-                    passes |= Filter(child, groupPasses, text, filtering);
+                    passes |= Filter(child, groupPasses);
                 }
             }
             Satisfies(item, passes);
