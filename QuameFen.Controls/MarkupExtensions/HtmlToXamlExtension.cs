@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Net;
 using System.Security;
 using System.Text;
@@ -9,13 +8,13 @@ using System.Windows.Markup;
 namespace QuameFen.Controls.MarkupExtensions
 {
     /// <summary>
-    /// Turns a piece of HTML (a tooltip's text) into a TextBlock: each paragraph, heading or line
-    /// break starts a new line, headings are bold and larger, b/strong, i/em and u mark their text,
-    /// and entities are decoded. Any other '&lt;' or '&amp;' is shown as written.
+    /// Turns the HTML of a plane row's tooltip into a TextBlock: each paragraph or h1 heading starts a
+    /// new line, a heading is bold and larger, and entities are decoded. Any other '&lt;' or '&amp;' is
+    /// shown as written.
     /// </summary>
     public class HtmlToXamlExtension : MarkupExtension
     {
-        private static readonly Regex Tag = new Regex(@"<(/?)(p|h[1-6]|br|div|b|strong|i|em|u)\s*(/?)>", RegexOptions.IgnoreCase);
+        private static readonly Regex Tag = new Regex(@"<(/?)(h1|p/?)>");
 
         private readonly string html;
 
@@ -35,7 +34,7 @@ namespace QuameFen.Controls.MarkupExtensions
         private static string ConvertHtmlToXaml(string html)
         {
             var xaml = new StringBuilder("<TextBlock xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" TextWrapping=\"Wrap\">");
-            var open = new Stack<string>();
+            int open = 0;
             bool started = false;
             int at = 0;
             html = html ?? string.Empty;
@@ -53,37 +52,19 @@ namespace QuameFen.Controls.MarkupExtensions
             {
                 AppendText(html.Substring(at, match.Index - at));
                 at = match.Index + match.Length;
-                string name = match.Groups[2].Value.ToLowerInvariant();
-                string element = name switch
-                {
-                    "b" or "strong" => "Bold",
-                    "i" or "em" => "Italic",
-                    "u" => "Underline",
-                    _ => name[0] == 'h' ? "Span" : null,
-                };
+                bool heading = match.Groups[2].Value == "h1";
                 if (match.Groups[1].Length > 0)
                 {
-                    // A closing tag closes its element and any left open inside it.
-                    if (element != null && open.Contains(element))
-                    {
-                        string closed;
-                        do { closed = open.Pop(); xaml.Append("</").Append(closed).Append('>'); } while (closed != element);
-                    }
+                    // A closing h1 closes its heading, if one is open.
+                    if (heading && open > 0) { open--; xaml.Append("</Span>"); }
                     continue;
                 }
-                if (element == null || element == "Span")
-                {
-                    if (started) { xaml.Append("<LineBreak/>"); }
-                    started = true;
-                }
-                if (element != null && match.Groups[3].Length == 0)
-                {
-                    xaml.Append(element == "Span" ? "<Span FontWeight=\"Bold\" FontSize=\"14\">" : "<" + element + ">");
-                    open.Push(element);
-                }
+                if (started) { xaml.Append("<LineBreak/>"); }
+                started = true;
+                if (heading) { open++; xaml.Append("<Span FontWeight=\"Bold\" FontSize=\"14\">"); }
             }
             AppendText(html.Substring(at));
-            while (open.Count > 0) { xaml.Append("</").Append(open.Pop()).Append('>'); }
+            for (; open > 0; open--) { xaml.Append("</Span>"); }
             return xaml.Append("</TextBlock>").ToString();
         }
     }
