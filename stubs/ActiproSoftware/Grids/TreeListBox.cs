@@ -57,8 +57,6 @@ namespace ActiproSoftware.Windows.Controls.Grids
         private HashSet<object> watched = new HashSet<object>();
         private bool refreshPending;
         private bool updating;
-        private string searchText = string.Empty;
-        private long lastSearchInput;
 
         public TreeListBox()
         {
@@ -70,7 +68,7 @@ namespace ActiproSoftware.Windows.Controls.Grids
         }
 
         /// <summary>
-        /// Raised before the default action of a row (double-click or Enter) runs.
+        /// Raised before the default action of a row (a double-click) runs.
         /// </summary>
         public event EventHandler<TreeListBoxItemEventArgs> ItemDefaultActionExecuting;
 
@@ -332,7 +330,7 @@ namespace ActiproSoftware.Windows.Controls.Grids
         }
 
         /// <summary>
-        /// Double-click or Enter on a row: unless a handler cancels it, opens or closes a row that
+        /// A double-click on a row: unless a handler cancels it, opens or closes a row that
         /// can have children, else starts editing an editable one.
         /// </summary>
         internal void ExecuteDefaultAction(object item)
@@ -367,70 +365,18 @@ namespace ActiproSoftware.Windows.Controls.Grids
         }
 
         /// <summary>
-        /// Enter runs the default action, F2 edits, Right opens and Left closes the selected row;
-        /// keys typed into a text box (an in-place editor) are left to it.
+        /// F2 edits the selected row; keys typed into a text box (an in-place editor) are left to it.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             object item = SelectedItem;
-            if (item != null && !(e.OriginalSource is TextBox))
+            if (e.Key == Key.F2 && item != null && !(e.OriginalSource is TextBox) && Adapter.GetIsEditable(this, item))
             {
-                TreeListBoxItemAdapter adapter = Adapter;
-                switch (e.Key)
-                {
-                    case Key.Enter:
-                        ExecuteDefaultAction(item);
-                        e.Handled = true;
-                        return;
-                    case Key.F2:
-                        if (adapter.GetIsEditable(this, item))
-                        {
-                            adapter.SetIsEditing(this, item, true);
-                            e.Handled = true;
-                            return;
-                        }
-                        break;
-                    case Key.Left:
-                    case Key.Right:
-                        bool expand = e.Key == Key.Right;
-                        if (adapter.CanHaveChildren(this, item) && adapter.GetIsExpanded(this, item) != expand)
-                        {
-                            adapter.SetIsExpanded(this, item, expand);
-                            RequestRefresh();
-                            e.Handled = true;
-                            return;
-                        }
-                        break;
-                }
+                Adapter.SetIsEditing(this, item, true);
+                e.Handled = true;
+                return;
             }
             base.OnKeyDown(e);
-        }
-
-        /// <summary>
-        /// Typing selects the next selectable row whose search text starts with what was typed
-        /// within the last second.
-        /// </summary>
-        protected override void OnTextInput(TextCompositionEventArgs e)
-        {
-            base.OnTextInput(e);
-            if (e.Handled || string.IsNullOrEmpty(e.Text) || e.OriginalSource is TextBox || rows.Count == 0) { return; }
-
-            long now = Environment.TickCount64;
-            searchText = now - lastSearchInput < 1000 ? searchText + e.Text : e.Text;
-            lastSearchInput = now;
-            int start = Math.Max(SelectedIndex, 0);
-            for (int i = 0; i < rows.Count; i++)
-            {
-                object item = rows[(start + i) % rows.Count];
-                if (Adapter.GetIsSelectable(this, item) &&
-                    Adapter.GetSearchText(this, item).StartsWith(searchText, StringComparison.CurrentCultureIgnoreCase))
-                {
-                    SelectedItem = item;
-                    ScrollIntoView(item);
-                    e.Handled = true;
-                    return;
-                }
-            }
         }
     }
 

@@ -37,7 +37,7 @@ namespace ActiproSoftware.Windows.Controls.Grids
 
         public virtual IEnumerable GetChildren(TreeListBox ownerControl, object item) => GetPathValue(item, ChildrenPath) as IEnumerable;
 
-        /// <summary>The text that typing in the tree looks for.</summary>
+        /// <summary>The item's search text, as the adapters of MCCore.UI give it; the tree does not ask for it.</summary>
         public virtual string GetSearchText(TreeListBox ownerControl, object item) => System.Convert.ToString(item, CultureInfo.CurrentCulture) ?? string.Empty;
 
         public virtual bool GetIsExpanded(TreeListBox ownerControl, object item) => GetPathValue(item, IsExpandedPath) is true;
