@@ -118,8 +118,6 @@ namespace CncHost
 
         public void Define(string name, Action<object> function) => m_Functions[name] = argument => { function(argument); return null; };
 
-        public bool Defines(string name) => m_Functions.ContainsKey(name);
-
         public object Invoke(string name, object argument = null)
         {
             if (!m_Functions.TryGetValue(name, out Func<object, object> function))

@@ -1,7 +1,8 @@
 // Stands in for the CAD host: the graphics overlay manager over its graphics window. It holds the
-// window's entities and their selection (mode, the selected and the last selected ones), the auto
-// cursor (active, its position override and lock, the positions it snaps to) and the quick-mask
-// panel, and does the overlay's commands on them.
+// window's entities and their selection (the selected and the last selected ones), the auto cursor
+// (active, its position override and lock, the positions it snaps to) and the quick-mask panel, and
+// does the overlay's selection commands on them; the commands that only act in the window (selection
+// modes, temporary center point, the auto cursor's fast point and configuration) do nothing here.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -31,8 +32,6 @@ namespace CncHost
             }
             model.Set("Selection", new int[0]);
             model.Set("LastSelection", new int[0]);
-            model.Set("SelectionMode", "Standard");
-            model.Set("IsSelecting", true);
             model.Set("IsAutoCursorActive", false);
             model.Set("AutoCursorPositionOverride", new HostObject { ["HasLock"] = false });
             // The positions the auto cursor snaps to, each the number of a host position.
@@ -44,21 +43,14 @@ namespace CncHost
             model.Set("AutoCursorPositions", positions);
             model.Set("QuickMaskPanel", new QuickMaskPanelModel(model));
 
-            foreach (string mode in new[] { "Standard", "Solid", "SolidEdge", "SolidFace", "SolidBody", "SolidBack" })
+            foreach (string function in new[] { "StandardSelection", "SolidSelection", "SolidEdgeSelection", "SolidFaceSelection", "SolidBodySelection", "SolidBackSelection", "DisplayTemporaryCenterPoint", "AutoCursorFastPoint", "AutoCursorConfiguration" })
             {
-                model.Define(mode + "Selection", _ => model.Set("SelectionMode", mode));
+                model.Define(function, _ => { });
             }
             model.Define("InvertSelection", _ => model.Select(model.Entities(model.Get<HostObject>("QuickMaskPanel").Get<string>("Mask")).Except(model.Selection)));
             model.Define("SelectLast", _ => model.Select(model.Get<int[]>("LastSelection")));
-            model.Define("EndSelection", _ =>
-            {
-                model.Set("LastSelection", model.Selection);
-                model.Set("IsSelecting", false);
-            });
+            model.Define("EndSelection", _ => model.Set("LastSelection", model.Selection));
             model.Define("ClearSelection", _ => model.Select(new int[0]));
-            model.Define("DisplayTemporaryCenterPoint", _ => model.Set("IsTemporaryCenterPointDisplayed", true));
-            model.Define("AutoCursorFastPoint", _ => model.Set("IsFastPointActive", true));
-            model.Define("AutoCursorConfiguration", _ => model.Set("IsAutoCursorConfigurationShown", true));
             return model;
         }
 

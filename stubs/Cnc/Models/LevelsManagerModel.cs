@@ -1,7 +1,8 @@
 // Stands in for the CAD host: the Levels Manager's model (ILevelsManager) over a small set of levels
 // in groups, with its filter and sort popups (IFilterPopup, ISortPopup). Its options and commands act
 // on the levels: the active level, which levels are visible, levels and groups added, which levels
-// pass the filter, and the order of the tree.
+// pass the filter, and the order of the tree. The focus and help commands are the host window's: they
+// do nothing here.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -91,9 +92,10 @@ namespace CncHost
             Define("ReportSelected", argument => Report(level => level.Get<bool>("IsSelected")));
             Define("ReportVisible", argument => Report(level => level.IsVisible));
             Define("ReportAll", argument => Report(level => true));
-            Define("GotFocus", argument => Set("HasFocus", true));
-            Define("LostFocus", argument => Set("HasFocus", false));
-            Define("Help", argument => Set("IsHelpShown", true));
+            foreach (string function in new[] { "GotFocus", "LostFocus", "Help" })
+            {
+                Define(function, argument => { });
+            }
 
             Set("Filter", m_Filter);
             m_Filter.Set("RootGroup", m_FilterRoot);

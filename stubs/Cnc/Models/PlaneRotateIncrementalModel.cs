@@ -24,7 +24,7 @@ namespace CncHost
             model.Define("Apply", argument => model.Rotate());
             model.Define("OK", argument => { model.Rotate(); model.Set("IsOpen", false); });
             model.Define("Cancel", argument => model.Set("IsOpen", false));
-            model.Define("Help", argument => model.Set("IsHelpShown", true));
+            model.Define("Help", argument => { });
             return model;
         }
 

@@ -130,15 +130,14 @@ namespace CncHost
         }
 
         /// <summary>
-        /// The panel's commands: each is the function of its name.
+        /// The panel's commands: each is the function of its name. The focus and the dialogs (help,
+        /// gnomon and screen settings) are the host window's: they do nothing here.
         /// </summary>
         void DefineCommands()
         {
-            Define("GotFocus", argument => Set("HasFocus", true));
-            Define("LostFocus", argument => Set("HasFocus", false));
-            foreach (string dialog in new[] { "Help", "PlaneGnomonSettings", "ScreenSettings" })
+            foreach (string function in new[] { "GotFocus", "LostFocus", "Help", "PlaneGnomonSettings", "ScreenSettings" })
             {
-                Define(dialog, argument => Set("OpenDialog", dialog));
+                Define(function, argument => { });
             }
             Define("CreateNewPlaneFromGeometry", argument => Create("Geometry plane", Orientations.FromNormal(Get<double[]>("PickedNormal"))));
             Define("CreateNewPlaneFromSolidFace", argument => Create("Solid face plane", Orientations.FromNormal(Get<double[]>("PickedNormal"))));
