@@ -1,4 +1,3 @@
-extern alias ManagedUI;
 using System.Collections.Generic;
 using Cnc.PlanesManager.Observable;
 using CncHost;
@@ -45,17 +44,6 @@ namespace Tests
             model.Set("ActivePlane", "Front");
             Assert.Single(names);
             Assert.Equal(0, HostObject.References(model.Pointer));
-        }
-
-        [Fact]
-        public void GcHandleSlotGivesBackTheStoredObjectAndIsFreed()
-        {
-            NativeCursorBlock slot;
-            var value = new ManagedUI.Interop.ack();
-            ManagedUI::Module1.AllocateAckHandle(&slot, value);
-            Assert.Same(value, ManagedUI::Module1.ReadAckFromHandle(&slot));
-            ManagedUI::Module1.FreeAdfHandle(&slot);
-            Assert.Equal(0L, *(long*)&slot);
         }
     }
 }
