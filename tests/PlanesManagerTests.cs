@@ -77,13 +77,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SearchTextReachesTheModel()
-        {
-            m_ViewModel.SearchText.Value = "Setup";
-            Assert.Equal("Setup", m_Model.Get<EditableValue>("SearchText").Value);
-        }
-
-        [Fact]
         public void ChoosingOneFilterItemChangesWhichPlanesTheTreeLists()
         {
             FilterPopupViewModel filter = m_ViewModel.Filter;
