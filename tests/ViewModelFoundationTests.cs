@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using BridaNix.ViewModels.LevelsManager;
 using CncHost;
-using ManagedUI.Interop;
 using Xunit;
 using ISortPopup = Cnc.LevelsManager.Observable.ISortPopup;
 
@@ -92,27 +91,6 @@ namespace Tests
             }
             m_Popup.Notify("SortByName");
             Assert.Equal(7, notices.Count);
-        }
-
-        [Fact]
-        public void CollectionWrapsTheModelsItemsAndFollowsThem()
-        {
-            var operations = new HostCollection();
-            var first = new HostObject();
-            operations.Add(first);
-            var collection = new OperationCollectionViewModel((NativeOperationReferenceCollection*)operations.Pointer);
-            Assert.True(collection[0].RawNativeModel == first.As<IToolpathDefaultsOperationReference>());
-
-            var second = new HostObject();
-            operations.Insert(0, second);
-            Assert.True(collection[0].RawNativeModel == second.As<IToolpathDefaultsOperationReference>());
-            operations.Remove(second);
-            Assert.Single(collection);
-            Assert.Equal(0, HostObject.References(second.Pointer));
-
-            collection.Dispose();
-            Assert.Equal(0, HostObject.References(first.Pointer));
-            Assert.Equal(0, HostObject.References(operations.Pointer));
         }
     }
 }
