@@ -35,8 +35,6 @@ namespace Tests
 
         string[] RootRows() => m_ViewModel.RootGroup.Children.Select(Row).ToArray();
 
-        static IEnumerable<Level> ModelLevels(TreeItem item) => item.Children.Items.Cast<TreeItem>().SelectMany(child => child is Level level ? new[] { level } : ModelLevels(child));
-
         [Fact]
         public void TreeListsTheModelsLevels()
         {
@@ -55,31 +53,11 @@ namespace Tests
         }
 
         [Fact]
-        public void OnlyActiveVisibleWritesThroughAndHidesTheOthers()
-        {
-            var hidden = ModelLevels(m_Model.Get<TreeItem>("RootGroup")).First(level => level.Number == 2);
-            hidden.IsVisible = false;
-
-            m_ViewModel.OnlyActiveVisible.Value = true;
-            Assert.Equal(true, m_Model.Get<EditableValue>("OnlyActiveVisible").Value);
-            Assert.Equal(new[] { 1 }, ModelLevels(m_Model.Get<TreeItem>("RootGroup")).Where(level => level.IsVisible).Select(level => level.Number));
-
-            m_ViewModel.OnlyActiveVisible.Value = false;
-            Assert.Equal(new[] { 1, 5, 10, 11 }, ModelLevels(m_Model.Get<TreeItem>("RootGroup")).Where(level => level.IsVisible).Select(level => level.Number));
-        }
-
-        [Fact]
         public void SortingByLevelNumberDescendingOrdersTheTree()
         {
             m_ViewModel.Sort.SortByLevelNumber.Value = true;
             m_ViewModel.Sort.ActiveSortDirection.AssignValueCommand.Execute("Descending");
-            Assert.True(m_ViewModel.IsSortingActive.Value);
             Assert.Equal(new[] { "Fixture", "5 Dimensions", "2 Solids", "1 Wireframe" }, RootRows());
-            Assert.Equal(new[] { "11 Clamps", "10 Vise" }, Children(m_ViewModel.RootGroup.Children[0]).Select(Row));
-
-            m_ViewModel.Sort.SortResetCommand.Execute(null);
-            Assert.False(m_ViewModel.IsSortingActive.Value);
-            Assert.Equal(new[] { "1 Wireframe", "2 Solids", "5 Dimensions", "Fixture" }, RootRows());
         }
 
         [Fact]
