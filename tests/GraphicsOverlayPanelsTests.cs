@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using CncHost;
-using MCCore.Controllers;
-using MCCore.ViewModels;
 using MCCoreBase.ViewModels.Common;
 using MCCoreBase.ViewModels.Planes;
 using Xunit;
+using Overlay = Tests.GraphicsOverlayTests.Overlay;
 
 namespace Tests
 {
@@ -16,11 +15,6 @@ namespace Tests
     [Collection("Host's open models")]
     public class GraphicsOverlayPanelsTests
     {
-        sealed class Overlay : GraphicsOverlayController
-        {
-            public GraphicsOverlayManagerViewModel ViewModel => _viewModel;
-        }
-
         readonly PlanesManagerModel m_Planes = PlanesManagerModel.Create();
         readonly GviewOverlayPanelModel m_GviewPanel;
 

@@ -18,7 +18,7 @@ namespace Tests
         /// <summary>
         /// Reaches the controller's view model the way a derived controller does.
         /// </summary>
-        sealed class Overlay : GraphicsOverlayController
+        internal sealed class Overlay : GraphicsOverlayController
         {
             public GraphicsOverlayManagerViewModel ViewModel => _viewModel;
         }
