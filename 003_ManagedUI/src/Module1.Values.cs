@@ -40,6 +40,13 @@ internal partial class Module1
     internal static unsafe T* GetModel<T>(void* model, string name) where T : unmanaged => HostObject.From(model).Get<HostObject>(name) is HostObject child ? child.As<T>() : null;
 
     /// <summary>
+    /// The model that the host has open now, by its interface: its graphics overlay manager or its
+    /// splash screen manager.
+    /// </summary>
+    // The real host is asked through its native API; here the stand-in's CurrentModels answers.
+    internal static unsafe T* GetOpenModel<T>() where T : unmanaged => (typeof(T) == typeof(ISplashScreenManager) ? CurrentModels.SplashScreenManager : CurrentModels.GraphicsOverlayManager).As<T>();
+
+    /// <summary>
     /// A property destroyer's work: the field is cleared, the property announced (so bindings let go
     /// of the old value, reading null), then the old value disposed.
     /// </summary>

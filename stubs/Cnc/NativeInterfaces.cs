@@ -43,6 +43,7 @@ public struct IObservableModelProxy { }
 public struct IEditableValue { }
 public struct IGraphicsOverlayManager { }
 public struct IGraphicsOverlayQuickMaskPanel { }
+public struct IAutoCursorPositionOverride { }
 public struct IGviewOverlayPanel { }
 public struct IEditableAutoCursorPosition { }
 public struct IEditableAutoCursorPositionCollection { }

@@ -182,7 +182,7 @@ namespace MCCore.ViewModels
 		/// panel, and the auto cursor's positions follow the manager's collection.
 		/// </summary>
 		public unsafe GraphicsOverlayManagerViewModel(MCCore.Controllers.IGraphicsOverlayController controller)
-			: base(CncHost.CurrentModels.GraphicsOverlayManager.As<IGraphicsOverlayManager>())
+			: base(Module1.GetOpenModel<IGraphicsOverlayManager>())
 		{
 			this.m_AutoCursorFastPointCommand = this.CreateCommand("AutoCursorFastPoint", this.DestroyAutoCursorFastPointCommandProperty);
 			this.m_AutoCursorConfigurationCommand = this.CreateCommand("AutoCursorConfiguration", this.DestroyAutoCursorConfigurationCommandProperty);
@@ -198,11 +198,11 @@ namespace MCCore.ViewModels
 			this.m_ClearSelectionCommand = this.CreateCommand("ClearSelection", this.DestroyClearSelectionCommandProperty);
 			this.m_DisplayTemporaryCenterPointCommand = this.CreateCommand("DisplayTemporaryCenterPoint", this.DestroyDisplayTemporaryCenterPointCommandProperty);
 
-			this.m_QuickMaskPanel = new GraphicsOverlayQuickMaskPanelViewModel((IGraphicsOverlayQuickMaskPanel*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "QuickMaskPanel").Pointer);
+			this.m_QuickMaskPanel = new GraphicsOverlayQuickMaskPanelViewModel(Module1.GetModel<IGraphicsOverlayQuickMaskPanel>(this.RawNativeModel, "QuickMaskPanel"));
 			this.RegisterPropertyDestroyer(this.DestroyQuickMaskPanelProperty);
 			this.CreatePanels();
 
-			this.InitializeCursorCollection(ref this.m_AutoCursorPositions, (IEditableAutoCursorPositionCollection*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositions").Pointer);
+			this.InitializeCursorCollection(ref this.m_AutoCursorPositions, Module1.GetModel<IEditableAutoCursorPositionCollection>(this.RawNativeModel, "AutoCursorPositions"));
 			this.RegisterPropertyDestroyer(this.DestroyAutoCursorPositionsProperty);
 
 			this.SelectionMethods = (SelectionMethod[])Enum.GetValues(typeof(SelectionMethod));
@@ -651,7 +651,7 @@ namespace MCCore.ViewModels
 		/// </summary>
 		public unsafe AutoCursorPositionOverride AutoCursorPositionOverride
 		{
-			get { return new AutoCursorPositionOverride(Module1.GetModelValue<bool>(Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositionOverride").Pointer, "HasLock")); }
+			get { return new AutoCursorPositionOverride(Module1.GetModelValue<bool>(Module1.GetModel<IAutoCursorPositionOverride>(this.RawNativeModel, "AutoCursorPositionOverride"), "HasLock")); }
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace MCCore.ViewModels
         /// OnCancelCommand, SetSplashScreen shows a splash screen on the manager at its size.
         /// </summary>
         public unsafe SplashScreenManagerViewModel(ISplashScreenManagerSource source)
-            : base(CncHost.CurrentModels.SplashScreenManager.As<ISplashScreenManager>())
+            : base(Module1.GetOpenModel<ISplashScreenManager>())
         {
             this.m_CancelCommand = new RelayCommand(this.OnCancelCommand);
             this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);

@@ -355,7 +355,7 @@ namespace MCCore.ViewModels.MyDorriria
         unsafe void InitializeUserFromService()
         {
             IMyDorririaService service = MyDorriria;
-            MyDorririaUserViewModel user = new MyDorririaUserViewModel(Module1.GetModelValue<CncHost.HostObject>(RawNativeModel, "User").As<IMyDorririaUser>());
+            MyDorririaUserViewModel user = new MyDorririaUserViewModel(Module1.GetModel<IMyDorririaUser>(RawNativeModel, "User"));
             MyDorririaUserViewModel.UserAffiliation affiliation;
             Enum.TryParse(service.AffiliatedWith, out affiliation);
             user.EmailAddress = service.EmailAddress;
