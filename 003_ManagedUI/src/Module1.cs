@@ -99,6 +99,12 @@ internal partial class Module1
     internal static unsafe void DestroyWh(NativeLayouts.NativeBlock2* self) {nmm((NativeLayouts.zh*)self);}
     internal static unsafe void DestroyZh(NativeLayouts.zh* self) {nmm(self);}
     /// <summary>
+    /// Same strong-handle pattern for an AutoCursorPositionCollection. The collection stays alive
+    /// until its handle is freed, and a handle already in the slot is overwritten without being
+    /// freed.
+    /// </summary>
+    internal static unsafe NativeSlotBlock* AllocateGcHandleVj(NativeSlotBlock* self, ManagedUI.Interop.AutoCursorPositionCollection value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
+    /// <summary>
     /// Compares the stored pointers in the first eight bytes of each record. Equality means the
     /// same target address, not equal contents, and two empty records compare equal. Both records
     /// must be readable.
@@ -172,6 +178,7 @@ internal partial class Module1
     internal static unsafe void DestroyAah(NativeLayouts.aah* self) {}
     internal static unsafe void DestroyAaj(NativeLayouts.aaj* self) {}
     internal static unsafe void DestroyAal(NativeLayouts.aal* self) {}
+    internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel> PassSbViewModelFactory(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel> _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.aao* AssignWjHolder(NativeLayouts.aao* self, ManagedUI.Interop.NativeCollectionItem* _Ptr_) {*((ManagedUI.Interop.NativeCollectionItem**)self) = _Ptr_; return self;}
     /// <summary>
     /// Releases the 16-byte block only when _Dealloc is true. Nothing inside the block is cleaned
@@ -179,7 +186,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseAap(NativeLayouts.aap* self, [MarshalAs(UnmanagedType.U1)] bool _Dealloc) {if (_Dealloc) {delete((void*)self, 16u); }}
     internal static unsafe void DestroyAan(NativeLayouts.aan* self) {}
+    /// <summary>
+    /// Returns true for every argument, null included.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsValidViewModelFactory(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel> _Arg) {return true;}
+    internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointer(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Val) {return _Val;}
+    internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointerAlt(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.zk* ReturnSameZk(NativeLayouts.zk* self) {return self;}
+    internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointerB(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Arg) {return _Arg;}
+    internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointerC(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Arg) {return _Arg;}
     /// <summary>
     /// Placement form: nothing is allocated, and size and the tag are ignored. The object is built
     /// in the caller's storage at _Where.
@@ -192,12 +208,39 @@ internal partial class Module1
     internal static unsafe NativeLayouts.Record027* ConvertToAco(IFileMigratorProxy* self) {return (NativeLayouts.Record027*)self;}
     internal static unsafe IFileMigrator* ReadFileMigrator(NativeLayouts.adb* self) {return *((IFileMigrator**)self);}
     /// <summary>
+    /// The slot holds a GCHandle stored as a 64-bit integer. A zero slot, such as one left by
+    /// FreeAdeHandle, makes the IntPtr-to-GCHandle conversion throw InvalidOperationException. A
+    /// target of another type throws InvalidCastException, and a null target comes back as null.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe ManagedUI.Interop.NativeBackedViewModel ReadAchFromHandle(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.NativeBackedViewModel)handle.Target;}
+    /// <summary>
+    /// Same lookup as ReadAchFromHandle, with the same failures on a zero slot or a target of
+    /// another type.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe ManagedUI.Interop.NativeBackedViewModel ReadAchHandleTarget(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.NativeBackedViewModel)handle.Target;}
+    /// <summary>
+    /// Changes what the existing handle refers to instead of allocating a new one, so native code
+    /// holding the same handle value resolves to the new view model. The slot must already hold a
+    /// live handle.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe NativeLayoutBlock* SetAchHandleTarget(NativeLayoutBlock* self, ManagedUI.Interop.NativeBackedViewModel value) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Target = value; return self;}
+    /// <summary>
     /// Zeroing the slot after Free lets HasValue-style checks see it as empty. A second call on the
     /// zeroed slot throws at the conversion instead of freeing twice.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal static unsafe void FreeAdeHandle(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Free(); *((long*)self) = 0;}
+    /// <summary>
+    /// Allocates a normal, strong handle, so the view model stays alive until FreeAdeHandle runs,
+    /// however long native code keeps the slot. Any handle already in the slot is overwritten, not
+    /// freed, so the slot should be empty first.
+    /// </summary>
+    internal static unsafe NativeLayoutBlock* AllocateAdeHandle(NativeLayoutBlock* self, ManagedUI.Interop.NativeBackedViewModel value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
     /// <summary>
     /// Throws on a zero slot and on a target that is not an ack.
     /// </summary>
@@ -275,4 +318,15 @@ internal partial class Module1
     internal static unsafe IMigratableVersionOption* ReadMigratableVersionOption(NativeLayouts.adu* self) {return *((IMigratableVersionOption**)self);}
     internal static unsafe IMigratableFileTypeOption* ReadMigratableFileTypeOption(NativeLayouts.adt* self) {return *((IMigratableFileTypeOption**)self);}
     internal static unsafe void* PlaceObjectAt(ulong size, void* _Where, al.__clr_placement_new_t placement) {return _Where;}
+    /// <summary>
+    /// Reads the handle from the first eight bytes. It throws on a zero slot or on a target that is
+    /// not a MigratableFileTypeViewModelBase.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe ManagedUI.Interop.MigratableFileTypeViewModelBase ReadCcFromHandle(NativeCommandBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.MigratableFileTypeViewModelBase)handle.Target;}
+    /// <summary>
+    /// Same lookup and the same failures as ReadCcFromHandle.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe ManagedUI.Interop.MigratableFileTypeViewModelBase ReadCcHandleTarget(NativeCommandBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.MigratableFileTypeViewModelBase)handle.Target;}
 }

@@ -166,6 +166,10 @@ namespace MCCore.ViewModels
 
 		private GraphicsOverlayQuickMaskPanelViewModel m_QuickMaskPanel;
 
+		private GraphicsOverlay.GviewOverlayPanelViewModel m_GviewPanel;
+
+		private GraphicsOverlay.PlanesManagerOverlayPanelViewModel m_PlanesManagerPanel;
+
 		private AutoCursorPositionCollection m_AutoCursorPositions;
 
 		private IEnumerable<SelectionMethod> m_SelectionMethods;
@@ -218,6 +222,21 @@ namespace MCCore.ViewModels
 		{
 			this.RegisterPropertyDestroyer(destroyer);
 			return Module1.NewModelCommand(this.RawNativeModel, function);
+		}
+
+		/// <summary>
+		/// The overlay's Gview and plane-assignment panels, each made over the manager's panel of that
+		/// name where the host shows one.
+		/// </summary>
+		private unsafe void CreatePanels()
+		{
+			IGviewOverlayPanel* pGviewPanel = Module1.GetModel<IGviewOverlayPanel>(this.RawNativeModel, "GviewPanel");
+			this.m_GviewPanel = pGviewPanel == null ? null : new GraphicsOverlay.GviewOverlayPanelViewModel(pGviewPanel);
+			this.RegisterPropertyDestroyer(this.DestroyGviewPanelProperty);
+
+			var pPlanesManagerPanel = Module1.GetModel<Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel>(this.RawNativeModel, "PlanesManagerPanel");
+			this.m_PlanesManagerPanel = pPlanesManagerPanel == null ? null : new GraphicsOverlay.PlanesManagerOverlayPanelViewModel(pPlanesManagerPanel);
+			this.RegisterPropertyDestroyer(this.DestroyPlanesManagerPanelProperty);
 		}
 
 		#endregion // Constructors
@@ -571,6 +590,46 @@ namespace MCCore.ViewModels
 			this.m_QuickMaskPanel = null;
 
 			this.RaisePropertyChanged("QuickMaskPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		public GraphicsOverlay.GviewOverlayPanelViewModel GviewPanel
+		{
+			get { return this.m_GviewPanel; }
+		}
+
+		void DestroyGviewPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_GviewPanel;
+
+			this.m_GviewPanel = null;
+
+			this.RaisePropertyChanged("GviewPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		public GraphicsOverlay.PlanesManagerOverlayPanelViewModel PlanesManagerPanel
+		{
+			get { return this.m_PlanesManagerPanel; }
+		}
+
+		void DestroyPlanesManagerPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_PlanesManagerPanel;
+
+			this.m_PlanesManagerPanel = null;
+
+			this.RaisePropertyChanged("PlanesManagerPanel");
 
 			(observable as IDisposable)?.Dispose();
 

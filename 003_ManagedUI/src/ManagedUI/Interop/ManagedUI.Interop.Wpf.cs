@@ -183,6 +183,52 @@ namespace ManagedUI.Interop
 
 namespace ManagedUI.Interop
 {
+	public sealed partial class NativeValueObserver : IDisposable
+	{
+		private unsafe NativeLayouts.Record085* pPtr;
+
+		[SpecialName]
+		public unsafe ValueCollectionObserver* op_MemberSelection()
+		{
+			// Reads the first 8 bytes at pPtr as a pointer, so this layout assumes a 64-bit
+			// process.
+			long result = *(long*)pPtr;
+			GC.KeepAlive(this);
+			return (ValueCollectionObserver*)result;
+		}
+
+		public unsafe void reset()
+		{
+			// After the reset, op_MemberSelection reads whatever the native reset left in the
+			// slot.
+			global::NativeMethods.ResetValueObserver(pPtr);
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			// When disposing is true, the observer is released. When it is false, we are on the
+			// finalizer path and only the finalize routine runs.
+			if (disposing)
+			{
+				ReleaseObserver();
+				return;
+			}
+			FinalizeObserver();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}
+
+namespace ManagedUI.Interop
+{
 	/// <summary>
 	/// The debugger shows the current value in braces, as built by DebuggerDisplay.
 	/// </summary>
@@ -526,6 +572,89 @@ namespace ManagedUI.Interop
 		}
 	}
 }
+public sealed partial class NativeLevelsManagerHandle : IDisposable
+{
+	private unsafe NativeLayouts.Record003* pPtr;
+
+	/// <summary>
+	/// Returns the pointer stored in the first 8 bytes of the native record, the same read as
+	/// op_MemberSelection.
+	/// </summary>
+	public unsafe ILevelsManager* GetLevelsManager()
+	{
+		long result = *(long*)pPtr;
+		GC.KeepAlive(this);
+		return (ILevelsManager*)result;
+	}
+
+	[SpecialName]
+	public unsafe ILevelsManager* op_MemberSelection()
+	{
+		long result = *(long*)pPtr;
+		GC.KeepAlive(this);
+		return (ILevelsManager*)result;
+	}
+
+	public unsafe void reset()
+	{
+		NativeMethods.ResetLevelsManager(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// The managed path releases the handle. The finalizer path only finalizes it.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			ReleaseHandle();
+			return;
+		}
+		FinalizeHandle();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
+public sealed partial class NativeStateObserver : IDisposable
+{
+	private unsafe NativeLayouts.Record092* pPtr;
+
+	/// <summary>
+	/// Resets the native observer slot. The wrapper stays usable until it is disposed.
+	/// </summary>
+	public unsafe void reset()
+	{
+		NativeMethods.ResetStateObserver(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			ReleaseObserver();
+			return;
+		}
+		FinalizeObserver();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
 
 namespace ManagedUI.Interop
 {
