@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.InteropServices;
 using Microsoft.Extensions.Logging;
+using ManagedUI.MyDorriria;
+using ManagedUI.Shared;
 
 public sealed partial class NativeWizardManagerHandle : IDisposable
 {
