@@ -166,6 +166,10 @@ namespace MCCore.ViewModels
 
 		private GraphicsOverlayQuickMaskPanelViewModel m_QuickMaskPanel;
 
+		private GraphicsOverlay.GviewOverlayPanelViewModel m_GviewPanel;
+
+		private GraphicsOverlay.PlanesManagerOverlayPanelViewModel m_PlanesManagerPanel;
+
 		private AutoCursorPositionCollection m_AutoCursorPositions;
 
 		private IEnumerable<SelectionMethod> m_SelectionMethods;
@@ -182,7 +186,7 @@ namespace MCCore.ViewModels
 		/// panel, and the auto cursor's positions follow the manager's collection.
 		/// </summary>
 		public unsafe GraphicsOverlayManagerViewModel(MCCore.Controllers.IGraphicsOverlayController controller)
-			: base(CncHost.CurrentModels.GraphicsOverlayManager.As<IGraphicsOverlayManager>())
+			: base(Module1.GetOpenModel<IGraphicsOverlayManager>())
 		{
 			this.m_AutoCursorFastPointCommand = this.CreateCommand("AutoCursorFastPoint", this.DestroyAutoCursorFastPointCommandProperty);
 			this.m_AutoCursorConfigurationCommand = this.CreateCommand("AutoCursorConfiguration", this.DestroyAutoCursorConfigurationCommandProperty);
@@ -198,11 +202,11 @@ namespace MCCore.ViewModels
 			this.m_ClearSelectionCommand = this.CreateCommand("ClearSelection", this.DestroyClearSelectionCommandProperty);
 			this.m_DisplayTemporaryCenterPointCommand = this.CreateCommand("DisplayTemporaryCenterPoint", this.DestroyDisplayTemporaryCenterPointCommandProperty);
 
-			this.m_QuickMaskPanel = new GraphicsOverlayQuickMaskPanelViewModel((IGraphicsOverlayQuickMaskPanel*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "QuickMaskPanel").Pointer);
+			this.m_QuickMaskPanel = new GraphicsOverlayQuickMaskPanelViewModel(Module1.GetModel<IGraphicsOverlayQuickMaskPanel>(this.RawNativeModel, "QuickMaskPanel"));
 			this.RegisterPropertyDestroyer(this.DestroyQuickMaskPanelProperty);
 			this.CreatePanels();
 
-			this.InitializeCursorCollection(ref this.m_AutoCursorPositions, (IEditableAutoCursorPositionCollection*)Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositions").Pointer);
+			this.InitializeCursorCollection(ref this.m_AutoCursorPositions, Module1.GetModel<IEditableAutoCursorPositionCollection>(this.RawNativeModel, "AutoCursorPositions"));
 			this.RegisterPropertyDestroyer(this.DestroyAutoCursorPositionsProperty);
 
 			this.SelectionMethods = (SelectionMethod[])Enum.GetValues(typeof(SelectionMethod));
@@ -218,6 +222,21 @@ namespace MCCore.ViewModels
 		{
 			this.RegisterPropertyDestroyer(destroyer);
 			return Module1.NewModelCommand(this.RawNativeModel, function);
+		}
+
+		/// <summary>
+		/// The overlay's Gview and plane-assignment panels, each made over the manager's panel of that
+		/// name where the host shows one.
+		/// </summary>
+		private unsafe void CreatePanels()
+		{
+			IGviewOverlayPanel* pGviewPanel = Module1.GetModel<IGviewOverlayPanel>(this.RawNativeModel, "GviewPanel");
+			this.m_GviewPanel = pGviewPanel == null ? null : new GraphicsOverlay.GviewOverlayPanelViewModel(pGviewPanel);
+			this.RegisterPropertyDestroyer(this.DestroyGviewPanelProperty);
+
+			var pPlanesManagerPanel = Module1.GetModel<Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel>(this.RawNativeModel, "PlanesManagerPanel");
+			this.m_PlanesManagerPanel = pPlanesManagerPanel == null ? null : new GraphicsOverlay.PlanesManagerOverlayPanelViewModel(pPlanesManagerPanel);
+			this.RegisterPropertyDestroyer(this.DestroyPlanesManagerPanelProperty);
 		}
 
 		#endregion // Constructors
@@ -577,6 +596,46 @@ namespace MCCore.ViewModels
 			GC.KeepAlive(this);
 		}
 
+		public GraphicsOverlay.GviewOverlayPanelViewModel GviewPanel
+		{
+			get { return this.m_GviewPanel; }
+		}
+
+		void DestroyGviewPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_GviewPanel;
+
+			this.m_GviewPanel = null;
+
+			this.RaisePropertyChanged("GviewPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
+		public GraphicsOverlay.PlanesManagerOverlayPanelViewModel PlanesManagerPanel
+		{
+			get { return this.m_PlanesManagerPanel; }
+		}
+
+		void DestroyPlanesManagerPanelProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+
+			var observable = this.m_PlanesManagerPanel;
+
+			this.m_PlanesManagerPanel = null;
+
+			this.RaisePropertyChanged("PlanesManagerPanel");
+
+			(observable as IDisposable)?.Dispose();
+
+			GC.KeepAlive(this);
+		}
+
 		public AutoCursorPositionCollection AutoCursorPositions
 		{
 			get { return this.m_AutoCursorPositions; }
@@ -651,7 +710,7 @@ namespace MCCore.ViewModels
 		/// </summary>
 		public unsafe AutoCursorPositionOverride AutoCursorPositionOverride
 		{
-			get { return new AutoCursorPositionOverride(Module1.GetModelValue<bool>(Module1.GetModelValue<CncHost.HostObject>(this.RawNativeModel, "AutoCursorPositionOverride").Pointer, "HasLock")); }
+			get { return new AutoCursorPositionOverride(Module1.GetModelValue<bool>(Module1.GetModel<IAutoCursorPositionOverride>(this.RawNativeModel, "AutoCursorPositionOverride"), "HasLock")); }
 		}
 
 		/// <summary>
