@@ -2,9 +2,10 @@
 // It holds the planes' tree (Planes.cs) under RootGroup, the active WCS, Cplane and Tplane, the
 // graphics view's orientation (Gview), the panel's options as editable values, its filter and sort
 // popups (IFilterPopup: which groups the tree lists; ISortPopup: the keys and direction its planes are
-// ordered by, and the prefix and suffix of a new linked plane's name) and a function for each of the panel's commands, acting on that state. What the host
-// takes from the graphics window (the normal and point the user picks) and from another file (the
-// planes an import brings) are its values PickedNormal, PickedPoint and ImportSource.
+// ordered by, and the prefix and suffix of a new linked plane's name) and a function for each of the
+// panel's commands, acting on that state. What the host takes from the graphics window (the normal
+// and point the user picks) and from another file (the planes an import brings) are its values
+// PickedNormal, PickedPoint and ImportSource.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -168,10 +168,6 @@ namespace MCCore.ViewModels.PlanesManager
 			{
 				return Module1.GetModelValue<bool>(RawNativeModel, "PlanePrefixIsLocked");
 			}
-			set
-			{
-				Module1.SetModelValue(RawNativeModel, "PlanePrefixIsLocked", value);
-			}
 		}
 
 		/// <summary>
@@ -194,10 +190,6 @@ namespace MCCore.ViewModels.PlanesManager
 			get
 			{
 				return Module1.GetModelValue<bool>(RawNativeModel, "PlaneSuffixIsLocked");
-			}
-			set
-			{
-				Module1.SetModelValue(RawNativeModel, "PlaneSuffixIsLocked", value);
 			}
 		}
 
