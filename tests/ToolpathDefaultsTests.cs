@@ -44,11 +44,15 @@ namespace Tests
         [Fact]
         public void AddingAnOperationByNamePutsItInOperationsAndTheModel()
         {
+            string library = Path.Combine(m_Folder, "Default.txt");
+            File.AppendAllLines(library, new[] { "Router\tNesting\tV-Carve" });
             Mill2D.AddEditOperationName.Value = "Face";
             Mill2D.AddEditOperationCommand.Execute(null);
             Assert.Equal(new[] { "Contour", "Pocket", "Drill", "Face" }, Mill2D.Operations.Select(operation => operation.Name));
             Assert.Equal(new[] { "Contour", "Pocket", "Drill", "Face" }, Mill2DModel.OperationNames);
             Assert.Equal("", Mill2D.AddEditOperationName.Value);
+            Assert.Contains("Mill\t2D\tFace", File.ReadAllLines(library));
+            Assert.Contains("Router\tNesting\tV-Carve", File.ReadAllLines(library));
         }
 
         [Fact]
@@ -59,6 +63,18 @@ namespace Tests
             Mill2D.DeleteSelectedOperationsCommand.Execute(null);
             Assert.Equal(new[] { "Pocket" }, Mill2D.Operations.Select(operation => operation.Name));
             Assert.Equal(new[] { "Pocket" }, Mill2DModel.OperationNames);
+        }
+
+        /// <summary>
+        /// The focus is the host window's: each command reaches the model's function of its name.
+        /// </summary>
+        [Fact]
+        public void FocusCommandsReachTheModel()
+        {
+            Mill2D.OperationsListGotFocusCommand.Execute(null);
+            Mill2D.Operations[0].DataGridCellGotFocusCommand.Execute(null);
+            Mill2D.Operations[0].DataGridCellLostFocusCommand.Execute(null);
+            Mill2D.OperationsListLostFocusCommand.Execute(null);
         }
 
         [Fact]

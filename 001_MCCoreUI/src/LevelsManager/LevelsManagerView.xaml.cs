@@ -9,6 +9,7 @@ namespace MCCore.UI.LevelsManager
 	using ActiproSoftware.Windows.Media;
 
 	using MCCore.ViewModels;
+	using MCCore.ViewModels.LevelsManager;
 	using ChangeLevelCommand = MCCoreBase.ViewModels.Levels.ChangeLevelCommand;
 
 	/// <summary>
@@ -18,11 +19,14 @@ namespace MCCore.UI.LevelsManager
 	{
 		#region Constructors & Destructors
 		/// <summary>
-		/// The view holds no code of its own; its layout and bindings are all in the XAML.
+		/// Its layout and bindings are all in the XAML; the host is told when the keyboard focus
+		/// enters and leaves the panel.
 		/// </summary>
 		public LevelsManagerView()
 		{
 			this.InitializeComponent();
+			this.IsKeyboardFocusWithinChanged += (sender, e) =>
+				((bool)e.NewValue ? (this.DataContext as LevelsManagerViewModel)?.GotFocusCommand : (this.DataContext as LevelsManagerViewModel)?.LostFocusCommand)?.Execute(null);
 		}
 		#endregion
 	}

@@ -1,6 +1,7 @@
 using ActiproSoftware.Windows.Controls;
 using MCCore.ViewModels;
 using MCCore.ViewModels.Data;
+using MCCore.ViewModels.PlanesManager;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using UserControl = System.Windows.Controls.UserControl;
@@ -10,12 +11,14 @@ namespace MCCore.UI.PlanesManager
     public partial class PlanesManagerView : UserControl
     {
         /// <summary>
-        /// Layout comes entirely from the XAML; the constructor only loads it and adds no
-        /// behaviour.
+        /// Layout comes entirely from the XAML; the constructor loads it and tells the host when
+        /// the keyboard focus enters and leaves the panel.
         /// </summary>
         public PlanesManagerView()
         {
             this.InitializeComponent();
+            this.IsKeyboardFocusWithinChanged += (sender, e) =>
+                ((bool)e.NewValue ? (this.DataContext as PlanesManagerViewModel)?.GotFocusCommand : (this.DataContext as PlanesManagerViewModel)?.LostFocusCommand)?.Execute(null);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using MCCore.ViewModels;
 
 namespace MCCore.UI.ToolpathDefaults
 {
@@ -8,11 +9,16 @@ namespace MCCore.UI.ToolpathDefaults
     public partial class OperationSelectionView : UserControl
     {
         /// <summary>
-        /// Only loads the XAML with the group combo boxes, operations grid and add toggle.
+        /// Loads the XAML with the group combo boxes, operations grid and add toggle, and tells the
+        /// host when the operations list, and a cell of it, gets and loses the focus.
         /// </summary>
         public OperationSelectionView()
         {
             InitializeComponent();
+            OperationsDataGrid.IsKeyboardFocusWithinChanged += (sender, e) =>
+                ((bool)e.NewValue ? (OperationsDataGrid.DataContext as ToolpathDefaultsToolpathGroupViewModel)?.OperationsListGotFocusCommand : (OperationsDataGrid.DataContext as ToolpathDefaultsToolpathGroupViewModel)?.OperationsListLostFocusCommand)?.Execute(null);
+            OperationsDataGrid.GotFocus += (sender, e) => (((e.OriginalSource as DataGridCell)?.DataContext as ToolpathDefaultsOperationReferenceViewModel)?.DataGridCellGotFocusCommand)?.Execute(null);
+            OperationsDataGrid.LostFocus += (sender, e) => (((e.OriginalSource as DataGridCell)?.DataContext as ToolpathDefaultsOperationReferenceViewModel)?.DataGridCellLostFocusCommand)?.Execute(null);
         }
     }
 }

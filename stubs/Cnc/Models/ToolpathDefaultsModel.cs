@@ -16,6 +16,11 @@ namespace CncHost
         {
             Set("Name", name);
             Set("IsSelected", false);
+            // The focus is the host window's: it does nothing here.
+            foreach (string function in new[] { "DataGridCellGotFocus", "DataGridCellLostFocus" })
+            {
+                Define(function, argument => { });
+            }
         }
 
         public string Name => Get<string>("Name");
@@ -52,6 +57,10 @@ namespace CncHost
                 EndEdit();
             });
             Define("CancelAddEditOperation", argument => EndEdit());
+            foreach (string function in new[] { "OperationsListGotFocus", "OperationsListLostFocus" })
+            {
+                Define(function, argument => { });
+            }
             // Edits the first selected operation: its name is put in the name to enter.
             Define("EditOperation", argument =>
             {
@@ -218,11 +227,18 @@ namespace CncHost
                 return;
             }
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+            // The lines of the groups the host doesn't list are the user's and stay as they were.
+            string[] others = File.Exists(path) ? File.ReadAllLines(path).Where(line => !IsListed(line.Split('\t'))).ToArray() : new string[0];
             File.WriteAllLines(path,
-                from machineGroup in MachineGroups
+                (from machineGroup in MachineGroups
                 from toolpathGroup in machineGroup.ToolpathGroups
                 from operation in toolpathGroup.OperationNames
-                select machineGroup.Name + "\t" + toolpathGroup.Name + "\t" + operation);
+                select machineGroup.Name + "\t" + toolpathGroup.Name + "\t" + operation).Concat(others));
+        }
+
+        bool IsListed(string[] fields)
+        {
+            return fields.Length == 3 && MachineGroups.Any(machineGroup => machineGroup.Name == fields[0] && machineGroup.ToolpathGroups.Any(toolpathGroup => toolpathGroup.Name == fields[1]));
         }
     }
 }

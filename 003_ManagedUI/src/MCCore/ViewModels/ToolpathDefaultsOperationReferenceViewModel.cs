@@ -14,7 +14,17 @@ namespace MCCore.ViewModels
     {
         private bool m_IsDisposed;
 
-        public unsafe ToolpathDefaultsOperationReferenceViewModel(IToolpathDefaultsOperationReference* pNativeModel) : base(pNativeModel) { }
+        /// <summary>
+        /// Made over a default operation of the host: the cell focus commands run the model's
+        /// functions of their names.
+        /// </summary>
+        public unsafe ToolpathDefaultsOperationReferenceViewModel(IToolpathDefaultsOperationReference* pNativeModel) : base(pNativeModel)
+        {
+            m_DataGridCellGotFocusCommand = Module1.NewModelCommand(RawNativeModel, "DataGridCellGotFocus");
+            RegisterPropertyDestroyer(DestroyDataGridCellGotFocusCommandProperty);
+            m_DataGridCellLostFocusCommand = Module1.NewModelCommand(RawNativeModel, "DataGridCellLostFocus");
+            RegisterPropertyDestroyer(DestroyDataGridCellLostFocusCommandProperty);
+        }
 
         public unsafe string Name => Module1.GetModelValue<string>(RawNativeModel, "Name");
 

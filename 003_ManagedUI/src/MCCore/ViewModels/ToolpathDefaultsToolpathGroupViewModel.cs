@@ -17,7 +17,8 @@ namespace MCCore.ViewModels
 
         /// <summary>
         /// Made over a toolpath group of the host: its default operations and the name to enter
-        /// are the model's; the add/edit, cancel, edit and delete commands run the model's functions.
+        /// are the model's; the list focus, add/edit, cancel, edit and delete commands run the model's
+        /// functions.
         /// </summary>
         public unsafe ToolpathDefaultsToolpathGroupViewModel(IToolpathDefaultsToolpathGroup* pNativeModel) : base(pNativeModel)
         {
@@ -25,6 +26,10 @@ namespace MCCore.ViewModels
             RegisterPropertyDestroyer(DestroyOperationsProperty);
             m_AddEditOperationName = new ManagedUI.Interop.EditableStringViewModel(Module1.GetEditableValue(pNativeModel, "AddEditOperationName"));
             RegisterPropertyDestroyer(DestroyAddEditOperationNameProperty);
+            m_OperationsListGotFocusCommand = Module1.NewModelCommand(RawNativeModel, "OperationsListGotFocus");
+            RegisterPropertyDestroyer(DestroyOperationsListGotFocusCommandProperty);
+            m_OperationsListLostFocusCommand = Module1.NewModelCommand(RawNativeModel, "OperationsListLostFocus");
+            RegisterPropertyDestroyer(DestroyOperationsListLostFocusCommandProperty);
             m_AddEditOperationCommand = Module1.NewModelCommand(RawNativeModel, "AddEditOperation");
             RegisterPropertyDestroyer(DestroyAddEditOperationCommandProperty);
             m_CancelAddEditOperationCommand = Module1.NewModelCommand(RawNativeModel, "CancelAddEditOperation");
