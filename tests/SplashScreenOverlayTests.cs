@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CncHost;
 using MCCore.Controllers;
-using MCCore.ViewModels;
 using Xunit;
 
 namespace Tests
@@ -14,14 +13,6 @@ namespace Tests
     [Collection("Host's open models")]
     public class SplashScreenOverlayTests
     {
-        /// <summary>
-        /// Reaches the controller's view model the way a derived controller does.
-        /// </summary>
-        sealed class Splash : SplashScreenOverlayController
-        {
-            public SplashScreenManagerViewModel ViewModel => _viewModel;
-        }
-
         readonly SplashScreenManagerModel m_Model = SplashScreenManagerModel.Create();
 
         public SplashScreenOverlayTests()
@@ -33,7 +24,7 @@ namespace Tests
         [Fact]
         public void ShowingASplashScreenShowsItOnTheModelAndAnnouncesOnlyASizeChange()
         {
-            using var splash = new Splash();
+            using var splash = new SplashScreenOverlayController();
             var notices = new List<string>();
             splash.ViewModel.PropertyChanged += (sender, e) =>
             {
@@ -53,7 +44,7 @@ namespace Tests
         [Fact]
         public void CancelCommandSetsCanceled()
         {
-            using var splash = new Splash();
+            using var splash = new SplashScreenOverlayController();
             splash.ShowDemoSplashScreen();
             splash.ViewModel.CancelCommand.Execute(null);
             Assert.True(splash.ViewModel.Canceled);

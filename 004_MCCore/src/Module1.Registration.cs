@@ -23,5 +23,7 @@ internal partial class Module1
         ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlayQuickMaskPanelViewModel), CreateGraphicsOverlayQuickMaskPanelView);
         ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlay.GviewOverlayPanelViewModel), CreateGviewOverlayPanelView);
         ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlay.PlanesManagerOverlayPanelViewModel), CreateSelectPlaneAssignmentTreeView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.GraphicsOverlayManagerViewModel), CreateGraphicsOverlayManagerView);
+        ViewFactories.Register(typeof(MCCore.ViewModels.SplashScreenManagerViewModel), CreateSplashScreenManagerView);
     }
 }

@@ -7,6 +7,7 @@ using MCCore.UI.Planes;
 using MCCore.UI.PlanesManager;
 using MCCore.UI.ProductFeedbackBrowser;
 using MCCore.UI.RecentFunctions;
+using MCCore.UI.SplashScreenOverlay;
 using MCCore.UI.ZipToGo;
 using ManagedUI.Shared;
 using System;
@@ -131,4 +132,8 @@ internal partial class Module1
     internal static GviewOverlayPanelView CreateGviewOverlayPanelView() => CreateView<GviewOverlayPanelView>();
 
     internal static SelectPlaneAssignmentTreeView CreateSelectPlaneAssignmentTreeView() => CreateView<SelectPlaneAssignmentTreeView>();
+
+    internal static GraphicsOverlayManagerView CreateGraphicsOverlayManagerView() => CreateView<GraphicsOverlayManagerView>();
+
+    internal static SplashScreenManagerView CreateSplashScreenManagerView() => CreateView<SplashScreenManagerView>();
 }

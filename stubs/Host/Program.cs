@@ -36,12 +36,14 @@ namespace Host
             CurrentModels.GraphicsOverlayManager["PlanesManagerPanel"] = new PlanesManagerOverlayPanelModel(planes);
             CurrentModels.SplashScreenManager = SplashScreenManagerModel.Create();
             using GraphicsOverlayController overlay = new GraphicsOverlayController();
-            // The overlay's panels, which the host draws over the graphics window, each in the view registered for it.
+            // The overlay's selection buttons and its panels, which the host draws over the graphics window, each in the view registered for it.
+            Show("Selection", overlay.ViewModel);
             Show("Quick Mask", overlay.ViewModel.QuickMaskPanel);
             Show("Gview", overlay.ViewModel.GviewPanel);
             Show("Plane Assignment", overlay.ViewModel.PlanesManagerPanel);
             using SplashScreenOverlayController splash = Module1.CreateSplashScreenOverlayController();
             splash.ShowSplashScreen(SplashScreens.Welcome);
+            Show("Splash Screen", splash.ViewModel);
 
             string files = Path.Combine(Path.GetTempPath(), "Host");
             Show("Zip To Go", new ZipToGoWizardManagerViewModel(new NativeWizardManagerHandle(ZipToGoWizardManager.Create("Create", Path.Combine(files, "ZipToGo.zip"), Path.Combine(files, "ZipToGo")).As<IZipToGoWizardManager>())));

@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
+using MCCore.ViewModels.GraphicsOverlay;
 
 namespace MCCore.UI.GraphicsOverlay
 {
@@ -8,11 +12,25 @@ namespace MCCore.UI.GraphicsOverlay
     public partial class GviewOverlayPanelView : UserControl
     {
         /// <summary>
-        /// InitializeComponent creates the arrow and flip buttons around the view cube's room.
+        /// InitializeComponent creates the arrow and flip buttons around the view cube's room. Once
+        /// the panel is laid out on screen, the view model gets the view's DPI scale, and the host
+        /// the screen points of the cube room's centre and of the Gview text's origin under it.
         /// </summary>
         public GviewOverlayPanelView()
         {
             this.InitializeComponent();
+            this.LayoutUpdated += (sender, e) =>
+            {
+                if (this.DataContext is GviewOverlayPanelViewModel viewModel && PresentationSource.FromVisual(this.CubeRoom) != null)
+                {
+                    viewModel.DpiScale = VisualTreeHelper.GetDpi(this).DpiScaleX;
+                    viewModel.ScreenCoordinatesUpdatedCommand?.Execute(new Dictionary<GviewOverlayPanelViewModel.ScreenCoordinate, Point>
+                    {
+                        [GviewOverlayPanelViewModel.ScreenCoordinate.CubeCenter] = this.CubeRoom.PointToScreen(new Point(this.CubeRoom.ActualWidth / 2, this.CubeRoom.ActualHeight / 2)),
+                        [GviewOverlayPanelViewModel.ScreenCoordinate.GviewTextOrigin] = this.CubeRoom.PointToScreen(new Point(0, this.CubeRoom.ActualHeight)),
+                    });
+                }
+            };
         }
     }
 }

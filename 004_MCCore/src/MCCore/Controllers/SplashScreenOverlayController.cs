@@ -23,6 +23,11 @@ namespace MCCore.Controllers
             _viewModel = new SplashScreenManagerViewModel(this);
         }
 
+        /// <summary>
+        /// The splash screen's view model, whose panel the host draws over the graphics window.
+        /// </summary>
+        internal new SplashScreenManagerViewModel ViewModel => _viewModel;
+
         #region METHODS
         /// <summary>
         /// Every show request goes through the view model's command, so splash selection is handled
