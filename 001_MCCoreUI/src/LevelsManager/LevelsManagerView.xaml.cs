@@ -26,7 +26,12 @@ namespace MCCore.UI.LevelsManager
 		{
 			this.InitializeComponent();
 			this.IsKeyboardFocusWithinChanged += (sender, e) =>
-				((bool)e.NewValue ? (this.DataContext as LevelsManagerViewModel)?.GotFocusCommand : (this.DataContext as LevelsManagerViewModel)?.LostFocusCommand)?.Execute(null);
+			{
+				if (this.DataContext is LevelsManagerViewModel viewModel)
+				{
+					((bool)e.NewValue ? viewModel.GotFocusCommand : viewModel.LostFocusCommand)?.Execute(null);
+				}
+			};
 		}
 		#endregion
 	}

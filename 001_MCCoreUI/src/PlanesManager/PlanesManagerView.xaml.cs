@@ -18,7 +18,12 @@ namespace MCCore.UI.PlanesManager
         {
             this.InitializeComponent();
             this.IsKeyboardFocusWithinChanged += (sender, e) =>
-                ((bool)e.NewValue ? (this.DataContext as PlanesManagerViewModel)?.GotFocusCommand : (this.DataContext as PlanesManagerViewModel)?.LostFocusCommand)?.Execute(null);
+            {
+                if (this.DataContext is PlanesManagerViewModel viewModel)
+                {
+                    ((bool)e.NewValue ? viewModel.GotFocusCommand : viewModel.LostFocusCommand)?.Execute(null);
+                }
+            };
         }
     }
 }

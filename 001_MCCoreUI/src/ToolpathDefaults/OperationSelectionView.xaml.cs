@@ -16,7 +16,12 @@ namespace MCCore.UI.ToolpathDefaults
         {
             InitializeComponent();
             OperationsDataGrid.IsKeyboardFocusWithinChanged += (sender, e) =>
-                ((bool)e.NewValue ? (OperationsDataGrid.DataContext as ToolpathDefaultsToolpathGroupViewModel)?.OperationsListGotFocusCommand : (OperationsDataGrid.DataContext as ToolpathDefaultsToolpathGroupViewModel)?.OperationsListLostFocusCommand)?.Execute(null);
+            {
+                if (OperationsDataGrid.DataContext is ToolpathDefaultsToolpathGroupViewModel group)
+                {
+                    ((bool)e.NewValue ? group.OperationsListGotFocusCommand : group.OperationsListLostFocusCommand)?.Execute(null);
+                }
+            };
             OperationsDataGrid.GotFocus += (sender, e) => (((e.OriginalSource as DataGridCell)?.DataContext as ToolpathDefaultsOperationReferenceViewModel)?.DataGridCellGotFocusCommand)?.Execute(null);
             OperationsDataGrid.LostFocus += (sender, e) => (((e.OriginalSource as DataGridCell)?.DataContext as ToolpathDefaultsOperationReferenceViewModel)?.DataGridCellLostFocusCommand)?.Execute(null);
         }
