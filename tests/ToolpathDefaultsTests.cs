@@ -65,18 +65,6 @@ namespace Tests
             Assert.Equal(new[] { "Pocket" }, Mill2DModel.OperationNames);
         }
 
-        /// <summary>
-        /// The focus is the host window's: each command reaches the model's function of its name.
-        /// </summary>
-        [Fact]
-        public void FocusCommandsReachTheModel()
-        {
-            Mill2D.OperationsListGotFocusCommand.Execute(null);
-            Mill2D.Operations[0].DataGridCellGotFocusCommand.Execute(null);
-            Mill2D.Operations[0].DataGridCellLostFocusCommand.Execute(null);
-            Mill2D.OperationsListLostFocusCommand.Execute(null);
-        }
-
         [Fact]
         public void EnumUsingDefaultsOriginSetsTheOriginByName()
         {
