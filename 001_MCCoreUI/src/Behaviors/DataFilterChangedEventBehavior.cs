@@ -25,6 +25,16 @@ namespace MCCore.UI.Behaviors
         );
 
         /// <summary>
+        /// The handler that the last change added to the item's view model, so that the next change
+        /// removes that one.
+        /// </summary>
+        private static readonly DependencyProperty HandlerProperty = DependencyProperty.RegisterAttached(
+            "Handler",
+            typeof(PropertyChangedEventHandler),
+            typeof(DataFilterChangedEventBehavior)
+        );
+
+        /// <summary>
         /// Property gets
         /// </summary>
         public static TreeItemDataFilterGroup GetDataFilter(DependencyObject obj) => (TreeItemDataFilterGroup)obj.GetValue(DataFilterProperty);
@@ -50,15 +60,19 @@ namespace MCCore.UI.Behaviors
             });
 
             // Only the view model that is the DataContext when the property changes gets wired. A
-            // DataContext assigned later is not hooked.
+            // DataContext assigned later is not hooked. The handler of the earlier group is removed
+            // first, so a cleared or replaced group is no longer raised.
             var tree = item.DataContext as TreeItemViewModel;
             if (tree != null) {
+                var oldHandler = (PropertyChangedEventHandler)item.GetValue(HandlerProperty);
+                tree.Name.PropertyChanged -= oldHandler;
+                tree.SatisfiesFilter.PropertyChanged -= oldHandler;
                 if (dataFilter != null) {
                     tree.Name.PropertyChanged += handler;
                     tree.SatisfiesFilter.PropertyChanged += handler;
+                    item.SetValue(HandlerProperty, handler);
                 } else {
-                    tree.Name.PropertyChanged -= handler;
-                    tree.SatisfiesFilter.PropertyChanged -= handler;
+                    item.ClearValue(HandlerProperty);
                 }
             }
 

@@ -124,6 +124,12 @@ namespace MCCore.UI.Controls
                 throw new Exception("Template missing PART_Popup");
             }
 
+            // A corner radius set before the template was applied gets its padding now.
+            if (CornerRadius != new CornerRadius())
+            {
+                UpdatePadding(this);
+            }
+
             // The opening command runs before focus moves into the popup, so content it prepares
             // is already in place when keyboard input arrives.
             popup.Opened += ( sender, args ) =>
@@ -157,8 +163,8 @@ namespace MCCore.UI.Controls
         }
 
         /// <summary>
-        /// Changes made before the template supplies mainButton are skipped here and are not
-        /// reapplied later by this callback.
+        /// Changes made before the template supplies mainButton are skipped here; OnApplyTemplate
+        /// applies them.
         /// </summary>
         private static void OnCornerRadiusChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

@@ -78,9 +78,9 @@ namespace MCCore.UI.PlanesManager
                 if (globalChangedPlanes != null)
                 {
                     Stack<(PlaneTreeItemViewModel plane, int depth)> planeStack = new Stack<(PlaneTreeItemViewModel, int)>();
-                    // Pushing in collection order means the last changed plane pops first, so
-                    // top-level planes print in reverse order.
-                    foreach (PlaneTreeItemViewModel plane in globalChangedPlanes) { planeStack.Push((plane, depth)); }
+                    // Pushed reversed, like the children below, so top-level planes print in
+                    // collection order.
+                    foreach (PlaneTreeItemViewModel plane in globalChangedPlanes.AsEnumerable().Reverse()) { planeStack.Push((plane, depth)); }
 
                     while (planeStack.Count > 0)
                     {
