@@ -27,7 +27,9 @@ using System.Runtime.InteropServices;
           Module1.delete((void*) block, 16UL);
       }
       // Assigns pPtr only after construction completes, so a failure leaves pPtr at its previous
-      // value.
+      // value; else the previous block is released first.
+      if (this.pPtr != null)
+        this.ReleaseOnDispose();
       this.pPtr = result;
       GC.KeepAlive((object) this);
       return this;

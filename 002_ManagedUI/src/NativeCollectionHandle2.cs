@@ -6,7 +6,7 @@ public sealed partial class NativeCollectionHandle2 : IDisposable
 
     /// <summary>
     /// Same allocate, construct, and free-on-throw pattern as NativeObjectHandle2; the previous
-    /// block is overwritten, not freed.
+    /// block is released before it is replaced.
     /// </summary>
     public unsafe NativeCollectionHandle2 op_Assign(ManagedUI.Interop.MachineGroupsObserver* ptr)
     {
@@ -24,6 +24,10 @@ public sealed partial class NativeCollectionHandle2 : IDisposable
             {
                 NativeModule.OperatorDelete(block, 16ul);
             }
+        }
+        if (pPtr != null)
+        {
+            FreeNativeHandle();
         }
         pPtr = holder;
         return this;

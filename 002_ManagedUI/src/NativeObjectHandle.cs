@@ -36,8 +36,8 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
     }
 
     /// <summary>
-    /// Each call allocates a new 16-byte block and overwrites pPtr without freeing the earlier one
-    /// here.
+    /// Each call allocates a new 16-byte block and releases the earlier one before it takes its
+    /// place.
     /// </summary>
     [global::System.Runtime.CompilerServices.SpecialNameAttribute]
     public unsafe NativeObjectHandle op_Assign(std.NativeWrapper* ptr)
@@ -51,6 +51,10 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
             // A null allocation skips construction and leaves pPtr null.
             std.NativeBlock16_34* tempValue = ((value == null) ? null : NativeMethods.ConstructObjectHandle(value, ptr));
             success = true;
+            if (pPtr != null)
+            {
+                ManagedDispose();
+            }
             pPtr = tempValue;
         }
         finally

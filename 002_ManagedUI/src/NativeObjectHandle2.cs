@@ -37,7 +37,7 @@ public sealed partial class NativeObjectHandle2 : IDisposable
     }
 
     /// <summary>
-    /// Creates a new block for the pointer; the previous block is not released here.
+    /// Creates a new block for the pointer; the previous block is released before it is replaced.
     /// </summary>
     public unsafe NativeObjectHandle2 op_Assign(std.NativeWrappingFunction* ptr)
     {
@@ -55,6 +55,10 @@ public sealed partial class NativeObjectHandle2 : IDisposable
             {
                 NativeModule.OperatorDelete(block, 16ul);
             }
+        }
+        if (pPtr != null)
+        {
+            FreeNativeObject();
         }
         pPtr = holder;
         return this;

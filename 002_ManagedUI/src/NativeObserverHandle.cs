@@ -19,6 +19,11 @@ public sealed partial class NativeObserverHandle : global::System.IDisposable
         {
             std.NativeObserverBlock* tempValue = ((value == null) ? null : NativeMethods.ConstructObserverHandle(value, ptr));
             success = true;
+            // The earlier block is released before the new one takes its place.
+            if (pPtr != null)
+            {
+                ManagedDispose();
+            }
             pPtr = tempValue;
         }
         finally

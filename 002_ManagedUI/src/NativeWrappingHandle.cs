@@ -36,7 +36,9 @@ using System.Runtime.InteropServices;
           Module1.delete((void*) block, 16UL);
       }
       // pPtr is only assigned after construction succeeds, so on an exception the handle keeps its
-      // earlier pointer.
+      // earlier pointer; else that earlier block and its wrapped data are released first.
+      if (this.pPtr != null)
+        this.ReleaseOnDispose();
       this.pPtr = result;
       GC.KeepAlive((object) this);
       // Returns this handle, so assignments can be chained like an assignment operator.

@@ -296,9 +296,9 @@ namespace MCCore.Interop.MyDorriria
             try
             {
                 IsCommunicatingWithServer = true;
-                // ExecuteSynchronously runs the completion on the thread that finishes the task,
-                // which is not necessarily the UI thread.
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                // The completion runs on the caller's (the UI's) synchronization context, not on
+                // the thread that finishes the task.
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
                 return true;
             }
             catch (Exception ex)
@@ -314,7 +314,7 @@ namespace MCCore.Interop.MyDorriria
             try
             {
                 IsCommunicatingWithServer = true;
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
                 return true;
             }
             catch (Exception ex)
@@ -330,7 +330,7 @@ namespace MCCore.Interop.MyDorriria
             try
             {
                 IsCommunicatingWithServer = true;
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
                 return true;
             }
             catch (Exception ex)
@@ -346,7 +346,7 @@ namespace MCCore.Interop.MyDorriria
             try
             {
                 IsCommunicatingWithServer = true;
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
                 return true;
             }
             catch (Exception ex)
