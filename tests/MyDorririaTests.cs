@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Security;
@@ -35,7 +37,36 @@ namespace Tests
             public override void RaisePropertyChanged(string propertyName) => raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
+        /// <summary>
+        /// The view's thread, as WPF's dispatcher is to the panel: what is posted to it runs on the
+        /// thread that waits in RunUntil.
+        /// </summary>
+        class ViewThread : SynchronizationContext
+        {
+            readonly BlockingCollection<(SendOrPostCallback, object)> m_Posted = new BlockingCollection<(SendOrPostCallback, object)>();
+
+            public override void Post(SendOrPostCallback callback, object state) => m_Posted.Add((callback, state));
+
+            public bool RunUntil(Func<bool> condition)
+            {
+                var watch = Stopwatch.StartNew();
+                while (!condition())
+                {
+                    if (watch.ElapsedMilliseconds > Timeout)
+                    {
+                        return false;
+                    }
+                    if (m_Posted.TryTake(out var posted, 10))
+                    {
+                        posted.Item1(posted.Item2);
+                    }
+                }
+                return true;
+            }
+        }
+
         const int Timeout = 10000;
+        readonly ViewThread m_View = new ViewThread();
         readonly string m_Settings = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly Panel m_Panel;
 
@@ -48,7 +79,7 @@ namespace Tests
 
         public void Dispose()
         {
-            SpinWait.SpinUntil(() => !m_Panel.IsCommunicatingWithServer, Timeout);
+            m_View.RunUntil(() => !m_Panel.IsCommunicatingWithServer);
             m_Panel.Dispose();
             SetMyDorririaServiceForUnitTest(null);
             File.Delete(m_Settings);
@@ -61,10 +92,11 @@ namespace Tests
         /// <summary>
         /// OnLogInCommand takes the password from the view's PasswordBox (WPF): it is read, not run.
         /// The test makes the call it makes, with the user name the panel holds, and hands the request
-        /// to the panel's own BeginService and OnLogInCompleted.
+        /// to the panel's own BeginService and OnLogInCompleted, from the view's thread.
         /// </summary>
         void LogIn(string text)
         {
+            SynchronizationContext.SetSynchronizationContext(m_View);
             SecureString password = new SecureString();
             foreach (char c in text)
             {
@@ -80,14 +112,14 @@ namespace Tests
         void SignIn()
         {
             LogIn("s3cret");
-            Assert.True(SpinWait.SpinUntil(() => m_Panel.IsAccountInformationAvailable, Timeout));
+            Assert.True(m_View.RunUntil(() => m_Panel.IsAccountInformationAvailable));
         }
 
         [Fact]
         public void AWrongPasswordIsRefused()
         {
             LogIn("secret");
-            Assert.True(SpinWait.SpinUntil(() => m_Panel.LogInError != LogInErrorCode.None, Timeout));
+            Assert.True(m_View.RunUntil(() => m_Panel.LogInError != LogInErrorCode.None));
             Assert.Equal(LogInErrorCode.InvalidUsernameOrPassword, m_Panel.LogInError);
             Assert.False(m_Panel.IsLoggedIn);
         }
@@ -95,7 +127,10 @@ namespace Tests
         [Fact]
         public void TheRightPasswordSignsInAndFillsTheUser()
         {
+            var threads = new HashSet<int>();
+            m_Panel.PropertyChanged += (sender, e) => threads.Add(Environment.CurrentManagedThreadId);
             SignIn();
+            Assert.Equal(new[] { Environment.CurrentManagedThreadId }, threads);
             Assert.True(m_Panel.IsLoggedIn);
             Assert.Equal(LogInErrorCode.None, m_Panel.LogInError);
             Assert.Equal("jane@example.com", m_Panel.User.EmailAddress);
@@ -138,13 +173,13 @@ namespace Tests
 
             Assert.True(m_Panel.LinkAccountCommand.CanExecute(null));
             m_Panel.LinkAccountCommand.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => m_Panel.LinkingState == AccountLinkingView.Success, Timeout));
+            Assert.True(m_View.RunUntil(() => m_Panel.LinkingState == AccountLinkingView.Success));
             m_Panel.ContinueCommand.Execute(null);
             Assert.True(m_Panel.User.IsLinked);
 
             Assert.True(m_Panel.UnlinkAccountCommand.CanExecute(null));
             m_Panel.UnlinkAccountCommand.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => m_Panel.LinkingState == AccountLinkingView.Success, Timeout));
+            Assert.True(m_View.RunUntil(() => m_Panel.LinkingState == AccountLinkingView.Success));
             m_Panel.ContinueCommand.Execute(null);
             Assert.False(m_Panel.User.IsLinked);
 
@@ -158,10 +193,10 @@ namespace Tests
         {
             SignIn();
             m_Panel.LinkAccountCommand.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => m_Panel.LinkingState == AccountLinkingView.Success, Timeout));
+            Assert.True(m_View.RunUntil(() => m_Panel.LinkingState == AccountLinkingView.Success));
             m_Panel.ContinueCommand.Execute(null);
             m_Panel.LogOutCommand.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => !m_Panel.IsLoggedIn && !m_Panel.IsCommunicatingWithServer, Timeout));
+            Assert.True(m_View.RunUntil(() => !m_Panel.IsLoggedIn && !m_Panel.IsCommunicatingWithServer));
 
             m_Panel.UserName = "john";
             SignIn();

@@ -60,7 +60,7 @@ namespace MyDorriria
                 }
                 m_UserName = (string)account["UserName"];
                 return new Result(null);
-            });
+            }).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -73,18 +73,19 @@ namespace MyDorriria
                 m_UserName = null;
                 m_Account = null;
             }
-            return await Request(settings => new Result(null));
+            return await Request(settings => new Result(null)).ConfigureAwait(false);
         }
 
-        public async Task<IResult> GetUserInfo() => await Request(settings => Fetch(Find(settings, m_UserName)));
+        public async Task<IResult> GetUserInfo() => await Request(settings => Fetch(Find(settings, m_UserName))).ConfigureAwait(false);
 
         public async Task<ILinkResult> LinkToLicense() => await Request(settings =>
-            (bool?)Find(settings, m_UserName)?["Linked"] == true ? new Result("AlreadyLinked") : RecordLink(settings, true));
+            (bool?)Find(settings, m_UserName)?["Linked"] == true ? new Result("AlreadyLinked") : RecordLink(settings, true)).ConfigureAwait(false);
 
-        public async Task<IUnlinkResult> UnlinkFromLicense() => await Request(settings => RecordLink(settings, false));
+        public async Task<IUnlinkResult> UnlinkFromLicense() => await Request(settings => RecordLink(settings, false)).ConfigureAwait(false);
 
         /// <summary>
-        /// Runs a request off the caller's thread, one at a time, over the settings as they are now.
+        /// Runs a request off the caller's thread, one at a time, over the settings as they are now;
+        /// like a web service's answer, it completes off the caller's thread too.
         /// </summary>
         Task<Result> Request(Func<JsonObject, Result> request) => Task.Run(() =>
         {

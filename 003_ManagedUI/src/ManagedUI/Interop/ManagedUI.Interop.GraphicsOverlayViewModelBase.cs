@@ -21,9 +21,8 @@ namespace ManagedUI.Interop
 
     protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      // If the last handler is removed on another thread between the check and the call, this can
-      // throw.
-      if (this.PropertyChanged != null) { this.PropertyChanged(sender, e); }
+      // Reads the field once, so a handler removed on another thread cannot leave it null.
+      this.PropertyChanged?.Invoke(sender, e);
     } //End raise_PropertyChanged event delegate
 
     ///<inheritdoc />
@@ -44,7 +43,7 @@ namespace ManagedUI.Interop
 
     protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
     {
-      if (this.ErrorsChanged != null) { this.ErrorsChanged(sender, e); }
+      this.ErrorsChanged?.Invoke(sender, e);
     } //End raise_ErrorsChanged event delegate
 
     #endregion

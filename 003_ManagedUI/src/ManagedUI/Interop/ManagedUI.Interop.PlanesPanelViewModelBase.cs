@@ -23,9 +23,8 @@ namespace ManagedUI.Interop
 
     protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      // Reads the field twice; a handler removed between the check and the call on another thread
-      // leaves it null.
-      if (this.PropertyChanged != null) { this.PropertyChanged(sender, e); }
+      // Reads the field once, so a handler removed on another thread cannot leave it null.
+      this.PropertyChanged?.Invoke(sender, e);
     } //End raise_PropertyChanged event delegate
 
     ///<inheritdoc />
@@ -48,7 +47,7 @@ namespace ManagedUI.Interop
 
     protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
     {
-      if (this.ErrorsChanged != null) { this.ErrorsChanged(sender, e); }
+      this.ErrorsChanged?.Invoke(sender, e);
     } //End raise_ErrorsChanged event delegate
 
     #endregion

@@ -768,10 +768,10 @@ namespace MCCore.ViewModels.MyDorriria
 
         /// <summary>
         /// Sets the busy flag before attaching the continuation, so every command that checks it is
-        /// disabled until the completion handler clears it. ExecuteSynchronously runs the handler
-        /// on whatever thread finishes the task, so the handlers below may raise property changes
-        /// off the UI thread. A true return only means the handler was attached; the server has not
-        /// answered yet.
+        /// disabled until the completion handler clears it. The handler runs on the caller's (the
+        /// UI's) synchronization context, so the handlers below raise property changes and requery
+        /// the commands on the UI thread. A true return only means the handler was attached; the
+        /// server has not answered yet.
         /// </summary>
         bool BeginService(Task<ILogInResult> task, Action<Task<ILogInResult>> onCompleted)
         {
@@ -779,7 +779,7 @@ namespace MCCore.ViewModels.MyDorriria
             {
                 IsCommunicatingWithServer = true;
                 // Attach the event to the task continue
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
 
                 // Service invoked succesfully, so life is good
                 return true;
@@ -799,7 +799,7 @@ namespace MCCore.ViewModels.MyDorriria
             {
                 IsCommunicatingWithServer = true;
                 // Attach the event to the task continue
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
 
                 // Service invoked succesfully, so life is good
                 return true;
@@ -819,7 +819,7 @@ namespace MCCore.ViewModels.MyDorriria
             {
                 IsCommunicatingWithServer = true;
                 // Attach the event to the task continue
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
 
                 // Service invoked succesfully, so life is good
                 return true;
@@ -839,7 +839,7 @@ namespace MCCore.ViewModels.MyDorriria
             {
                 IsCommunicatingWithServer = true;
                 // Attach the event to the task continue
-                task.ContinueWith(onCompleted, TaskContinuationOptions.ExecuteSynchronously);
+                task.ContinueWith(onCompleted, TaskScheduler.FromCurrentSynchronizationContext());
 
                 // Service invoked succesfully, so life is good
                 return true;
