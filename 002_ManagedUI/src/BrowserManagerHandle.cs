@@ -20,7 +20,7 @@ public sealed partial class BrowserManagerHandle : IDisposable
 
 	#region Public Methods
 
-	public unsafe void reset() {  Module1.iag(pPtr); GC.KeepAlive(this); }
+	public unsafe void reset() {  Module1.ResetBrowserManager(pPtr); GC.KeepAlive(this); }
 
 	#endregion
 

@@ -28,22 +28,22 @@ public sealed partial class NativeOperationHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.ioj(pPtr);
+        Module1.ResetOperationReference(pPtr);
         GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // True on an explicit Dispose call, false when run from the finalizer; each path uses its
         // own release routine.
-        if (A_0)
+        if (disposing)
         {
-            this.knk();
+            this.ReleaseOnDispose();
         }
         else
         {
-            this.knj();
+            this.ReleaseOnFinalize();
         }
     }
 
@@ -62,15 +62,15 @@ public sealed partial class NativeSessionHandle2 : IDisposable
     private unsafe NativeBlock16_26* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
-            this.knm();
+            this.ReleaseOnDispose();
         }
         else
         {
-            this.knl();
+            this.ReleaseOnFinalize();
         }
     }
 
@@ -83,7 +83,7 @@ public sealed partial class NativeSessionHandle2 : IDisposable
 
     public unsafe void reset(ManagedUI.Interop.acx* ptr)
     {
-        Module1.jhm(pPtr, ptr);
+        Module1.ResetOperationReferenceObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
 }

@@ -16,7 +16,7 @@ public sealed partial class NativeReferenceHandle2 : IDisposable
 	/// The native call takes the new pointer, and this handle owns it from then on. KeepAlive
 	/// protects pPtr until the call returns.
 	/// </summary>
-	public unsafe void reset(ManagedUI.Interop.NativeBrowserObject* ptr) { Module1.iao(pPtr, ptr); GC.KeepAlive(this); }
+	public unsafe void reset(ManagedUI.Interop.NativeBrowserObject* ptr) { Module1.ResetBrowserObject(pPtr, ptr); GC.KeepAlive(this); }
 
 	#endregion
 	#endregion

@@ -18,7 +18,7 @@ using System.Runtime.InteropServices;
       std.NativeBlock16_03* result;
       try
       {
-        result = block == null ? (std.NativeBlock16_03*) null : Module1.irw(block, ptr);
+        result = block == null ? (std.NativeBlock16_03*) null : Module1.ConstructCollectionDataBlock(block, ptr);
         flag = true;
       }
       finally
@@ -67,7 +67,7 @@ using System.Runtime.InteropServices;
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeCollectionData* ptr)
     {
-      Module1.jjc(this.pPtr, ptr);
+      Module1.ResetCollectionData(this.pPtr, ptr);
       GC.KeepAlive((object) this);
     }
   }

@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
     /// </summary>
     public unsafe void reset()
     {
-      Module1.ioh(this.pPtr);
+      Module1.ResetMachineGroup(this.pPtr);
       GC.KeepAlive((object) this);
     }
 

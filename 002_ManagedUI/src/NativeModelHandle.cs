@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
 
     public unsafe void reset()
     {
-      Module1.ioi(this.pPtr);
+      Module1.ResetToolpathGroup(this.pPtr);
       GC.KeepAlive((object) this);
     }
 

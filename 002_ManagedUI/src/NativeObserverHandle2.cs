@@ -34,7 +34,7 @@ using System.Runtime.InteropServices;
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeObserverData* ptr)
     {
-      Module1.jim(this.pPtr, ptr);
+      Module1.ResetObserverData(this.pPtr, ptr);
       GC.KeepAlive((object) this);
     }
   }

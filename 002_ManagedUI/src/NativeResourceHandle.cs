@@ -34,7 +34,7 @@ using System.Runtime.InteropServices;
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeSettingsData* ptr)
     {
-      Module1.jcg(this.pPtr, ptr);
+      Module1.ResetSettingsData(this.pPtr, ptr);
       GC.KeepAlive((object) this);
     }
   }

@@ -27,7 +27,7 @@ using System.Runtime.InteropServices;
       {
         // A failed allocation yields a null block and so a null pPtr, rather than a call into the
         // constructor with a null address.
-        result = block == null ? (std.NativeBlock16_39*) null : Module1.irx(block, ptr);
+        result = block == null ? (std.NativeBlock16_39*) null : Module1.ConstructWrappedDataBlock(block, ptr);
         flag = true;
       }
       finally
@@ -71,7 +71,7 @@ using System.Runtime.InteropServices;
       std.NativeBlock16_39* result;
       try
       {
-        result = block == null ? (std.NativeBlock16_39*) null : Module1.irx(block, ptr);
+        result = block == null ? (std.NativeBlock16_39*) null : Module1.ConstructWrappedDataBlock(block, ptr);
         flag = true;
       }
       finally

@@ -35,7 +35,7 @@ using System.Runtime.InteropServices;
       this.m_ProxyWrapping = (OperationReferenceCollection.ProxyWrapping) null;
       // Runs on the observer's current pointer before that pointer is replaced with null on the
       // next line.
-      Module1.imi(this.m_spCollectionObserver.op_MemberSelection());
+      Module1.ReleaseCollectionObserver(this.m_spCollectionObserver.op_MemberSelection());
       this.m_spCollectionObserver.op_Assign((NativeCollectionData*) null);
       using (IEnumerator<ToolpathDefaultsOperationReferenceViewModel> enumerator = this.GetEnumerator())
       {
