@@ -9,7 +9,7 @@ using MCCore.Interop;
 using ManagedUI.Interop;
 public sealed partial class FileExtractModeObserverHandle : IDisposable
   {
-  unsafe std.NativeBlock16_32* pPtr;
+  unsafe std.FileExtractModeObserverBlock* pPtr;
 
   public unsafe void reset(ManagedUI.Interop.FileExtractModeObserverCallbacks* ptr)
   {

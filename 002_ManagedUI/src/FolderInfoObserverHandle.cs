@@ -9,7 +9,7 @@ using MCCore.Interop;
 using ManagedUI.Interop;
 public sealed partial class FolderInfoObserverHandle : IDisposable
   {
-  unsafe std.NativeBlock16_30* pPtr;
+  unsafe std.FolderInfoObserverBlock* pPtr;
 
   public unsafe void reset(ManagedUI.Interop.FolderInfoObserverCallbacks* ptr)
   {

@@ -72,7 +72,7 @@ public sealed partial class OverlayPanelHandle : global::System.IDisposable
 
 public sealed partial class NativeSessionHandle : global::System.IDisposable
 {
-    private unsafe global::std.NativeBlock16_13* pPtr;
+    private unsafe global::std.QuickControlsPanelPointer* pPtr;
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{

@@ -6,7 +6,7 @@ using QuameFen.Interop;
 
 public sealed partial class NativeOperationHandle : IDisposable
 {
-    private unsafe std.el* pPtr;
+    private unsafe std.OperationReferenceStorage* pPtr;
 
     public unsafe IToolpathDefaultsOperationReference* GetOperationReference()
     {
@@ -59,7 +59,7 @@ public sealed partial class NativeOperationHandle : IDisposable
 
 public sealed partial class NativeSessionHandle2 : IDisposable
 {
-    private unsafe NativeBlock16_26* pPtr;
+    private unsafe OperationReferenceObserverBlock* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -6,7 +6,7 @@ public sealed partial class NativeReferenceHandle2 : IDisposable
 {
 
 	#region Members
-	private unsafe std.NativeBlock16_20* pPtr;
+	private unsafe std.NativeBrowserObjectBlock* pPtr;
 	#endregion
 
 	#region Methods

@@ -6,19 +6,19 @@ using System.Runtime.InteropServices;
 
   public sealed partial class NativeCollectionHandle : IDisposable
   {
-    private unsafe std.NativeBlock16_03* pPtr;
+    private unsafe std.NativeCollectionDataBlock* pPtr;
 
     [SpecialName]
     public unsafe NativeCollectionHandle op_Assign(ManagedUI.Interop.NativeCollectionData* ptr)
     {
       // Allocates 16 bytes. The flag ensures the block is freed if the construction call throws
       // before completion.
-      std.NativeBlock16_03* block = (std.NativeBlock16_03*) Module1.@new(16UL);
+      std.NativeCollectionDataBlock* block = (std.NativeCollectionDataBlock*) Module1.@new(16UL);
       bool flag = false;
-      std.NativeBlock16_03* result;
+      std.NativeCollectionDataBlock* result;
       try
       {
-        result = block == null ? (std.NativeBlock16_03*) null : Module1.ConstructCollectionDataBlock(block, ptr);
+        result = block == null ? (std.NativeCollectionDataBlock*) null : Module1.ConstructCollectionDataBlock(block, ptr);
         flag = true;
       }
       finally

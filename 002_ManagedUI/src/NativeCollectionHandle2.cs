@@ -2,7 +2,7 @@ using System;
 
 public sealed partial class NativeCollectionHandle2 : IDisposable
 {
-    private unsafe std.NativeBlock16_02* pPtr;
+    private unsafe std.MachineGroupsObserverBlock* pPtr;
 
     /// <summary>
     /// Same allocate, construct, and free-on-throw pattern as NativeObjectHandle2; the previous
@@ -10,9 +10,9 @@ public sealed partial class NativeCollectionHandle2 : IDisposable
     /// </summary>
     public unsafe NativeCollectionHandle2 op_Assign(ManagedUI.Interop.MachineGroupsObserver* ptr)
     {
-        var block = (std.NativeBlock16_02*)NativeModule.OperatorNew(16ul);
+        var block = (std.MachineGroupsObserverBlock*)NativeModule.OperatorNew(16ul);
         bool constructed = false;
-        std.NativeBlock16_02* holder;
+        std.MachineGroupsObserverBlock* holder;
         try
         {
             holder = block != null ? NativeModule.ConstructCollectionObserverBlock(block, ptr) : null;

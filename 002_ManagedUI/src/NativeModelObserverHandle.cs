@@ -7,7 +7,7 @@ public sealed partial class NativeModelObserverHandle : global::System.IDisposab
     /// <summary>
     /// A 16-byte native block that is pointed at an observer through reset.
     /// </summary>
-    private unsafe std.NativeBlock16_14* pPtr = null;
+    private unsafe std.NativeModelObserverBlock* pPtr = null;
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {

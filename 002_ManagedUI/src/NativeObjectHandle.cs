@@ -7,7 +7,7 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
     /// Holds a 16-byte native block that is allocated in op_Assign or the constructor. It stays
     /// null if that allocation returned null.
     /// </summary>
-    private unsafe std.NativeBlock16_34* pPtr = null;
+    private unsafe std.NativeWrapperBlock* pPtr = null;
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
@@ -45,11 +45,11 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
         bool success = false;
         // If construction throws, success stays false and the finally block frees the raw block,
         // so it does not leak.
-        std.NativeBlock16_34* value = (std.NativeBlock16_34*)NativeMethods.@new(16ul);
+        std.NativeWrapperBlock* value = (std.NativeWrapperBlock*)NativeMethods.@new(16ul);
         try
         {
             // A null allocation skips construction and leaves pPtr null.
-            std.NativeBlock16_34* tempValue = ((value == null) ? null : NativeMethods.ConstructObjectHandle(value, ptr));
+            std.NativeWrapperBlock* tempValue = ((value == null) ? null : NativeMethods.ConstructObjectHandle(value, ptr));
             success = true;
             if (pPtr != null)
             {
@@ -74,10 +74,10 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
     public unsafe NativeObjectHandle(std.NativeWrapper* target)
     {
         bool success = false;
-        std.NativeBlock16_34* value = (std.NativeBlock16_34*)NativeMethods.@new(16ul);
+        std.NativeWrapperBlock* value = (std.NativeWrapperBlock*)NativeMethods.@new(16ul);
         try
         {
-            std.NativeBlock16_34* tempValue = ((value == null) ? null : NativeMethods.ConstructObjectHandle(value, target));
+            std.NativeWrapperBlock* tempValue = ((value == null) ? null : NativeMethods.ConstructObjectHandle(value, target));
             success = true;
             pPtr = tempValue;
         }

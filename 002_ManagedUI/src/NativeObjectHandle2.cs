@@ -5,15 +5,15 @@ public sealed partial class NativeObjectHandle2 : IDisposable
     /// <summary>
     /// Points to a 16-byte native block that holds the wrapped pointer as its first field.
     /// </summary>
-    private unsafe std.NativeBlock16_38* pPtr;
+    private unsafe std.NativeWrappingFunctionBlock* pPtr;
 
     public unsafe NativeObjectHandle2(std.NativeWrappingFunction* target)
     {
         // If the construction below throws, the raw block is freed in finally so it does not leak;
         // a failed allocation returns null and leaves the handle null.
-        var block = (std.NativeBlock16_38*)NativeModule.OperatorNew(16ul);
+        var block = (std.NativeWrappingFunctionBlock*)NativeModule.OperatorNew(16ul);
         bool constructed = false;
-        std.NativeBlock16_38* holder;
+        std.NativeWrappingFunctionBlock* holder;
         try
         {
             holder = block != null ? NativeModule.ConstructWrappingBlock(block, target) : null;
@@ -41,9 +41,9 @@ public sealed partial class NativeObjectHandle2 : IDisposable
     /// </summary>
     public unsafe NativeObjectHandle2 op_Assign(std.NativeWrappingFunction* ptr)
     {
-        var block = (std.NativeBlock16_38*)NativeModule.OperatorNew(16ul);
+        var block = (std.NativeWrappingFunctionBlock*)NativeModule.OperatorNew(16ul);
         bool constructed = false;
-        std.NativeBlock16_38* holder;
+        std.NativeWrappingFunctionBlock* holder;
         try
         {
             holder = block != null ? NativeModule.ConstructWrappingBlock(block, ptr) : null;

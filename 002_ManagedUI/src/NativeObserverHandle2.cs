@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
     /// <summary>
     /// Points to a native block that this handle owns. It is released on dispose or on finalize.
     /// </summary>
-    private unsafe std.NativeBlock16_27* pPtr;
+    private unsafe std.NativeObserverDataBlock* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

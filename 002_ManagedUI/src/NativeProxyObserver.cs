@@ -2,7 +2,7 @@ using System;
 
 public sealed partial class NativeProxyObserver : IDisposable
 {
-    private unsafe std.NativeBlock16_29* pPtr;
+    private unsafe std.FileTypeOptionObserverBlock* pPtr;
 
     protected void Dispose(bool disposing)
     {

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
     /// <summary>
     /// Points to a native block owned by this handle and released on dispose or finalize.
     /// </summary>
-    private unsafe std.NativeBlock16_23* pPtr;
+    private unsafe std.NativeSettingsDataBlock* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

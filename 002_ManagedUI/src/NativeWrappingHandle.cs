@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
   public sealed partial class NativeWrappingHandle : IDisposable
   {
-    private unsafe std.NativeBlock16_39* pPtr;
+    private unsafe std.NativeWrappedDataBlock* pPtr;
 
     public unsafe std.NativeWrappedData* GetWrapped()
     {
@@ -20,14 +20,14 @@ using System.Runtime.InteropServices;
     {
       // Allocates the 16-byte native block. If the construction call throws, flag stays false and
       // the block is freed in the finally.
-      std.NativeBlock16_39* block = (std.NativeBlock16_39*) Module1.@new(16UL);
+      std.NativeWrappedDataBlock* block = (std.NativeWrappedDataBlock*) Module1.@new(16UL);
       bool flag = false;
-      std.NativeBlock16_39* result;
+      std.NativeWrappedDataBlock* result;
       try
       {
         // A failed allocation yields a null block and so a null pPtr, rather than a call into the
         // constructor with a null address.
-        result = block == null ? (std.NativeBlock16_39*) null : Module1.ConstructWrappedDataBlock(block, ptr);
+        result = block == null ? (std.NativeWrappedDataBlock*) null : Module1.ConstructWrappedDataBlock(block, ptr);
         flag = true;
       }
       finally
@@ -66,12 +66,12 @@ using System.Runtime.InteropServices;
     {
       // Same allocate-then-construct pattern as op_Assign. The block is freed if construction
       // throws.
-      std.NativeBlock16_39* block = (std.NativeBlock16_39*) Module1.@new(16UL);
+      std.NativeWrappedDataBlock* block = (std.NativeWrappedDataBlock*) Module1.@new(16UL);
       bool flag = false;
-      std.NativeBlock16_39* result;
+      std.NativeWrappedDataBlock* result;
       try
       {
-        result = block == null ? (std.NativeBlock16_39*) null : Module1.ConstructWrappedDataBlock(block, ptr);
+        result = block == null ? (std.NativeWrappedDataBlock*) null : Module1.ConstructWrappedDataBlock(block, ptr);
         flag = true;
       }
       finally

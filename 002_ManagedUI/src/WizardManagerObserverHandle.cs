@@ -9,7 +9,7 @@ using MCCore.Interop;
 using ManagedUI.Interop;
 public sealed partial class WizardManagerObserverHandle : IDisposable
   {
-  unsafe std.NativeBlock16_33* pPtr;
+  unsafe std.WizardManagerObserverBlock* pPtr;
 
   public unsafe void reset(ManagedUI.Interop.WizardManagerObserverCallbacks* ptr)
   {
