@@ -70,7 +70,7 @@ public sealed partial class OverlayPanelHandle : global::System.IDisposable
 	}
 }
 
-public sealed partial class NativeSessionHandle : global::System.IDisposable
+public sealed partial class QuickControlsPanelHandle : global::System.IDisposable
 {
     private unsafe global::std.QuickControlsPanelPointer* pPtr;
 	[HandleProcessCorruptedStateExceptions]
@@ -98,7 +98,7 @@ public sealed partial class NativeSessionHandle : global::System.IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.IGviewQuickControlsPanel* ptr)
 	{
-		NativeModule.ResetSessionPointer(this.pPtr, ptr);
+		NativeModule.ResetQuickControlsPanelPointer(this.pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 }

@@ -57,7 +57,7 @@ public sealed partial class NativeOperationHandle : IDisposable
     }
 }
 
-public sealed partial class NativeSessionHandle2 : IDisposable
+public sealed partial class OperationReferenceObserverHandle : IDisposable
 {
     private unsafe OperationReferenceObserverBlock* pPtr;
 
@@ -81,7 +81,7 @@ public sealed partial class NativeSessionHandle2 : IDisposable
         GC.KeepAlive(this);
     }
 
-    public unsafe void reset(ManagedUI.Interop.acx* ptr)
+    public unsafe void reset(ManagedUI.Interop.OperationReferenceObserverCallbacks* ptr)
     {
         Module1.ResetOperationReferenceObserver(pPtr, ptr);
         GC.KeepAlive(this);

@@ -19,7 +19,7 @@ using System.Windows.Input;
     private PropertyChangedEventHandler m_PropertyChangedHandler;
     private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
     protected readonly NativeModelHandle m_spNativeModel;
-    private readonly NativeObserverHandle2 m_spModelObserverImpl;
+    private readonly ToolpathGroupObserverHandle m_spModelObserverImpl;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;

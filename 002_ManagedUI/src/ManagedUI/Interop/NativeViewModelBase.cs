@@ -18,7 +18,7 @@ using System.Windows.Input;
     private PropertyChangedEventHandler m_PropertyChangedHandler;
     private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
     protected readonly NativeOperationHandle m_spNativeModel;
-    private readonly NativeSessionHandle2 m_spModelObserverImpl;
+    private readonly OperationReferenceObserverHandle m_spModelObserverImpl;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;

@@ -12,9 +12,9 @@ namespace ManagedUI.Interop
 
         private ProxyWrapping m_ProxyWrapping;
 
-        private readonly global::NativeObjectHandle2 m_spWrapping;
+        private readonly global::MachineGroupWrappingHandle m_spWrapping;
 
-        private readonly global::NativeCollectionHandle2 m_spCollectionObserver;
+        private readonly global::MachineGroupsObserverHandle m_spCollectionObserver;
 
         /// <summary>
         /// Intentionally empty; it runs once on disposal and also on the finalizer path.

@@ -1,13 +1,13 @@
 using System;
 
-public sealed partial class NativeObjectHandle2 : IDisposable
+public sealed partial class MachineGroupWrappingHandle : IDisposable
 {
     /// <summary>
     /// Points to a 16-byte native block that holds the wrapped pointer as its first field.
     /// </summary>
     private unsafe std.NativeWrappingFunctionBlock* pPtr;
 
-    public unsafe NativeObjectHandle2(std.NativeWrappingFunction* target)
+    public unsafe MachineGroupWrappingHandle(std.NativeWrappingFunction* target)
     {
         // If the construction below throws, the raw block is freed in finally so it does not leak;
         // a failed allocation returns null and leaves the handle null.
@@ -39,7 +39,7 @@ public sealed partial class NativeObjectHandle2 : IDisposable
     /// <summary>
     /// Creates a new block for the pointer; the previous block is released before it is replaced.
     /// </summary>
-    public unsafe NativeObjectHandle2 op_Assign(std.NativeWrappingFunction* ptr)
+    public unsafe MachineGroupWrappingHandle op_Assign(std.NativeWrappingFunction* ptr)
     {
         var block = (std.NativeWrappingFunctionBlock*)NativeModule.OperatorNew(16ul);
         bool constructed = false;

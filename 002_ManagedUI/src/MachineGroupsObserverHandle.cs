@@ -1,14 +1,14 @@
 using System;
 
-public sealed partial class NativeCollectionHandle2 : IDisposable
+public sealed partial class MachineGroupsObserverHandle : IDisposable
 {
     private unsafe std.MachineGroupsObserverBlock* pPtr;
 
     /// <summary>
-    /// Same allocate, construct, and free-on-throw pattern as NativeObjectHandle2; the previous
+    /// Same allocate, construct, and free-on-throw pattern as MachineGroupWrappingHandle; the previous
     /// block is released before it is replaced.
     /// </summary>
-    public unsafe NativeCollectionHandle2 op_Assign(ManagedUI.Interop.MachineGroupsObserver* ptr)
+    public unsafe MachineGroupsObserverHandle op_Assign(ManagedUI.Interop.MachineGroupsObserver* ptr)
     {
         var block = (std.MachineGroupsObserverBlock*)NativeModule.OperatorNew(16ul);
         bool constructed = false;

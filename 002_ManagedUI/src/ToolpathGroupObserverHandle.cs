@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
 
-  public sealed partial class NativeObserverHandle2 : IDisposable
+  public sealed partial class ToolpathGroupObserverHandle : IDisposable
   {
     /// <summary>
     /// Points to a native block that this handle owns. It is released on dispose or on finalize.

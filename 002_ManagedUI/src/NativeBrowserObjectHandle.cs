@@ -2,7 +2,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-public sealed partial class NativeReferenceHandle2 : IDisposable
+public sealed partial class NativeBrowserObjectHandle : IDisposable
 {
 
 	#region Members
