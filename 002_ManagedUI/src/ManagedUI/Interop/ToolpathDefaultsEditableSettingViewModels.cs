@@ -11,7 +11,7 @@ namespace ManagedUI.Interop
     /// Base for editable settings: adds an enter-key command and a DefaultsOrigin value on top of
     /// the native view model base.
     /// </summary>
-    public abstract class EditableValueViewModel : NativeViewModelBase2, IDisposable
+    public abstract class EditableValueViewModel : EditableDefaultsOriginViewModelBase, IDisposable
     {
         private ICommand m_EnterKeyCommand;
 

@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace ManagedUI.Interop
 {
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class NativeViewModelBase2 : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable
+    public partial class EditableDefaultsOriginViewModelBase : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable
     {
         protected readonly global::EditableDefaultsOriginHandle m_spNativeModel;
 
