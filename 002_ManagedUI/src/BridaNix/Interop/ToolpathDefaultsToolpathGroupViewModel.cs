@@ -41,7 +41,7 @@ using System.Windows.Input;
       private set
       {
         if (value != null)
-          this.RegisterOperationsDestroyer((Action<OperationReferenceCollection>) (arg0 => this.Operations = arg0));
+          this.RegisterOperationsDestroyer((Action<OperationReferenceCollection>) (operations => this.Operations = operations));
         OperationReferenceCollection previous = this.m_Operations;
         // Compares references, so assigning the same collection instance again neither raises
         // PropertyChanged nor disposes it.
@@ -67,7 +67,7 @@ using System.Windows.Input;
         // Registration happens on every non-null assignment, so the destroyer list grows with
         // repeated sets. Each extra entry is a no-op once the value is already null.
         if ((object) value != null)
-          this.RegisterEditableStringDestroyer((Action<EditableStringViewModel>) (arg0 => this.AddEditOperationName = arg0));
+          this.RegisterEditableStringDestroyer((Action<EditableStringViewModel>) (name => this.AddEditOperationName = name));
         EditableStringViewModel previous = this.m_AddEditOperationName;
         // Compares references only, so an equal but distinct instance still replaces and disposes
         // the old one.

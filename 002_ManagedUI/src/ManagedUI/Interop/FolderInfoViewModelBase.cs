@@ -14,13 +14,13 @@ namespace ManagedUI.Interop
     /// </summary>
     public virtual event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
-    protected virtual void raise_PropertyChanged(global::System.Object value0, global::System.ComponentModel.PropertyChangedEventArgs value1)
+    protected virtual void raise_PropertyChanged(global::System.Object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
     {
       // The field is read twice, so a handler removed on another thread between the check and the
       // call can raise a NullReferenceException.
       if (PropertyChanged != null)
         {
-        PropertyChanged(value0, value1);
+        PropertyChanged(sender, e);
         }
     }
 
@@ -31,11 +31,11 @@ namespace ManagedUI.Interop
 
     public virtual event global::System.EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
 
-    protected virtual void raise_ErrorsChanged(global::System.Object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1)
+    protected virtual void raise_ErrorsChanged(global::System.Object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
     {
       if (ErrorsChanged != null)
         {
-        ErrorsChanged(value0, value1);
+        ErrorsChanged(sender, e);
         }
     }
 

@@ -105,14 +105,14 @@ namespace ManagedUI.Interop
         }
 
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
-        protected virtual void raise_PropertyChanged(object value0, global::System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             // The handler is copied to a local so that an unsubscribe on another thread cannot
             // null it between the check and the call.
             global::System.ComponentModel.PropertyChangedEventHandler propertyChanged = m_PropertyChanged;
             if (propertyChanged != null)
             {
-                propertyChanged(value0, value1);
+                propertyChanged(sender, e);
             }
         }
 
@@ -131,12 +131,12 @@ namespace ManagedUI.Interop
         }
 
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
-        protected virtual void raise_ErrorsChanged(object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
         {
             global::System.EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> errorsChanged = m_ErrorsChanged;
             if (errorsChanged != null)
             {
-                errorsChanged(value0, value1);
+                errorsChanged(sender, e);
             }
         }
 

@@ -34,10 +34,10 @@ using System.Windows.Input;
 
       // One multicast call with null clears every registered command setter. The field is then
       // nulled so a second release does not invoke them again.
-      Action<ICommand> valuePtr1 = this.m_CommandDestroyer;
-      if (valuePtr1 != null)
+      Action<ICommand> commandDestroyer = this.m_CommandDestroyer;
+      if (commandDestroyer != null)
       {
-        valuePtr1((ICommand) null);
+        commandDestroyer((ICommand) null);
         this.m_CommandDestroyer = (Action<ICommand>) null;
       }
       // Holds the EditableString and Operations setters under a shared Delegate type. Each is
@@ -83,15 +83,15 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_PropertyChanged(
-      object value0,
-      PropertyChangedEventArgs value1)
+      object sender,
+      PropertyChangedEventArgs e)
     {
       // Takes a local copy so an unsubscribe on another thread between the check and the call
       // cannot produce a null invocation.
-      PropertyChangedEventHandler valuePtr1 = this.m_PropertyChangedHandler;
-      if (valuePtr1 == null)
+      PropertyChangedEventHandler handler = this.m_PropertyChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
@@ -112,13 +112,13 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_ErrorsChanged(
-      object value0,
-      DataErrorsChangedEventArgs value1)
+      object sender,
+      DataErrorsChangedEventArgs e)
     {
-      EventHandler<DataErrorsChangedEventArgs> valuePtr1 = this.m_ErrorsChangedHandler;
-      if (valuePtr1 == null)
+      EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public unsafe IToolpathDefaultsToolpathGroup* RawNativeModel

@@ -35,10 +35,10 @@ using System.Windows.Input;
       // Invokes all combined command setters in one call. Each one sets its command to null, which
       // disposes the old command. A setter that was registered twice only acts once, because the
       // second call sees null equal to null.
-      Action<ICommand> valuePtr1 = this.m_CommandDestroyer;
-      if (valuePtr1 != null)
+      Action<ICommand> commandDestroyer = this.m_CommandDestroyer;
+      if (commandDestroyer != null)
       {
-        valuePtr1((ICommand) null);
+        commandDestroyer((ICommand) null);
         this.m_CommandDestroyer = (Action<ICommand>) null;
       }
       // The list holds delegates of different Action<T> types, so each is called through
@@ -85,15 +85,15 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_PropertyChanged(
-      object value0,
-      PropertyChangedEventArgs value1)
+      object sender,
+      PropertyChangedEventArgs e)
     {
       // Copies the handler into a local first, so a handler removed on another thread after the
       // null check cannot leave a null delegate to invoke.
-      PropertyChangedEventHandler valuePtr1 = this.m_PropertyChangedHandler;
-      if (valuePtr1 == null)
+      PropertyChangedEventHandler handler = this.m_PropertyChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
@@ -114,13 +114,13 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_ErrorsChanged(
-      object value0,
-      DataErrorsChangedEventArgs value1)
+      object sender,
+      DataErrorsChangedEventArgs e)
     {
-      EventHandler<DataErrorsChangedEventArgs> valuePtr1 = this.m_ErrorsChangedHandler;
-      if (valuePtr1 == null)
+      EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public unsafe IToolpathDefaultsOperationReference* RawNativeModel
