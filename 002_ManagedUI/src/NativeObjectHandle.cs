@@ -64,8 +64,7 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
                 NativeMethods.delete((void*)value, 16ul);
             }
         }
-        NativeObjectHandle result = this;
-        return result;
+        return this;
     }
 
     /// <summary>

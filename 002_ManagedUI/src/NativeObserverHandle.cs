@@ -33,8 +33,7 @@ public sealed partial class NativeObserverHandle : global::System.IDisposable
                 NativeMethods.delete((void*)value, 16ul);
             }
         }
-        NativeObserverHandle result = this;
-        return result;
+        return this;
     }
 
     [global::System.Runtime.CompilerServices.SpecialNameAttribute]

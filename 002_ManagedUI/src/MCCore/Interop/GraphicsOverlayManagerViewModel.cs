@@ -580,8 +580,7 @@ namespace MCCore.Interop
             {
                 // AutoCursorPositionOverride is read only when IsAutoCursorActive is true, because
                 // && short-circuits.
-                bool result = IsAutoCursorActive && AutoCursorPositionOverride.HasLock;
-                return result;
+                return IsAutoCursorActive && AutoCursorPositionOverride.HasLock;
             }
         }
 

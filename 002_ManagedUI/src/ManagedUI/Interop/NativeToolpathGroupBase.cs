@@ -50,10 +50,8 @@ using System.Windows.Input;
           do
           {
             Delegate current = enumerator.Current;
-            Delegate dlg = current;
             parameters = new object[1]{ (object) null };
-            object[] objArray = parameters;
-            dlg.DynamicInvoke(objArray);
+            current.DynamicInvoke(parameters);
           }
           while (enumerator.MoveNext());
         }

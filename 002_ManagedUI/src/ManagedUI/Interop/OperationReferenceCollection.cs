@@ -42,11 +42,10 @@ using System.Runtime.InteropServices;
         while (enumerator.MoveNext())
         {
           ToolpathDefaultsOperationReferenceViewModel current = enumerator.Current;
-          ToolpathDefaultsOperationReferenceViewModel operationReferenceViewModel = current;
           // Null entries are skipped; every non-null item view model is disposed along with the
           // collection.
           if (current != null)
-            operationReferenceViewModel.Dispose();
+            current.Dispose();
         }
       }
       if (this.m_IsDisposed)
