@@ -92,7 +92,7 @@ namespace MCCore.Interop.MyDorriria
            get { return m_User;}
            // The replaced user is disposed after the change event. Nothing checks it first, so the
            // old value must implement IDisposable or the cast throws.
-           private set { if (value != null) {RegisterMyDestroyer(new Action<MyDorririaUserViewModel>(v => User = v));} if (! (m_User == value)) {MyDorririaUserViewModel OLD_VALUE = m_User; m_User = value; RaisePropertyChanged("User"); if (OLD_VALUE != null) {((IDisposable)OLD_VALUE).Dispose();}} }
+           private set { if (value != null) {RegisterUserDestroyer(new Action<MyDorririaUserViewModel>(v => User = v));} if (! (m_User == value)) {MyDorririaUserViewModel OLD_VALUE = m_User; m_User = value; RaisePropertyChanged("User"); if (OLD_VALUE != null) {((IDisposable)OLD_VALUE).Dispose();}} }
         }
 
         public bool IsLoggedIn     
