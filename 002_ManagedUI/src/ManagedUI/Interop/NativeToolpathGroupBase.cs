@@ -37,8 +37,8 @@ using System.Windows.Input;
       Action<ICommand> commandDestroyer = this.m_CommandDestroyer;
       if (commandDestroyer != null)
       {
-        commandDestroyer((ICommand) null);
-        this.m_CommandDestroyer = (Action<ICommand>) null;
+        commandDestroyer(null);
+        this.m_CommandDestroyer = null;
       }
       // Holds the EditableString and Operations setters under a shared Delegate type. Each is
       // invoked with a single null argument, so the Operations setter disposes the previous
@@ -50,7 +50,7 @@ using System.Windows.Input;
           do
           {
             Delegate current = enumerator.Current;
-            parameters = new object[1]{ (object) null };
+            parameters = new object[1]{ null };
             current.DynamicInvoke(parameters);
           }
           while (enumerator.MoveNext());

@@ -38,8 +38,8 @@ using System.Windows.Input;
       Action<ICommand> commandDestroyer = this.m_CommandDestroyer;
       if (commandDestroyer != null)
       {
-        commandDestroyer((ICommand) null);
-        this.m_CommandDestroyer = (Action<ICommand>) null;
+        commandDestroyer(null);
+        this.m_CommandDestroyer = null;
       }
       // The list holds delegates of different Action<T> types, so each is called through
       // DynamicInvoke with a single null argument rather than through a typed call.
@@ -50,7 +50,7 @@ using System.Windows.Input;
           do
           {
             Delegate current = enumerator.Current;
-            parameters = new object[1]{ (object) null };
+            parameters = new object[1]{ null };
             current.DynamicInvoke(parameters);
           }
           while (enumerator.MoveNext());

@@ -31,12 +31,12 @@ using System.Runtime.InteropServices;
     private unsafe void ReleaseOnDispose()
     {
       // Replacing the wrapping with null stops further proxy-to-view-model wrapping.
-      this.m_spWrapping.op_Assign((std.NativeWrappedData*) null);
-      this.m_ProxyWrapping = (OperationReferenceCollection.ProxyWrapping) null;
+      this.m_spWrapping.op_Assign(null);
+      this.m_ProxyWrapping = null;
       // Runs on the observer's current pointer before that pointer is replaced with null on the
       // next line.
       Module1.ReleaseCollectionObserver(this.m_spCollectionObserver.op_MemberSelection());
-      this.m_spCollectionObserver.op_Assign((NativeCollectionData*) null);
+      this.m_spCollectionObserver.op_Assign(null);
       using (IEnumerator<ToolpathDefaultsOperationReferenceViewModel> enumerator = this.GetEnumerator())
       {
         while (enumerator.MoveNext())
