@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
     /// <summary>
     /// Points to a native block owned by this handle and released on dispose or finalize.
     /// </summary>
-    private unsafe std.NativeBlock16_23* pPtr;
+    private unsafe std.NativeSettingsDataBlock* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -34,7 +34,7 @@ using System.Runtime.InteropServices;
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeSettingsData* ptr)
     {
-      Module1.jcg(this.pPtr, ptr);
+      Module1.ResetSettingsData(this.pPtr, ptr);
       GC.KeepAlive((object) this);
     }
   }

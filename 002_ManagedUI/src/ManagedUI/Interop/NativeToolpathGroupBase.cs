@@ -19,7 +19,7 @@ using System.Windows.Input;
     private PropertyChangedEventHandler m_PropertyChangedHandler;
     private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
     protected readonly NativeModelHandle m_spNativeModel;
-    private readonly NativeObserverHandle2 m_spModelObserverImpl;
+    private readonly ToolpathGroupObserverHandle m_spModelObserverImpl;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
@@ -34,11 +34,11 @@ using System.Windows.Input;
 
       // One multicast call with null clears every registered command setter. The field is then
       // nulled so a second release does not invoke them again.
-      Action<ICommand> valuePtr1 = this.m_CommandDestroyer;
-      if (valuePtr1 != null)
+      Action<ICommand> commandDestroyer = this.m_CommandDestroyer;
+      if (commandDestroyer != null)
       {
-        valuePtr1((ICommand) null);
-        this.m_CommandDestroyer = (Action<ICommand>) null;
+        commandDestroyer(null);
+        this.m_CommandDestroyer = null;
       }
       // Holds the EditableString and Operations setters under a shared Delegate type. Each is
       // invoked with a single null argument, so the Operations setter disposes the previous
@@ -50,10 +50,8 @@ using System.Windows.Input;
           do
           {
             Delegate current = enumerator.Current;
-            Delegate dlg = current;
-            parameters = new object[1]{ (object) null };
-            object[] objArray = parameters;
-            dlg.DynamicInvoke(objArray);
+            parameters = new object[1]{ null };
+            current.DynamicInvoke(parameters);
           }
           while (enumerator.MoveNext());
         }
@@ -83,15 +81,15 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_PropertyChanged(
-      object value0,
-      PropertyChangedEventArgs value1)
+      object sender,
+      PropertyChangedEventArgs e)
     {
       // Takes a local copy so an unsubscribe on another thread between the check and the call
       // cannot produce a null invocation.
-      PropertyChangedEventHandler valuePtr1 = this.m_PropertyChangedHandler;
-      if (valuePtr1 == null)
+      PropertyChangedEventHandler handler = this.m_PropertyChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
@@ -112,13 +110,13 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_ErrorsChanged(
-      object value0,
-      DataErrorsChangedEventArgs value1)
+      object sender,
+      DataErrorsChangedEventArgs e)
     {
-      EventHandler<DataErrorsChangedEventArgs> valuePtr1 = this.m_ErrorsChangedHandler;
-      if (valuePtr1 == null)
+      EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public unsafe IToolpathDefaultsToolpathGroup* RawNativeModel

@@ -18,7 +18,7 @@ using System.Windows.Input;
     private PropertyChangedEventHandler m_PropertyChangedHandler;
     private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
     protected readonly NativeOperationHandle m_spNativeModel;
-    private readonly NativeSessionHandle2 m_spModelObserverImpl;
+    private readonly OperationReferenceObserverHandle m_spModelObserverImpl;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
@@ -35,11 +35,11 @@ using System.Windows.Input;
       // Invokes all combined command setters in one call. Each one sets its command to null, which
       // disposes the old command. A setter that was registered twice only acts once, because the
       // second call sees null equal to null.
-      Action<ICommand> valuePtr1 = this.m_CommandDestroyer;
-      if (valuePtr1 != null)
+      Action<ICommand> commandDestroyer = this.m_CommandDestroyer;
+      if (commandDestroyer != null)
       {
-        valuePtr1((ICommand) null);
-        this.m_CommandDestroyer = (Action<ICommand>) null;
+        commandDestroyer(null);
+        this.m_CommandDestroyer = null;
       }
       // The list holds delegates of different Action<T> types, so each is called through
       // DynamicInvoke with a single null argument rather than through a typed call.
@@ -50,10 +50,8 @@ using System.Windows.Input;
           do
           {
             Delegate current = enumerator.Current;
-            Delegate dlg = current;
-            parameters = new object[1]{ (object) null };
-            object[] objArray = parameters;
-            dlg.DynamicInvoke(objArray);
+            parameters = new object[1]{ null };
+            current.DynamicInvoke(parameters);
           }
           while (enumerator.MoveNext());
         }
@@ -85,15 +83,15 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_PropertyChanged(
-      object value0,
-      PropertyChangedEventArgs value1)
+      object sender,
+      PropertyChangedEventArgs e)
     {
       // Copies the handler into a local first, so a handler removed on another thread after the
       // null check cannot leave a null delegate to invoke.
-      PropertyChangedEventHandler valuePtr1 = this.m_PropertyChangedHandler;
-      if (valuePtr1 == null)
+      PropertyChangedEventHandler handler = this.m_PropertyChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
@@ -114,13 +112,13 @@ using System.Windows.Input;
 
     [SpecialName]
     protected virtual void raise_ErrorsChanged(
-      object value0,
-      DataErrorsChangedEventArgs value1)
+      object sender,
+      DataErrorsChangedEventArgs e)
     {
-      EventHandler<DataErrorsChangedEventArgs> valuePtr1 = this.m_ErrorsChangedHandler;
-      if (valuePtr1 == null)
+      EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandler;
+      if (handler == null)
         return;
-      valuePtr1(value0, value1);
+      handler(sender, e);
     }
 
     public unsafe IToolpathDefaultsOperationReference* RawNativeModel

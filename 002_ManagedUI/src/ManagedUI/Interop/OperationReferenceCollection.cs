@@ -31,22 +31,21 @@ using System.Runtime.InteropServices;
     private unsafe void ReleaseOnDispose()
     {
       // Replacing the wrapping with null stops further proxy-to-view-model wrapping.
-      this.m_spWrapping.op_Assign((std.NativeWrappedData*) null);
-      this.m_ProxyWrapping = (OperationReferenceCollection.ProxyWrapping) null;
+      this.m_spWrapping.op_Assign(null);
+      this.m_ProxyWrapping = null;
       // Runs on the observer's current pointer before that pointer is replaced with null on the
       // next line.
-      Module1.imi(this.m_spCollectionObserver.op_MemberSelection());
-      this.m_spCollectionObserver.op_Assign((NativeCollectionData*) null);
+      Module1.ReleaseCollectionObserver(this.m_spCollectionObserver.op_MemberSelection());
+      this.m_spCollectionObserver.op_Assign(null);
       using (IEnumerator<ToolpathDefaultsOperationReferenceViewModel> enumerator = this.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
           ToolpathDefaultsOperationReferenceViewModel current = enumerator.Current;
-          ToolpathDefaultsOperationReferenceViewModel operationReferenceViewModel = current;
           // Null entries are skipped; every non-null item view model is disposed along with the
           // collection.
           if (current != null)
-            operationReferenceViewModel.Dispose();
+            current.Dispose();
         }
       }
       if (this.m_IsDisposed)

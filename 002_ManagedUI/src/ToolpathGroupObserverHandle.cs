@@ -3,12 +3,12 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
 
-  public sealed partial class NativeObserverHandle2 : IDisposable
+  public sealed partial class ToolpathGroupObserverHandle : IDisposable
   {
     /// <summary>
     /// Points to a native block that this handle owns. It is released on dispose or on finalize.
     /// </summary>
-    private unsafe std.NativeBlock16_27* pPtr;
+    private unsafe std.NativeObserverDataBlock* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -34,7 +34,7 @@ using System.Runtime.InteropServices;
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeObserverData* ptr)
     {
-      Module1.jim(this.pPtr, ptr);
+      Module1.ResetObserverData(this.pPtr, ptr);
       GC.KeepAlive((object) this);
     }
   }

@@ -6,7 +6,7 @@ using QuameFen.Interop;
 
 public sealed partial class NativeOperationHandle : IDisposable
 {
-    private unsafe std.el* pPtr;
+    private unsafe std.OperationReferenceStorage* pPtr;
 
     public unsafe IToolpathDefaultsOperationReference* GetOperationReference()
     {
@@ -28,22 +28,22 @@ public sealed partial class NativeOperationHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.ioj(pPtr);
+        Module1.ResetOperationReference(pPtr);
         GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // True on an explicit Dispose call, false when run from the finalizer; each path uses its
         // own release routine.
-        if (A_0)
+        if (disposing)
         {
-            this.knk();
+            this.ReleaseOnDispose();
         }
         else
         {
-            this.knj();
+            this.ReleaseOnFinalize();
         }
     }
 
@@ -57,20 +57,20 @@ public sealed partial class NativeOperationHandle : IDisposable
     }
 }
 
-public sealed partial class NativeSessionHandle2 : IDisposable
+public sealed partial class OperationReferenceObserverHandle : IDisposable
 {
-    private unsafe NativeBlock16_26* pPtr;
+    private unsafe OperationReferenceObserverBlock* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
-            this.knm();
+            this.ReleaseOnDispose();
         }
         else
         {
-            this.knl();
+            this.ReleaseOnFinalize();
         }
     }
 
@@ -81,9 +81,9 @@ public sealed partial class NativeSessionHandle2 : IDisposable
         GC.KeepAlive(this);
     }
 
-    public unsafe void reset(ManagedUI.Interop.acx* ptr)
+    public unsafe void reset(ManagedUI.Interop.OperationReferenceObserverCallbacks* ptr)
     {
-        Module1.jhm(pPtr, ptr);
+        Module1.ResetOperationReferenceObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
 }
