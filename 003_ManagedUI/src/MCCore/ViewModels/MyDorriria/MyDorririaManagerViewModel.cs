@@ -596,7 +596,7 @@ namespace MCCore.ViewModels.MyDorriria
         /// Clears the previous error and sign-in flag first, so a failed attempt never leaves an
         /// old success showing.
         /// </summary>
-        private void OnLogInCommand(PasswordBox value)
+        private void OnLogInCommand(PasswordBox passwordBox)
         {
             LogInError = LogInErrorCode.None;
             IsLoggedIn = false;
@@ -608,7 +608,7 @@ namespace MCCore.ViewModels.MyDorriria
             }
             else
             {
-                var task = MyDorriria.LogIn(UserName, value.SecurePassword);
+                var task = MyDorriria.LogIn(UserName, passwordBox.SecurePassword);
                 // A null task or a failed continuation both count as Unknown;
                 // IsCommunicatingWithServer stays false in either case.
                 if (task == null || BeginService(task, OnLogInCompleted) == false)
@@ -618,7 +618,7 @@ namespace MCCore.ViewModels.MyDorriria
             }
         }
 
-        bool CanLogInCommand(PasswordBox value)
+        bool CanLogInCommand(PasswordBox passwordBox)
         {
             return m_IsCommunicatingWithServer == false;
         }
