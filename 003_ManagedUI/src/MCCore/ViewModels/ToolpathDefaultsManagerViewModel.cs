@@ -47,10 +47,10 @@ namespace MCCore.ViewModels
       // reading a disposed object.
       this.m_InPropertyDestroyer = true;
       EditableStringViewModel defaultsLibrary = this.m_DefaultsLibrary;
-      this.m_DefaultsLibrary = (EditableStringViewModel) null;
+      this.m_DefaultsLibrary = null;
       this.RaisePropertyChanged("DefaultsLibrary");
       defaultsLibrary?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     public MachineGroupCollection MachineGroups => this.m_MachineGroups;
@@ -58,10 +58,10 @@ namespace MCCore.ViewModels
     private void DestroyMachineGroupsProperty() {
       this.m_InPropertyDestroyer = true;
       MachineGroupCollection machineGroups = this.m_MachineGroups;
-      this.m_MachineGroups = (MachineGroupCollection) null;
+      this.m_MachineGroups = null;
       this.RaisePropertyChanged("MachineGroups");
       machineGroups?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     public ToolpathDefaultsMachineGroupViewModel SelectedMachineGroup {
@@ -79,10 +79,10 @@ namespace MCCore.ViewModels
     private void DestroyEnumUsingDefaultsOriginCommandProperty() {
       this.m_InPropertyDestroyer = true;
       ICommand defaultsOriginCommand = this.m_EnumUsingDefaultsOriginCommand;
-      this.m_EnumUsingDefaultsOriginCommand = (ICommand) null;
+      this.m_EnumUsingDefaultsOriginCommand = null;
       this.RaisePropertyChanged("EnumUsingDefaultsOriginCommand");
       (defaultsOriginCommand as IDisposable)?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectCustomDefaultsLibraryCommand")]
@@ -91,10 +91,10 @@ namespace MCCore.ViewModels
     private void DestroySelectCustomDefaultsLibraryCommandProperty() {
       this.m_InPropertyDestroyer = true;
       ICommand defaultsLibraryCommand = this.m_SelectCustomDefaultsLibraryCommand;
-      this.m_SelectCustomDefaultsLibraryCommand = (ICommand) null;
+      this.m_SelectCustomDefaultsLibraryCommand = null;
       this.RaisePropertyChanged("SelectCustomDefaultsLibraryCommand");
       (defaultsLibraryCommand as IDisposable)?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     private void OnEnumUsingDefaultsOriginCommand(string value) {
@@ -103,7 +103,7 @@ namespace MCCore.ViewModels
       this.UsingDefaultsOrigin = (DefaultsOrigin) Enum
         .Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), 
         value);
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     public override void RaisePropertyChanged(string propertyName) {

@@ -59,7 +59,7 @@ namespace MCCore.ViewModels
             var oldValue = m_Operations;
             m_Operations = null;
             this.RaisePropertyChanged(nameof( Operations ));
-            if ((object)oldValue != null)
+            if (oldValue != null)
             {
                 oldValue.Dispose();
             }
@@ -75,7 +75,7 @@ namespace MCCore.ViewModels
             var oldValue = m_AddEditOperationName;
             m_AddEditOperationName = null;
             this.RaisePropertyChanged("AddEditOperationName");
-            if ((object)oldValue != null)
+            if (oldValue != null)
             {
                 oldValue.Dispose();
             }

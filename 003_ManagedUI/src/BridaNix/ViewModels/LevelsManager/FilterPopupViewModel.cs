@@ -129,7 +129,7 @@ namespace BridaNix.ViewModels.LevelsManager
          RaisePropertyChanged("RootGroup");
 
          if (tmp != null)
-            ((IDisposable)tmp).Dispose();
+            tmp.Dispose();
          GC.KeepAlive(this);
       }
       #endregion // Plain Properties

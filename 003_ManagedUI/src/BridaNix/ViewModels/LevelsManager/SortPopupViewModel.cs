@@ -70,7 +70,7 @@ namespace BridaNix.ViewModels.LevelsManager
 			EditableBoolViewModel sortByName = m_SortByName;
 			m_SortByName = null;
 			RaisePropertyChanged("SortByName");
-			((IDisposable)sortByName)?.Dispose();
+			sortByName?.Dispose();
 			// Keeps this instance reachable until the notification and disposal above have
 			// finished.
 			GC.KeepAlive(this);
@@ -90,7 +90,7 @@ namespace BridaNix.ViewModels.LevelsManager
 			EditableBoolViewModel sortByLevelNumber = m_SortByLevelNumber;
 			m_SortByLevelNumber = null;
 			RaisePropertyChanged("SortByLevelNumber");
-			((IDisposable)sortByLevelNumber)?.Dispose();
+			sortByLevelNumber?.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -108,7 +108,7 @@ namespace BridaNix.ViewModels.LevelsManager
 			EditableBoolViewModel sortByEntityCount = m_SortByEntityCount;
 			m_SortByEntityCount = null;
 			RaisePropertyChanged("SortByEntityCount");
-			((IDisposable)sortByEntityCount)?.Dispose();
+			sortByEntityCount?.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -126,7 +126,7 @@ namespace BridaNix.ViewModels.LevelsManager
 			EditableBoolViewModel sortByVisibility = m_SortByVisibility;
 			m_SortByVisibility = null;
 			RaisePropertyChanged("SortByVisibility");
-			((IDisposable)sortByVisibility)?.Dispose();
+			sortByVisibility?.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -163,7 +163,7 @@ namespace BridaNix.ViewModels.LevelsManager
 			EditableSortDirectionViewModel activeSortDirection = m_ActiveSortDirection;
 			m_ActiveSortDirection = null;
 			RaisePropertyChanged("ActiveSortDirection");
-			((IDisposable)activeSortDirection)?.Dispose();
+			activeSortDirection?.Dispose();
 			GC.KeepAlive(this);
 		}
 

@@ -114,7 +114,7 @@ namespace BridaNix.ViewModels.PlanesManager
          RaisePropertyChanged("AboutX");
 
          if (tmp != null)
-            ((IDisposable)tmp).Dispose();
+            tmp.Dispose();
          GC.KeepAlive(this);
       }
 
@@ -132,7 +132,7 @@ namespace BridaNix.ViewModels.PlanesManager
          RaisePropertyChanged("AboutY");
 
          if (tmp != null)
-            ((IDisposable)tmp).Dispose();
+            tmp.Dispose();
          GC.KeepAlive(this);
       }
 
@@ -150,7 +150,7 @@ namespace BridaNix.ViewModels.PlanesManager
          RaisePropertyChanged("AboutZ");
 
          if (tmp != null)
-            ((IDisposable)tmp).Dispose();
+            tmp.Dispose();
          GC.KeepAlive(this);
       }
 

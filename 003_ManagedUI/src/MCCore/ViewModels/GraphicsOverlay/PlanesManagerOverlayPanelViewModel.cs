@@ -252,11 +252,10 @@ namespace MCCore.ViewModels.GraphicsOverlay
         this.m_PlanesManager = null;
         RaisePropertyChanged(PLANESMANAGER_PROPERTYNAME);
 
-        // The cast assumes PlanesManagerViewModel implements IDisposable; a null field is skipped,
-        // so calling this twice is harmless.
+        // A null field is skipped, so calling this twice is harmless.
         if (tmp != null)
         {
-          ((IDisposable)tmp).Dispose();
+          tmp.Dispose();
         }
       } //End DestroyPlanesManagerProperty
       #endregion
@@ -291,7 +290,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
         if (tmp != null)
         {
-          ((IDisposable)tmp).Dispose();
+          tmp.Dispose();
         }
       } //End DestroyRootGroupProperty
       #endregion
@@ -326,7 +325,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
         if (tmp != null)
         {
-          ((IDisposable)tmp).Dispose();
+          tmp.Dispose();
         }
       } //End DestroySelectedPlaneProperty
       #endregion
@@ -385,7 +384,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
             base.RaisePropertyChanged(propertyName);
             if (tmp != null)
             {
-                ((IDisposable)tmp).Dispose();
+                tmp.Dispose();
             }
         }
 

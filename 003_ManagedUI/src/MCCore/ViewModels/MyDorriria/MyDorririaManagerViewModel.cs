@@ -323,7 +323,7 @@ namespace MCCore.ViewModels.MyDorriria
             get { return m_User; }
             // A non-null user registers its destroyer. The replaced user is disposed after the change
             // event, so no binding reads a disposed one.
-            private set { if (value != null) { RegisterPropertyDestroyer(DestroyUserProperty); } if (m_User != value) { MyDorririaUserViewModel OLD_VALUE = m_User; m_User = value; RaisePropertyChanged("User"); if (OLD_VALUE != null) { ((IDisposable)OLD_VALUE).Dispose(); } } }
+            private set { if (value != null) { RegisterPropertyDestroyer(DestroyUserProperty); } if (m_User != value) { MyDorririaUserViewModel oldUser = m_User; m_User = value; RaisePropertyChanged("User"); if (oldUser != null) { oldUser.Dispose(); } } }
         }
 
         /// <summary>

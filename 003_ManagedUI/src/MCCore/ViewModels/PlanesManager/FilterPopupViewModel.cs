@@ -30,10 +30,10 @@ namespace MCCore.ViewModels.PlanesManager
 
             RaisePropertyChanged("RootGroup");
 
-            // A null root group is skipped; a non-null one is cast and always disposed.
+            // A null root group is skipped; a non-null one is always disposed.
             if (rootGroup != null)
             {
-                ((IDisposable)rootGroup).Dispose();
+                rootGroup.Dispose();
             }
 
             GC.KeepAlive(this);

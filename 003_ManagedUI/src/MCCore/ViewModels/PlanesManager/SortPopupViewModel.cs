@@ -235,7 +235,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortByName");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortByWorkOffset");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortByGnomonState");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
@@ -271,7 +271,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortBySectionViewState");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortByCoordinateType");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
@@ -295,7 +295,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortByLockedState");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
@@ -307,7 +307,7 @@ namespace MCCore.ViewModels.PlanesManager
 			RaisePropertyChanged("SortByLinkedType");
 			if (viewModel != null)
 			{
-				((IDisposable)viewModel).Dispose();
+				viewModel.Dispose();
 			}
 		}
 
