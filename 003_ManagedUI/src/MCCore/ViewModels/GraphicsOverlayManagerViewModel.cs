@@ -307,13 +307,13 @@ namespace MCCore.ViewModels
 
 			// Keep the old instance in a local; the field is nulled before notification so
 			// listeners read null, not the object about to be disposed.
-			var observable = this.m_AutoCursorFastPointCommand;
+			var oldValue = this.m_AutoCursorFastPointCommand;
 
 			this.m_AutoCursorFastPointCommand = null;
 
 			this.RaisePropertyChanged("AutoCursorFastPointCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			// Keeps this instance reachable until the destroyer finishes, so it cannot be
 			// finalized mid-teardown.
@@ -330,13 +330,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_AutoCursorConfigurationCommand;
+			var oldValue = this.m_AutoCursorConfigurationCommand;
 
 			this.m_AutoCursorConfigurationCommand = null;
 
 			this.RaisePropertyChanged("AutoCursorConfigurationCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -351,13 +351,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_StandardSelectionCommand;
+			var oldValue = this.m_StandardSelectionCommand;
 
 			this.m_StandardSelectionCommand = null;
 
 			this.RaisePropertyChanged("StandardSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -372,13 +372,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_SolidSelectionCommand;
+			var oldValue = this.m_SolidSelectionCommand;
 
 			this.m_SolidSelectionCommand = null;
 
 			this.RaisePropertyChanged("SolidSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -393,13 +393,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_SolidEdgeSelectionCommand;
+			var oldValue = this.m_SolidEdgeSelectionCommand;
 
 			this.m_SolidEdgeSelectionCommand = null;
 
 			this.RaisePropertyChanged("SolidEdgeSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -414,13 +414,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_SolidFaceSelectionCommand;
+			var oldValue = this.m_SolidFaceSelectionCommand;
 
 			this.m_SolidFaceSelectionCommand = null;
 
 			this.RaisePropertyChanged("SolidFaceSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -435,13 +435,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_SolidBodySelectionCommand;
+			var oldValue = this.m_SolidBodySelectionCommand;
 
 			this.m_SolidBodySelectionCommand = null;
 
 			this.RaisePropertyChanged("SolidBodySelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -456,13 +456,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_SolidBackSelectionCommand;
+			var oldValue = this.m_SolidBackSelectionCommand;
 
 			this.m_SolidBackSelectionCommand = null;
 
 			this.RaisePropertyChanged("SolidBackSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -477,13 +477,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_InvertSelectionCommand;
+			var oldValue = this.m_InvertSelectionCommand;
 
 			this.m_InvertSelectionCommand = null;
 
 			this.RaisePropertyChanged("InvertSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -498,13 +498,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_SelectLastCommand;
+			var oldValue = this.m_SelectLastCommand;
 
 			this.m_SelectLastCommand = null;
 
 			this.RaisePropertyChanged("SelectLastCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -519,13 +519,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_EndSelectionCommand;
+			var oldValue = this.m_EndSelectionCommand;
 
 			this.m_EndSelectionCommand = null;
 
 			this.RaisePropertyChanged("EndSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -540,13 +540,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_ClearSelectionCommand;
+			var oldValue = this.m_ClearSelectionCommand;
 
 			this.m_ClearSelectionCommand = null;
 
 			this.RaisePropertyChanged("ClearSelectionCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -561,13 +561,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_DisplayTemporaryCenterPointCommand;
+			var oldValue = this.m_DisplayTemporaryCenterPointCommand;
 
 			this.m_DisplayTemporaryCenterPointCommand = null;
 
 			this.RaisePropertyChanged("DisplayTemporaryCenterPointCommand");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -585,13 +585,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_QuickMaskPanel;
+			var oldValue = this.m_QuickMaskPanel;
 
 			this.m_QuickMaskPanel = null;
 
 			this.RaisePropertyChanged("QuickMaskPanel");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -605,13 +605,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_GviewPanel;
+			var oldValue = this.m_GviewPanel;
 
 			this.m_GviewPanel = null;
 
 			this.RaisePropertyChanged("GviewPanel");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -625,13 +625,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_PlanesManagerPanel;
+			var oldValue = this.m_PlanesManagerPanel;
 
 			this.m_PlanesManagerPanel = null;
 
 			this.RaisePropertyChanged("PlanesManagerPanel");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}
@@ -649,13 +649,13 @@ namespace MCCore.ViewModels
 		{
 			this.m_InPropertyDestroyer = true;
 
-			var observable = this.m_AutoCursorPositions;
+			var oldValue = this.m_AutoCursorPositions;
 
 			this.m_AutoCursorPositions = null;
 
 			this.RaisePropertyChanged("AutoCursorPositions");
 
-			(observable as IDisposable)?.Dispose();
+			(oldValue as IDisposable)?.Dispose();
 
 			GC.KeepAlive(this);
 		}

@@ -82,8 +82,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 			// else releases them here.
 			if (flipRotateCommand as IDisposable != null)
 			{
-				var obj = flipRotateCommand as IDisposable;
-				obj.Dispose();
+				(flipRotateCommand as IDisposable).Dispose();
 			}
 
 			// Keeps this instance reachable until the destroyer has finished with its fields.
@@ -104,8 +103,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
 			if (arrowUpCommand as IDisposable != null)
 			{
-				var obj = arrowUpCommand as IDisposable;
-				obj.Dispose();
+				(arrowUpCommand as IDisposable).Dispose();
 			}
 
 			GC.KeepAlive(this);
@@ -125,8 +123,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
 			if (arrowDownCommand as IDisposable != null)
 			{
-				var obj = arrowDownCommand as IDisposable;
-				obj.Dispose();
+				(arrowDownCommand as IDisposable).Dispose();
 			}
 
 			GC.KeepAlive(this);
@@ -146,8 +143,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
 			if (arrowLeftCommand as IDisposable != null)
 			{
-				var obj = arrowLeftCommand as IDisposable;
-				obj.Dispose();
+				(arrowLeftCommand as IDisposable).Dispose();
 			}
 
 			GC.KeepAlive(this);
@@ -167,8 +163,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
 			if (arrowRightCommand as IDisposable != null)
 			{
-				var obj = arrowRightCommand as IDisposable;
-				obj.Dispose();
+				(arrowRightCommand as IDisposable).Dispose();
 			}
 
 			GC.KeepAlive(this);
@@ -188,8 +183,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 
 			if (screenCoordinatesUpdatedCommand as IDisposable != null)
 			{
-				var obj = screenCoordinatesUpdatedCommand as IDisposable;
-				obj.Dispose();
+				(screenCoordinatesUpdatedCommand as IDisposable).Dispose();
 			}
 
 			GC.KeepAlive(this);
@@ -370,7 +364,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 		/// </summary>
 		private Byte CaptureModifierKeys()
 		{
-			Dictionary<ModifierKeys, Byte> s_ModifierKeys = new Dictionary<ModifierKeys, Byte>()
+			Dictionary<ModifierKeys, Byte> modifierMasks = new Dictionary<ModifierKeys, Byte>()
 			{
 				{ ModifierKeys.None, (Byte)0 },
 				{ ModifierKeys.Control, (Byte)8 },
@@ -386,7 +380,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 				if ((modifier & capturedModifiers) == modifier)
 				{
 					Byte modifierKey = 0;
-					if (s_ModifierKeys.TryGetValue(modifier, out modifierKey))
+					if (modifierMasks.TryGetValue(modifier, out modifierKey))
 					{
 						result = (Byte)((Int32)modifierKey | (Int32)result);
 					}

@@ -129,7 +129,7 @@ namespace MCCore.ViewModels.MyDorriria
         public bool HasResellerName
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { bool local = !string.IsNullOrEmpty(this.ResellerName); GC.KeepAlive(this); return local; }
+            get { bool hasResellerName = !string.IsNullOrEmpty(this.ResellerName); GC.KeepAlive(this); return hasResellerName; }
         }
 
         [HandleProcessCorruptedStateExceptions]

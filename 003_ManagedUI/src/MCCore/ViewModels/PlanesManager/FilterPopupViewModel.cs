@@ -89,8 +89,7 @@ namespace MCCore.ViewModels.PlanesManager
 
             if (openingCommand as IDisposable != null)
             {
-                var obj = openingCommand as IDisposable;
-                obj.Dispose();
+                (openingCommand as IDisposable).Dispose();
             }
 
             GC.KeepAlive(this);
@@ -113,8 +112,7 @@ namespace MCCore.ViewModels.PlanesManager
 
             if (closedCommand as IDisposable != null)
             {
-                var obj = closedCommand as IDisposable;
-                obj.Dispose();
+                (closedCommand as IDisposable).Dispose();
             }
 
             GC.KeepAlive(this);
@@ -137,8 +135,7 @@ namespace MCCore.ViewModels.PlanesManager
 
             if (toggleExpansionCommand as IDisposable != null)
             {
-                var obj = toggleExpansionCommand as IDisposable;
-                obj.Dispose();
+                (toggleExpansionCommand as IDisposable).Dispose();
             }
 
             GC.KeepAlive(this);
@@ -161,8 +158,7 @@ namespace MCCore.ViewModels.PlanesManager
 
             if (clearAllCommand as IDisposable != null)
             {
-                var obj = clearAllCommand as IDisposable;
-                obj.Dispose();
+                (clearAllCommand as IDisposable).Dispose();
             }
 
             GC.KeepAlive(this);
@@ -185,8 +181,7 @@ namespace MCCore.ViewModels.PlanesManager
 
             if (okCommand as IDisposable != null)
             {
-                var obj = okCommand as IDisposable;
-                obj.Dispose();
+                (okCommand as IDisposable).Dispose();
             }
 
             GC.KeepAlive(this);
@@ -209,8 +204,7 @@ namespace MCCore.ViewModels.PlanesManager
 
             if (cancelCommand as IDisposable != null)
             {
-                var obj = cancelCommand as IDisposable;
-                obj.Dispose();
+                (cancelCommand as IDisposable).Dispose();
             }
 
             GC.KeepAlive(this);
