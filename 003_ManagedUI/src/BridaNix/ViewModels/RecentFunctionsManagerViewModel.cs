@@ -53,8 +53,7 @@ namespace BridaNix.ViewModels
             // command before it is torn down.
             m_RecentFunctionCommand = null;
             RaisePropertyChanged("RecentFunctionCommand");
-            IDisposable disposable = oldValue as IDisposable;
-            disposable?.Dispose();
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 

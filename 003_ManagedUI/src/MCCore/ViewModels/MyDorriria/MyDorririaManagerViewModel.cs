@@ -874,8 +874,7 @@ namespace MCCore.ViewModels.MyDorriria
                 LinkingState = AccountLinkingView.NotLinked;
                 IsAccountInformationAvailable = false;
                 // Non-blocking request
-                var taskToGetUserInfo = MyDorriria.GetUserInfo();
-                BeginService(taskToGetUserInfo, OnGetUserInfoCompleted);
+                BeginService(MyDorriria.GetUserInfo(), OnGetUserInfoCompleted);
             }
         }
 
