@@ -101,7 +101,7 @@ namespace MCCore.ViewModels
       // The command text is parsed as a DefaultsOrigin name, for example "Custom" gives 1; any
       // other text throws.
       this.UsingDefaultsOrigin = (DefaultsOrigin) Enum
-        .Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), 
+        .Parse(ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default.GetType(), 
         value);
       GC.KeepAlive(this);
     }

@@ -366,12 +366,12 @@ namespace MCCore.ViewModels.GraphicsOverlay
 		{
 			Dictionary<ModifierKeys, Byte> modifierMasks = new Dictionary<ModifierKeys, Byte>()
 			{
-				{ ModifierKeys.None, (Byte)0 },
-				{ ModifierKeys.Control, (Byte)8 },
-				{ ModifierKeys.Shift, (Byte)4 },
-				{ ModifierKeys.Alt, (Byte)32 },
+				{ ModifierKeys.None, 0 },
+				{ ModifierKeys.Control, 8 },
+				{ ModifierKeys.Shift, 4 },
+				{ ModifierKeys.Alt, 32 },
 			};
-			Byte result = (Byte)0;
+			Byte result = 0;
 			ModifierKeys capturedModifiers = System.Windows.Input.Keyboard.Modifiers;
 			// ModifierKeys.None is 0, so it matches every state but adds nothing; Windows has no
 			// entry in the table and is ignored.
@@ -382,7 +382,7 @@ namespace MCCore.ViewModels.GraphicsOverlay
 					Byte modifierKey = 0;
 					if (modifierMasks.TryGetValue(modifier, out modifierKey))
 					{
-						result = (Byte)((Int32)modifierKey | (Int32)result);
+						result = (Byte)(modifierKey | result);
 					}
 				}
 			}
