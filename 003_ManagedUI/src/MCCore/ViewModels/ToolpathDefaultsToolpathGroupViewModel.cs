@@ -59,7 +59,7 @@ namespace MCCore.ViewModels
             var oldValue = m_Operations;
             m_Operations = null;
             this.RaisePropertyChanged(nameof( Operations ));
-            if ((object)oldValue != null)
+            if (oldValue != null)
             {
                 oldValue.Dispose();
             }
@@ -75,7 +75,7 @@ namespace MCCore.ViewModels
             var oldValue = m_AddEditOperationName;
             m_AddEditOperationName = null;
             this.RaisePropertyChanged("AddEditOperationName");
-            if ((object)oldValue != null)
+            if (oldValue != null)
             {
                 oldValue.Dispose();
             }
@@ -207,9 +207,9 @@ namespace MCCore.ViewModels
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -323,7 +323,7 @@ namespace MCCore.ViewModels.MyDorriria
             get { return m_User; }
             // A non-null user registers its destroyer. The replaced user is disposed after the change
             // event, so no binding reads a disposed one.
-            private set { if (value != null) { RegisterPropertyDestroyer(DestroyUserProperty); } if (m_User != value) { MyDorririaUserViewModel OLD_VALUE = m_User; m_User = value; RaisePropertyChanged("User"); if (OLD_VALUE != null) { ((IDisposable)OLD_VALUE).Dispose(); } } }
+            private set { if (value != null) { RegisterPropertyDestroyer(DestroyUserProperty); } if (m_User != value) { MyDorririaUserViewModel oldUser = m_User; m_User = value; RaisePropertyChanged("User"); if (oldUser != null) { oldUser.Dispose(); } } }
         }
 
         /// <summary>
@@ -596,7 +596,7 @@ namespace MCCore.ViewModels.MyDorriria
         /// Clears the previous error and sign-in flag first, so a failed attempt never leaves an
         /// old success showing.
         /// </summary>
-        private void OnLogInCommand(PasswordBox value)
+        private void OnLogInCommand(PasswordBox passwordBox)
         {
             LogInError = LogInErrorCode.None;
             IsLoggedIn = false;
@@ -608,7 +608,7 @@ namespace MCCore.ViewModels.MyDorriria
             }
             else
             {
-                var task = MyDorriria.LogIn(UserName, value.SecurePassword);
+                var task = MyDorriria.LogIn(UserName, passwordBox.SecurePassword);
                 // A null task or a failed continuation both count as Unknown;
                 // IsCommunicatingWithServer stays false in either case.
                 if (task == null || BeginService(task, OnLogInCompleted) == false)
@@ -618,7 +618,7 @@ namespace MCCore.ViewModels.MyDorriria
             }
         }
 
-        bool CanLogInCommand(PasswordBox value)
+        bool CanLogInCommand(PasswordBox passwordBox)
         {
             return m_IsCommunicatingWithServer == false;
         }
@@ -874,8 +874,7 @@ namespace MCCore.ViewModels.MyDorriria
                 LinkingState = AccountLinkingView.NotLinked;
                 IsAccountInformationAvailable = false;
                 // Non-blocking request
-                var taskToGetUserInfo = MyDorriria.GetUserInfo();
-                BeginService(taskToGetUserInfo, OnGetUserInfoCompleted);
+                BeginService(MyDorriria.GetUserInfo(), OnGetUserInfoCompleted);
             }
         }
 
