@@ -30,7 +30,7 @@ public sealed partial class CollectionObserverHandle2 : IDisposable
   public unsafe void reset()
   {
     // Releases the native observer; pointers read earlier become invalid.
-    Module1.pdo(this.pPtr);
+    Module1.ResetMachineGroupCollectionObserver(this.pPtr);
     GC.KeepAlive((object) this);
   }
 

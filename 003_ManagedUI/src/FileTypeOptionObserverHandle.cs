@@ -25,7 +25,7 @@ public sealed partial class FileTypeOptionObserverHandle : IDisposable {
 
   public unsafe void reset() {
     // Releases the held reference; earlier pointers must not be used after this.
-    Module1.pdw(this.pPtr);
+    Module1.ResetFileTypeOptionReference(this.pPtr);
     GC.KeepAlive((object) this);
   }
 

@@ -117,44 +117,44 @@ internal partial class Module1
     internal static unsafe void ResetPointer(NativeLayouts.Record088* self) {ResetObserver(self);}
     internal static unsafe void ResetRecentFunctionsPointer(NativeLayouts.Record052* self) {ResetModel(self);}
     internal static unsafe void ResetToolpathGroupObserver(NativeLayouts.Record080* self) {ResetObserver(self);}
-    internal static unsafe void ncp(NativeLayouts.Record072* self) {ResetObserver(self);}
-    internal static unsafe void ntw(NativeLayouts.Record102* self) {ResetObserver(self);}
-    internal static unsafe void num(NativeLayouts.Record027* self) {ResetModel(self);}
-    internal static unsafe void pck(NativeLayouts.Record120* self) {ResetObserver(self);}
-    internal static unsafe void pcm(NativeLayouts.Record121* self) {ResetObserver(self);}
-    internal static unsafe void pdh(NativeLayouts.Record087* self) {ResetObserver(self);}
-    internal static unsafe void pdo(NativeLayouts.Record078* self) {ResetObserver(self);}
-    internal static unsafe void pdr(NativeLayouts.Record123* self) {ResetObserver(self);}
-    internal static unsafe void pdw(NativeLayouts.Record066* self) {ResetModel(self);}
-    internal static unsafe void peb(NativeLayouts.Record064* self) {ResetModel(self);}
-    internal static unsafe void pec(NativeLayouts.Record063* self) {ResetModel(self);}
+    internal static unsafe void ResetCursorPositionCollectionObserver(NativeLayouts.Record072* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileMigratorObserver(NativeLayouts.Record102* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileMigrator(NativeLayouts.Record027* self) {ResetModel(self);}
+    internal static unsafe void ResetOperationReferenceModelObserver(NativeLayouts.Record120* self) {ResetObserver(self);}
+    internal static unsafe void ResetToolpathGroupModelObserver(NativeLayouts.Record121* self) {ResetObserver(self);}
+    internal static unsafe void ResetValueObserverHandle(NativeLayouts.Record087* self) {ResetObserver(self);}
+    internal static unsafe void ResetMachineGroupCollectionObserver(NativeLayouts.Record078* self) {ResetObserver(self);}
+    internal static unsafe void ResetNativeObserverHandle(NativeLayouts.Record123* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileTypeOptionReference(NativeLayouts.Record066* self) {ResetModel(self);}
+    internal static unsafe void ResetToolpathGroupHandle(NativeLayouts.Record064* self) {ResetModel(self);}
+    internal static unsafe void ResetOperationReferenceHandle(NativeLayouts.Record063* self) {ResetModel(self);}
 
     internal static unsafe void DestroyOperationReferenceObserver(NativeOperationReferenceTarget* block) {DetachObserver(block);}
     internal static unsafe void DestroyToolpathGroupObserver(NativeToolpathGroupTarget* block) {DetachObserver(block);}
     internal static unsafe void ReleaseObservedCollection(ObservedCollectionNative* block) {DetachObserver(block);}
     internal static unsafe void ReleaseObserver(ValueCollectionObserver* block) {DetachObserver(block);}
-    internal static unsafe void nag(NativeCollectionItem* block) {DetachObserver(block);}
-    internal static unsafe void pbk(NativeModelProxy* block) {DetachObserver(block);}
-    internal static unsafe void pbo(NativeCollectionProxy* block) {DetachObserver(block);}
+    internal static unsafe void DetachCursorPositionCollectionObserver(NativeCollectionItem* block) {DetachObserver(block);}
+    internal static unsafe void DetachValueObserverHandle(NativeModelProxy* block) {DetachObserver(block);}
+    internal static unsafe void DetachMachineGroupCollectionObserver(NativeCollectionProxy* block) {DetachObserver(block);}
 
     internal static unsafe NativeLayouts.SizedBlock16B* ConstructToolpathGroupWrapper(NativeLayouts.SizedBlock16B* self, NativeLayouts.NativeToolpathWrapperTarget* target) {return HoldWrapping(self, target);}
     internal static unsafe NativeLayouts.Record129* ConstructWrapping(NativeLayouts.Record129* self, NativeLayouts.NativeBlock* block) {return HoldWrapping(self, block);}
-    internal static unsafe NativeLayouts.Record128* npc(NativeLayouts.Record128* self, NativeLayouts.NativeBlock2* target) {return HoldWrapping(self, target);}
-    internal static unsafe NativeLayouts.Record135* rah(NativeLayouts.Record135* self, NativeWrappedTarget* target) {return HoldWrapping(self, target);}
-    internal static unsafe NativeLayouts.SizedBlock16A* rep(NativeLayouts.SizedBlock16A* self, NativeLayouts.NativeOperationCollection* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.Record128* ConstructNativeStructWrapping(NativeLayouts.Record128* self, NativeLayouts.NativeBlock2* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.Record135* ConstructMachineGroupWrapping(NativeLayouts.Record135* self, NativeWrappedTarget* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.SizedBlock16A* ConstructOperationCollectionWrapping(NativeLayouts.SizedBlock16A* self, NativeLayouts.NativeOperationCollection* target) {return HoldWrapping(self, target);}
     internal static unsafe void ResetToolpathGroupWrapper(NativeLayouts.SizedBlock16B* self) {ResetWrapping(self, 16);}
     internal static unsafe void ResetWrappingPointer(NativeLayouts.Record129* self) {ResetWrapping(self, 64);}
-    internal static unsafe void ncn(NativeLayouts.Record128* self) {ResetWrapping(self, 64);}
-    internal static unsafe void pco(NativeLayouts.SizedBlock16A* self) {ResetWrapping(self, 16);}
-    internal static unsafe void pdm(NativeLayouts.Record135* self) {ResetWrapping(self, 16);}
+    internal static unsafe void ResetNativeStructWrapping(NativeLayouts.Record128* self) {ResetWrapping(self, 64);}
+    internal static unsafe void ResetOperationCollectionWrapping(NativeLayouts.SizedBlock16A* self) {ResetWrapping(self, 16);}
+    internal static unsafe void ResetMachineGroupWrapping(NativeLayouts.Record135* self) {ResetWrapping(self, 16);}
     internal static unsafe void DestroyStorage(NativeStorage* block) {DestroyWrapping(block);}
-    internal static unsafe void nmm(NativeStruct* block) {DestroyWrapping(block);}
-    internal static unsafe void nmm(NativeLayouts.zh* block) {DestroyWrapping(block);}
+    internal static unsafe void DestroyStruct(NativeStruct* block) {DestroyWrapping(block);}
+    internal static unsafe void DestroyStruct(NativeLayouts.zh* block) {DestroyWrapping(block);}
 
-    internal static unsafe void nvd(NativeLayouts.Layout16Block057* self, NativeLayouts.Layout16Block057* _Other) {*self = *_Other;}
-    internal static unsafe void nve(NativeLayouts.Layout16Block085* self, NativeLayouts.Layout16Block085* _Other) {*self = *_Other;}
-    internal static unsafe void nvf(NativeLayouts.Layout16Block028* self, NativeLayouts.Layout16Block028* _Other) {*self = *_Other;}
-    internal static unsafe void nvg(NativeLayouts.Layout16Block086* self, NativeLayouts.Layout16Block086* _Other) {*self = *_Other;}
-    internal static unsafe void nvh(NativeLayouts.Layout16Block029* self, NativeLayouts.Layout16Block029* _Other) {*self = *_Other;}
-    internal static unsafe void nvi(NativeLayouts.adb* self, NativeLayouts.adb* _Other) {CopyModel(self, _Other);}
+    internal static unsafe void CopyLayout(NativeLayouts.Layout16Block057* self, NativeLayouts.Layout16Block057* _Other) {*self = *_Other;}
+    internal static unsafe void CopyLayout(NativeLayouts.Layout16Block085* self, NativeLayouts.Layout16Block085* _Other) {*self = *_Other;}
+    internal static unsafe void CopyLayout(NativeLayouts.Layout16Block028* self, NativeLayouts.Layout16Block028* _Other) {*self = *_Other;}
+    internal static unsafe void CopyLayout(NativeLayouts.Layout16Block086* self, NativeLayouts.Layout16Block086* _Other) {*self = *_Other;}
+    internal static unsafe void CopyLayout(NativeLayouts.Layout16Block029* self, NativeLayouts.Layout16Block029* _Other) {*self = *_Other;}
+    internal static unsafe void CopyModelRecord(NativeLayouts.adb* self, NativeLayouts.adb* _Other) {CopyModel(self, _Other);}
 }

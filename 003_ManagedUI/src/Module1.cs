@@ -93,11 +93,11 @@ internal partial class Module1
     internal static unsafe void DestroyZy(NativeLayouts.Layout24Block102* self) {}
     internal static unsafe void DestroyAaa(NativeLayouts.Layout24Block111* self) {}
     /// <summary>
-    /// Runs nmm on the block through its zh view but leaves the memory allocated. In this file, the
+    /// Runs DestroyStruct on the block through its zh view but leaves the memory allocated. In this file, the
     /// 64-byte free happens only in ReleaseWh and DisposeWhHolder.
     /// </summary>
-    internal static unsafe void DestroyWh(NativeLayouts.NativeBlock2* self) {nmm((NativeLayouts.zh*)self);}
-    internal static unsafe void DestroyZh(NativeLayouts.zh* self) {nmm(self);}
+    internal static unsafe void DestroyWh(NativeLayouts.NativeBlock2* self) {DestroyStruct((NativeLayouts.zh*)self);}
+    internal static unsafe void DestroyZh(NativeLayouts.zh* self) {DestroyStruct(self);}
     /// <summary>
     /// Same strong-handle pattern for an AutoCursorPositionCollection. The collection stays alive
     /// until its handle is freed, and a handle already in the slot is overwritten without being
@@ -155,11 +155,11 @@ internal partial class Module1
     internal static unsafe NativeLayouts.NativeBlock2* PassWh(NativeLayouts.NativeBlock2* _Arg) {return _Arg;}
     /// <summary>
     /// The first eight bytes hold the owned block pointer. An empty holder is left alone. Otherwise
-    /// nmm runs on the block before its 64 bytes go to delete, because nmm still works on that
+    /// DestroyStruct runs on the block before its 64 bytes go to delete, because DestroyStruct still works on that
     /// memory. The slot keeps the old address afterwards, so the holder must not be disposed or
     /// read again.
     /// </summary>
-    internal static unsafe void DisposeWhHolder(NativeLayouts.aag* self) {NativeLayouts.NativeBlock2* block = *((NativeLayouts.NativeBlock2**)self); if (block!=null) {nmm((NativeLayouts.zh*)block); delete((void*)block, 64); }}
+    internal static unsafe void DisposeWhHolder(NativeLayouts.aag* self) {NativeLayouts.NativeBlock2* block = *((NativeLayouts.NativeBlock2**)self); if (block!=null) {DestroyStruct((NativeLayouts.zh*)block); delete((void*)block, 64); }}
     /// <summary>
     /// Only stores the pointer. Once it is set, DisposeWhHolder frees the block with a size of 64,
     /// so a block stored here must be a 64-byte allocation that nothing else frees.
@@ -169,11 +169,11 @@ internal partial class Module1
     internal static unsafe NativeLayouts.aak* AssignVuHolder(NativeLayouts.aak* self, ManagedUI.Interop.vu* _Ptr_) {*((ManagedUI.Interop.vu**)self) = _Ptr_; return self;}
     internal static unsafe NativeLayouts.aam* AssignWfHolder(NativeLayouts.aam* self, ManagedUI.Interop.wf* _Ptr_) {*((ManagedUI.Interop.wf**)self) = _Ptr_; return self;}
     /// <summary>
-    /// nmm always runs. The 64-byte block is freed only when bit 0 of flags is set, and other bits
+    /// DestroyStruct always runs. The 64-byte block is freed only when bit 0 of flags is set, and other bits
     /// are ignored: flags 3 frees, flags 2 does not. The returned pointer is self either way, so
     /// after a freeing call it must not be dereferenced.
     /// </summary>
-    internal static unsafe void* ReleaseWh(NativeLayouts.NativeBlock2* self, uint flags) {nmm((NativeLayouts.zh*)self); if ((flags&1)!=0) delete((void*)self, 64); return self;}
+    internal static unsafe void* ReleaseWh(NativeLayouts.NativeBlock2* self, uint flags) {DestroyStruct((NativeLayouts.zh*)self); if ((flags&1)!=0) delete((void*)self, 64); return self;}
     internal static unsafe void DestroyAaf(NativeLayouts.aaf* self) {}
     internal static unsafe void DestroyAah(NativeLayouts.aah* self) {}
     internal static unsafe void DestroyAaj(NativeLayouts.aaj* self) {}
@@ -266,16 +266,16 @@ internal partial class Module1
     internal static unsafe void FreeAdiHandle(NativeMarkerBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Free(); *((long*)self) = 0;}
     internal static unsafe ManagedUI.Interop.acz* ReadAczPointer(NativeLayouts.Layout16Block029* self) {return *((ManagedUI.Interop.acz**)self);}
     /// <summary>
-    /// Forwards to nvd after viewing both records as Layout16Block057. This relies on each record
+    /// Forwards to CopyLayout after viewing both records as Layout16Block057. This relies on each record
     /// starting with that layout, and the other Copy...State methods make the same assumption with
     /// their own types.
     /// </summary>
-    internal static unsafe void CopyAcpState(NativeLayouts.Record102* self, NativeLayouts.Record102* _Other) {nvd((NativeLayouts.Layout16Block057*)self, (NativeLayouts.Layout16Block057*)_Other);}
-    internal static unsafe void CopyAcrState(NativeLayouts.Record130* self, NativeLayouts.Record130* _Other) {nve((NativeLayouts.Layout16Block085*)self, (NativeLayouts.Layout16Block085*)_Other);}
-    internal static unsafe void CopyActState(NativeLayouts.Record073* self, NativeLayouts.Record073* _Other) {nvf((NativeLayouts.Layout16Block028*)self, (NativeLayouts.Layout16Block028*)_Other);}
-    internal static unsafe void CopyAcwState(NativeLayouts.Record131* self, NativeLayouts.Record131* _Other) {nvg((NativeLayouts.Layout16Block086*)self, (NativeLayouts.Layout16Block086*)_Other);}
-    internal static unsafe void CopyAcyState(NativeLayouts.Record074* self, NativeLayouts.Record074* _Other) {nvh((NativeLayouts.Layout16Block029*)self, (NativeLayouts.Layout16Block029*)_Other);}
-    internal static unsafe void CopyAcoState(NativeLayouts.Record027* self, NativeLayouts.Record027* _Other) {nvi((NativeLayouts.adb*)self, (NativeLayouts.adb*)_Other);}
+    internal static unsafe void CopyAcpState(NativeLayouts.Record102* self, NativeLayouts.Record102* _Other) {CopyLayout((NativeLayouts.Layout16Block057*)self, (NativeLayouts.Layout16Block057*)_Other);}
+    internal static unsafe void CopyAcrState(NativeLayouts.Record130* self, NativeLayouts.Record130* _Other) {CopyLayout((NativeLayouts.Layout16Block085*)self, (NativeLayouts.Layout16Block085*)_Other);}
+    internal static unsafe void CopyActState(NativeLayouts.Record073* self, NativeLayouts.Record073* _Other) {CopyLayout((NativeLayouts.Layout16Block028*)self, (NativeLayouts.Layout16Block028*)_Other);}
+    internal static unsafe void CopyAcwState(NativeLayouts.Record131* self, NativeLayouts.Record131* _Other) {CopyLayout((NativeLayouts.Layout16Block086*)self, (NativeLayouts.Layout16Block086*)_Other);}
+    internal static unsafe void CopyAcyState(NativeLayouts.Record074* self, NativeLayouts.Record074* _Other) {CopyLayout((NativeLayouts.Layout16Block029*)self, (NativeLayouts.Layout16Block029*)_Other);}
+    internal static unsafe void CopyAcoState(NativeLayouts.Record027* self, NativeLayouts.Record027* _Other) {CopyModelRecord((NativeLayouts.adb*)self, (NativeLayouts.adb*)_Other);}
     internal static unsafe NativeLayouts.acs* ReadAcsPointer(NativeLayouts.Layout16Block085* self) {return *((NativeLayouts.acs**)self);}
     internal static unsafe NativeLayouts.acx* ReadAcxPointer(NativeLayouts.Layout16Block086* self) {return *((NativeLayouts.acx**)self);}
     internal static unsafe NativeLayouts.Record027* PassAco(NativeLayouts.Record027* _Arg) {return _Arg;}

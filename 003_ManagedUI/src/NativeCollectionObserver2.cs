@@ -33,7 +33,7 @@ public sealed partial class NativeCollectionObserver2 :
 
 	public unsafe void reset()
 	{
-		global::Module1.ncp(pPtr);
+		global::Module1.ResetCursorPositionCollectionObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -43,11 +43,11 @@ public sealed partial class NativeCollectionObserver2 :
 		var flag = disposing;
 		if (flag)
 		{
-			this.tib();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.tia();
+			this.ReleaseNative();
 		}
 	}
 

@@ -31,7 +31,7 @@ public sealed partial class NativeFileMigratorHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.num(pPtr);
+		Module1.ResetFileMigrator(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -41,11 +41,11 @@ public sealed partial class NativeFileMigratorHandle : IDisposable
 		var flag = disposing;
 		if (flag)
 		{
-			this.trd();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.trc();
+			this.ReleaseNative();
 		}
 	}
 

@@ -83,8 +83,8 @@ public sealed partial class NativeCollectionObserver2
 {
 	public unsafe NativeCollectionObserver2(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record072>(collection, sink); }
 	~NativeCollectionObserver2() { Dispose(false); }
-	private void tib() { tia(); }
-	private unsafe void tia() { reset(); Module1.FreeRecord(ref pPtr); }
+	private void DisposeManaged() { ReleaseNative(); }
+	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class NativeEditableExtractModeHandle
@@ -107,8 +107,8 @@ public sealed partial class NativeFileMigratorHandle
 {
 	public unsafe NativeFileMigratorHandle(global::IFileMigrator* model) { pPtr = Module1.NewModel<NativeLayouts.Record027>(model); }
 	~NativeFileMigratorHandle() { Dispose(false); }
-	private void trd() { trc(); }
-	private unsafe void trc() { reset(); Module1.FreeRecord(ref pPtr); }
+	private void DisposeManaged() { ReleaseNative(); }
+	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class NativeFolderInfoHandle
@@ -319,8 +319,8 @@ public sealed partial class NativeModelObserver
 {
 	public unsafe NativeModelObserver(global::IFileMigrator* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record102>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeModelObserver() { Dispose(false); }
-	private void trf() { tre(); }
-	private unsafe void tre() { reset(); Module1.FreeRecord(ref pPtr); }
+	private void DisposeManaged() { ReleaseNative(); }
+	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class NativeObserverHandle
@@ -333,8 +333,8 @@ public sealed partial class NativeObserverHandle
 public sealed partial class NativeStructHandle
 {
 	~NativeStructHandle() { Dispose(false); }
-	private void thz() { thy(); }
-	private unsafe void thy() { reset(); Module1.FreeRecord(ref pPtr); }
+	private void DisposeManaged() { ReleaseNative(); }
+	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class NativeUserModel

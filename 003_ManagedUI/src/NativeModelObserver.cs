@@ -12,7 +12,7 @@ public sealed partial class NativeModelObserver : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.ntw(pPtr);
+		Module1.ResetFileMigratorObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -22,11 +22,11 @@ public sealed partial class NativeModelObserver : IDisposable
 		var flag = disposing;
 		if (flag)
 		{
-			this.trf();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.tre();
+			this.ReleaseNative();
 		}
 	}
 

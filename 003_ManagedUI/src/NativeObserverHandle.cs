@@ -10,7 +10,7 @@ public sealed partial class NativeObserverHandle : IDisposable
   public unsafe void reset()
   {
     // Releases the held native observer; the handle stays usable for Dispose.
-    Module1.pdr(this.pPtr);
+    Module1.ResetNativeObserverHandle(this.pPtr);
     GC.KeepAlive((object) this);
   }
 

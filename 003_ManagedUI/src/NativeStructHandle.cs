@@ -8,7 +8,7 @@ public sealed partial class NativeStructHandle :
 	private unsafe Record128* pPtr;
 
 	/// <summary>
-	/// Allocates a 16-byte native holder for target; if npc throws, the block is freed and the
+	/// Allocates a 16-byte native holder for target; if ConstructNativeStructWrapping throws, the block is freed and the
 	/// exception rethrown so nothing leaks.
 	/// </summary>
 	public unsafe NativeStructHandle(NativeBlock2* target)
@@ -18,7 +18,7 @@ public sealed partial class NativeStructHandle :
 		{
 			if (vN_0 != null)
 			{
-				this.pPtr = global::Module1.npc(vN_0, target);
+				this.pPtr = global::Module1.ConstructNativeStructWrapping(vN_0, target);
 			}
 			else
 			{
@@ -44,7 +44,7 @@ public sealed partial class NativeStructHandle :
 
 	public unsafe void reset()
 	{
-		global::Module1.ncn(this.pPtr);
+		global::Module1.ResetNativeStructWrapping(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -54,11 +54,11 @@ public sealed partial class NativeStructHandle :
 		var flag = disposing;
 		if (flag)
 		{
-			this.thz();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.thy();
+			this.ReleaseNative();
 		}
 	}
 

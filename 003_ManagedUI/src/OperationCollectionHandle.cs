@@ -39,7 +39,7 @@ public sealed partial class OperationCollectionHandle : System.IDisposable
     public unsafe void reset()
     {
         // Releases the collection reference held in the block, not the block itself.
-        Module1.pco(pPtr);
+        Module1.ResetOperationCollectionWrapping(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -74,7 +74,7 @@ public sealed partial class OperationCollectionHandle : System.IDisposable
             // would then dereference null.
             if (block != null)
             {
-                result = Module1.rep( block , t );
+                result = Module1.ConstructOperationCollectionWrapping( block , t );
                 constructed = true;
             }
             else

@@ -48,7 +48,7 @@ public sealed partial class OperationReferenceHandle : System.IDisposable
     {
         // Releases the held native reference through the block; the handle object itself stays
         // alive.
-        Module1.pec(pPtr);
+        Module1.ResetOperationReferenceHandle(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -81,7 +81,7 @@ public sealed partial class OperationReferenceObserver : System.IDisposable
 /////////////////////////////////////////////
     public unsafe void reset()
     {
-        Module1.pck(pPtr);
+        Module1.ResetOperationReferenceModelObserver(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -46,7 +46,7 @@ public sealed partial class ToolpathGroupHandle : System.IDisposable
     public unsafe void reset()
     {
         // Drops the held group reference while this managed wrapper keeps existing.
-        Module1.peb(pPtr);
+        Module1.ResetToolpathGroupHandle(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -78,7 +78,7 @@ public sealed partial class ToolpathGroupObserver : System.IDisposable
 /////////////////////////////////////////////
     public unsafe void reset()
     {
-        Module1.pcm(pPtr);
+        Module1.ResetToolpathGroupModelObserver(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

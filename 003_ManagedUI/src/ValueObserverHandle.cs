@@ -19,7 +19,7 @@ public sealed partial class ValueObserverHandle : IDisposable {
   public unsafe void reset() {
     // Releases the held native observer; the proxy pointer from op_MemberSelection must not be
     // used after this.
-    Module1.pdh(this.pPtr);
+    Module1.ResetValueObserverHandle(this.pPtr);
     GC.KeepAlive((object)this);
   }
 

@@ -16,7 +16,7 @@ public sealed partial class WrappingHandle2 : IDisposable
 
   public unsafe void reset()
   {
-    Module1.pdm(this.pPtr);
+    Module1.ResetMachineGroupWrapping(this.pPtr);
     GC.KeepAlive((object) this);
   }
 
@@ -49,7 +49,7 @@ public sealed partial class WrappingHandle2 : IDisposable
       // A failed allocation leaves the handle null instead of throwing here.
       if (allocated != null)
       {
-        holder = Module1.rah(allocated, t);
+        holder = Module1.ConstructMachineGroupWrapping(allocated, t);
       }
       else
       {

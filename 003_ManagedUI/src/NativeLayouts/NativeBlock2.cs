@@ -20,7 +20,7 @@ namespace NativeLayouts
 		[SpecialName]
 		public static unsafe void DestroyNative(NativeBlock2* block)
 		{
-			global::Module1.nmm((global::NativeStruct*)block);
+			global::Module1.DestroyStruct((global::NativeStruct*)block);
 		}
 	}
 }

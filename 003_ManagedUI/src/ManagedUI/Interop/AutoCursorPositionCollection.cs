@@ -78,7 +78,7 @@ namespace ManagedUI.Interop
 			m_ProxyWrapping = null;
 			// Must run before m_spCollectionObserver.reset(), while the observer still points at
 			// the native collection.
-			global::Module1.nag(m_spCollectionObserver.op_MemberSelection());
+			global::Module1.DetachCursorPositionCollectionObserver(m_spCollectionObserver.op_MemberSelection());
 			m_spCollectionObserver.reset();
 			// Items may be null; each non-null item is disposed, even on repeated calls.
 			foreach (var vItem in this.ObservableItems)

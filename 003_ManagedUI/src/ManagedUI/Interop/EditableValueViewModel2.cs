@@ -42,9 +42,9 @@ namespace ManagedUI.Interop {
     private unsafe void DisposeManaged() {
       // Each observer is detached through its proxy before its handle is reset, because the proxy
       // pointer is read from the handle.
-      Module1.pbk(this.m_spStandardValuesObserver.op_MemberSelection());
+      Module1.DetachValueObserverHandle(this.m_spStandardValuesObserver.op_MemberSelection());
       this.m_spStandardValuesObserver.reset();
-      Module1.pbk(this.m_spRecentValuesObserver.op_MemberSelection());
+      Module1.DetachValueObserverHandle(this.m_spRecentValuesObserver.op_MemberSelection());
       this.m_spRecentValuesObserver.reset();
       // The native detach above runs on every call; only the flag is guarded.
       if (this.m_IsDisposed)

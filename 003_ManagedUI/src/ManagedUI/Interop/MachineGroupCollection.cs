@@ -38,7 +38,7 @@ namespace ManagedUI.Interop {
       this.m_ProxyWrapping = (ProxyWrapping) null;
       // The observer is detached through its proxy before the handle is reset, since the proxy is
       // read from the handle.
-      Module1.pbo(this.m_spCollectionObserver.op_MemberSelection());
+      Module1.DetachMachineGroupCollectionObserver(this.m_spCollectionObserver.op_MemberSelection());
       this.m_spCollectionObserver.reset();
       // Items are disposed on every call, so each item must accept a repeated Dispose.
       foreach (ToolpathDefaultsMachineGroupViewModel machineGroupViewModel in this.ObservableItems)
