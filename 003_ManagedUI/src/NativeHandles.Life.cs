@@ -7,26 +7,26 @@ using System;
 /// A handle is made over its model's interface pointer, an observer over the model and the callback
 /// that takes the model's notices (see NativePlanesManagerHandle, NativePlanesManagerObserver).
 /// </summary>
-public sealed partial class CollectionObserverHandle2
+public sealed partial class MachineGroupCollectionObserver
 {
-	public unsafe CollectionObserverHandle2(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record078>(collection, sink); }
-	~CollectionObserverHandle2() { Dispose(false); }
+	public unsafe MachineGroupCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record078>(collection, sink); }
+	~MachineGroupCollectionObserver() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class FileTypeOptionObserverHandle
+public sealed partial class FileTypeOptionReferenceHandle
 {
-	public unsafe FileTypeOptionObserverHandle(global::IZipToGoFileTypeOptionReference* model) { pPtr = Module1.NewModel<NativeLayouts.Record066>(model); }
-	~FileTypeOptionObserverHandle() { Dispose(false); }
+	public unsafe FileTypeOptionReferenceHandle(global::IZipToGoFileTypeOptionReference* model) { pPtr = Module1.NewModel<NativeLayouts.Record066>(model); }
+	~FileTypeOptionReferenceHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class FilterPopupHandle2
+public sealed partial class PlanesFilterPopupHandle
 {
-	public unsafe FilterPopupHandle2(global::Cnc.PlanesManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record013>(model); }
-	~FilterPopupHandle2() { Dispose(false); }
+	public unsafe PlanesFilterPopupHandle(global::Cnc.PlanesManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record013>(model); }
+	~PlanesFilterPopupHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -55,10 +55,10 @@ public sealed partial class NativeModel
 	private unsafe void OnFinalize() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class NativeModelObserver4
+public sealed partial class NativeGviewOverlayPanelObserver
 {
-	public unsafe NativeModelObserver4(global::IGviewOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record105>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
-	~NativeModelObserver4() { Dispose(false); }
+	public unsafe NativeGviewOverlayPanelObserver(global::IGviewOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record105>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	~NativeGviewOverlayPanelObserver() { Dispose(false); }
 	private void OnDispose() { OnFinalize(); }
 	private unsafe void OnFinalize() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -71,18 +71,18 @@ public sealed partial class SortDirectionObserverHandle
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class ModelObserverHandle2
+public sealed partial class QuickMaskPanelObserverHandle
 {
-	public unsafe ModelObserverHandle2(global::IGraphicsOverlayQuickMaskPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record104>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
-	~ModelObserverHandle2() { Dispose(false); }
+	public unsafe QuickMaskPanelObserverHandle(global::IGraphicsOverlayQuickMaskPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record104>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	~QuickMaskPanelObserverHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class NativeCollectionObserver2
+public sealed partial class AutoCursorPositionCollectionObserver
 {
-	public unsafe NativeCollectionObserver2(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record072>(collection, sink); }
-	~NativeCollectionObserver2() { Dispose(false); }
+	public unsafe AutoCursorPositionCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record072>(collection, sink); }
+	~AutoCursorPositionCollectionObserver() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -143,10 +143,10 @@ public sealed partial class NativeMachineGroupHandle
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class NativeModelObserver3
+public sealed partial class NativeMachineGroupObserver
 {
-	public unsafe NativeModelObserver3(global::IToolpathDefaultsMachineGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record117>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
-	~NativeModelObserver3() { Dispose(false); }
+	public unsafe NativeMachineGroupObserver(global::IToolpathDefaultsMachineGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record117>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	~NativeMachineGroupObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -423,10 +423,10 @@ public sealed partial class PlaneRotateObserverHandle
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class SortPopupHandle2
+public sealed partial class PlanesSortPopupHandle
 {
-	public unsafe SortPopupHandle2(global::Cnc.PlanesManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record018>(model); }
-	~SortPopupHandle2() { Dispose(false); }
+	public unsafe PlanesSortPopupHandle(global::Cnc.PlanesManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record018>(model); }
+	~PlanesSortPopupHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -479,10 +479,10 @@ public sealed partial class RecentFunctionsHandle
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class SortDirectionHandle2
+public sealed partial class PlanesSortDirectionHandle
 {
-	public unsafe SortDirectionHandle2(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.Record017>(model); }
-	~SortDirectionHandle2() { Dispose(false); }
+	public unsafe PlanesSortDirectionHandle(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.Record017>(model); }
+	~PlanesSortDirectionHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
 }
@@ -518,9 +518,9 @@ public sealed partial class WrappingHandle
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
-public sealed partial class WrappingHandle2
+public sealed partial class MachineGroupWrappingHandle
 {
-	~WrappingHandle2() { Dispose(false); }
+	~MachineGroupWrappingHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
 }

@@ -25,15 +25,15 @@ public sealed partial class NativeModelHandle : IDisposable
 	public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
 }
 
-public sealed partial class NativeModelObserver2 : IDisposable
+public sealed partial class NativeBrowserManagerObserver : IDisposable
 {
 	private unsafe NativeLayouts.NativeBrowserObserver* pPtr;
 
-	public unsafe NativeModelObserver2(IProductFeedbackBrowserManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeBrowserObserver>(model, new ModelObserverSink(propertyChanged)); }
+	public unsafe NativeBrowserManagerObserver(IProductFeedbackBrowserManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeBrowserObserver>(model, new ModelObserverSink(propertyChanged)); }
 
 	public unsafe void reset() { Module1.ResetObserver(pPtr); GC.KeepAlive(this); }
 
-	~NativeModelObserver2() { Dispose(false); }
+	~NativeBrowserManagerObserver() { Dispose(false); }
 
 	private unsafe void Dispose(bool disposing) { reset(); Module1.FreeRecord(ref pPtr); }
 

@@ -87,7 +87,7 @@ public sealed partial class NativeMachineGroupHandle : IDisposable
     }
 }
 
-public sealed partial class NativeModelObserver3 : IDisposable
+public sealed partial class NativeMachineGroupObserver : IDisposable
 {
     private unsafe NativeLayouts.Record117* pPtr;
     public unsafe void reset()

@@ -52,7 +52,7 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// encapsulates the lifetime management of the native collection observer
 		/// </summary>
-		private readonly global::NativeCollectionObserver2 m_spCollectionObserver;
+		private readonly global::AutoCursorPositionCollectionObserver m_spCollectionObserver;
 
 		/// <summary>
 		/// Made over the native collection: each item is wrapped as its view model over the item's
@@ -64,7 +64,7 @@ namespace ManagedUI.Interop
 			m_ProxyWrapping = proxy => new EditableAutoCursorPositionViewModel((global::IEditableAutoCursorPosition*)proxy);
 			m_spWrapping = new global::NativeStructHandle(Module1.NewWrapping<NativeLayouts.NativeBlock2>(m_ProxyWrapping));
 			ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
-			m_spCollectionObserver = new global::NativeCollectionObserver2(collection, sink);
+			m_spCollectionObserver = new global::AutoCursorPositionCollectionObserver(collection, sink);
 			Module1.FillCollection(collection, sink);
 		}
 

@@ -15,8 +15,8 @@ namespace ManagedUI.Interop {
     IDisposable {
     private bool m_IsDisposed;
     private ProxyWrapping m_ProxyWrapping;
-    private readonly global::WrappingHandle2 m_spWrapping;
-    private readonly global::CollectionObserverHandle2 m_spCollectionObserver;
+    private readonly global::MachineGroupWrappingHandle m_spWrapping;
+    private readonly global::MachineGroupCollectionObserver m_spCollectionObserver;
 
     /// <summary>
     /// Made over the native collection: each item is wrapped as its view model over the item's
@@ -25,9 +25,9 @@ namespace ManagedUI.Interop {
     public unsafe MachineGroupCollection(global::NativeMachineGroupCollection* collection)
       : base(new ObservableCollection<ToolpathDefaultsMachineGroupViewModel>()) {
       m_ProxyWrapping = proxy => new ToolpathDefaultsMachineGroupViewModel((global::IToolpathDefaultsMachineGroup*)proxy);
-      m_spWrapping = new global::WrappingHandle2(Module1.NewWrapping<NativeWrappedTarget>(m_ProxyWrapping));
+      m_spWrapping = new global::MachineGroupWrappingHandle(Module1.NewWrapping<NativeWrappedTarget>(m_ProxyWrapping));
       ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
-      m_spCollectionObserver = new global::CollectionObserverHandle2(collection, sink);
+      m_spCollectionObserver = new global::MachineGroupCollectionObserver(collection, sink);
       Module1.FillCollection(collection, sink);
     }
 

@@ -29,7 +29,7 @@ namespace ManagedUI.Interop
 
         protected bool m_InPropertyDestroyer;
 
-        private readonly unsafe NativeModelObserver2 m_spModelObserver;
+        private readonly unsafe NativeBrowserManagerObserver m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 

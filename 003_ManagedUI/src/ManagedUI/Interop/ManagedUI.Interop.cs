@@ -46,7 +46,7 @@ namespace ManagedUI.Interop
 			OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
-		protected readonly FilterPopupHandle2 m_spNativeModel;
+		protected readonly PlanesFilterPopupHandle m_spNativeModel;
 
 		protected unsafe IObservableModelProxy* m_pModelProxy;
 
@@ -169,7 +169,7 @@ namespace ManagedUI.Interop
 			OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
-		protected readonly SortPopupHandle2 m_spNativeModel;
+		protected readonly PlanesSortPopupHandle m_spNativeModel;
 
 		protected unsafe IObservableModelProxy* m_pModelProxy;
 

@@ -14,7 +14,7 @@ namespace ManagedUI.Interop
         protected readonly NativeMachineGroupHandle m_spNativeModel;
         unsafe protected IObservableModelProxy *m_pModelProxy;
         protected bool m_InPropertyDestroyer;
-        private readonly NativeModelObserver3 m_spModelObserver;
+        private readonly NativeMachineGroupObserver m_spModelObserver;
         private bool m_IsDisposed;
         private System.Action m_PropertyDestroyer;
         private void DestroyTypeProperties()

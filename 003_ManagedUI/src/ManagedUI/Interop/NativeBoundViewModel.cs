@@ -22,7 +22,7 @@ namespace ManagedUI.Interop {
         /// Set true by derived destroyer methods while a property is being torn down.
         /// </summary>
         protected bool m_InPropertyDestroyer = false;
-        private readonly global::NativeModelObserver4 m_spModelObserver;
+        private readonly global::NativeGviewOverlayPanelObserver m_spModelObserver;
         private bool m_IsDisposed = false;
         private System.Action m_PropertyDestroyer;
         

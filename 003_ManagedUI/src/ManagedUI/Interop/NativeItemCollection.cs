@@ -87,12 +87,12 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public class FileTypeOptionViewModel : IViewModelBase
 	{
-		protected readonly global::FileTypeOptionObserverHandle m_spNativeModel;
+		protected readonly global::FileTypeOptionReferenceHandle m_spNativeModel;
 		private EditableBoolViewModel m_IsSelected;
 
 		public unsafe FileTypeOptionViewModel(global::IZipToGoFileTypeOptionReference* pNativeModel)
 		{
-			m_spNativeModel = new global::FileTypeOptionObserverHandle(pNativeModel);
+			m_spNativeModel = new global::FileTypeOptionReferenceHandle(pNativeModel);
 			m_IsSelected = new EditableBoolViewModel(Module1.GetEditableValue(pNativeModel, "IsSelected"));
 		}
 

@@ -16,7 +16,7 @@ namespace ManagedUI.Interop
 		/// Owned by this instance and disposed last, after the observer, so the observer never
 		/// outlives the model it watches.
 		/// </summary>
-		protected readonly SortDirectionHandle2 m_spNativeModel;
+		protected readonly PlanesSortDirectionHandle m_spNativeModel;
 		protected unsafe global::IObservableModelProxy* m_pModelProxy;
 		protected bool m_InPropertyDestroyer;
 		private readonly SortDirectionObserverHandle m_spModelObserver;

@@ -109,7 +109,7 @@ namespace ManagedUI.Interop
 
 		protected bool m_InPropertyDestroyer;
 
-		private readonly global::ModelObserverHandle2 m_spModelObserver;
+		private readonly global::QuickMaskPanelObserverHandle m_spModelObserver;
 
 		protected readonly global::QuickMaskPanelHandle m_spNativeModel;
 

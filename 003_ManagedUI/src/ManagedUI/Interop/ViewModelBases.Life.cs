@@ -40,7 +40,7 @@ namespace ManagedUI.Interop
 
 	public partial class NativeModelViewModelBase
 	{
-		public unsafe NativeModelViewModelBase(global::IProductFeedbackBrowserManager* pNativeModel) { m_spNativeModel = new global::NativeModelHandle(pNativeModel); m_spModelObserver = new global::NativeModelObserver2(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeModelViewModelBase(global::IProductFeedbackBrowserManager* pNativeModel) { m_spNativeModel = new global::NativeModelHandle(pNativeModel); m_spModelObserver = new global::NativeBrowserManagerObserver(pNativeModel, RaisePropertyChanged); }
 		private void DestroyManaged() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
@@ -76,13 +76,13 @@ namespace ManagedUI.Interop
 
 	public partial class NativeFilterModelViewModel
 	{
-		public unsafe NativeFilterModelViewModel(global::Cnc.PlanesManager.Observable.IFilterPopup* pNativeModel) { m_spNativeModel = new global::FilterPopupHandle2(pNativeModel); m_spModelObserver = new global::FilterPopupObserverHandle(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeFilterModelViewModel(global::Cnc.PlanesManager.Observable.IFilterPopup* pNativeModel) { m_spNativeModel = new global::PlanesFilterPopupHandle(pNativeModel); m_spModelObserver = new global::FilterPopupObserverHandle(pNativeModel, RaisePropertyChanged); }
 		private void ReleaseModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
 	public partial class NativeSortModelViewModel
 	{
-		public unsafe NativeSortModelViewModel(global::Cnc.PlanesManager.Observable.ISortPopup* pNativeModel) { m_spNativeModel = new global::SortPopupHandle2(pNativeModel); m_spModelObserver = new global::SortPopupObserverHandle(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeSortModelViewModel(global::Cnc.PlanesManager.Observable.ISortPopup* pNativeModel) { m_spNativeModel = new global::PlanesSortPopupHandle(pNativeModel); m_spModelObserver = new global::SortPopupObserverHandle(pNativeModel, RaisePropertyChanged); }
 		private void ReleaseModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
@@ -106,13 +106,13 @@ namespace ManagedUI.Interop
 
 	public partial class NativeBackedViewModelBase
 	{
-		public unsafe NativeBackedViewModelBase(global::IToolpathDefaultsMachineGroup* pNativeModel) { m_spNativeModel = new global::NativeMachineGroupHandle(pNativeModel); m_spModelObserver = new global::NativeModelObserver3(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeBackedViewModelBase(global::IToolpathDefaultsMachineGroup* pNativeModel) { m_spNativeModel = new global::NativeMachineGroupHandle(pNativeModel); m_spModelObserver = new global::NativeMachineGroupObserver(pNativeModel, RaisePropertyChanged); }
 		private void DestroyProperties() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
 	public partial class NativeBoundViewModel
 	{
-		public unsafe NativeBoundViewModel(global::IGviewOverlayPanel* pNativeModel) { m_spNativeModel = new global::NativeModel(pNativeModel); m_spModelObserver = new global::NativeModelObserver4(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeBoundViewModel(global::IGviewOverlayPanel* pNativeModel) { m_spNativeModel = new global::NativeModel(pNativeModel); m_spModelObserver = new global::NativeGviewOverlayPanelObserver(pNativeModel, RaisePropertyChanged); }
 		private void DisposeManagedState() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
@@ -136,7 +136,7 @@ namespace ManagedUI.Interop
 
 	public partial class NativeSortDirectionViewModelBase
 	{
-		public unsafe NativeSortDirectionViewModelBase(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) { m_spNativeModel = new global::SortDirectionHandle2(pNativeModel); m_spModelObserver = new global::SortDirectionObserverHandle(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeSortDirectionViewModelBase(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) { m_spNativeModel = new global::PlanesSortDirectionHandle(pNativeModel); m_spModelObserver = new global::SortDirectionObserverHandle(pNativeModel, RaisePropertyChanged); }
 		private void DestroyModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
@@ -154,7 +154,7 @@ namespace ManagedUI.Interop
 
 	public partial class OverlayViewModelBase
 	{
-		public unsafe OverlayViewModelBase(global::IGraphicsOverlayQuickMaskPanel* pNativeModel) { m_spNativeModel = new global::QuickMaskPanelHandle(pNativeModel); m_spModelObserver = new global::ModelObserverHandle2(pNativeModel, RaisePropertyChanged); }
+		public unsafe OverlayViewModelBase(global::IGraphicsOverlayQuickMaskPanel* pNativeModel) { m_spNativeModel = new global::QuickMaskPanelHandle(pNativeModel); m_spModelObserver = new global::QuickMaskPanelObserverHandle(pNativeModel, RaisePropertyChanged); }
 		private void DestroyNativeModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 

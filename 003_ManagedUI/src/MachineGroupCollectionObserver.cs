@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using ManagedUI.Interop;
 using NativeLayouts;
 
-public sealed partial class CollectionObserverHandle2 : IDisposable
+public sealed partial class MachineGroupCollectionObserver : IDisposable
 {
   private unsafe Record078* pPtr;
 

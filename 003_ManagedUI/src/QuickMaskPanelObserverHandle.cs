@@ -17,7 +17,7 @@ using System.Xaml;
 using System.Media;
 using System.Windows.Media.Animation;
 
-public sealed partial class ModelObserverHandle2 : IDisposable
+public sealed partial class QuickMaskPanelObserverHandle : IDisposable
 {
 	/// <summary>
 	/// Owns the native model observer record for the quick-mask panel view model.

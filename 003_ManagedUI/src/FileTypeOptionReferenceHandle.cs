@@ -4,7 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using NativeLayouts;
 
-public sealed partial class FileTypeOptionObserverHandle : IDisposable {
+public sealed partial class FileTypeOptionReferenceHandle : IDisposable {
   private unsafe Record066* pPtr;
 
   /// <summary>

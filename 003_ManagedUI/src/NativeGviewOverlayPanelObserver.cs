@@ -1,6 +1,6 @@
 using System;
 
-public sealed partial class NativeModelObserver4 : IDisposable {
+public sealed partial class NativeGviewOverlayPanelObserver : IDisposable {
     /// <summary>
     /// Native record for the model observer; released through the native module rather than by
     /// managed code.

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using ManagedUI.Interop;
 using NativeLayouts;
 
-public sealed partial class NativeCollectionObserver2 :
+public sealed partial class AutoCursorPositionCollectionObserver :
 	IDisposable
 {
 	private unsafe Record072* pPtr;

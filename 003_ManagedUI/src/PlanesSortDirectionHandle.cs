@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 
 #region Native iPtr Classes
 
-public sealed partial class SortDirectionHandle2 : IDisposable
+public sealed partial class PlanesSortDirectionHandle : IDisposable
 {
 	private unsafe NativeLayouts.Record017* pPtr;
 

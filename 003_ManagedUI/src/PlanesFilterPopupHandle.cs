@@ -3,18 +3,19 @@ using System.Runtime.ExceptionServices;
 
 #region Native iPtr Classes
 
-public sealed partial class SortPopupHandle2 : IDisposable
+public sealed partial class PlanesFilterPopupHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record018* pPtr;
+	private unsafe NativeLayouts.Record013* pPtr;
 
 	#region Public Properties
 
 	/// <summary>
-	/// Reads the model pointer stored at pPtr, so the handle must not be disposed yet.
+	/// pPtr points to a slot holding the model pointer; this reads that slot, so pPtr must still be
+	/// valid.
 	/// </summary>
-	public unsafe Cnc.PlanesManager.Observable.ISortPopup* GetModel()
+	public unsafe Cnc.PlanesManager.Observable.IFilterPopup* GetModel()
 	{
-		Cnc.PlanesManager.Observable.ISortPopup* model = *(Cnc.PlanesManager.Observable.ISortPopup**)pPtr;
+		Cnc.PlanesManager.Observable.IFilterPopup* model = *(Cnc.PlanesManager.Observable.IFilterPopup**)pPtr;
 		GC.KeepAlive(this);
 		return model;
 	}
@@ -22,16 +23,16 @@ public sealed partial class SortPopupHandle2 : IDisposable
 	/// <summary>
 	/// Reads the same slot as GetModel and returns the same pointer.
 	/// </summary>
-	public unsafe Cnc.PlanesManager.Observable.ISortPopup* op_MemberSelection()
+	public unsafe Cnc.PlanesManager.Observable.IFilterPopup* op_MemberSelection()
 	{
-		Cnc.PlanesManager.Observable.ISortPopup* model = *(Cnc.PlanesManager.Observable.ISortPopup**)pPtr;
+		Cnc.PlanesManager.Observable.IFilterPopup* model = *(Cnc.PlanesManager.Observable.IFilterPopup**)pPtr;
 		GC.KeepAlive(this);
 		return model;
 	}
 
 	public unsafe void reset()
 	{
-		NativeMethods.ResetSortPopup(pPtr);
+		NativeMethods.ResetFilterPopup(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -40,7 +41,7 @@ public sealed partial class SortPopupHandle2 : IDisposable
 	#region Destroyer implementation
 
 	/// <summary>
-	/// Explicit disposal releases the pointer; the finalizer path finalizes it.
+	/// Explicit disposal releases the pointer; the finalizer path uses FinalizeNativePointer.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose(Boolean disposing)

@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using NativeLayouts;
 
-public sealed partial class WrappingHandle2 : IDisposable
+public sealed partial class MachineGroupWrappingHandle : IDisposable
 {
   private unsafe Record135* pPtr;
 
@@ -38,7 +38,7 @@ public sealed partial class WrappingHandle2 : IDisposable
     GC.KeepAlive((object) this);
   }
 
-  public unsafe WrappingHandle2(NativeWrappedTarget* t)
+  public unsafe MachineGroupWrappingHandle(NativeWrappedTarget* t)
   {
     // Native storage of 16 bytes is allocated for the holder record.
     Record135* allocated = (Record135*) Module1.@new(16UL);

@@ -3,19 +3,18 @@ using System.Runtime.ExceptionServices;
 
 #region Native iPtr Classes
 
-public sealed partial class FilterPopupHandle2 : IDisposable
+public sealed partial class PlanesSortPopupHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record013* pPtr;
+	private unsafe NativeLayouts.Record018* pPtr;
 
 	#region Public Properties
 
 	/// <summary>
-	/// pPtr points to a slot holding the model pointer; this reads that slot, so pPtr must still be
-	/// valid.
+	/// Reads the model pointer stored at pPtr, so the handle must not be disposed yet.
 	/// </summary>
-	public unsafe Cnc.PlanesManager.Observable.IFilterPopup* GetModel()
+	public unsafe Cnc.PlanesManager.Observable.ISortPopup* GetModel()
 	{
-		Cnc.PlanesManager.Observable.IFilterPopup* model = *(Cnc.PlanesManager.Observable.IFilterPopup**)pPtr;
+		Cnc.PlanesManager.Observable.ISortPopup* model = *(Cnc.PlanesManager.Observable.ISortPopup**)pPtr;
 		GC.KeepAlive(this);
 		return model;
 	}
@@ -23,16 +22,16 @@ public sealed partial class FilterPopupHandle2 : IDisposable
 	/// <summary>
 	/// Reads the same slot as GetModel and returns the same pointer.
 	/// </summary>
-	public unsafe Cnc.PlanesManager.Observable.IFilterPopup* op_MemberSelection()
+	public unsafe Cnc.PlanesManager.Observable.ISortPopup* op_MemberSelection()
 	{
-		Cnc.PlanesManager.Observable.IFilterPopup* model = *(Cnc.PlanesManager.Observable.IFilterPopup**)pPtr;
+		Cnc.PlanesManager.Observable.ISortPopup* model = *(Cnc.PlanesManager.Observable.ISortPopup**)pPtr;
 		GC.KeepAlive(this);
 		return model;
 	}
 
 	public unsafe void reset()
 	{
-		NativeMethods.ResetFilterPopup(pPtr);
+		NativeMethods.ResetSortPopup(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -41,7 +40,7 @@ public sealed partial class FilterPopupHandle2 : IDisposable
 	#region Destroyer implementation
 
 	/// <summary>
-	/// Explicit disposal releases the pointer; the finalizer path uses FinalizeNativePointer.
+	/// Explicit disposal releases the pointer; the finalizer path finalizes it.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose(Boolean disposing)
