@@ -7,7 +7,7 @@ using NativeLayouts;
 public sealed partial class AutoCursorPositionCollectionObserver :
 	IDisposable
 {
-	private unsafe Record072* pPtr;
+	private unsafe AutoCursorPositionCollectionObserverRecord* pPtr;
 
 	/// <summary>
 	/// Returns null once reset has cleared the observed collection; AutoCursorPositionCollection

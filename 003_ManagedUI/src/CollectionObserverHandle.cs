@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class CollectionObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record071* pPtr;
+    private unsafe NativeLayouts.CollectionObserverRecord* pPtr;
 
     public unsafe ManagedUI.Interop.ObservedCollectionNative* GetObservedCollectionPointer ( )
     {

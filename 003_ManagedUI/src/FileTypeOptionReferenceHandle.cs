@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using NativeLayouts;
 
 public sealed partial class FileTypeOptionReferenceHandle : IDisposable {
-  private unsafe Record066* pPtr;
+  private unsafe FileTypeOptionReferenceRecord* pPtr;
 
   /// <summary>
   /// Returns the reference held in the record's first field without taking ownership.

@@ -8,7 +8,7 @@ public sealed partial class FilterPopupHandle : IDisposable
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record002* pPtr;
+   private unsafe NativeLayouts.FilterPopupRecord* pPtr;
    #endregion // Fields
 
    #region Pointer accessor
@@ -79,7 +79,7 @@ public sealed partial class FilterModelObserver : IDisposable
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record091* pPtr;
+   private unsafe NativeLayouts.FilterModelObserverRecord* pPtr;
    #endregion // Fields
 
    #region Methods

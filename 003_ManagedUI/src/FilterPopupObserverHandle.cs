@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class FilterPopupObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record095* pPtr;
+	private unsafe NativeLayouts.PlanesFilterPopupObserverRecord* pPtr;
 
 	#region Public Properties
 

@@ -6,7 +6,7 @@ public sealed partial class GraphicsOverlayManagerHandle : IDisposable
   /// <summary>
   /// Points at a native block whose first field holds the overlay manager interface pointer.
   /// </summary>
-  private unsafe NativeLayouts.Record028* pPtr;
+  private unsafe NativeLayouts.GraphicsOverlayManagerRecord* pPtr;
 
   public unsafe IGraphicsOverlayManager* GetManager()
   {
@@ -50,7 +50,7 @@ public sealed partial class GraphicsOverlayManagerHandle : IDisposable
 
 public sealed partial class GraphicsObserverHandle : IDisposable
 {
-  private unsafe NativeLayouts.Record103* pPtr;
+  private unsafe NativeLayouts.GraphicsObserverRecord* pPtr;
 
   public unsafe void reset()
   {

@@ -7,7 +7,7 @@ using NativeLayouts;
 
 public sealed partial class MachineGroupCollectionObserver : IDisposable
 {
-  private unsafe Record078* pPtr;
+  private unsafe MachineGroupCollectionObserverRecord* pPtr;
 
   /// <summary>
   /// Reads the proxy stored in the record's first field; the handle keeps ownership.

@@ -5,7 +5,7 @@ using NativeLayouts;
 
 public sealed partial class MachineGroupWrappingHandle : IDisposable
 {
-  private unsafe Record135* pPtr;
+  private unsafe MachineGroupWrappingRecord* pPtr;
 
   public unsafe NativeWrappedTarget* GetNativePointer()
   {
@@ -41,9 +41,9 @@ public sealed partial class MachineGroupWrappingHandle : IDisposable
   public unsafe MachineGroupWrappingHandle(NativeWrappedTarget* t)
   {
     // Native storage of 16 bytes is allocated for the holder record.
-    Record135* allocated = (Record135*) Module1.@new(16UL);
+    MachineGroupWrappingRecord* allocated = (MachineGroupWrappingRecord*) Module1.@new(16UL);
     bool constructed = false;
-    Record135* holder;
+    MachineGroupWrappingRecord* holder;
     try
     {
       // A failed allocation leaves the handle null instead of throwing here.

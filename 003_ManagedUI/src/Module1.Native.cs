@@ -101,33 +101,33 @@ internal partial class Module1
         record = null;
     }
 
-    internal static unsafe void ResetCollectionObserverPointer(NativeLayouts.Record071* self) {ResetObserver(self);}
-    internal static unsafe void ResetEditableOriginHandle(NativeLayouts.Record061* self) {ResetModel(self);}
-    internal static unsafe void ResetFileCursor(NativeLayouts.Record122* self) {ResetObserver(self);}
-    internal static unsafe void ResetFileInfo(NativeLayouts.Record065* self) {ResetModel(self);}
-    internal static unsafe void ResetMachineGroupHandle(NativeLayouts.Record060* self) {ResetModel(self);}
-    internal static unsafe void ResetMachineGroupObserver(NativeLayouts.Record117* self) {ResetObserver(self);}
-    internal static unsafe void ResetManagerHandle(NativeLayouts.Record062* self) {ResetModel(self);}
-    internal static unsafe void ResetManagerObserver(NativeLayouts.Record119* self) {ResetObserver(self);}
-    internal static unsafe void ResetObserverPointer(NativeLayouts.Record114* self) {ResetObserver(self);}
-    internal static unsafe void ResetOperationReferenceObserver(NativeLayouts.Record079* self) {ResetObserver(self);}
-    internal static unsafe void ResetOriginObserver(NativeLayouts.Record118* self) {ResetObserver(self);}
-    internal static unsafe void ResetPlaneRotateObserverPointer(NativeLayouts.Record097* self) {ResetObserver(self);}
-    internal static unsafe void ResetPlaneRotatePointer(NativeLayouts.Record015* self) {ResetModel(self);}
-    internal static unsafe void ResetPointer(NativeLayouts.Record088* self) {ResetObserver(self);}
-    internal static unsafe void ResetRecentFunctionsPointer(NativeLayouts.Record052* self) {ResetModel(self);}
-    internal static unsafe void ResetToolpathGroupObserver(NativeLayouts.Record080* self) {ResetObserver(self);}
-    internal static unsafe void ResetCursorPositionCollectionObserver(NativeLayouts.Record072* self) {ResetObserver(self);}
-    internal static unsafe void ResetFileMigratorObserver(NativeLayouts.Record102* self) {ResetObserver(self);}
-    internal static unsafe void ResetFileMigrator(NativeLayouts.Record027* self) {ResetModel(self);}
-    internal static unsafe void ResetOperationReferenceModelObserver(NativeLayouts.Record120* self) {ResetObserver(self);}
-    internal static unsafe void ResetToolpathGroupModelObserver(NativeLayouts.Record121* self) {ResetObserver(self);}
-    internal static unsafe void ResetValueObserverHandle(NativeLayouts.Record087* self) {ResetObserver(self);}
-    internal static unsafe void ResetMachineGroupCollectionObserver(NativeLayouts.Record078* self) {ResetObserver(self);}
-    internal static unsafe void ResetNativeObserverHandle(NativeLayouts.Record123* self) {ResetObserver(self);}
-    internal static unsafe void ResetFileTypeOptionReference(NativeLayouts.Record066* self) {ResetModel(self);}
-    internal static unsafe void ResetToolpathGroupHandle(NativeLayouts.Record064* self) {ResetModel(self);}
-    internal static unsafe void ResetOperationReferenceHandle(NativeLayouts.Record063* self) {ResetModel(self);}
+    internal static unsafe void ResetCollectionObserverPointer(NativeLayouts.CollectionObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetEditableOriginHandle(NativeLayouts.NativeEditableOriginRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetFileCursor(NativeLayouts.ZipToGoFileCursorRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileInfo(NativeLayouts.ZipToGoFileRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetMachineGroupHandle(NativeLayouts.NativeMachineGroupRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetMachineGroupObserver(NativeLayouts.NativeMachineGroupObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetManagerHandle(NativeLayouts.NativeMachineManagerRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetManagerObserver(NativeLayouts.NativeManagerModelObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetObserverPointer(NativeLayouts.RecentFunctionsObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetOperationReferenceObserver(NativeLayouts.NativeCollectionObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetOriginObserver(NativeLayouts.NativeOriginObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetPlaneRotateObserverPointer(NativeLayouts.PlaneRotateObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetPlaneRotatePointer(NativeLayouts.PlaneRotateManagerRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetPointer(NativeLayouts.NativeValueObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetRecentFunctionsPointer(NativeLayouts.RecentFunctionsRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetToolpathGroupObserver(NativeLayouts.NativeToolpathGroupObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetCursorPositionCollectionObserver(NativeLayouts.AutoCursorPositionCollectionObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileMigratorObserver(NativeLayouts.NativeFileMigratorObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileMigrator(NativeLayouts.NativeFileMigratorRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetOperationReferenceModelObserver(NativeLayouts.OperationReferenceObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetToolpathGroupModelObserver(NativeLayouts.ToolpathGroupObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetValueObserverHandle(NativeLayouts.ValueObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetMachineGroupCollectionObserver(NativeLayouts.MachineGroupCollectionObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetNativeObserverHandle(NativeLayouts.NativeObserverRecord* self) {ResetObserver(self);}
+    internal static unsafe void ResetFileTypeOptionReference(NativeLayouts.FileTypeOptionReferenceRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetToolpathGroupHandle(NativeLayouts.ToolpathGroupRecord* self) {ResetModel(self);}
+    internal static unsafe void ResetOperationReferenceHandle(NativeLayouts.OperationReferenceRecord* self) {ResetModel(self);}
 
     internal static unsafe void DestroyOperationReferenceObserver(NativeOperationReferenceTarget* block) {DetachObserver(block);}
     internal static unsafe void DestroyToolpathGroupObserver(NativeToolpathGroupTarget* block) {DetachObserver(block);}
@@ -137,16 +137,16 @@ internal partial class Module1
     internal static unsafe void DetachValueObserverHandle(NativeModelProxy* block) {DetachObserver(block);}
     internal static unsafe void DetachMachineGroupCollectionObserver(NativeCollectionProxy* block) {DetachObserver(block);}
 
-    internal static unsafe NativeLayouts.SizedBlock16B* ConstructToolpathGroupWrapper(NativeLayouts.SizedBlock16B* self, NativeLayouts.NativeToolpathWrapperTarget* target) {return HoldWrapping(self, target);}
-    internal static unsafe NativeLayouts.Record129* ConstructWrapping(NativeLayouts.Record129* self, NativeLayouts.NativeBlock* block) {return HoldWrapping(self, block);}
-    internal static unsafe NativeLayouts.Record128* ConstructNativeStructWrapping(NativeLayouts.Record128* self, NativeLayouts.NativeBlock2* target) {return HoldWrapping(self, target);}
-    internal static unsafe NativeLayouts.Record135* ConstructMachineGroupWrapping(NativeLayouts.Record135* self, NativeWrappedTarget* target) {return HoldWrapping(self, target);}
-    internal static unsafe NativeLayouts.SizedBlock16A* ConstructOperationCollectionWrapping(NativeLayouts.SizedBlock16A* self, NativeLayouts.NativeOperationCollection* target) {return HoldWrapping(self, target);}
-    internal static unsafe void ResetToolpathGroupWrapper(NativeLayouts.SizedBlock16B* self) {ResetWrapping(self, 16);}
-    internal static unsafe void ResetWrappingPointer(NativeLayouts.Record129* self) {ResetWrapping(self, 64);}
-    internal static unsafe void ResetNativeStructWrapping(NativeLayouts.Record128* self) {ResetWrapping(self, 64);}
-    internal static unsafe void ResetOperationCollectionWrapping(NativeLayouts.SizedBlock16A* self) {ResetWrapping(self, 16);}
-    internal static unsafe void ResetMachineGroupWrapping(NativeLayouts.Record135* self) {ResetWrapping(self, 16);}
+    internal static unsafe NativeLayouts.NativeToolpathGroupWrapperRecord* ConstructToolpathGroupWrapper(NativeLayouts.NativeToolpathGroupWrapperRecord* self, NativeLayouts.NativeToolpathWrapperTarget* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.WrappingRecord* ConstructWrapping(NativeLayouts.WrappingRecord* self, NativeLayouts.NativeBlock* block) {return HoldWrapping(self, block);}
+    internal static unsafe NativeLayouts.NativeStructRecord* ConstructNativeStructWrapping(NativeLayouts.NativeStructRecord* self, NativeLayouts.NativeBlock2* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.MachineGroupWrappingRecord* ConstructMachineGroupWrapping(NativeLayouts.MachineGroupWrappingRecord* self, NativeWrappedTarget* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.OperationCollectionRecord* ConstructOperationCollectionWrapping(NativeLayouts.OperationCollectionRecord* self, NativeLayouts.NativeOperationCollection* target) {return HoldWrapping(self, target);}
+    internal static unsafe void ResetToolpathGroupWrapper(NativeLayouts.NativeToolpathGroupWrapperRecord* self) {ResetWrapping(self, 16);}
+    internal static unsafe void ResetWrappingPointer(NativeLayouts.WrappingRecord* self) {ResetWrapping(self, 64);}
+    internal static unsafe void ResetNativeStructWrapping(NativeLayouts.NativeStructRecord* self) {ResetWrapping(self, 64);}
+    internal static unsafe void ResetOperationCollectionWrapping(NativeLayouts.OperationCollectionRecord* self) {ResetWrapping(self, 16);}
+    internal static unsafe void ResetMachineGroupWrapping(NativeLayouts.MachineGroupWrappingRecord* self) {ResetWrapping(self, 16);}
     internal static unsafe void DestroyStorage(NativeStorage* block) {DestroyWrapping(block);}
     internal static unsafe void DestroyStruct(NativeStruct* block) {DestroyWrapping(block);}
     internal static unsafe void DestroyStruct(NativeLayouts.zh* block) {DestroyWrapping(block);}

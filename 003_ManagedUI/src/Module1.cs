@@ -4,14 +4,14 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe NativeLayouts.Record056* ReturnSameVw(NativeLayouts.Record056* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.PlanesSortDirectionValueRecord* ReturnSameVw(NativeLayouts.PlanesSortDirectionValueRecord* _Arg) {return _Arg;}
     /// <summary>
     /// U1 marshals the result as a single byte for native callers. Only the first eight bytes of
     /// _Left are tested, and the second argument is never read. A null _Left faults instead of
     /// counting as null.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullVw(NativeLayouts.Record056* _Left, void* unused) {return *((long*)_Left)==0;}
+    internal static unsafe bool IsNullVw(NativeLayouts.PlanesSortDirectionValueRecord* _Left, void* unused) {return *((long*)_Left)==0;}
     internal static unsafe NativeLayouts.Record020* ReturnSameSb(NativeLayouts.Record020* _Arg) {return _Arg;}
     /// <summary>
     /// Exchanges the stored pointer values, not the objects they point to. Passing the same slot
@@ -57,20 +57,20 @@ internal partial class Module1
     /// HasValue method here.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVq(NativeLayouts.Record017* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueVq(NativeLayouts.PlanesSortDirectionRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueSi(NativeLayouts.Record029* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueSi(NativeLayouts.QuickMaskPanelRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasValueWb(NativeLayouts.NativePlanesPanel* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasValueJe(NativeLayouts.Record009* self) {return *((long*)self)!=0;}
     internal static unsafe Cnc.Planes.Observable.IPlaneReference* ReadPlaneReference(NativeLayouts.jp* self) {return *((Cnc.Planes.Observable.IPlaneReference**)self);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVx(NativeLayouts.Record016* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueVx(NativeLayouts.NativePlanesManagerRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVo(NativeLayouts.Record018* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueVo(NativeLayouts.PlanesSortPopupRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVm(NativeLayouts.Record013* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueVm(NativeLayouts.PlanesFilterPopupRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasValueIm(NativeLayouts.Record006* self) {return *((long*)self)!=0;}
     internal static unsafe Cnc.Planes.Observable.IGroupReference* ReadGroupReference(NativeLayouts.jn* self) {return *((Cnc.Planes.Observable.IGroupReference**)self);}
@@ -81,7 +81,7 @@ internal partial class Module1
     internal static unsafe bool HasValueVz(NativeLayouts.Record007* self) {return *((long*)self)!=0;}
     internal static unsafe Cnc.Planes.Observable.IGroupTreeItem* ReadGroupTreeItem(NativeLayouts.yd* self) {return *((Cnc.Planes.Observable.IGroupTreeItem**)self);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVk(NativeLayouts.Record030* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueVk(NativeLayouts.NativeGviewOverlayPanelRecord* self) {return *((long*)self)!=0;}
     /// <summary>
     /// Destruction does no work for this layout. Any pointer it holds is left as it is.
     /// </summary>
@@ -112,23 +112,23 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreEqualErIm(NativeLayouts.Record040* _Left, NativeLayouts.Record006* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVq(NativeLayouts.Record040* _Left, NativeLayouts.Record017* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErVq(NativeLayouts.Record040* _Left, NativeLayouts.PlanesSortDirectionRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreEqualErVz(NativeLayouts.Record040* _Left, NativeLayouts.Record007* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreEqualErWa(NativeLayouts.Record040* _Left, NativeLayouts.Record010* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVm(NativeLayouts.Record040* _Left, NativeLayouts.Record013* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErVm(NativeLayouts.Record040* _Left, NativeLayouts.PlanesFilterPopupRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVo(NativeLayouts.Record040* _Left, NativeLayouts.Record018* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErVo(NativeLayouts.Record040* _Left, NativeLayouts.PlanesSortPopupRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVx(NativeLayouts.Record040* _Left, NativeLayouts.Record016* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErVx(NativeLayouts.Record040* _Left, NativeLayouts.NativePlanesManagerRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreEqualErJe(NativeLayouts.Record040* _Left, NativeLayouts.Record009* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErSi(NativeLayouts.Record040* _Left, NativeLayouts.Record029* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErSi(NativeLayouts.Record040* _Left, NativeLayouts.QuickMaskPanelRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVk(NativeLayouts.Record040* _Left, NativeLayouts.Record030* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErVk(NativeLayouts.Record040* _Left, NativeLayouts.NativeGviewOverlayPanelRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreEqualErWb(NativeLayouts.Record040* _Left, NativeLayouts.NativePlanesPanel* _Right) {return *((long*)_Left)==*((long*)_Right);}
     /// <summary>
@@ -202,10 +202,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* PlaceObjectAt(ulong size, void* _Where, ah.__clr_placement_new_t placement) {return _Where;}
     /// <summary>
-    /// Reinterprets the same address as Record027 with no offset adjustment, so the proxy layout
+    /// Reinterprets the same address as NativeFileMigratorRecord with no offset adjustment, so the proxy layout
     /// must begin with that record.
     /// </summary>
-    internal static unsafe NativeLayouts.Record027* ConvertToAco(IFileMigratorProxy* self) {return (NativeLayouts.Record027*)self;}
+    internal static unsafe NativeLayouts.NativeFileMigratorRecord* ConvertToAco(IFileMigratorProxy* self) {return (NativeLayouts.NativeFileMigratorRecord*)self;}
     internal static unsafe IFileMigrator* ReadFileMigrator(NativeLayouts.adb* self) {return *((IFileMigrator**)self);}
     /// <summary>
     /// The slot holds a GCHandle stored as a 64-bit integer. A zero slot, such as one left by
@@ -270,17 +270,17 @@ internal partial class Module1
     /// starting with that layout, and the other Copy...State methods make the same assumption with
     /// their own types.
     /// </summary>
-    internal static unsafe void CopyAcpState(NativeLayouts.Record102* self, NativeLayouts.Record102* _Other) {CopyLayout((NativeLayouts.Layout16Block057*)self, (NativeLayouts.Layout16Block057*)_Other);}
+    internal static unsafe void CopyAcpState(NativeLayouts.NativeFileMigratorObserverRecord* self, NativeLayouts.NativeFileMigratorObserverRecord* _Other) {CopyLayout((NativeLayouts.Layout16Block057*)self, (NativeLayouts.Layout16Block057*)_Other);}
     internal static unsafe void CopyAcrState(NativeLayouts.Record130* self, NativeLayouts.Record130* _Other) {CopyLayout((NativeLayouts.Layout16Block085*)self, (NativeLayouts.Layout16Block085*)_Other);}
     internal static unsafe void CopyActState(NativeLayouts.Record073* self, NativeLayouts.Record073* _Other) {CopyLayout((NativeLayouts.Layout16Block028*)self, (NativeLayouts.Layout16Block028*)_Other);}
     internal static unsafe void CopyAcwState(NativeLayouts.Record131* self, NativeLayouts.Record131* _Other) {CopyLayout((NativeLayouts.Layout16Block086*)self, (NativeLayouts.Layout16Block086*)_Other);}
     internal static unsafe void CopyAcyState(NativeLayouts.Record074* self, NativeLayouts.Record074* _Other) {CopyLayout((NativeLayouts.Layout16Block029*)self, (NativeLayouts.Layout16Block029*)_Other);}
-    internal static unsafe void CopyAcoState(NativeLayouts.Record027* self, NativeLayouts.Record027* _Other) {CopyModelRecord((NativeLayouts.adb*)self, (NativeLayouts.adb*)_Other);}
+    internal static unsafe void CopyAcoState(NativeLayouts.NativeFileMigratorRecord* self, NativeLayouts.NativeFileMigratorRecord* _Other) {CopyModelRecord((NativeLayouts.adb*)self, (NativeLayouts.adb*)_Other);}
     internal static unsafe NativeLayouts.acs* ReadAcsPointer(NativeLayouts.Layout16Block085* self) {return *((NativeLayouts.acs**)self);}
     internal static unsafe NativeLayouts.acx* ReadAcxPointer(NativeLayouts.Layout16Block086* self) {return *((NativeLayouts.acx**)self);}
-    internal static unsafe NativeLayouts.Record027* PassAco(NativeLayouts.Record027* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.NativeFileMigratorRecord* PassAco(NativeLayouts.NativeFileMigratorRecord* _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.Record031* PassDx(NativeLayouts.Record031* _Arg) {return _Arg;}
-    internal static unsafe NativeLayouts.Record032* PassDz2(NativeLayouts.Record032* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.MigratableVersionRecord* PassDz2(NativeLayouts.MigratableVersionRecord* _Arg) {return _Arg;}
     internal static unsafe void SwapAcqPointers(ManagedUI.Interop.acq** _Left, ManagedUI.Interop.acq** _Right) {ManagedUI.Interop.acq* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapAcsPointers(NativeLayouts.acs** _Left, NativeLayouts.acs** _Right) {NativeLayouts.acs* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapAcuPointers(ManagedUI.Interop.acu** _Left, ManagedUI.Interop.acu** _Right) {ManagedUI.Interop.acu* temp = *_Left; *_Left = *_Right; *_Right = temp;}
@@ -289,7 +289,7 @@ internal partial class Module1
     internal static unsafe void SwapFileMigratorPointers(IFileMigrator** _Left, IFileMigrator** _Right) {IFileMigrator* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe NativeLayouts.adq* AssignFileMigrator(NativeLayouts.adq* self, IFileMigrator* _Ptr_) {*((IFileMigrator**)self) = _Ptr_; return self;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueEf(NativeLayouts.Record033* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValueEf(NativeLayouts.MigrationFolderInfoRecord* self) {return *((long*)self)!=0;}
     internal static unsafe void DestroyAdp(NativeLayouts.Layout24Block108* self) {}
     /// <summary>
     /// Strong handle for ack, paired with FreeAdfHandle, which zeroes the slot again. The slot
@@ -301,7 +301,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeMarkerBlock* AllocateAcnHandle(NativeMarkerBlock* self, ManagedUI.Interop.acn value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErEf(NativeLayouts.Record040* _Left, NativeLayouts.Record033* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqualErEf(NativeLayouts.Record040* _Left, NativeLayouts.MigrationFolderInfoRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     internal static unsafe ManagedUI.Interop.acq** PassAcqPointer(ManagedUI.Interop.acq** _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.acs** PassAcsPointer(NativeLayouts.acs** _Arg) {return _Arg;}
     internal static unsafe ManagedUI.Interop.acu** PassAcuPointer(ManagedUI.Interop.acu** _Arg) {return _Arg;}

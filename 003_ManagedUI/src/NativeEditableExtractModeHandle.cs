@@ -9,7 +9,7 @@ public sealed partial class NativeEditableExtractModeHandle : IDisposable
     /// <summary>
     /// Raw record pointer. Its first field holds the editable extract-mode interface pointer.
     /// </summary>
-    private unsafe NativeLayouts.Record069* pPtr;
+    private unsafe NativeLayouts.NativeEditableExtractModeRecord* pPtr;
 
     public unsafe IZipToGoWizardManager.IEditableFileExtractMode* GetNativePointer()
     {

@@ -6,7 +6,7 @@ using ManagedUI.Interop;
 
 public sealed partial class NativeExtractModeObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record126* pPtr;
+    private unsafe NativeLayouts.NativeExtractModeObserverRecord* pPtr;
 
     public unsafe void reset()
     {

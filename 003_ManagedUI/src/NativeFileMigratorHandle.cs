@@ -6,7 +6,7 @@ using NativeLayouts;
 
 public sealed partial class NativeFileMigratorHandle : IDisposable
 {
-	private unsafe Record027* pPtr;
+	private unsafe NativeFileMigratorRecord* pPtr;
 
 	/// <summary>
 	/// Dereferences the holder; valid only until the handle is reset or disposed.

@@ -7,7 +7,7 @@ using ManagedUI.Shared;
 
 public sealed partial class NativeFolderInfoHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record067* pPtr;
+    private unsafe NativeLayouts.NativeFolderInfoRecord* pPtr;
 
     public unsafe IZipToGoFolderInfo* GetNativePointer()
     {

@@ -7,7 +7,7 @@ using ManagedUI.Shared;
 
 public sealed partial class NativeFolderObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record124* pPtr;
+    private unsafe NativeLayouts.NativeFolderObserverRecord* pPtr;
 
     public unsafe void reset()
     {

@@ -5,7 +5,7 @@ public sealed partial class NativeGviewOverlayPanelObserver : IDisposable {
     /// Native record for the model observer; released through the native module rather than by
     /// managed code.
     /// </summary>
-    private unsafe global::NativeLayouts.Record105* pPtr;
+    private unsafe global::NativeLayouts.NativeGviewOverlayPanelObserverRecord* pPtr;
     public unsafe void reset() {
         // Only resets the native observer pointer; this object still has to be disposed.
         global::NativeModule.ResetModelObserverPointer(pPtr); 

@@ -9,7 +9,7 @@ using System;
 /// </summary>
 public sealed partial class MachineGroupCollectionObserver
 {
-	public unsafe MachineGroupCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record078>(collection, sink); }
+	public unsafe MachineGroupCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.MachineGroupCollectionObserverRecord>(collection, sink); }
 	~MachineGroupCollectionObserver() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -17,7 +17,7 @@ public sealed partial class MachineGroupCollectionObserver
 
 public sealed partial class FileTypeOptionReferenceHandle
 {
-	public unsafe FileTypeOptionReferenceHandle(global::IZipToGoFileTypeOptionReference* model) { pPtr = Module1.NewModel<NativeLayouts.Record066>(model); }
+	public unsafe FileTypeOptionReferenceHandle(global::IZipToGoFileTypeOptionReference* model) { pPtr = Module1.NewModel<NativeLayouts.FileTypeOptionReferenceRecord>(model); }
 	~FileTypeOptionReferenceHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -25,7 +25,7 @@ public sealed partial class FileTypeOptionReferenceHandle
 
 public sealed partial class PlanesFilterPopupHandle
 {
-	public unsafe PlanesFilterPopupHandle(global::Cnc.PlanesManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record013>(model); }
+	public unsafe PlanesFilterPopupHandle(global::Cnc.PlanesManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.PlanesFilterPopupRecord>(model); }
 	~PlanesFilterPopupHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -33,7 +33,7 @@ public sealed partial class PlanesFilterPopupHandle
 
 public sealed partial class GraphicsOverlayManagerHandle
 {
-	public unsafe GraphicsOverlayManagerHandle(global::IGraphicsOverlayManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record028>(model); }
+	public unsafe GraphicsOverlayManagerHandle(global::IGraphicsOverlayManager* model) { pPtr = Module1.NewModel<NativeLayouts.GraphicsOverlayManagerRecord>(model); }
 	~GraphicsOverlayManagerHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -41,7 +41,7 @@ public sealed partial class GraphicsOverlayManagerHandle
 
 public sealed partial class GraphicsObserverHandle
 {
-	public unsafe GraphicsObserverHandle(global::IGraphicsOverlayManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record103>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe GraphicsObserverHandle(global::IGraphicsOverlayManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.GraphicsObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~GraphicsObserverHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -49,7 +49,7 @@ public sealed partial class GraphicsObserverHandle
 
 public sealed partial class NativeModel
 {
-	public unsafe NativeModel(global::IGviewOverlayPanel* model) { pPtr = Module1.NewModel<NativeLayouts.Record030>(model); }
+	public unsafe NativeModel(global::IGviewOverlayPanel* model) { pPtr = Module1.NewModel<NativeLayouts.NativeGviewOverlayPanelRecord>(model); }
 	~NativeModel() { Dispose(false); }
 	private void OnDispose() { OnFinalize(); }
 	private unsafe void OnFinalize() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -57,7 +57,7 @@ public sealed partial class NativeModel
 
 public sealed partial class NativeGviewOverlayPanelObserver
 {
-	public unsafe NativeGviewOverlayPanelObserver(global::IGviewOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record105>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeGviewOverlayPanelObserver(global::IGviewOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeGviewOverlayPanelObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeGviewOverlayPanelObserver() { Dispose(false); }
 	private void OnDispose() { OnFinalize(); }
 	private unsafe void OnFinalize() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -65,7 +65,7 @@ public sealed partial class NativeGviewOverlayPanelObserver
 
 public sealed partial class SortDirectionObserverHandle
 {
-	public unsafe SortDirectionObserverHandle(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record099>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe SortDirectionObserverHandle(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.PlanesSortDirectionObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortDirectionObserverHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -73,7 +73,7 @@ public sealed partial class SortDirectionObserverHandle
 
 public sealed partial class QuickMaskPanelObserverHandle
 {
-	public unsafe QuickMaskPanelObserverHandle(global::IGraphicsOverlayQuickMaskPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record104>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe QuickMaskPanelObserverHandle(global::IGraphicsOverlayQuickMaskPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.QuickMaskPanelObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~QuickMaskPanelObserverHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -81,7 +81,7 @@ public sealed partial class QuickMaskPanelObserverHandle
 
 public sealed partial class AutoCursorPositionCollectionObserver
 {
-	public unsafe AutoCursorPositionCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record072>(collection, sink); }
+	public unsafe AutoCursorPositionCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.AutoCursorPositionCollectionObserverRecord>(collection, sink); }
 	~AutoCursorPositionCollectionObserver() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -89,7 +89,7 @@ public sealed partial class AutoCursorPositionCollectionObserver
 
 public sealed partial class NativeEditableExtractModeHandle
 {
-	public unsafe NativeEditableExtractModeHandle(global::IZipToGoWizardManager.IEditableFileExtractMode* model) { pPtr = Module1.NewModel<NativeLayouts.Record069>(model); }
+	public unsafe NativeEditableExtractModeHandle(global::IZipToGoWizardManager.IEditableFileExtractMode* model) { pPtr = Module1.NewModel<NativeLayouts.NativeEditableExtractModeRecord>(model); }
 	~NativeEditableExtractModeHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -97,7 +97,7 @@ public sealed partial class NativeEditableExtractModeHandle
 
 public sealed partial class NativeExtractModeObserverHandle
 {
-	public unsafe NativeExtractModeObserverHandle(global::IZipToGoWizardManager.IEditableFileExtractMode* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record126>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeExtractModeObserverHandle(global::IZipToGoWizardManager.IEditableFileExtractMode* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeExtractModeObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeExtractModeObserverHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -105,7 +105,7 @@ public sealed partial class NativeExtractModeObserverHandle
 
 public sealed partial class NativeFileMigratorHandle
 {
-	public unsafe NativeFileMigratorHandle(global::IFileMigrator* model) { pPtr = Module1.NewModel<NativeLayouts.Record027>(model); }
+	public unsafe NativeFileMigratorHandle(global::IFileMigrator* model) { pPtr = Module1.NewModel<NativeLayouts.NativeFileMigratorRecord>(model); }
 	~NativeFileMigratorHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -113,7 +113,7 @@ public sealed partial class NativeFileMigratorHandle
 
 public sealed partial class NativeFolderInfoHandle
 {
-	public unsafe NativeFolderInfoHandle(global::IZipToGoFolderInfo* model) { pPtr = Module1.NewModel<NativeLayouts.Record067>(model); }
+	public unsafe NativeFolderInfoHandle(global::IZipToGoFolderInfo* model) { pPtr = Module1.NewModel<NativeLayouts.NativeFolderInfoRecord>(model); }
 	~NativeFolderInfoHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -121,7 +121,7 @@ public sealed partial class NativeFolderInfoHandle
 
 public sealed partial class NativeFolderObserverHandle
 {
-	public unsafe NativeFolderObserverHandle(global::IZipToGoFolderInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record124>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeFolderObserverHandle(global::IZipToGoFolderInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeFolderObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeFolderObserverHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -129,7 +129,7 @@ public sealed partial class NativeFolderObserverHandle
 
 public sealed partial class NativeCollectionObserver
 {
-	public unsafe NativeCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record079>(collection, sink); }
+	public unsafe NativeCollectionObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.NativeCollectionObserverRecord>(collection, sink); }
 	~NativeCollectionObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -137,7 +137,7 @@ public sealed partial class NativeCollectionObserver
 
 public sealed partial class NativeMachineGroupHandle
 {
-	public unsafe NativeMachineGroupHandle(global::IToolpathDefaultsMachineGroup* model) { pPtr = Module1.NewModel<NativeLayouts.Record060>(model); }
+	public unsafe NativeMachineGroupHandle(global::IToolpathDefaultsMachineGroup* model) { pPtr = Module1.NewModel<NativeLayouts.NativeMachineGroupRecord>(model); }
 	~NativeMachineGroupHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -145,7 +145,7 @@ public sealed partial class NativeMachineGroupHandle
 
 public sealed partial class NativeMachineGroupObserver
 {
-	public unsafe NativeMachineGroupObserver(global::IToolpathDefaultsMachineGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record117>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeMachineGroupObserver(global::IToolpathDefaultsMachineGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeMachineGroupObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeMachineGroupObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -160,7 +160,7 @@ public sealed partial class NativeToolpathGroupWrapper
 
 public sealed partial class NativeToolpathGroupObserver
 {
-	public unsafe NativeToolpathGroupObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record080>(collection, sink); }
+	public unsafe NativeToolpathGroupObserver(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.NativeToolpathGroupObserverRecord>(collection, sink); }
 	~NativeToolpathGroupObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -168,7 +168,7 @@ public sealed partial class NativeToolpathGroupObserver
 
 public sealed partial class NativeMachineManagerHandle
 {
-	public unsafe NativeMachineManagerHandle(global::IToolpathDefaultsManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record062>(model); }
+	public unsafe NativeMachineManagerHandle(global::IToolpathDefaultsManager* model) { pPtr = Module1.NewModel<NativeLayouts.NativeMachineManagerRecord>(model); }
 	~NativeMachineManagerHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -176,7 +176,7 @@ public sealed partial class NativeMachineManagerHandle
 
 public sealed partial class NativeManagerModelObserver
 {
-	public unsafe NativeManagerModelObserver(global::IToolpathDefaultsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record119>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeManagerModelObserver(global::IToolpathDefaultsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeManagerModelObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeManagerModelObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -184,7 +184,7 @@ public sealed partial class NativeManagerModelObserver
 
 public sealed partial class NativeEditableOriginHandle
 {
-	public unsafe NativeEditableOriginHandle(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* model) { pPtr = Module1.NewModel<NativeLayouts.Record061>(model); }
+	public unsafe NativeEditableOriginHandle(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* model) { pPtr = Module1.NewModel<NativeLayouts.NativeEditableOriginRecord>(model); }
 	~NativeEditableOriginHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -192,7 +192,7 @@ public sealed partial class NativeEditableOriginHandle
 
 public sealed partial class NativeOriginObserver
 {
-	public unsafe NativeOriginObserver(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record118>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeOriginObserver(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeOriginObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeOriginObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -200,28 +200,28 @@ public sealed partial class NativeOriginObserver
 
 public sealed partial class NativeValuesObserver
 {
-	internal unsafe NativeValuesObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record086>(value, name, added, removed); }
+	internal unsafe NativeValuesObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.NativeValuesObserverRecord>(value, name, added, removed); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class NativePlanesManagerHandle
 {
-	public unsafe NativePlanesManagerHandle(Cnc.PlanesManager.Observable.IPlanesManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record016>(model); }
+	public unsafe NativePlanesManagerHandle(Cnc.PlanesManager.Observable.IPlanesManager* model) { pPtr = Module1.NewModel<NativeLayouts.NativePlanesManagerRecord>(model); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class NativePlanesManagerObserver
 {
-	public unsafe NativePlanesManagerObserver(Cnc.PlanesManager.Observable.IPlanesManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record098>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativePlanesManagerObserver(Cnc.PlanesManager.Observable.IPlanesManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativePlanesManagerObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
 }
 
 public sealed partial class ModelObserverHandle
 {
-	public unsafe ModelObserverHandle(global::IMigratableFileTypeOption* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record106>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe ModelObserverHandle(global::IMigratableFileTypeOption* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.MigratableFileTypeOptionObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ModelObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -229,7 +229,7 @@ public sealed partial class ModelObserverHandle
 
 public sealed partial class MigratableVersionHandle
 {
-	public unsafe MigratableVersionHandle(global::IMigratableVersionOption* model) { pPtr = Module1.NewModel<NativeLayouts.Record032>(model); }
+	public unsafe MigratableVersionHandle(global::IMigratableVersionOption* model) { pPtr = Module1.NewModel<NativeLayouts.MigratableVersionRecord>(model); }
 	~MigratableVersionHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -237,7 +237,7 @@ public sealed partial class MigratableVersionHandle
 
 public sealed partial class MigratableVersionObserverHandle
 {
-	public unsafe MigratableVersionObserverHandle(global::IMigratableVersionOption* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record107>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe MigratableVersionObserverHandle(global::IMigratableVersionOption* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.MigratableVersionObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~MigratableVersionObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -245,7 +245,7 @@ public sealed partial class MigratableVersionObserverHandle
 
 public sealed partial class SplashScreenManagerHandle
 {
-	public unsafe SplashScreenManagerHandle(global::ISplashScreenManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record059>(model); }
+	public unsafe SplashScreenManagerHandle(global::ISplashScreenManager* model) { pPtr = Module1.NewModel<NativeLayouts.SplashScreenManagerRecord>(model); }
 	~SplashScreenManagerHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -253,7 +253,7 @@ public sealed partial class SplashScreenManagerHandle
 
 public sealed partial class SplashScreenManagerObserverHandle
 {
-	public unsafe SplashScreenManagerObserverHandle(global::ISplashScreenManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record116>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe SplashScreenManagerObserverHandle(global::ISplashScreenManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.SplashScreenManagerObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SplashScreenManagerObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -269,7 +269,7 @@ public sealed partial class FunctionTableCommandHandle
 
 public sealed partial class FunctionTableCommandObserverHandle
 {
-	public unsafe FunctionTableCommandObserverHandle(global::Cnc.IFunctionTableCommand* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record090>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe FunctionTableCommandObserverHandle(global::Cnc.IFunctionTableCommand* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.FunctionTableCommandObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~FunctionTableCommandObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -277,7 +277,7 @@ public sealed partial class FunctionTableCommandObserverHandle
 
 public sealed partial class MigrationFolderInfoHandle
 {
-	public unsafe MigrationFolderInfoHandle(global::IMigrationFolderInfo* model) { pPtr = Module1.NewModel<NativeLayouts.Record033>(model); }
+	public unsafe MigrationFolderInfoHandle(global::IMigrationFolderInfo* model) { pPtr = Module1.NewModel<NativeLayouts.MigrationFolderInfoRecord>(model); }
 	~MigrationFolderInfoHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -285,7 +285,7 @@ public sealed partial class MigrationFolderInfoHandle
 
 public sealed partial class MigrationFolderObserverHandle
 {
-	public unsafe MigrationFolderObserverHandle(global::IMigrationFolderInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record108>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe MigrationFolderObserverHandle(global::IMigrationFolderInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.MigrationFolderObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~MigrationFolderObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { DisposeUnmanaged(); }
 	private unsafe void DisposeUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -293,7 +293,7 @@ public sealed partial class MigrationFolderObserverHandle
 
 public sealed partial class CollectionObserverHandle
 {
-	public unsafe CollectionObserverHandle(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.Record071>(collection, sink); }
+	public unsafe CollectionObserverHandle(void* collection, ManagedUI.Interop.ModelObserverSink sink) { pPtr = Module1.NewObserver<NativeLayouts.CollectionObserverRecord>(collection, sink); }
 	~CollectionObserverHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -301,7 +301,7 @@ public sealed partial class CollectionObserverHandle
 
 public sealed partial class NativeManagerModel
 {
-	public unsafe NativeManagerModel(global::IMyDorririaManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record038>(model); }
+	public unsafe NativeManagerModel(global::IMyDorririaManager* model) { pPtr = Module1.NewModel<NativeLayouts.NativeManagerModelRecord>(model); }
 	~NativeManagerModel() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -309,7 +309,7 @@ public sealed partial class NativeManagerModel
 
 public sealed partial class NativeManagerObserver
 {
-	public unsafe NativeManagerObserver(global::IMyDorririaManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record109>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeManagerObserver(global::IMyDorririaManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeManagerObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeManagerObserver() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -317,7 +317,7 @@ public sealed partial class NativeManagerObserver
 
 public sealed partial class NativeModelObserver
 {
-	public unsafe NativeModelObserver(global::IFileMigrator* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record102>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeModelObserver(global::IFileMigrator* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeFileMigratorObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeModelObserver() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -339,7 +339,7 @@ public sealed partial class NativeStructHandle
 
 public sealed partial class NativeUserModel
 {
-	public unsafe NativeUserModel(global::IMyDorririaUser* model) { pPtr = Module1.NewModel<NativeLayouts.Record039>(model); }
+	public unsafe NativeUserModel(global::IMyDorririaUser* model) { pPtr = Module1.NewModel<NativeLayouts.NativeUserModelRecord>(model); }
 	~NativeUserModel() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -347,7 +347,7 @@ public sealed partial class NativeUserModel
 
 public sealed partial class NativeUserObserver
 {
-	public unsafe NativeUserObserver(global::IMyDorririaUser* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record110>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeUserObserver(global::IMyDorririaUser* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeUserObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeUserObserver() { Dispose(false); }
 	private void ReleaseManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -362,7 +362,7 @@ public sealed partial class NativeValueObserver
 
 public sealed partial class NativeWizardManagerHandle
 {
-	public unsafe NativeWizardManagerHandle(global::IZipToGoWizardManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record070>(model); }
+	public unsafe NativeWizardManagerHandle(global::IZipToGoWizardManager* model) { pPtr = Module1.NewModel<NativeLayouts.NativeWizardManagerRecord>(model); }
 	~NativeWizardManagerHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -370,7 +370,7 @@ public sealed partial class NativeWizardManagerHandle
 
 public sealed partial class NativeWizardObserverHandle
 {
-	public unsafe NativeWizardObserverHandle(global::IZipToGoWizardManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record127>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeWizardObserverHandle(global::IZipToGoWizardManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeWizardObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeWizardObserverHandle() { Dispose(false); }
 	private void DestroyHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -378,7 +378,7 @@ public sealed partial class NativeWizardObserverHandle
 
 public sealed partial class ObserverHandle
 {
-	public unsafe ObserverHandle(global::IRecentFunctionsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record114>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe ObserverHandle(global::IRecentFunctionsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.RecentFunctionsObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ObserverHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -393,7 +393,7 @@ public sealed partial class OperationCollectionHandle
 
 public sealed partial class OperationReferenceHandle
 {
-	public unsafe OperationReferenceHandle(global::IToolpathDefaultsOperationReference* model) { pPtr = Module1.NewModel<NativeLayouts.Record063>(model); }
+	public unsafe OperationReferenceHandle(global::IToolpathDefaultsOperationReference* model) { pPtr = Module1.NewModel<NativeLayouts.OperationReferenceRecord>(model); }
 	~OperationReferenceHandle() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -401,7 +401,7 @@ public sealed partial class OperationReferenceHandle
 
 public sealed partial class OperationReferenceObserver
 {
-	public unsafe OperationReferenceObserver(global::IToolpathDefaultsOperationReference* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record120>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe OperationReferenceObserver(global::IToolpathDefaultsOperationReference* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.OperationReferenceObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~OperationReferenceObserver() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -409,7 +409,7 @@ public sealed partial class OperationReferenceObserver
 
 public sealed partial class PlaneRotateManagerHandle
 {
-	public unsafe PlaneRotateManagerHandle(global::Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record015>(model); }
+	public unsafe PlaneRotateManagerHandle(global::Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* model) { pPtr = Module1.NewModel<NativeLayouts.PlaneRotateManagerRecord>(model); }
 	~PlaneRotateManagerHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -417,7 +417,7 @@ public sealed partial class PlaneRotateManagerHandle
 
 public sealed partial class PlaneRotateObserverHandle
 {
-	public unsafe PlaneRotateObserverHandle(global::Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record097>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe PlaneRotateObserverHandle(global::Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.PlaneRotateObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~PlaneRotateObserverHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -425,7 +425,7 @@ public sealed partial class PlaneRotateObserverHandle
 
 public sealed partial class PlanesSortPopupHandle
 {
-	public unsafe PlanesSortPopupHandle(global::Cnc.PlanesManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record018>(model); }
+	public unsafe PlanesSortPopupHandle(global::Cnc.PlanesManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.PlanesSortPopupRecord>(model); }
 	~PlanesSortPopupHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -433,7 +433,7 @@ public sealed partial class PlanesSortPopupHandle
 
 public sealed partial class SortPopupObserverHandle
 {
-	public unsafe SortPopupObserverHandle(global::Cnc.PlanesManager.Observable.ISortPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record100>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe SortPopupObserverHandle(global::Cnc.PlanesManager.Observable.ISortPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.PlanesSortPopupObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortPopupObserverHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -441,7 +441,7 @@ public sealed partial class SortPopupObserverHandle
 
 public sealed partial class FilterPopupObserverHandle
 {
-	public unsafe FilterPopupObserverHandle(global::Cnc.PlanesManager.Observable.IFilterPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record095>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe FilterPopupObserverHandle(global::Cnc.PlanesManager.Observable.IFilterPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.PlanesFilterPopupObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~FilterPopupObserverHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -457,7 +457,7 @@ public sealed partial class PlanesPanelHandle
 
 public sealed partial class PlanesObserverHandle
 {
-	public unsafe PlanesObserverHandle(global::Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record089>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe PlanesObserverHandle(global::Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.PlanesObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~PlanesObserverHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -465,7 +465,7 @@ public sealed partial class PlanesObserverHandle
 
 public sealed partial class QuickMaskPanelHandle
 {
-	public unsafe QuickMaskPanelHandle(global::IGraphicsOverlayQuickMaskPanel* model) { pPtr = Module1.NewModel<NativeLayouts.Record029>(model); }
+	public unsafe QuickMaskPanelHandle(global::IGraphicsOverlayQuickMaskPanel* model) { pPtr = Module1.NewModel<NativeLayouts.QuickMaskPanelRecord>(model); }
 	~QuickMaskPanelHandle() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -473,7 +473,7 @@ public sealed partial class QuickMaskPanelHandle
 
 public sealed partial class RecentFunctionsHandle
 {
-	public unsafe RecentFunctionsHandle(global::IRecentFunctionsManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record052>(model); }
+	public unsafe RecentFunctionsHandle(global::IRecentFunctionsManager* model) { pPtr = Module1.NewModel<NativeLayouts.RecentFunctionsRecord>(model); }
 	~RecentFunctionsHandle() { Dispose(false); }
 	private void DestroyManaged() { DestroyUnmanaged(); }
 	private unsafe void DestroyUnmanaged() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -481,7 +481,7 @@ public sealed partial class RecentFunctionsHandle
 
 public sealed partial class PlanesSortDirectionHandle
 {
-	public unsafe PlanesSortDirectionHandle(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.Record017>(model); }
+	public unsafe PlanesSortDirectionHandle(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.PlanesSortDirectionRecord>(model); }
 	~PlanesSortDirectionHandle() { Dispose(false); }
 	private void ReleaseNativePointer() { FinalizeNativePointer(); }
 	private unsafe void FinalizeNativePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -489,7 +489,7 @@ public sealed partial class PlanesSortDirectionHandle
 
 public sealed partial class ToolpathGroupHandle
 {
-	public unsafe ToolpathGroupHandle(global::IToolpathDefaultsToolpathGroup* model) { pPtr = Module1.NewModel<NativeLayouts.Record064>(model); }
+	public unsafe ToolpathGroupHandle(global::IToolpathDefaultsToolpathGroup* model) { pPtr = Module1.NewModel<NativeLayouts.ToolpathGroupRecord>(model); }
 	~ToolpathGroupHandle() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -497,7 +497,7 @@ public sealed partial class ToolpathGroupHandle
 
 public sealed partial class ToolpathGroupObserver
 {
-	public unsafe ToolpathGroupObserver(global::IToolpathDefaultsToolpathGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record121>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe ToolpathGroupObserver(global::IToolpathDefaultsToolpathGroup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.ToolpathGroupObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ToolpathGroupObserver() { Dispose(false); }
 	private void DisposeNative() { FinalizeNative(); }
 	private unsafe void FinalizeNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -505,7 +505,7 @@ public sealed partial class ToolpathGroupObserver
 
 public sealed partial class ValueObserverHandle
 {
-	internal unsafe ValueObserverHandle(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record087>(value, name, added, removed); }
+	internal unsafe ValueObserverHandle(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.ValueObserverRecord>(value, name, added, removed); }
 	~ValueObserverHandle() { Dispose(false); }
 	private void DisposeManaged() { ReleaseNative(); }
 	private unsafe void ReleaseNative() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -527,7 +527,7 @@ public sealed partial class MachineGroupWrappingHandle
 
 public sealed partial class ZipToGoFileCursor
 {
-	public unsafe ZipToGoFileCursor(global::IZipToGoFileInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record122>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe ZipToGoFileCursor(global::IZipToGoFileInfo* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.ZipToGoFileCursorRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~ZipToGoFileCursor() { Dispose(false); }
 	private void ReleasePointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -535,7 +535,7 @@ public sealed partial class ZipToGoFileCursor
 
 public sealed partial class ZipToGoFileHandle
 {
-	public unsafe ZipToGoFileHandle(global::IZipToGoFileInfo* model) { pPtr = Module1.NewModel<NativeLayouts.Record065>(model); }
+	public unsafe ZipToGoFileHandle(global::IZipToGoFileInfo* model) { pPtr = Module1.NewModel<NativeLayouts.ZipToGoFileRecord>(model); }
 	~ZipToGoFileHandle() { Dispose(false); }
 	private void ReleasePointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -543,7 +543,7 @@ public sealed partial class ZipToGoFileHandle
 
 public sealed partial class FilterPopupHandle
 {
-	public unsafe FilterPopupHandle(global::Cnc.LevelsManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record002>(model); }
+	public unsafe FilterPopupHandle(global::Cnc.LevelsManager.Observable.IFilterPopup* model) { pPtr = Module1.NewModel<NativeLayouts.FilterPopupRecord>(model); }
 	~FilterPopupHandle() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -551,7 +551,7 @@ public sealed partial class FilterPopupHandle
 
 public sealed partial class FilterModelObserver
 {
-	public unsafe FilterModelObserver(global::Cnc.LevelsManager.Observable.IFilterPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record091>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe FilterModelObserver(global::Cnc.LevelsManager.Observable.IFilterPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.FilterModelObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~FilterModelObserver() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -559,7 +559,7 @@ public sealed partial class FilterModelObserver
 
 public sealed partial class SortPopupHandle
 {
-	public unsafe SortPopupHandle(global::Cnc.LevelsManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.Record005>(model); }
+	public unsafe SortPopupHandle(global::Cnc.LevelsManager.Observable.ISortPopup* model) { pPtr = Module1.NewModel<NativeLayouts.SortPopupRecord>(model); }
 	~SortPopupHandle() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -567,7 +567,7 @@ public sealed partial class SortPopupHandle
 
 public sealed partial class SortModelObserver
 {
-	public unsafe SortModelObserver(global::Cnc.LevelsManager.Observable.ISortPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record094>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe SortModelObserver(global::Cnc.LevelsManager.Observable.ISortPopup* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.SortModelObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortModelObserver() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -575,7 +575,7 @@ public sealed partial class SortModelObserver
 
 public sealed partial class SortDirectionHandle
 {
-	public unsafe SortDirectionHandle(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.Record004>(model); }
+	public unsafe SortDirectionHandle(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* model) { pPtr = Module1.NewModel<NativeLayouts.SortDirectionRecord>(model); }
 	~SortDirectionHandle() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -583,7 +583,7 @@ public sealed partial class SortDirectionHandle
 
 public sealed partial class SortDirectionObserver
 {
-	public unsafe SortDirectionObserver(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record093>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe SortDirectionObserver(global::Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.SortDirectionObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~SortDirectionObserver() { Dispose(false); }
 	private void __dtorHelper() { __finalizerHelper(); }
 	private unsafe void __finalizerHelper() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -591,7 +591,7 @@ public sealed partial class SortDirectionObserver
 
 public sealed partial class NativeLevelsManagerHandle
 {
-	public unsafe NativeLevelsManagerHandle(global::Cnc.LevelsManager.Observable.ILevelsManager* model) { pPtr = Module1.NewModel<NativeLayouts.Record003>(model); }
+	public unsafe NativeLevelsManagerHandle(global::Cnc.LevelsManager.Observable.ILevelsManager* model) { pPtr = Module1.NewModel<NativeLayouts.NativeLevelsManagerRecord>(model); }
 	~NativeLevelsManagerHandle() { Dispose(false); }
 	private void ReleaseHandle() { FinalizeHandle(); }
 	private unsafe void FinalizeHandle() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -599,7 +599,7 @@ public sealed partial class NativeLevelsManagerHandle
 
 public sealed partial class NativeStateObserver
 {
-	public unsafe NativeStateObserver(global::Cnc.LevelsManager.Observable.ILevelsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.Record092>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
+	public unsafe NativeStateObserver(global::Cnc.LevelsManager.Observable.ILevelsManager* model, Action<string> propertyChanged) { pPtr = Module1.NewObserver<NativeLayouts.NativeStateObserverRecord>(model, new ManagedUI.Interop.ModelObserverSink(propertyChanged)); }
 	~NativeStateObserver() { Dispose(false); }
 	private void ReleaseObserver() { FinalizeObserver(); }
 	private unsafe void FinalizeObserver() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -607,7 +607,7 @@ public sealed partial class NativeStateObserver
 
 public sealed partial class CollectionValuesObserver
 {
-	internal unsafe CollectionValuesObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record084>(value, name, added, removed); }
+	internal unsafe CollectionValuesObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.CollectionValuesObserverRecord>(value, name, added, removed); }
 	~CollectionValuesObserver() { Dispose(false); }
 	private void DestroyPointer() { FinalizePointer(); }
 	private unsafe void FinalizePointer() { reset(); Module1.FreeRecord(ref pPtr); }
@@ -617,7 +617,7 @@ namespace ManagedUI.Interop
 {
 	public sealed partial class NativeValueObserver
 	{
-		internal unsafe NativeValueObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.Record085>(value, name, added, removed); }
+		internal unsafe NativeValueObserver(void* value, string name, Module1.ValueItem added, Module1.ValueItem removed) { pPtr = Module1.NewValuesObserver<NativeLayouts.SortDirectionValuesObserverRecord>(value, name, added, removed); }
 		~NativeValueObserver() { Dispose(false); }
 		private void ReleaseObserver() { FinalizeObserver(); }
 		private unsafe void FinalizeObserver() { reset(); Module1.FreeRecord(ref pPtr); }

@@ -2,7 +2,7 @@ using System;
 
 public sealed partial class ModelObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record106* pPtr;
+	private unsafe NativeLayouts.MigratableFileTypeOptionObserverRecord* pPtr;
 
 	public unsafe void reset()
 	{
@@ -36,7 +36,7 @@ public sealed partial class ModelObserverHandle : IDisposable
 
 public sealed partial class MigratableVersionHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record032* pPtr;
+	private unsafe NativeLayouts.MigratableVersionRecord* pPtr;
 
 	public unsafe IMigratableVersionOption* GetHandle()
 	{
@@ -87,7 +87,7 @@ public sealed partial class MigratableVersionHandle : IDisposable
 
 public sealed partial class MigratableVersionObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record107* pPtr;
+	private unsafe NativeLayouts.MigratableVersionObserverRecord* pPtr;
 
 	public unsafe void reset()
 	{
@@ -117,7 +117,7 @@ public sealed partial class MigratableVersionObserverHandle : IDisposable
 
 public sealed partial class SplashScreenManagerHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record059* pPtr;
+	private unsafe NativeLayouts.SplashScreenManagerRecord* pPtr;
 
 	public unsafe ISplashScreenManager* GetHandle()
 	{
@@ -163,7 +163,7 @@ public sealed partial class SplashScreenManagerHandle : IDisposable
 
 public sealed partial class SplashScreenManagerObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record116* pPtr;
+	private unsafe NativeLayouts.SplashScreenManagerObserverRecord* pPtr;
 
 	public unsafe void reset()
 	{
@@ -239,7 +239,7 @@ public sealed partial class FunctionTableCommandHandle : IDisposable
 
 public sealed partial class FunctionTableCommandObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record090* pPtr;
+	private unsafe NativeLayouts.FunctionTableCommandObserverRecord* pPtr;
 
 	public unsafe void reset()
 	{
@@ -269,7 +269,7 @@ public sealed partial class FunctionTableCommandObserverHandle : IDisposable
 
 public sealed partial class MigrationFolderInfoHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record033* pPtr;
+	private unsafe NativeLayouts.MigrationFolderInfoRecord* pPtr;
 
 	public unsafe IMigrationFolderInfo* GetHandle()
 	{
@@ -315,7 +315,7 @@ public sealed partial class MigrationFolderInfoHandle : IDisposable
 
 public sealed partial class MigrationFolderObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record108* pPtr;
+	private unsafe NativeLayouts.MigrationFolderObserverRecord* pPtr;
 
 	public unsafe void reset()
 	{

@@ -9,7 +9,7 @@ public sealed unsafe partial class NativeManagerModel : IDisposable
     /// <summary>
     /// Points to native storage whose first field is the manager interface pointer.
     /// </summary>
-    private NativeLayouts.Record038* pPtr;
+    private NativeLayouts.NativeManagerModelRecord* pPtr;
 
     public IMyDorririaManager* GetNativeModel()
     {

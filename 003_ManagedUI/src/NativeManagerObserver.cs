@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 public sealed unsafe partial class NativeManagerObserver : IDisposable
 {
-    private NativeLayouts.Record109* pPtr;
+    private NativeLayouts.NativeManagerObserverRecord* pPtr;
 
     /// <summary>
     /// KeepAlive holds the wrapper until the native reset returns, so its record is not freed

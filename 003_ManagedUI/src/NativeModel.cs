@@ -5,7 +5,7 @@ public sealed partial class NativeModel : IDisposable {
     /// Native record whose first word holds the overlay panel pointer; GetPanelPointer reads it
     /// with a single dereference.
     /// </summary>
-    private unsafe global::NativeLayouts.Record030* pPtr;
+    private unsafe global::NativeLayouts.NativeGviewOverlayPanelRecord* pPtr;
     public unsafe global::IGviewOverlayPanel* GetPanelPointer() {
         // Dereferences pPtr, so this must not be called after the record has been reset or
         // released.

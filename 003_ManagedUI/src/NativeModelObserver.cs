@@ -5,7 +5,7 @@ using NativeLayouts;
 
 public sealed partial class NativeModelObserver : IDisposable
 {
-	private unsafe Record102* pPtr;
+	private unsafe NativeFileMigratorObserverRecord* pPtr;
 
 	/// <summary>
 	/// Clears the observed model without freeing this handle; Dispose is still required.

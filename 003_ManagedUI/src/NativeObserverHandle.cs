@@ -5,7 +5,7 @@ using NativeLayouts;
 
 public sealed partial class NativeObserverHandle : IDisposable
 {
-  private unsafe Record123* pPtr;
+  private unsafe NativeObserverRecord* pPtr;
 
   public unsafe void reset()
   {

@@ -5,7 +5,7 @@ using NativeLayouts;
 public sealed partial class NativeStructHandle :
 	IDisposable
 {
-	private unsafe Record128* pPtr;
+	private unsafe NativeStructRecord* pPtr;
 
 	/// <summary>
 	/// Allocates a 16-byte native holder for target; if ConstructNativeStructWrapping throws, the block is freed and the
@@ -13,7 +13,7 @@ public sealed partial class NativeStructHandle :
 	/// </summary>
 	public unsafe NativeStructHandle(NativeBlock2* target)
 	{
-		Record128* vN_0 = (Record128*)global::Module1.@new(16UL);
+		NativeStructRecord* vN_0 = (NativeStructRecord*)global::Module1.@new(16UL);
 		try
 		{
 			if (vN_0 != null)

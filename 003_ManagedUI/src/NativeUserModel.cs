@@ -9,7 +9,7 @@ public sealed unsafe partial class NativeUserModel : IDisposable
     /// <summary>
     /// Points to native storage whose first field is the interface pointer read below.
     /// </summary>
-    private NativeLayouts.Record039* pPtr;
+    private NativeLayouts.NativeUserModelRecord* pPtr;
 
     public IMyDorririaUser* GetNativeModel()
     {

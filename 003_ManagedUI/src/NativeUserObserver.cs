@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 public sealed unsafe partial class NativeUserObserver : IDisposable
 {
-    private NativeLayouts.Record110* pPtr;
+    private NativeLayouts.NativeUserObserverRecord* pPtr;
 
     /// <summary>
     /// Passes the record to the native reset; KeepAlive holds the wrapper until that call returns.

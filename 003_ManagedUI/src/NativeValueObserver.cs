@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeValueObserver : IDisposable
 {
-  private unsafe NativeLayouts.Record088* pPtr;
+  private unsafe NativeLayouts.NativeValueObserverRecord* pPtr;
 
   [SpecialName]
   public unsafe ManagedUI.Interop.NativeObserverHandle* op_MemberSelection()

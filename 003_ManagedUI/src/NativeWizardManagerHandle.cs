@@ -7,7 +7,7 @@ using ManagedUI.Shared;
 
 public sealed partial class NativeWizardManagerHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record070* pPtr;
+    private unsafe NativeLayouts.NativeWizardManagerRecord* pPtr;
 
     public unsafe IZipToGoWizardManager* GetNativePointer()
     {

@@ -7,7 +7,7 @@ using ManagedUI.Shared;
 
 public sealed partial class NativeWizardObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record127* pPtr;
+    private unsafe NativeLayouts.NativeWizardObserverRecord* pPtr;
 
     public unsafe void reset()
     {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class ObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record114* pPtr;
+    private unsafe NativeLayouts.RecentFunctionsObserverRecord* pPtr;
 
     public unsafe void reset ( )
     {

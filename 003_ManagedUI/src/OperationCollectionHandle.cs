@@ -29,7 +29,7 @@ using NativeLayouts;
 public sealed partial class OperationCollectionHandle : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.SizedBlock16A* pPtr;
+    private unsafe NativeLayouts.OperationCollectionRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe NativeLayouts.NativeOperationCollection* GetNativePointer()
     {
@@ -65,9 +65,9 @@ public sealed partial class OperationCollectionHandle : System.IDisposable
     /////////////////////////////////////////////
     public unsafe OperationCollectionHandle(NativeLayouts.NativeOperationCollection* t)
     {
-        NativeLayouts.SizedBlock16A* block = ( (NativeLayouts.SizedBlock16A*) Module1.@new(16uL) );
+        NativeLayouts.OperationCollectionRecord* block = ( (NativeLayouts.OperationCollectionRecord*) Module1.@new(16uL) );
         bool constructed = false;
-        NativeLayouts.SizedBlock16A* result;
+        NativeLayouts.OperationCollectionRecord* result;
         try
         {
             // When allocation returns null, the handle ends with a null pPtr, and GetNativePointer

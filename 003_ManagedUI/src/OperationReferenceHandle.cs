@@ -29,7 +29,7 @@ using NativeLayouts;
 public sealed partial class OperationReferenceHandle : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record063* pPtr;
+    private unsafe NativeLayouts.OperationReferenceRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe IToolpathDefaultsOperationReference* GetNativePointer()
     {
@@ -77,7 +77,7 @@ public sealed partial class OperationReferenceHandle : System.IDisposable
 public sealed partial class OperationReferenceObserver : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record120* pPtr;
+    private unsafe NativeLayouts.OperationReferenceObserverRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe void reset()
     {

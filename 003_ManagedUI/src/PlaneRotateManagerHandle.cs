@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class PlaneRotateManagerHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record015* pPtr;
+    private unsafe NativeLayouts.PlaneRotateManagerRecord* pPtr;
 
     public unsafe Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* GetPlaneRotateModel ( )
     {

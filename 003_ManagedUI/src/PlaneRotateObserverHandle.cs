@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class PlaneRotateObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record097* pPtr;
+    private unsafe NativeLayouts.PlaneRotateObserverRecord* pPtr;
 
     public unsafe void reset ( )
     {

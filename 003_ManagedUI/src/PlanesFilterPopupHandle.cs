@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class PlanesFilterPopupHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record013* pPtr;
+	private unsafe NativeLayouts.PlanesFilterPopupRecord* pPtr;
 
 	#region Public Properties
 

@@ -3,7 +3,7 @@ using Cnc.PlanesManager.Observable;
 
 public sealed partial class NativeValuesObserver : IDisposable
 {
-	private unsafe NativeLayouts.Record086* pPtr;
+	private unsafe NativeLayouts.NativeValuesObserverRecord* pPtr;
 
 	/// <summary>
 	/// Dereferences the stored pointer; pPtr must be valid, so this is not to be called after the
@@ -53,7 +53,7 @@ public sealed partial class NativeValuesObserver : IDisposable
 
 public sealed partial class NativePlanesManagerHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record016* pPtr;
+	private unsafe NativeLayouts.NativePlanesManagerRecord* pPtr;
 
 	/// <summary>
 	/// Same pointer as op_MemberSelection; both read the first pointer stored at pPtr.
@@ -102,7 +102,7 @@ public sealed partial class NativePlanesManagerHandle : IDisposable
 
 public sealed partial class NativePlanesManagerObserver : IDisposable
 {
-	private unsafe NativeLayouts.Record098* pPtr;
+	private unsafe NativeLayouts.NativePlanesManagerObserverRecord* pPtr;
 
 	public unsafe void reset()
 	{

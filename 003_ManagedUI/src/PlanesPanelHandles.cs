@@ -53,7 +53,7 @@ public sealed partial class PlanesPanelHandle : IDisposable
 
 public sealed partial class PlanesObserverHandle : IDisposable
 {
-  private unsafe NativeLayouts.Record089* pPtr;
+  private unsafe NativeLayouts.PlanesObserverRecord* pPtr;
 
   public unsafe void reset()
   {

@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class PlanesSortDirectionHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record017* pPtr;
+	private unsafe NativeLayouts.PlanesSortDirectionRecord* pPtr;
 
 	#region Public Properties
 

@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class PlanesSortPopupHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record018* pPtr;
+	private unsafe NativeLayouts.PlanesSortPopupRecord* pPtr;
 
 	#region Public Properties
 

@@ -22,7 +22,7 @@ public sealed partial class QuickMaskPanelHandle : IDisposable
 	/// <summary>
 	/// Owns the native record whose first field holds the quick-mask panel interface pointer.
 	/// </summary>
-	private unsafe NativeLayouts.Record029* pPtr;
+	private unsafe NativeLayouts.QuickMaskPanelRecord* pPtr;
 
 #pragma warning disable 1591
 	public unsafe IGraphicsOverlayQuickMaskPanel *GetPanel()

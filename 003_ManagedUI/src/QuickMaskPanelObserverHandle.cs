@@ -22,7 +22,7 @@ public sealed partial class QuickMaskPanelObserverHandle : IDisposable
 	/// <summary>
 	/// Owns the native model observer record for the quick-mask panel view model.
 	/// </summary>
-	private unsafe NativeLayouts.Record104* pPtr;
+	private unsafe NativeLayouts.QuickMaskPanelObserverRecord* pPtr;
 
 #pragma warning disable 1591
 	public unsafe void reset()

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class RecentFunctionsHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record052* pPtr;
+    private unsafe NativeLayouts.RecentFunctionsRecord* pPtr;
 
     public unsafe IRecentFunctionsManager* GetRecentFunctionsModel ( )
     {

@@ -8,7 +8,7 @@ public sealed partial class SortDirectionHandle : IDisposable
    #region Fields
 
    /// <summary/>
-   private unsafe Record004* pPtr;
+   private unsafe SortDirectionRecord* pPtr;
    #endregion // Fields
 
    #region Pointer accessor
@@ -77,7 +77,7 @@ public sealed partial class SortDirectionObserver : IDisposable
    #region Fields
 
    /// <summary/>
-   private unsafe Record093* pPtr;
+   private unsafe SortDirectionObserverRecord* pPtr;
    #endregion // Fields
 
    #region Methods

@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class SortDirectionObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record099* pPtr;
+	private unsafe NativeLayouts.PlanesSortDirectionObserverRecord* pPtr;
 
 	#region Public Properties
 

@@ -8,7 +8,7 @@ public sealed partial class SortPopupHandle : IDisposable
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record005* pPtr;
+   private unsafe NativeLayouts.SortPopupRecord* pPtr;
    #endregion // Fields
 
    #region Pointer accessor
@@ -78,7 +78,7 @@ public sealed partial class SortModelObserver : IDisposable
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record094* pPtr;
+   private unsafe NativeLayouts.SortModelObserverRecord* pPtr;
    #endregion // Fields
 
    #region Methods

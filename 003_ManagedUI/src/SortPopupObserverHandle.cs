@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class SortPopupObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record100* pPtr;
+	private unsafe NativeLayouts.PlanesSortPopupObserverRecord* pPtr;
 
 	#region Public Properties
 

@@ -2,7 +2,7 @@ using System;
 
 public sealed partial class NativeCollectionObserver : IDisposable
 {
-    private unsafe NativeLayouts.Record079* pPtr;
+    private unsafe NativeLayouts.NativeCollectionObserverRecord* pPtr;
     public unsafe ManagedUI.Interop.NativeOperationReferenceTarget* GetNativePointer()
     {
         // Precondition: pPtr must be non-null; it is dereferenced with no check.
@@ -50,7 +50,7 @@ public sealed partial class NativeCollectionObserver : IDisposable
 
 public sealed partial class NativeMachineGroupHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record060* pPtr;
+    private unsafe NativeLayouts.NativeMachineGroupRecord* pPtr;
     public unsafe IToolpathDefaultsMachineGroup* GetNativePointer()
     {
         var result = *(IToolpathDefaultsMachineGroup**)pPtr;
@@ -89,7 +89,7 @@ public sealed partial class NativeMachineGroupHandle : IDisposable
 
 public sealed partial class NativeMachineGroupObserver : IDisposable
 {
-    private unsafe NativeLayouts.Record117* pPtr;
+    private unsafe NativeLayouts.NativeMachineGroupObserverRecord* pPtr;
     public unsafe void reset()
     {
         Module1.ResetMachineGroupObserver(pPtr);
@@ -116,7 +116,7 @@ public sealed partial class NativeMachineGroupObserver : IDisposable
 
 public sealed partial class NativeToolpathGroupWrapper : IDisposable
 {
-    private unsafe NativeLayouts.SizedBlock16B* pPtr;
+    private unsafe NativeLayouts.NativeToolpathGroupWrapperRecord* pPtr;
     public unsafe NativeLayouts.NativeToolpathWrapperTarget* get()
     {
         var result = *(NativeLayouts.NativeToolpathWrapperTarget**)pPtr;
@@ -151,9 +151,9 @@ public sealed partial class NativeToolpathGroupWrapper : IDisposable
     /// </summary>
     public unsafe NativeToolpathGroupWrapper(NativeLayouts.NativeToolpathWrapperTarget* target)
     {
-        var memory = (NativeLayouts.SizedBlock16B*)Module1.@new(16UL);
+        var memory = (NativeLayouts.NativeToolpathGroupWrapperRecord*)Module1.@new(16UL);
         bool constructed = false;
-        NativeLayouts.SizedBlock16B* block;
+        NativeLayouts.NativeToolpathGroupWrapperRecord* block;
         try
         {
             // A failed allocation leaves block null rather than calling the constructor with null
@@ -174,7 +174,7 @@ public sealed partial class NativeToolpathGroupWrapper : IDisposable
 
 public sealed partial class NativeToolpathGroupObserver : IDisposable
 {
-    private unsafe NativeLayouts.Record080* pPtr;
+    private unsafe NativeLayouts.NativeToolpathGroupObserverRecord* pPtr;
     public unsafe ManagedUI.Interop.NativeToolpathGroupTarget* get()
     {
         var result = *(ManagedUI.Interop.NativeToolpathGroupTarget**)pPtr;
@@ -213,7 +213,7 @@ public sealed partial class NativeToolpathGroupObserver : IDisposable
 
 public sealed partial class NativeMachineManagerHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record062* pPtr;
+    private unsafe NativeLayouts.NativeMachineManagerRecord* pPtr;
     public unsafe IToolpathDefaultsManager* get()
     {
         var result = *(IToolpathDefaultsManager**)pPtr;
@@ -252,7 +252,7 @@ public sealed partial class NativeMachineManagerHandle : IDisposable
 
 public sealed partial class NativeManagerModelObserver : IDisposable
 {
-    private unsafe NativeLayouts.Record119* pPtr;
+    private unsafe NativeLayouts.NativeManagerModelObserverRecord* pPtr;
     public unsafe void reset()
     {
         Module1.ResetManagerObserver(pPtr);
@@ -279,7 +279,7 @@ public sealed partial class NativeManagerModelObserver : IDisposable
 
 public sealed partial class NativeEditableOriginHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record061* pPtr;
+    private unsafe NativeLayouts.NativeEditableOriginRecord* pPtr;
     public unsafe IToolpathDefaultsManager.IEditableDefaultsOrigin* get()
     {
         var result = *(IToolpathDefaultsManager.IEditableDefaultsOrigin**)pPtr;
@@ -318,7 +318,7 @@ public sealed partial class NativeEditableOriginHandle : IDisposable
 
 public sealed partial class NativeOriginObserver : IDisposable
 {
-    private unsafe NativeLayouts.Record118* pPtr;
+    private unsafe NativeLayouts.NativeOriginObserverRecord* pPtr;
     public unsafe void reset()
     {
         Module1.ResetOriginObserver(pPtr);

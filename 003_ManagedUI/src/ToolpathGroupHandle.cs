@@ -29,7 +29,7 @@ using NativeLayouts;
 public sealed partial class ToolpathGroupHandle : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record064* pPtr;
+    private unsafe NativeLayouts.ToolpathGroupRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe IToolpathDefaultsToolpathGroup* GetNativePointer()
     {
@@ -74,7 +74,7 @@ public sealed partial class ToolpathGroupHandle : System.IDisposable
 public sealed partial class ToolpathGroupObserver : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record121* pPtr;
+    private unsafe NativeLayouts.ToolpathGroupObserverRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe void reset()
     {

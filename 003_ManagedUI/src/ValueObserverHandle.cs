@@ -6,7 +6,7 @@ using ManagedUI.Interop;
 using NativeLayouts;
 
 public sealed partial class ValueObserverHandle : IDisposable {
-  private unsafe Record087* pPtr;
+  private unsafe ValueObserverRecord* pPtr;
 
   [SpecialName]
   public unsafe NativeModelProxy* op_MemberSelection() {

@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 
 public sealed partial class WrappingHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record129* pPtr;
+    private unsafe NativeLayouts.WrappingRecord* pPtr;
 
     public unsafe WrappingHandle ( NativeLayouts.NativeBlock* block )
     {
         // 16 bytes are allocated for the native record, and the same size is passed to delete.
-        NativeLayouts.Record129* memory = (NativeLayouts.Record129*)Module1.@new(16ul);
-        NativeLayouts.Record129* constructed;
+        NativeLayouts.WrappingRecord* memory = (NativeLayouts.WrappingRecord*)Module1.@new(16ul);
+        NativeLayouts.WrappingRecord* constructed;
         bool succeeded = false;
         try
         {

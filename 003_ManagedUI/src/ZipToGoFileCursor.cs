@@ -3,7 +3,7 @@ using NativeLayouts;
 
 public sealed partial class ZipToGoFileCursor : IDisposable
 {
-    private unsafe Record122* pPtr;
+    private unsafe ZipToGoFileCursorRecord* pPtr;
 
     public unsafe void reset()
     {

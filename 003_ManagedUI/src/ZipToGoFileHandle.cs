@@ -3,7 +3,7 @@ using NativeLayouts;
 
 public sealed partial class ZipToGoFileHandle : IDisposable
 {
-    private unsafe Record065* pPtr;
+    private unsafe ZipToGoFileRecord* pPtr;
 
     public unsafe IZipToGoFileInfo* GetFileInfo()
     {

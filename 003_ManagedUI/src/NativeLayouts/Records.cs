@@ -4,96 +4,96 @@ using System.Runtime.InteropServices;
 
 namespace NativeLayouts
 {
-    public unsafe struct Record002 { private void* m_First, m_Second; }
-    public unsafe struct Record003 { private void* m_First, m_Second; }
-    public unsafe struct Record004 { private void* m_First, m_Second; }
-    public unsafe struct Record005 { private void* m_First, m_Second; }
+    public unsafe struct FilterPopupRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeLevelsManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct SortDirectionRecord { private void* m_First, m_Second; }
+    public unsafe struct SortPopupRecord { private void* m_First, m_Second; }
     public unsafe struct Record006 { private void* m_First, m_Second; }
     public unsafe struct Record007 { private void* m_First, m_Second; }
     public unsafe struct Record009 { private void* m_First, m_Second; }
     public unsafe struct Record010 { private void* m_First, m_Second; }
-    public unsafe struct Record013 { private void* m_First, m_Second; }
-    public unsafe struct Record015 { private void* m_First, m_Second; }
-    public unsafe struct Record016 { private void* m_First, m_Second; }
-    public unsafe struct Record017 { private void* m_First, m_Second; }
-    public unsafe struct Record018 { private void* m_First, m_Second; }
+    public unsafe struct PlanesFilterPopupRecord { private void* m_First, m_Second; }
+    public unsafe struct PlaneRotateManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct NativePlanesManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesSortDirectionRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesSortPopupRecord { private void* m_First, m_Second; }
     public unsafe struct Record020 { private void* m_First, m_Second; }
-    public unsafe struct Record027 { private void* m_First, m_Second; }
-    public unsafe struct Record028 { private void* m_First, m_Second; }
-    public unsafe struct Record029 { private void* m_First, m_Second; }
-    public unsafe struct Record030 { private void* m_First, m_Second; }
+    public unsafe struct NativeFileMigratorRecord { private void* m_First, m_Second; }
+    public unsafe struct GraphicsOverlayManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct QuickMaskPanelRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeGviewOverlayPanelRecord { private void* m_First, m_Second; }
     public unsafe struct Record031 { private void* m_First, m_Second; }
-    public unsafe struct Record032 { private void* m_First, m_Second; }
-    public unsafe struct Record033 { private void* m_First, m_Second; }
-    public unsafe struct Record038 { private void* m_First, m_Second; }
-    public unsafe struct Record039 { private void* m_First, m_Second; }
+    public unsafe struct MigratableVersionRecord { private void* m_First, m_Second; }
+    public unsafe struct MigrationFolderInfoRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeManagerModelRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeUserModelRecord { private void* m_First, m_Second; }
     public unsafe struct Record040 { private void* m_First, m_Second; }
-    public unsafe struct Record052 { private void* m_First, m_Second; }
-    public unsafe struct Record054 { private void* m_First, m_Second; }
-    public unsafe struct Record055 { private void* m_First, m_Second; }
-    public unsafe struct Record056 { private void* m_First, m_Second; }
-    public unsafe struct Record057 { private void* m_First, m_Second; }
-    public unsafe struct Record058 { private void* m_First, m_Second; }
-    public unsafe struct Record059 { private void* m_First, m_Second; }
-    public unsafe struct Record060 { private void* m_First, m_Second; }
-    public unsafe struct Record061 { private void* m_First, m_Second; }
-    public unsafe struct Record062 { private void* m_First, m_Second; }
-    public unsafe struct Record063 { private void* m_First, m_Second; }
-    public unsafe struct Record064 { private void* m_First, m_Second; }
-    public unsafe struct Record065 { private void* m_First, m_Second; }
-    public unsafe struct Record066 { private void* m_First, m_Second; }
-    public unsafe struct Record067 { private void* m_First, m_Second; }
-    public unsafe struct Record069 { private void* m_First, m_Second; }
-    public unsafe struct Record070 { private void* m_First, m_Second; }
-    public unsafe struct Record071 { private void* m_First, m_Second; }
-    public unsafe struct Record072 { private void* m_First, m_Second; }
+    public unsafe struct RecentFunctionsRecord { private void* m_First, m_Second; }
+    public unsafe struct AutoCursorPositionValueRecord { private void* m_First, m_Second; }
+    public unsafe struct SortDirectionValueRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesSortDirectionValueRecord { private void* m_First, m_Second; }
+    public unsafe struct DefaultsOriginValueRecord { private void* m_First, m_Second; }
+    public unsafe struct FileExtractModeValueRecord { private void* m_First, m_Second; }
+    public unsafe struct SplashScreenManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeMachineGroupRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeEditableOriginRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeMachineManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct OperationReferenceRecord { private void* m_First, m_Second; }
+    public unsafe struct ToolpathGroupRecord { private void* m_First, m_Second; }
+    public unsafe struct ZipToGoFileRecord { private void* m_First, m_Second; }
+    public unsafe struct FileTypeOptionReferenceRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeFolderInfoRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeEditableExtractModeRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeWizardManagerRecord { private void* m_First, m_Second; }
+    public unsafe struct CollectionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct AutoCursorPositionCollectionObserverRecord { private void* m_First, m_Second; }
     public unsafe struct Record073 { private void* m_First, m_Second; }
     public unsafe struct Record074 { private void* m_First, m_Second; }
-    public unsafe struct Record078 { private void* m_First, m_Second; }
-    public unsafe struct Record079 { private void* m_First, m_Second; }
-    public unsafe struct Record080 { private void* m_First, m_Second; }
-    public unsafe struct Record084 { private void* m_First, m_Second; }
-    public unsafe struct Record085 { private void* m_First, m_Second; }
-    public unsafe struct Record086 { private void* m_First, m_Second; }
-    public unsafe struct Record087 { private void* m_First, m_Second; }
-    public unsafe struct Record088 { private void* m_First, m_Second; }
-    public unsafe struct Record089 { private void* m_First, m_Second; }
-    public unsafe struct Record090 { private void* m_First, m_Second; }
-    public unsafe struct Record091 { private void* m_First, m_Second; }
-    public unsafe struct Record092 { private void* m_First, m_Second; }
-    public unsafe struct Record093 { private void* m_First, m_Second; }
-    public unsafe struct Record094 { private void* m_First, m_Second; }
-    public unsafe struct Record095 { private void* m_First, m_Second; }
-    public unsafe struct Record097 { private void* m_First, m_Second; }
-    public unsafe struct Record098 { private void* m_First, m_Second; }
-    public unsafe struct Record099 { private void* m_First, m_Second; }
-    public unsafe struct Record100 { private void* m_First, m_Second; }
-    public unsafe struct Record102 { private void* m_First, m_Second; }
-    public unsafe struct Record103 { private void* m_First, m_Second; }
-    public unsafe struct Record104 { private void* m_First, m_Second; }
-    public unsafe struct Record105 { private void* m_First, m_Second; }
-    public unsafe struct Record106 { private void* m_First, m_Second; }
-    public unsafe struct Record107 { private void* m_First, m_Second; }
-    public unsafe struct Record108 { private void* m_First, m_Second; }
-    public unsafe struct Record109 { private void* m_First, m_Second; }
-    public unsafe struct Record110 { private void* m_First, m_Second; }
-    public unsafe struct Record114 { private void* m_First, m_Second; }
-    public unsafe struct Record116 { private void* m_First, m_Second; }
-    public unsafe struct Record117 { private void* m_First, m_Second; }
-    public unsafe struct Record118 { private void* m_First, m_Second; }
-    public unsafe struct Record119 { private void* m_First, m_Second; }
-    public unsafe struct Record120 { private void* m_First, m_Second; }
-    public unsafe struct Record121 { private void* m_First, m_Second; }
-    public unsafe struct Record122 { private void* m_First, m_Second; }
-    public unsafe struct Record123 { private void* m_First, m_Second; }
-    public unsafe struct Record124 { private void* m_First, m_Second; }
-    public unsafe struct Record126 { private void* m_First, m_Second; }
-    public unsafe struct Record127 { private void* m_First, m_Second; }
-    public unsafe struct Record128 { private void* m_First, m_Second; }
-    public unsafe struct Record129 { private void* m_First, m_Second; }
+    public unsafe struct MachineGroupCollectionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeCollectionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeToolpathGroupObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct CollectionValuesObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct SortDirectionValuesObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeValuesObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct ValueObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeValueObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct FunctionTableCommandObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct FilterModelObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeStateObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct SortDirectionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct SortModelObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesFilterPopupObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct PlaneRotateObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativePlanesManagerObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesSortDirectionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct PlanesSortPopupObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeFileMigratorObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct GraphicsObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct QuickMaskPanelObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeGviewOverlayPanelObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct MigratableFileTypeOptionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct MigratableVersionObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct MigrationFolderObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeManagerObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeUserObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct RecentFunctionsObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct SplashScreenManagerObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeMachineGroupObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeOriginObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeManagerModelObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct OperationReferenceObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct ToolpathGroupObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct ZipToGoFileCursorRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeFolderObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeExtractModeObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeWizardObserverRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeStructRecord { private void* m_First, m_Second; }
+    public unsafe struct WrappingRecord { private void* m_First, m_Second; }
     public unsafe struct Record130 { private void* m_First, m_Second; }
     public unsafe struct Record131 { private void* m_First, m_Second; }
-    public unsafe struct Record135 { private void* m_First, m_Second; }
+    public unsafe struct MachineGroupWrappingRecord { private void* m_First, m_Second; }
     public unsafe struct Layout16Block011 { private void* m_First, m_Second; }
     public unsafe struct Layout16Block028 { private void* m_First, m_Second; }
     public unsafe struct Layout16Block029 { private void* m_First, m_Second; }
@@ -116,8 +116,8 @@ namespace NativeLayouts
     public unsafe struct NativeOperationCollection { private void* m_First, m_Second; }
     public unsafe struct NativePlanesPanel { private void* m_First, m_Second; }
     public unsafe struct NativeToolpathWrapperTarget { private void* m_First, m_Second; }
-    public unsafe struct SizedBlock16A { private void* m_First, m_Second; }
-    public unsafe struct SizedBlock16B { private void* m_First, m_Second; }
+    public unsafe struct OperationCollectionRecord { private void* m_First, m_Second; }
+    public unsafe struct NativeToolpathGroupWrapperRecord { private void* m_First, m_Second; }
     public unsafe struct aab { private void* m_First, m_Second; }
     public unsafe struct aaf { private void* m_First, m_Second; }
     public unsafe struct aag { private void* m_First, m_Second; }

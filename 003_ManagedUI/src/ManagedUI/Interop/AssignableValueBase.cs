@@ -68,9 +68,9 @@ namespace ManagedUI.Interop
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}
 
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition> collection, NativeLayouts.Record054* spValue) => collection.Add(Module1.GetModelValue<AutoCursorPosition>(*(void**)spValue, "Value"));
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition> collection, NativeLayouts.AutoCursorPositionValueRecord* spValue) => collection.Add(Module1.GetModelValue<AutoCursorPosition>(*(void**)spValue, "Value"));
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition> collection, NativeLayouts.Record054* spValue) => collection.Remove(Module1.GetModelValue<AutoCursorPosition>(*(void**)spValue, "Value"));
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition> collection, NativeLayouts.AutoCursorPositionValueRecord* spValue) => collection.Remove(Module1.GetModelValue<AutoCursorPosition>(*(void**)spValue, "Value"));
 
 		//----------------------------------------------------------------------------------------------
 		void OnAssignValueCommand(string value)

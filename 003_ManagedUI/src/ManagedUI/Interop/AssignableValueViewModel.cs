@@ -42,9 +42,9 @@ public class AssignableValueViewModel : EditableValueViewModel
     RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
   }
 
-  protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection, NativeLayouts.Record058* spValue) => collection.Add(Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(*(void**)spValue, "Value"));
+  protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection, NativeLayouts.FileExtractModeValueRecord* spValue) => collection.Add(Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(*(void**)spValue, "Value"));
 
-  protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection, NativeLayouts.Record058* spValue) => collection.Remove(Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(*(void**)spValue, "Value"));
+  protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection, NativeLayouts.FileExtractModeValueRecord* spValue) => collection.Remove(Module1.GetModelValue<ZipToGoWizardManagerViewModel.FileExtractMode>(*(void**)spValue, "Value"));
 
   private void OnAssignValueCommand(string value)
   {

@@ -175,7 +175,7 @@ public sealed partial class CollectionValuesObserver : IDisposable
 	/// Owns the native observer record; the first field of the record is read as the observed
 	/// target pointer.
 	/// </summary>
-	private unsafe NativeLayouts.Record084* pPtr;
+	private unsafe NativeLayouts.CollectionValuesObserverRecord* pPtr;
 
 	[SpecialName]
 	public unsafe ManagedUI.Interop.ObservedTarget* op_MemberSelection()

@@ -41,9 +41,9 @@ namespace ManagedUI.Interop {
       RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
     }
 
-    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection, NativeLayouts.Record057* spValue) => collection.Add(Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(*(void**)spValue, "Value"));
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection, NativeLayouts.DefaultsOriginValueRecord* spValue) => collection.Add(Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(*(void**)spValue, "Value"));
 
-    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection, NativeLayouts.Record057* spValue) => collection.Remove(Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(*(void**)spValue, "Value"));
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection, NativeLayouts.DefaultsOriginValueRecord* spValue) => collection.Remove(Module1.GetModelValue<ToolpathDefaultsManagerViewModel.DefaultsOrigin>(*(void**)spValue, "Value"));
 
     private void OnAssignValueCommand(string value) {
       // Parsing is by member name or number and is case sensitive; an unknown name makes

@@ -59,9 +59,9 @@ namespace ManagedUI.Interop
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}
 
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.Record056* spValue) => collection.Add(Module1.GetModelValue<SortPopupViewModel.SortDirection>(*(void**)spValue, "Value"));
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.PlanesSortDirectionValueRecord* spValue) => collection.Add(Module1.GetModelValue<SortPopupViewModel.SortDirection>(*(void**)spValue, "Value"));
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.Record056* spValue) => collection.Remove(Module1.GetModelValue<SortPopupViewModel.SortDirection>(*(void**)spValue, "Value"));
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.PlanesSortDirectionValueRecord* spValue) => collection.Remove(Module1.GetModelValue<SortPopupViewModel.SortDirection>(*(void**)spValue, "Value"));
 
 		/// <summary>
 		/// Enum.Parse is case-sensitive here and throws ArgumentNullException for null and

@@ -34,10 +34,10 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed;
 		
 		//----------------------------------------------------------------------------------------------
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<AutoCursorPosition> collection, NativeLayouts.Record054* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<AutoCursorPosition> collection, NativeLayouts.AutoCursorPositionValueRecord* spValue);
 
 		//----------------------------------------------------------------------------------------------
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<AutoCursorPosition> collection, NativeLayouts.Record054* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<AutoCursorPosition> collection, NativeLayouts.AutoCursorPositionValueRecord* spValue);
 
 		//----------------------------------------------------------------------------------------------
 		unsafe void DestroyValuesObservers()
@@ -179,8 +179,8 @@ namespace ManagedUI.Interop
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
-			m_spStandardValuesObserver = new global::CollectionValuesObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record054*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record054*)spValue));
-			m_spRecentValuesObserver = new global::CollectionValuesObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record054*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record054*)spValue));
+			m_spStandardValuesObserver = new global::CollectionValuesObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.AutoCursorPositionValueRecord*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.AutoCursorPositionValueRecord*)spValue));
+			m_spRecentValuesObserver = new global::CollectionValuesObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.AutoCursorPositionValueRecord*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.AutoCursorPositionValueRecord*)spValue));
 		}
 
 		//----------------------------------------------------------------------------------------------

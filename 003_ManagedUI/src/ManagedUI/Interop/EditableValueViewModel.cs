@@ -28,17 +28,17 @@ public abstract class EditableValueViewModel : NativeViewModel, IDisposable
   {
     m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode>();
     m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode>();
-    m_spStandardValuesObserver = new NativeValueObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record058*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record058*)spValue));
-    m_spRecentValuesObserver = new NativeValueObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record058*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record058*)spValue));
+    m_spStandardValuesObserver = new NativeValueObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.FileExtractModeValueRecord*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.FileExtractModeValueRecord*)spValue));
+    m_spRecentValuesObserver = new NativeValueObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.FileExtractModeValueRecord*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.FileExtractModeValueRecord*)spValue));
   }
 
   protected abstract unsafe void AddCollectionValue(
     ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection,
-    NativeLayouts.Record058* spValue);
+    NativeLayouts.FileExtractModeValueRecord* spValue);
 
   protected abstract unsafe void RemoveCollectionValue(
     ObservableCollection<ZipToGoWizardManagerViewModel.FileExtractMode> collection,
-    NativeLayouts.Record058* spValue);
+    NativeLayouts.FileExtractModeValueRecord* spValue);
 
   /// <summary>
   /// Each native observer is released before its holder is reset, so no callback can reach a holder

@@ -27,17 +27,17 @@ namespace ManagedUI.Interop {
     {
       m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
       m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
-      m_spStandardValuesObserver = new global::ValueObserverHandle(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record057*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record057*)spValue));
-      m_spRecentValuesObserver = new global::ValueObserverHandle(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record057*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record057*)spValue));
+      m_spStandardValuesObserver = new global::ValueObserverHandle(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue));
+      m_spRecentValuesObserver = new global::ValueObserverHandle(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue));
     }
 
     protected abstract unsafe void AddCollectionValue(
       ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
-      Record057* spValue);
+      DefaultsOriginValueRecord* spValue);
 
     protected abstract unsafe void RemoveCollectionValue(
       ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
-      Record057* spValue);
+      DefaultsOriginValueRecord* spValue);
 
     private unsafe void DisposeManaged() {
       // Each observer is detached through its proxy before its handle is reset, because the proxy

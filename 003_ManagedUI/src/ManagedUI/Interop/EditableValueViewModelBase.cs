@@ -30,17 +30,17 @@ namespace ManagedUI.Interop
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<SortPopupViewModel.SortDirection>();
-			m_spStandardValuesObserver = new NativeValuesObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record056*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record056*)spValue));
-			m_spRecentValuesObserver = new NativeValuesObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record056*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record056*)spValue));
+			m_spStandardValuesObserver = new NativeValuesObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.PlanesSortDirectionValueRecord*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.PlanesSortDirectionValueRecord*)spValue));
+			m_spRecentValuesObserver = new NativeValuesObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.PlanesSortDirectionValueRecord*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.PlanesSortDirectionValueRecord*)spValue));
 		}
 
 		/// <summary>
 		/// Implementations map one native value record to an enum entry in the given collection;
 		/// called as the native standard or recent value lists change.
 		/// </summary>
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.Record056* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.PlanesSortDirectionValueRecord* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.Record056* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SortPopupViewModel.SortDirection> collection, NativeLayouts.PlanesSortDirectionValueRecord* spValue);
 
 		/// <summary>
 		/// Native observers are released and their handles reset before the base disposes the

@@ -185,7 +185,7 @@ namespace ManagedUI.Interop
 {
 	public sealed partial class NativeValueObserver : IDisposable
 	{
-		private unsafe NativeLayouts.Record085* pPtr;
+		private unsafe NativeLayouts.SortDirectionValuesObserverRecord* pPtr;
 
 		[SpecialName]
 		public unsafe ValueCollectionObserver* op_MemberSelection()
@@ -257,13 +257,13 @@ namespace ManagedUI.Interop
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<SortDirection>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<SortDirection>();
-			m_spStandardValuesObserver = new NativeValueObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record055*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record055*)spValue));
-			m_spRecentValuesObserver = new NativeValueObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record055*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record055*)spValue));
+			m_spStandardValuesObserver = new NativeValueObserver(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.SortDirectionValueRecord*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.SortDirectionValueRecord*)spValue));
+			m_spRecentValuesObserver = new NativeValueObserver(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.SortDirectionValueRecord*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.SortDirectionValueRecord*)spValue));
 		}
 
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<SortDirection> collection, NativeLayouts.SortDirectionValueRecord* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SortDirection> collection, NativeLayouts.SortDirectionValueRecord* spValue);
 
 		/// <summary>
 		/// Each observer is detached from the native collection before its pointer is reset.
@@ -527,9 +527,9 @@ namespace ManagedUI.Interop
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}
 
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue) => collection.Add(Module1.GetModelValue<SortDirection>(*(void**)spValue, "Value"));
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortDirection> collection, NativeLayouts.SortDirectionValueRecord* spValue) => collection.Add(Module1.GetModelValue<SortDirection>(*(void**)spValue, "Value"));
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortDirection> collection, NativeLayouts.Record055* spValue) => collection.Remove(Module1.GetModelValue<SortDirection>(*(void**)spValue, "Value"));
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SortDirection> collection, NativeLayouts.SortDirectionValueRecord* spValue) => collection.Remove(Module1.GetModelValue<SortDirection>(*(void**)spValue, "Value"));
 
 		/// <summary>
 		/// Enum.Parse is case-sensitive and also accepts numbers. "Descending" and "1" both give
@@ -574,7 +574,7 @@ namespace ManagedUI.Interop
 }
 public sealed partial class NativeLevelsManagerHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record003* pPtr;
+	private unsafe NativeLayouts.NativeLevelsManagerRecord* pPtr;
 
 	/// <summary>
 	/// Returns the pointer stored in the first 8 bytes of the native record, the same read as
@@ -625,7 +625,7 @@ public sealed partial class NativeLevelsManagerHandle : IDisposable
 
 public sealed partial class NativeStateObserver : IDisposable
 {
-	private unsafe NativeLayouts.Record092* pPtr;
+	private unsafe NativeLayouts.NativeStateObserverRecord* pPtr;
 
 	/// <summary>
 	/// Resets the native observer slot. The wrapper stays usable until it is disposed.
