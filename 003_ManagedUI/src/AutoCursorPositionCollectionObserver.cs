@@ -40,8 +40,7 @@ public sealed partial class AutoCursorPositionCollectionObserver :
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
 			this.DisposeManaged();
 		}

@@ -12,21 +12,21 @@ public sealed partial class FileTypeOptionReferenceHandle : IDisposable {
   /// </summary>
   public unsafe IZipToGoFileTypeOptionReference* GetNativePointer() {
     IZipToGoFileTypeOptionReference* reference = *(IZipToGoFileTypeOptionReference**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return reference;
   }
 
   [SpecialName]
   public unsafe IZipToGoFileTypeOptionReference* op_MemberSelection() {
     IZipToGoFileTypeOptionReference* reference = *(IZipToGoFileTypeOptionReference**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return reference;
   }
 
   public unsafe void reset() {
     // Releases the held reference; earlier pointers must not be used after this.
     Module1.ResetFileTypeOptionReference(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -41,7 +41,7 @@ public sealed partial class FileTypeOptionReferenceHandle : IDisposable {
 
   public void Dispose() {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -15,7 +15,7 @@ public sealed partial class MachineGroupCollectionObserver : IDisposable
   public unsafe NativeCollectionProxy* GetNativePointer()
   {
     NativeCollectionProxy* proxy = *(NativeCollectionProxy**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return proxy;
   }
 
@@ -23,7 +23,7 @@ public sealed partial class MachineGroupCollectionObserver : IDisposable
   public unsafe NativeCollectionProxy* op_MemberSelection()
   {
     NativeCollectionProxy* proxy = *(NativeCollectionProxy**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return proxy;
   }
 
@@ -31,7 +31,7 @@ public sealed partial class MachineGroupCollectionObserver : IDisposable
   {
     // Releases the native observer; pointers read earlier become invalid.
     Module1.ResetMachineGroupCollectionObserver(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -49,7 +49,7 @@ public sealed partial class MachineGroupCollectionObserver : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

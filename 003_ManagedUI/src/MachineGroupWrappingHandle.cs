@@ -10,14 +10,14 @@ public sealed partial class MachineGroupWrappingHandle : IDisposable
   public unsafe NativeWrappedTarget* GetNativePointer()
   {
     NativeWrappedTarget* target = *(NativeWrappedTarget**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return target;
   }
 
   public unsafe void reset()
   {
     Module1.ResetMachineGroupWrapping(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -34,8 +34,8 @@ public sealed partial class MachineGroupWrappingHandle : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
   public unsafe MachineGroupWrappingHandle(NativeWrappedTarget* t)
@@ -62,7 +62,7 @@ public sealed partial class MachineGroupWrappingHandle : IDisposable
       // If construction threw, the raw storage is freed so it does not leak; on success the holder
       // takes it over.
       if (!constructed)
-        Module1.delete((void*) allocated, 16UL);
+        Module1.delete(allocated, 16UL);
     }
     this.pPtr = holder;
   }

@@ -40,10 +40,10 @@ public sealed partial class NativeEditableExtractModeHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // Explicit disposal destroys the handle; the finalizer path finalizes it instead.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

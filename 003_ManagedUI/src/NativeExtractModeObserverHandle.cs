@@ -16,10 +16,10 @@ public sealed partial class NativeExtractModeObserverHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // true destroys the handle. false is the finalizer path.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

@@ -38,8 +38,7 @@ public sealed partial class NativeFileMigratorHandle : IDisposable
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
 			this.DisposeManaged();
 		}

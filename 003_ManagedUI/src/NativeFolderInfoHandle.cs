@@ -39,10 +39,10 @@ public sealed partial class NativeFolderInfoHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // true means explicit Dispose and destroys the handle. false takes the finalizer path.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

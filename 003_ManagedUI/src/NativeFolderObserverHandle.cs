@@ -18,10 +18,10 @@ public sealed partial class NativeFolderObserverHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // An explicit Dispose destroys the handle; the finalizer path calls FinalizeHandle.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

@@ -19,8 +19,7 @@ public sealed partial class NativeModelObserver : IDisposable
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
 			this.DisposeManaged();
 		}

@@ -11,7 +11,7 @@ public sealed partial class NativeObserverHandle : IDisposable
   {
     // Releases the held native observer; the handle stays usable for Dispose.
     Module1.ResetNativeObserverHandle(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -29,7 +29,7 @@ public sealed partial class NativeObserverHandle : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -13,12 +13,12 @@ public sealed partial class NativeStructHandle :
 	/// </summary>
 	public unsafe NativeStructHandle(NativeBlock2* target)
 	{
-		NativeStructRecord* vN_0 = (NativeStructRecord*)global::Module1.@new(16UL);
+		NativeStructRecord* allocated = (NativeStructRecord*)global::Module1.@new(16UL);
 		try
 		{
-			if (vN_0 != null)
+			if (allocated != null)
 			{
-				this.pPtr = global::Module1.ConstructNativeStructWrapping(vN_0, target);
+				this.pPtr = global::Module1.ConstructNativeStructWrapping(allocated, target);
 			}
 			else
 			{
@@ -29,7 +29,7 @@ public sealed partial class NativeStructHandle :
 		}
 		catch
 		{
-			global::Module1.delete((void*)vN_0, 16UL);
+			global::Module1.delete(allocated, 16UL);
 			throw;
 		}
 	}
@@ -51,8 +51,7 @@ public sealed partial class NativeStructHandle :
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
 			this.DisposeManaged();
 		}

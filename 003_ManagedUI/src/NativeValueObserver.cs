@@ -13,14 +13,14 @@ public sealed partial class NativeValueObserver : IDisposable
     // The first field of the native record holds the observer handle pointer; it is read again on
     // every call, so it reflects any reset.
     ManagedUI.Interop.NativeObserverHandle* pt = *(ManagedUI.Interop.NativeObserverHandle**) this.pPtr;
-    System.GC.KeepAlive((object) this);
+    System.GC.KeepAlive(this);
     return pt;
   }
 
   public unsafe void reset()
   {
     Module1.ResetPointer(this.pPtr);
-    System.GC.KeepAlive((object) this);
+    System.GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -43,7 +43,7 @@ public sealed partial class NativeValueObserver : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    System.GC.SuppressFinalize((object) this);
-    System.GC.KeepAlive((object) this);
+    System.GC.SuppressFinalize(this);
+    System.GC.KeepAlive(this);
   }
 }

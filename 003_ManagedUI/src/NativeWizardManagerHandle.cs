@@ -38,11 +38,11 @@ public sealed partial class NativeWizardManagerHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // true is explicit disposal and destroys the handle. false comes from finalization and
         // calls FinalizeHandle instead.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

@@ -33,7 +33,7 @@ public sealed partial class OperationCollectionHandle : System.IDisposable
 /////////////////////////////////////////////
     public unsafe NativeLayouts.NativeOperationCollection* GetNativePointer()
     {
-        NativeLayouts.NativeOperationCollection* result = *( ( NativeLayouts.NativeOperationCollection** )((ulong)pPtr) ); GC.KeepAlive( this );
+        NativeLayouts.NativeOperationCollection* result = *( ( NativeLayouts.NativeOperationCollection** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     public unsafe void reset()
@@ -43,9 +43,9 @@ public sealed partial class OperationCollectionHandle : System.IDisposable
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }

@@ -35,13 +35,13 @@ public sealed partial class OperationReferenceHandle : System.IDisposable
     {
         // pPtr points at a block whose first field is the interface pointer; this reads that
         // field. pPtr must be non-null.
-        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe IToolpathDefaultsOperationReference* op_MemberSelection()
     {
-        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     public unsafe void reset()
@@ -52,9 +52,9 @@ public sealed partial class OperationReferenceHandle : System.IDisposable
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }
@@ -85,9 +85,9 @@ public sealed partial class OperationReferenceObserver : System.IDisposable
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }

@@ -34,13 +34,13 @@ public sealed partial class ToolpathGroupHandle : System.IDisposable
     public unsafe IToolpathDefaultsToolpathGroup* GetNativePointer()
     {
         // Dereferences the block's first field; this is only valid while the handle is undisposed.
-        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe IToolpathDefaultsToolpathGroup* op_MemberSelection()
     {
-        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     public unsafe void reset()
@@ -50,9 +50,9 @@ public sealed partial class ToolpathGroupHandle : System.IDisposable
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }
@@ -82,9 +82,9 @@ public sealed partial class ToolpathGroupObserver : System.IDisposable
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }

@@ -12,7 +12,7 @@ public sealed partial class ValueObserverHandle : IDisposable {
   public unsafe NativeModelProxy* op_MemberSelection() {
     // The record's first field holds the proxy pointer; this reads it without taking ownership.
     NativeModelProxy* proxy = *(NativeModelProxy**) this.pPtr;
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
     return proxy;
   }
 
@@ -20,7 +20,7 @@ public sealed partial class ValueObserverHandle : IDisposable {
     // Releases the held native observer; the proxy pointer from op_MemberSelection must not be
     // used after this.
     Module1.ResetValueObserverHandle(this.pPtr);
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -36,7 +36,7 @@ public sealed partial class ValueObserverHandle : IDisposable {
 
   public void Dispose() {
     this.Dispose(true);
-    GC.SuppressFinalize((object)this);
-    GC.KeepAlive((object)this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }
