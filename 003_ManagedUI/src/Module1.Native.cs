@@ -139,7 +139,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.NativeToolpathGroupWrapperRecord* ConstructToolpathGroupWrapper(NativeLayouts.NativeToolpathGroupWrapperRecord* self, NativeLayouts.NativeToolpathWrapperTarget* target) {return HoldWrapping(self, target);}
     internal static unsafe NativeLayouts.WrappingRecord* ConstructWrapping(NativeLayouts.WrappingRecord* self, NativeLayouts.NativeBlock* block) {return HoldWrapping(self, block);}
-    internal static unsafe NativeLayouts.NativeStructRecord* ConstructNativeStructWrapping(NativeLayouts.NativeStructRecord* self, NativeLayouts.NativeBlock2* target) {return HoldWrapping(self, target);}
+    internal static unsafe NativeLayouts.NativeStructRecord* ConstructNativeStructWrapping(NativeLayouts.NativeStructRecord* self, NativeLayouts.CursorPositionWrappingBlock* target) {return HoldWrapping(self, target);}
     internal static unsafe NativeLayouts.MachineGroupWrappingRecord* ConstructMachineGroupWrapping(NativeLayouts.MachineGroupWrappingRecord* self, NativeWrappedTarget* target) {return HoldWrapping(self, target);}
     internal static unsafe NativeLayouts.OperationCollectionRecord* ConstructOperationCollectionWrapping(NativeLayouts.OperationCollectionRecord* self, NativeLayouts.NativeOperationCollection* target) {return HoldWrapping(self, target);}
     internal static unsafe void ResetToolpathGroupWrapper(NativeLayouts.NativeToolpathGroupWrapperRecord* self) {ResetWrapping(self, 16);}
@@ -149,12 +149,12 @@ internal partial class Module1
     internal static unsafe void ResetMachineGroupWrapping(NativeLayouts.MachineGroupWrappingRecord* self) {ResetWrapping(self, 16);}
     internal static unsafe void DestroyStorage(NativeStorage* block) {DestroyWrapping(block);}
     internal static unsafe void DestroyStruct(NativeStruct* block) {DestroyWrapping(block);}
-    internal static unsafe void DestroyStruct(NativeLayouts.zh* block) {DestroyWrapping(block);}
+    internal static unsafe void DestroyStruct(NativeLayouts.CursorPositionWrappingView* block) {DestroyWrapping(block);}
 
     internal static unsafe void CopyLayout(NativeLayouts.Layout16Block057* self, NativeLayouts.Layout16Block057* _Other) {*self = *_Other;}
     internal static unsafe void CopyLayout(NativeLayouts.Layout16Block085* self, NativeLayouts.Layout16Block085* _Other) {*self = *_Other;}
     internal static unsafe void CopyLayout(NativeLayouts.Layout16Block028* self, NativeLayouts.Layout16Block028* _Other) {*self = *_Other;}
     internal static unsafe void CopyLayout(NativeLayouts.Layout16Block086* self, NativeLayouts.Layout16Block086* _Other) {*self = *_Other;}
     internal static unsafe void CopyLayout(NativeLayouts.Layout16Block029* self, NativeLayouts.Layout16Block029* _Other) {*self = *_Other;}
-    internal static unsafe void CopyModelRecord(NativeLayouts.adb* self, NativeLayouts.adb* _Other) {CopyModel(self, _Other);}
+    internal static unsafe void CopyModelRecord(NativeLayouts.FileMigratorModelPointer* self, NativeLayouts.FileMigratorModelPointer* _Other) {CopyModel(self, _Other);}
 }

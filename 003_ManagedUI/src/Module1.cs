@@ -4,15 +4,15 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe NativeLayouts.PlanesSortDirectionValueRecord* ReturnSameVw(NativeLayouts.PlanesSortDirectionValueRecord* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.PlanesSortDirectionValueRecord* ReturnSame(NativeLayouts.PlanesSortDirectionValueRecord* _Arg) {return _Arg;}
     /// <summary>
     /// U1 marshals the result as a single byte for native callers. Only the first eight bytes of
     /// _Left are tested, and the second argument is never read. A null _Left faults instead of
     /// counting as null.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullVw(NativeLayouts.PlanesSortDirectionValueRecord* _Left, void* unused) {return *((long*)_Left)==0;}
-    internal static unsafe NativeLayouts.Record020* ReturnSameSb(NativeLayouts.Record020* _Arg) {return _Arg;}
+    internal static unsafe bool IsNull(NativeLayouts.PlanesSortDirectionValueRecord* _Left, void* unused) {return *((long*)_Left)==0;}
+    internal static unsafe NativeLayouts.Record020* ReturnSame(NativeLayouts.Record020* _Arg) {return _Arg;}
     /// <summary>
     /// Exchanges the stored pointer values, not the objects they point to. Passing the same slot
     /// twice leaves it unchanged. Both slots must be valid. The other Swap methods follow the same
@@ -26,8 +26,8 @@ internal partial class Module1
     internal static unsafe void SwapAcdPointers(ManagedUI.Interop.acd** _Left, ManagedUI.Interop.acd** _Right) {ManagedUI.Interop.acd* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapAcePointers(ManagedUI.Interop.ace** _Left, ManagedUI.Interop.ace** _Right) {ManagedUI.Interop.ace* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapWfPointers(ManagedUI.Interop.wf** _Left, ManagedUI.Interop.wf** _Right) {ManagedUI.Interop.wf* temp = *_Left; *_Left = *_Right; *_Right = temp;}
-    internal static unsafe void SwapWhPointers(NativeLayouts.NativeBlock2** _Left, NativeLayouts.NativeBlock2** _Right) {NativeLayouts.NativeBlock2* temp = *_Left; *_Left = *_Right; *_Right = temp;}
-    internal static unsafe void SwapWjPointers(ManagedUI.Interop.NativeCollectionItem** _Left, ManagedUI.Interop.NativeCollectionItem** _Right) {ManagedUI.Interop.NativeCollectionItem* temp = *_Left; *_Left = *_Right; *_Right = temp;}
+    internal static unsafe void SwapCursorPositionWrappingBlockPointers(NativeLayouts.CursorPositionWrappingBlock** _Left, NativeLayouts.CursorPositionWrappingBlock** _Right) {NativeLayouts.CursorPositionWrappingBlock* temp = *_Left; *_Left = *_Right; *_Right = temp;}
+    internal static unsafe void SwapNativeCollectionItemPointers(ManagedUI.Interop.NativeCollectionItem** _Left, ManagedUI.Interop.NativeCollectionItem** _Right) {ManagedUI.Interop.NativeCollectionItem* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapEditableSortDirectionPointers2(Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Left, Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Right) {Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapGraphicsOverlayManagerPointers(IGraphicsOverlayManager** _Left, IGraphicsOverlayManager** _Right) {IGraphicsOverlayManager* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapPlanesManagerOverlayPanelPointers(Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel** _Left, Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel** _Right) {Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* temp = *_Left; *_Left = *_Right; *_Right = temp;}
@@ -39,13 +39,13 @@ internal partial class Module1
     /// Overwrites the first pointer-sized field with _Ptr_ without releasing the previous value. It
     /// returns self so calls can be chained, and the other Assign methods behave the same.
     /// </summary>
-    internal static unsafe NativeLayouts.zp* AssignGraphicsOverlayManager(NativeLayouts.zp* self, IGraphicsOverlayManager* _Ptr_) {*((IGraphicsOverlayManager**)self) = _Ptr_; return self;}
-    internal static unsafe NativeLayouts.zr* AssignPlanesManagerOverlayPanel(NativeLayouts.zr* self, Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* _Ptr_) {*((Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel**)self) = _Ptr_; return self;}
-    internal static unsafe NativeLayouts.zt* AssignPlanesManager(NativeLayouts.zt* self, Cnc.PlanesManager.Observable.IPlanesManager* _Ptr_) {*((Cnc.PlanesManager.Observable.IPlanesManager**)self) = _Ptr_; return self;}
-    internal static unsafe NativeLayouts.zv* AssignSortPopup(NativeLayouts.zv* self, Cnc.PlanesManager.Observable.ISortPopup* _Ptr_) {*((Cnc.PlanesManager.Observable.ISortPopup**)self) = _Ptr_; return self;}
-    internal static unsafe NativeLayouts.zx* AssignEditableSortDirection(NativeLayouts.zx* self, Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* _Ptr_) {*((Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection**)self) = _Ptr_; return self;}
-    internal static unsafe NativeLayouts.zz* AssignFilterPopup(NativeLayouts.zz* self, Cnc.PlanesManager.Observable.IFilterPopup* _Ptr_) {*((Cnc.PlanesManager.Observable.IFilterPopup**)self) = _Ptr_; return self;}
-    internal static unsafe NativeLayouts.aab* AssignGviewOverlayPanel(NativeLayouts.aab* self, IGviewOverlayPanel* _Ptr_) {*((IGviewOverlayPanel**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.GraphicsOverlayManagerPointer* AssignGraphicsOverlayManager(NativeLayouts.GraphicsOverlayManagerPointer* self, IGraphicsOverlayManager* _Ptr_) {*((IGraphicsOverlayManager**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.PlanesManagerOverlayPanelPointer* AssignPlanesManagerOverlayPanel(NativeLayouts.PlanesManagerOverlayPanelPointer* self, Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* _Ptr_) {*((Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.PlanesManagerPointer* AssignPlanesManager(NativeLayouts.PlanesManagerPointer* self, Cnc.PlanesManager.Observable.IPlanesManager* _Ptr_) {*((Cnc.PlanesManager.Observable.IPlanesManager**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.SortPopupPointer* AssignSortPopup(NativeLayouts.SortPopupPointer* self, Cnc.PlanesManager.Observable.ISortPopup* _Ptr_) {*((Cnc.PlanesManager.Observable.ISortPopup**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.EditableSortDirectionPointer* AssignEditableSortDirection(NativeLayouts.EditableSortDirectionPointer* self, Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* _Ptr_) {*((Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.FilterPopupPointer* AssignFilterPopup(NativeLayouts.FilterPopupPointer* self, Cnc.PlanesManager.Observable.IFilterPopup* _Ptr_) {*((Cnc.PlanesManager.Observable.IFilterPopup**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.GviewOverlayPanelPointer* AssignGviewOverlayPanel(NativeLayouts.GviewOverlayPanelPointer* self, IGviewOverlayPanel* _Ptr_) {*((IGviewOverlayPanel**)self) = _Ptr_; return self;}
     /// <summary>
     /// Reads the first field as a pointer. A zero field gives null, since no check is made. The
     /// other Read...Pointer and Read... members work the same way.
@@ -57,47 +57,47 @@ internal partial class Module1
     /// HasValue method here.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVq(NativeLayouts.PlanesSortDirectionRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.PlanesSortDirectionRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueSi(NativeLayouts.QuickMaskPanelRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.QuickMaskPanelRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueWb(NativeLayouts.NativePlanesPanel* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.NativePlanesPanel* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueJe(NativeLayouts.Record009* self) {return *((long*)self)!=0;}
-    internal static unsafe Cnc.Planes.Observable.IPlaneReference* ReadPlaneReference(NativeLayouts.jp* self) {return *((Cnc.Planes.Observable.IPlaneReference**)self);}
+    internal static unsafe bool HasValue(NativeLayouts.Record009* self) {return *((long*)self)!=0;}
+    internal static unsafe Cnc.Planes.Observable.IPlaneReference* ReadPlaneReference(NativeLayouts.PlaneReferencePointer* self) {return *((Cnc.Planes.Observable.IPlaneReference**)self);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVx(NativeLayouts.NativePlanesManagerRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.NativePlanesManagerRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVo(NativeLayouts.PlanesSortPopupRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.PlanesSortPopupRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVm(NativeLayouts.PlanesFilterPopupRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.PlanesFilterPopupRecord* self) {return *((long*)self)!=0;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueIm(NativeLayouts.Record006* self) {return *((long*)self)!=0;}
-    internal static unsafe Cnc.Planes.Observable.IGroupReference* ReadGroupReference(NativeLayouts.jn* self) {return *((Cnc.Planes.Observable.IGroupReference**)self);}
+    internal static unsafe bool HasValue(NativeLayouts.Record006* self) {return *((long*)self)!=0;}
+    internal static unsafe Cnc.Planes.Observable.IGroupReference* ReadGroupReference(NativeLayouts.GroupReferencePointer* self) {return *((Cnc.Planes.Observable.IGroupReference**)self);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueWa(NativeLayouts.Record010* self) {return *((long*)self)!=0;}
-    internal static unsafe Cnc.Planes.Observable.IPlaneTreeItem* ReadPlaneTreeItem(NativeLayouts.ww* self) {return *((Cnc.Planes.Observable.IPlaneTreeItem**)self);}
+    internal static unsafe bool HasValue(NativeLayouts.Record010* self) {return *((long*)self)!=0;}
+    internal static unsafe Cnc.Planes.Observable.IPlaneTreeItem* ReadPlaneTreeItem(NativeLayouts.PlaneTreeItemPointer* self) {return *((Cnc.Planes.Observable.IPlaneTreeItem**)self);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVz(NativeLayouts.Record007* self) {return *((long*)self)!=0;}
-    internal static unsafe Cnc.Planes.Observable.IGroupTreeItem* ReadGroupTreeItem(NativeLayouts.yd* self) {return *((Cnc.Planes.Observable.IGroupTreeItem**)self);}
+    internal static unsafe bool HasValue(NativeLayouts.Record007* self) {return *((long*)self)!=0;}
+    internal static unsafe Cnc.Planes.Observable.IGroupTreeItem* ReadGroupTreeItem(NativeLayouts.GroupTreeItemPointer* self) {return *((Cnc.Planes.Observable.IGroupTreeItem**)self);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueVk(NativeLayouts.NativeGviewOverlayPanelRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe bool HasValue(NativeLayouts.NativeGviewOverlayPanelRecord* self) {return *((long*)self)!=0;}
     /// <summary>
     /// Destruction does no work for this layout. Any pointer it holds is left as it is.
     /// </summary>
-    internal static unsafe void DestroyZo(NativeLayouts.Layout24Block109* self) {}
-    internal static unsafe void DestroyZq(NativeLayouts.Layout24Block096* self) {}
-    internal static unsafe void DestroyZs(NativeLayouts.Layout24Block105* self) {}
-    internal static unsafe void DestroyZu(NativeLayouts.Layout24Block107* self) {}
-    internal static unsafe void DestroyZw(NativeLayouts.Layout24Block106* self) {}
-    internal static unsafe void DestroyZy(NativeLayouts.Layout24Block102* self) {}
-    internal static unsafe void DestroyAaa(NativeLayouts.Layout24Block111* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block109* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block096* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block105* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block107* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block106* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block102* self) {}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block111* self) {}
     /// <summary>
-    /// Runs DestroyStruct on the block through its zh view but leaves the memory allocated. In this file, the
-    /// 64-byte free happens only in ReleaseWh and DisposeWhHolder.
+    /// Runs DestroyStruct on the block through its CursorPositionWrappingView but leaves the memory allocated. In this file, the
+    /// 64-byte free happens only in ReleaseCursorPositionWrappingBlock and DisposeCursorPositionWrappingHolder.
     /// </summary>
-    internal static unsafe void DestroyWh(NativeLayouts.NativeBlock2* self) {DestroyStruct((NativeLayouts.zh*)self);}
-    internal static unsafe void DestroyZh(NativeLayouts.zh* self) {DestroyStruct(self);}
+    internal static unsafe void DestroyCursorPositionWrappingBlock(NativeLayouts.CursorPositionWrappingBlock* self) {DestroyStruct((NativeLayouts.CursorPositionWrappingView*)self);}
+    internal static unsafe void DestroyCursorPositionWrappingView(NativeLayouts.CursorPositionWrappingView* self) {DestroyStruct(self);}
     /// <summary>
     /// Same strong-handle pattern for an AutoCursorPositionCollection. The collection stays alive
     /// until its handle is freed, and a handle already in the slot is overwritten without being
@@ -110,27 +110,27 @@ internal partial class Module1
     /// must be readable.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErIm(NativeLayouts.Record040* _Left, NativeLayouts.Record006* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.Record006* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVq(NativeLayouts.Record040* _Left, NativeLayouts.PlanesSortDirectionRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.PlanesSortDirectionRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVz(NativeLayouts.Record040* _Left, NativeLayouts.Record007* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.Record007* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErWa(NativeLayouts.Record040* _Left, NativeLayouts.Record010* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.Record010* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVm(NativeLayouts.Record040* _Left, NativeLayouts.PlanesFilterPopupRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.PlanesFilterPopupRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVo(NativeLayouts.Record040* _Left, NativeLayouts.PlanesSortPopupRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.PlanesSortPopupRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVx(NativeLayouts.Record040* _Left, NativeLayouts.NativePlanesManagerRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.NativePlanesManagerRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErJe(NativeLayouts.Record040* _Left, NativeLayouts.Record009* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.Record009* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErSi(NativeLayouts.Record040* _Left, NativeLayouts.QuickMaskPanelRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.QuickMaskPanelRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErVk(NativeLayouts.Record040* _Left, NativeLayouts.NativeGviewOverlayPanelRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.NativeGviewOverlayPanelRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErWb(NativeLayouts.Record040* _Left, NativeLayouts.NativePlanesPanel* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.NativePlanesPanel* _Right) {return *((long*)_Left)==*((long*)_Right);}
     /// <summary>
     /// Returns the argument unchanged. Nothing is copied or checked, null included, and the same
     /// goes for every Pass and ReturnSame method here.
@@ -143,8 +143,8 @@ internal partial class Module1
     internal static unsafe ManagedUI.Interop.acd** PassAcdPointer(ManagedUI.Interop.acd** _Arg) {return _Arg;}
     internal static unsafe ManagedUI.Interop.ace** PassAcePointer(ManagedUI.Interop.ace** _Arg) {return _Arg;}
     internal static unsafe ManagedUI.Interop.wf** PassWfPointer(ManagedUI.Interop.wf** _Arg) {return _Arg;}
-    internal static unsafe NativeLayouts.NativeBlock2** PassWhPointer(NativeLayouts.NativeBlock2** _Arg) {return _Arg;}
-    internal static unsafe ManagedUI.Interop.NativeCollectionItem** PassWjPointer(ManagedUI.Interop.NativeCollectionItem** _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.CursorPositionWrappingBlock** PassCursorPositionWrappingBlockPointer(NativeLayouts.CursorPositionWrappingBlock** _Arg) {return _Arg;}
+    internal static unsafe ManagedUI.Interop.NativeCollectionItem** PassNativeCollectionItemPointer(ManagedUI.Interop.NativeCollectionItem** _Arg) {return _Arg;}
     internal static unsafe Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** PassEditableSortDirectionPointer(Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Arg) {return _Arg;}
     internal static unsafe IGraphicsOverlayManager** PassGraphicsOverlayManagerPointer(IGraphicsOverlayManager** _Arg) {return _Arg;}
     internal static unsafe Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel** PassPlanesManagerOverlayPanelPointer(Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel** _Arg) {return _Arg;}
@@ -152,19 +152,19 @@ internal partial class Module1
     internal static unsafe Cnc.PlanesManager.Observable.ISortPopup** PassSortPopupPointer(Cnc.PlanesManager.Observable.ISortPopup** _Arg) {return _Arg;}
     internal static unsafe Cnc.PlanesManager.Observable.IFilterPopup** PassFilterPopupPointer(Cnc.PlanesManager.Observable.IFilterPopup** _Arg) {return _Arg;}
     internal static unsafe IGviewOverlayPanel** PassGviewOverlayPanelPointer(IGviewOverlayPanel** _Arg) {return _Arg;}
-    internal static unsafe NativeLayouts.NativeBlock2* PassWh(NativeLayouts.NativeBlock2* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.CursorPositionWrappingBlock* PassCursorPositionWrappingBlock(NativeLayouts.CursorPositionWrappingBlock* _Arg) {return _Arg;}
     /// <summary>
     /// The first eight bytes hold the owned block pointer. An empty holder is left alone. Otherwise
     /// DestroyStruct runs on the block before its 64 bytes go to delete, because DestroyStruct still works on that
     /// memory. The slot keeps the old address afterwards, so the holder must not be disposed or
     /// read again.
     /// </summary>
-    internal static unsafe void DisposeWhHolder(NativeLayouts.aag* self) {NativeLayouts.NativeBlock2* block = *((NativeLayouts.NativeBlock2**)self); if (block!=null) {DestroyStruct((NativeLayouts.zh*)block); delete((void*)block, 64); }}
+    internal static unsafe void DisposeCursorPositionWrappingHolder(NativeLayouts.CursorPositionWrappingHolder* self) {NativeLayouts.CursorPositionWrappingBlock* block = *((NativeLayouts.CursorPositionWrappingBlock**)self); if (block!=null) {DestroyStruct((NativeLayouts.CursorPositionWrappingView*)block); delete((void*)block, 64); }}
     /// <summary>
-    /// Only stores the pointer. Once it is set, DisposeWhHolder frees the block with a size of 64,
+    /// Only stores the pointer. Once it is set, DisposeCursorPositionWrappingHolder frees the block with a size of 64,
     /// so a block stored here must be a 64-byte allocation that nothing else frees.
     /// </summary>
-    internal static unsafe NativeLayouts.aag* AssignWhHolder(NativeLayouts.aag* self, NativeLayouts.NativeBlock2* _Ptr_) {*((NativeLayouts.NativeBlock2**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.CursorPositionWrappingHolder* AssignCursorPositionWrappingHolder(NativeLayouts.CursorPositionWrappingHolder* self, NativeLayouts.CursorPositionWrappingBlock* _Ptr_) {*((NativeLayouts.CursorPositionWrappingBlock**)self) = _Ptr_; return self;}
     internal static unsafe NativeLayouts.aai* AssignVsHolder(NativeLayouts.aai* self, ManagedUI.Interop.vs* _Ptr_) {*((ManagedUI.Interop.vs**)self) = _Ptr_; return self;}
     internal static unsafe NativeLayouts.aak* AssignVuHolder(NativeLayouts.aak* self, ManagedUI.Interop.vu* _Ptr_) {*((ManagedUI.Interop.vu**)self) = _Ptr_; return self;}
     internal static unsafe NativeLayouts.aam* AssignWfHolder(NativeLayouts.aam* self, ManagedUI.Interop.wf* _Ptr_) {*((ManagedUI.Interop.wf**)self) = _Ptr_; return self;}
@@ -173,19 +173,19 @@ internal partial class Module1
     /// are ignored: flags 3 frees, flags 2 does not. The returned pointer is self either way, so
     /// after a freeing call it must not be dereferenced.
     /// </summary>
-    internal static unsafe void* ReleaseWh(NativeLayouts.NativeBlock2* self, uint flags) {DestroyStruct((NativeLayouts.zh*)self); if ((flags&1)!=0) delete((void*)self, 64); return self;}
-    internal static unsafe void DestroyAaf(NativeLayouts.aaf* self) {}
-    internal static unsafe void DestroyAah(NativeLayouts.aah* self) {}
-    internal static unsafe void DestroyAaj(NativeLayouts.aaj* self) {}
-    internal static unsafe void DestroyAal(NativeLayouts.aal* self) {}
+    internal static unsafe void* ReleaseCursorPositionWrappingBlock(NativeLayouts.CursorPositionWrappingBlock* self, uint flags) {DestroyStruct((NativeLayouts.CursorPositionWrappingView*)self); if ((flags&1)!=0) delete((void*)self, 64); return self;}
+    internal static unsafe void Destroy(NativeLayouts.aaf* self) {}
+    internal static unsafe void Destroy(NativeLayouts.aah* self) {}
+    internal static unsafe void Destroy(NativeLayouts.aaj* self) {}
+    internal static unsafe void Destroy(NativeLayouts.aal* self) {}
     internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel> PassSbViewModelFactory(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel> _Arg) {return _Arg;}
-    internal static unsafe NativeLayouts.aao* AssignWjHolder(NativeLayouts.aao* self, ManagedUI.Interop.NativeCollectionItem* _Ptr_) {*((ManagedUI.Interop.NativeCollectionItem**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.NativeCollectionItemHolder* AssignNativeCollectionItemHolder(NativeLayouts.NativeCollectionItemHolder* self, ManagedUI.Interop.NativeCollectionItem* _Ptr_) {*((ManagedUI.Interop.NativeCollectionItem**)self) = _Ptr_; return self;}
     /// <summary>
     /// Releases the 16-byte block only when _Dealloc is true. Nothing inside the block is cleaned
     /// up first.
     /// </summary>
     internal static unsafe void ReleaseAap(NativeLayouts.aap* self, [MarshalAs(UnmanagedType.U1)] bool _Dealloc) {if (_Dealloc) {delete((void*)self, 16u); }}
-    internal static unsafe void DestroyAan(NativeLayouts.aan* self) {}
+    internal static unsafe void Destroy(NativeLayouts.aan* self) {}
     /// <summary>
     /// Returns true for every argument, null included.
     /// </summary>
@@ -193,7 +193,7 @@ internal partial class Module1
     internal static unsafe bool IsValidViewModelFactory(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel> _Arg) {return true;}
     internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointer(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Val) {return _Val;}
     internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointerAlt(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Arg) {return _Arg;}
-    internal static unsafe NativeLayouts.zk* ReturnSameZk(NativeLayouts.zk* self) {return self;}
+    internal static unsafe NativeLayouts.zk* ReturnSame(NativeLayouts.zk* self) {return self;}
     internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointerB(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Arg) {return _Arg;}
     internal static unsafe delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* PassViewModelFactoryPointerC(delegate*<NativeLayouts.Record020*, BridaNix.ViewModels.EditableAutoCursorPositionViewModel>* _Arg) {return _Arg;}
     /// <summary>
@@ -206,7 +206,7 @@ internal partial class Module1
     /// must begin with that record.
     /// </summary>
     internal static unsafe NativeLayouts.NativeFileMigratorRecord* ConvertToAco(IFileMigratorProxy* self) {return (NativeLayouts.NativeFileMigratorRecord*)self;}
-    internal static unsafe IFileMigrator* ReadFileMigrator(NativeLayouts.adb* self) {return *((IFileMigrator**)self);}
+    internal static unsafe IFileMigrator* ReadFileMigrator(NativeLayouts.FileMigratorModelPointer* self) {return *((IFileMigrator**)self);}
     /// <summary>
     /// The slot holds a GCHandle stored as a 64-bit integer. A zero slot, such as one left by
     /// FreeAdeHandle, makes the IntPtr-to-GCHandle conversion throw InvalidOperationException. A
@@ -275,7 +275,7 @@ internal partial class Module1
     internal static unsafe void CopyActState(NativeLayouts.Record073* self, NativeLayouts.Record073* _Other) {CopyLayout((NativeLayouts.Layout16Block028*)self, (NativeLayouts.Layout16Block028*)_Other);}
     internal static unsafe void CopyAcwState(NativeLayouts.Record131* self, NativeLayouts.Record131* _Other) {CopyLayout((NativeLayouts.Layout16Block086*)self, (NativeLayouts.Layout16Block086*)_Other);}
     internal static unsafe void CopyAcyState(NativeLayouts.Record074* self, NativeLayouts.Record074* _Other) {CopyLayout((NativeLayouts.Layout16Block029*)self, (NativeLayouts.Layout16Block029*)_Other);}
-    internal static unsafe void CopyAcoState(NativeLayouts.NativeFileMigratorRecord* self, NativeLayouts.NativeFileMigratorRecord* _Other) {CopyModelRecord((NativeLayouts.adb*)self, (NativeLayouts.adb*)_Other);}
+    internal static unsafe void CopyAcoState(NativeLayouts.NativeFileMigratorRecord* self, NativeLayouts.NativeFileMigratorRecord* _Other) {CopyModelRecord((NativeLayouts.FileMigratorModelPointer*)self, (NativeLayouts.FileMigratorModelPointer*)_Other);}
     internal static unsafe NativeLayouts.acs* ReadAcsPointer(NativeLayouts.Layout16Block085* self) {return *((NativeLayouts.acs**)self);}
     internal static unsafe NativeLayouts.acx* ReadAcxPointer(NativeLayouts.Layout16Block086* self) {return *((NativeLayouts.acx**)self);}
     internal static unsafe NativeLayouts.NativeFileMigratorRecord* PassAco(NativeLayouts.NativeFileMigratorRecord* _Arg) {return _Arg;}
@@ -287,10 +287,10 @@ internal partial class Module1
     internal static unsafe void SwapAcxPointers(NativeLayouts.acx** _Left, NativeLayouts.acx** _Right) {NativeLayouts.acx* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapAczPointers(ManagedUI.Interop.acz** _Left, ManagedUI.Interop.acz** _Right) {ManagedUI.Interop.acz* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapFileMigratorPointers(IFileMigrator** _Left, IFileMigrator** _Right) {IFileMigrator* temp = *_Left; *_Left = *_Right; *_Right = temp;}
-    internal static unsafe NativeLayouts.adq* AssignFileMigrator(NativeLayouts.adq* self, IFileMigrator* _Ptr_) {*((IFileMigrator**)self) = _Ptr_; return self;}
+    internal static unsafe NativeLayouts.FileMigratorPointer* AssignFileMigrator(NativeLayouts.FileMigratorPointer* self, IFileMigrator* _Ptr_) {*((IFileMigrator**)self) = _Ptr_; return self;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasValueEf(NativeLayouts.MigrationFolderInfoRecord* self) {return *((long*)self)!=0;}
-    internal static unsafe void DestroyAdp(NativeLayouts.Layout24Block108* self) {}
+    internal static unsafe bool HasValue(NativeLayouts.MigrationFolderInfoRecord* self) {return *((long*)self)!=0;}
+    internal static unsafe void Destroy(NativeLayouts.Layout24Block108* self) {}
     /// <summary>
     /// Strong handle for ack, paired with FreeAdfHandle, which zeroes the slot again. The slot
     /// should be empty before this call.
@@ -301,7 +301,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeMarkerBlock* AllocateAcnHandle(NativeMarkerBlock* self, ManagedUI.Interop.acn value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualErEf(NativeLayouts.Record040* _Left, NativeLayouts.MigrationFolderInfoRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
+    internal static unsafe bool AreEqual(NativeLayouts.Record040* _Left, NativeLayouts.MigrationFolderInfoRecord* _Right) {return *((long*)_Left)==*((long*)_Right);}
     internal static unsafe ManagedUI.Interop.acq** PassAcqPointer(ManagedUI.Interop.acq** _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.acs** PassAcsPointer(NativeLayouts.acs** _Arg) {return _Arg;}
     internal static unsafe ManagedUI.Interop.acu** PassAcuPointer(ManagedUI.Interop.acu** _Arg) {return _Arg;}
@@ -309,14 +309,14 @@ internal partial class Module1
     internal static unsafe ManagedUI.Interop.acz** PassAczPointer(ManagedUI.Interop.acz** _Arg) {return _Arg;}
     internal static unsafe IFileMigrator** PassFileMigratorPointer(IFileMigrator** _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.ads* AssignAcq(NativeLayouts.ads* self, ManagedUI.Interop.acq* _Ptr_) {*((ManagedUI.Interop.acq**)self) = _Ptr_; return self;}
-    internal static unsafe void DestroyAdr(NativeLayouts.adr* self) {}
+    internal static unsafe void Destroy(NativeLayouts.adr* self) {}
     internal static unsafe NativeLayouts.adw* AssignAcu(NativeLayouts.adw* self, ManagedUI.Interop.acu* _Ptr_) {*((ManagedUI.Interop.acu**)self) = _Ptr_; return self;}
     internal static unsafe NativeLayouts.ady* AssignAcz(NativeLayouts.ady* self, ManagedUI.Interop.acz* _Ptr_) {*((ManagedUI.Interop.acz**)self) = _Ptr_; return self;}
-    internal static unsafe void DestroyAdv(NativeLayouts.adv* self) {}
-    internal static unsafe void DestroyAdx(NativeLayouts.adx* self) {}
-    internal static unsafe IMigrationFolderInfo* ReadMigrationFolderInfo(NativeLayouts.aej* self) {return *((IMigrationFolderInfo**)self);}
-    internal static unsafe IMigratableVersionOption* ReadMigratableVersionOption(NativeLayouts.adu* self) {return *((IMigratableVersionOption**)self);}
-    internal static unsafe IMigratableFileTypeOption* ReadMigratableFileTypeOption(NativeLayouts.adt* self) {return *((IMigratableFileTypeOption**)self);}
+    internal static unsafe void Destroy(NativeLayouts.adv* self) {}
+    internal static unsafe void Destroy(NativeLayouts.adx* self) {}
+    internal static unsafe IMigrationFolderInfo* ReadMigrationFolderInfo(NativeLayouts.MigrationFolderInfoPointer* self) {return *((IMigrationFolderInfo**)self);}
+    internal static unsafe IMigratableVersionOption* ReadMigratableVersionOption(NativeLayouts.MigratableVersionOptionPointer* self) {return *((IMigratableVersionOption**)self);}
+    internal static unsafe IMigratableFileTypeOption* ReadMigratableFileTypeOption(NativeLayouts.NativeMigratableFileTypeOptionRecord* self) {return *((IMigratableFileTypeOption**)self);}
     internal static unsafe void* PlaceObjectAt(ulong size, void* _Where, al.__clr_placement_new_t placement) {return _Where;}
     /// <summary>
     /// Reads the handle from the first eight bytes. It throws on a zero slot or on a target that is

@@ -42,9 +42,9 @@ public sealed partial class NativeBrowserManagerObserver : IDisposable
 
 public sealed partial class NativeMigratableFileTypeOption : IDisposable
 {
-	private unsafe NativeLayouts.adt* pPtr;
+	private unsafe NativeLayouts.NativeMigratableFileTypeOptionRecord* pPtr;
 
-	public unsafe NativeMigratableFileTypeOption(IMigratableFileTypeOption* model) { pPtr = Module1.NewModel<NativeLayouts.adt>(model); }
+	public unsafe NativeMigratableFileTypeOption(IMigratableFileTypeOption* model) { pPtr = Module1.NewModel<NativeLayouts.NativeMigratableFileTypeOptionRecord>(model); }
 
 	public unsafe IMigratableFileTypeOption* get() { var result = Module1.ReadMigratableFileTypeOption(pPtr); GC.KeepAlive(this); return result; }
 

@@ -11,7 +11,7 @@ public sealed partial class NativeStructHandle :
 	/// Allocates a 16-byte native holder for target; if ConstructNativeStructWrapping throws, the block is freed and the
 	/// exception rethrown so nothing leaks.
 	/// </summary>
-	public unsafe NativeStructHandle(NativeBlock2* target)
+	public unsafe NativeStructHandle(CursorPositionWrappingBlock* target)
 	{
 		NativeStructRecord* allocated = (NativeStructRecord*)global::Module1.@new(16UL);
 		try
@@ -34,10 +34,10 @@ public sealed partial class NativeStructHandle :
 		}
 	}
 
-	public unsafe NativeBlock2* GetTarget()
+	public unsafe CursorPositionWrappingBlock* GetTarget()
 	{
 		// Reads the first pointer stored in the holder; valid only before disposal.
-		NativeBlock2* ptr = *(NativeBlock2**)pPtr;
+		CursorPositionWrappingBlock* ptr = *(CursorPositionWrappingBlock**)pPtr;
 		GC.KeepAlive(this);
 		return ptr;
 	}

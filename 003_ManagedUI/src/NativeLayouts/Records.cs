@@ -118,9 +118,9 @@ namespace NativeLayouts
     public unsafe struct NativeToolpathWrapperTarget { private void* m_First, m_Second; }
     public unsafe struct OperationCollectionRecord { private void* m_First, m_Second; }
     public unsafe struct NativeToolpathGroupWrapperRecord { private void* m_First, m_Second; }
-    public unsafe struct aab { private void* m_First, m_Second; }
+    public unsafe struct GviewOverlayPanelPointer { private void* m_First, m_Second; }
     public unsafe struct aaf { private void* m_First, m_Second; }
-    public unsafe struct aag { private void* m_First, m_Second; }
+    public unsafe struct CursorPositionWrappingHolder { private void* m_First, m_Second; }
     public unsafe struct aah { private void* m_First, m_Second; }
     public unsafe struct aai { private void* m_First, m_Second; }
     public unsafe struct aaj { private void* m_First, m_Second; }
@@ -128,33 +128,33 @@ namespace NativeLayouts
     public unsafe struct aal { private void* m_First, m_Second; }
     public unsafe struct aam { private void* m_First, m_Second; }
     public unsafe struct aan { private void* m_First, m_Second; }
-    public unsafe struct aao { private void* m_First, m_Second; }
+    public unsafe struct NativeCollectionItemHolder { private void* m_First, m_Second; }
     public unsafe struct aap { private void* m_First, m_Second; }
     public unsafe struct acs { private void* m_First, m_Second; }
     public unsafe struct acx { private void* m_First, m_Second; }
-    public unsafe struct adb { private void* m_First, m_Second; }
-    public unsafe struct adq { private void* m_First, m_Second; }
+    public unsafe struct FileMigratorModelPointer { private void* m_First, m_Second; }
+    public unsafe struct FileMigratorPointer { private void* m_First, m_Second; }
     public unsafe struct adr { private void* m_First, m_Second; }
     public unsafe struct ads { private void* m_First, m_Second; }
-    public unsafe struct adt { private void* m_First, m_Second; }
-    public unsafe struct adu { private void* m_First, m_Second; }
+    public unsafe struct NativeMigratableFileTypeOptionRecord { private void* m_First, m_Second; }
+    public unsafe struct MigratableVersionOptionPointer { private void* m_First, m_Second; }
     public unsafe struct adv { private void* m_First, m_Second; }
     public unsafe struct adw { private void* m_First, m_Second; }
     public unsafe struct adx { private void* m_First, m_Second; }
     public unsafe struct ady { private void* m_First, m_Second; }
-    public unsafe struct aej { private void* m_First, m_Second; }
-    public unsafe struct jn { private void* m_First, m_Second; }
-    public unsafe struct jp { private void* m_First, m_Second; }
-    public unsafe struct ww { private void* m_First, m_Second; }
-    public unsafe struct yd { private void* m_First, m_Second; }
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct zh { private void* m_First; }
+    public unsafe struct MigrationFolderInfoPointer { private void* m_First, m_Second; }
+    public unsafe struct GroupReferencePointer { private void* m_First, m_Second; }
+    public unsafe struct PlaneReferencePointer { private void* m_First, m_Second; }
+    public unsafe struct PlaneTreeItemPointer { private void* m_First, m_Second; }
+    public unsafe struct GroupTreeItemPointer { private void* m_First, m_Second; }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CursorPositionWrappingView { private void* m_First; }
     public unsafe struct zk { private void* m_First, m_Second; }
-    public unsafe struct zp { private void* m_First, m_Second; }
-    public unsafe struct zr { private void* m_First, m_Second; }
-    public unsafe struct zt { private void* m_First, m_Second; }
-    public unsafe struct zv { private void* m_First, m_Second; }
-    public unsafe struct zx { private void* m_First, m_Second; }
-    public unsafe struct zz { private void* m_First, m_Second; }
+    public unsafe struct GraphicsOverlayManagerPointer { private void* m_First, m_Second; }
+    public unsafe struct PlanesManagerOverlayPanelPointer { private void* m_First, m_Second; }
+    public unsafe struct PlanesManagerPointer { private void* m_First, m_Second; }
+    public unsafe struct SortPopupPointer { private void* m_First, m_Second; }
+    public unsafe struct EditableSortDirectionPointer { private void* m_First, m_Second; }
+    public unsafe struct FilterPopupPointer { private void* m_First, m_Second; }
 }
 
 namespace ManagedUI.Interop

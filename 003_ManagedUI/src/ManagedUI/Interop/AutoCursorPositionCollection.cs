@@ -62,7 +62,7 @@ namespace ManagedUI.Interop
 			: base(new ObservableCollection<EditableAutoCursorPositionViewModel>())
 		{
 			m_ProxyWrapping = proxy => new EditableAutoCursorPositionViewModel((global::IEditableAutoCursorPosition*)proxy);
-			m_spWrapping = new global::NativeStructHandle(Module1.NewWrapping<NativeLayouts.NativeBlock2>(m_ProxyWrapping));
+			m_spWrapping = new global::NativeStructHandle(Module1.NewWrapping<NativeLayouts.CursorPositionWrappingBlock>(m_ProxyWrapping));
 			ModelObserverSink sink = Module1.FollowCollection(ObservableItems, proxy => m_ProxyWrapping((global::IObservableModelProxy*)proxy));
 			m_spCollectionObserver = new global::AutoCursorPositionCollectionObserver(collection, sink);
 			Module1.FillCollection(collection, sink);

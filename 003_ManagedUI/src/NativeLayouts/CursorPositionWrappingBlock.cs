@@ -10,7 +10,7 @@ namespace NativeLayouts
 	[StructLayout(LayoutKind.Sequential, Size = 64)]
 	[NativeCppClass]
 	[UnsafeValueType]
-	public struct NativeBlock2
+	public struct CursorPositionWrappingBlock
 	{
 		private long m_FirstField;
 
@@ -18,7 +18,7 @@ namespace NativeLayouts
 		/// Destroys the native object in place; the block must not be used afterwards.
 		/// </summary>
 		[SpecialName]
-		public static unsafe void DestroyNative(NativeBlock2* block)
+		public static unsafe void DestroyNative(CursorPositionWrappingBlock* block)
 		{
 			global::Module1.DestroyStruct((global::NativeStruct*)block);
 		}
