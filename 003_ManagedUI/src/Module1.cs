@@ -28,12 +28,12 @@ internal partial class Module1
     internal static unsafe void SwapWfPointers(ManagedUI.Interop.wf** _Left, ManagedUI.Interop.wf** _Right) {ManagedUI.Interop.wf* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapCursorPositionWrappingBlockPointers(NativeLayouts.CursorPositionWrappingBlock** _Left, NativeLayouts.CursorPositionWrappingBlock** _Right) {NativeLayouts.CursorPositionWrappingBlock* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapNativeCollectionItemPointers(ManagedUI.Interop.NativeCollectionItem** _Left, ManagedUI.Interop.NativeCollectionItem** _Right) {ManagedUI.Interop.NativeCollectionItem* temp = *_Left; *_Left = *_Right; *_Right = temp;}
-    internal static unsafe void SwapEditableSortDirectionPointers2(Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Left, Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Right) {Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* temp = *_Left; *_Left = *_Right; *_Right = temp;}
+    internal static unsafe void SwapEditableSortDirectionPointers(Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Left, Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection** _Right) {Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapGraphicsOverlayManagerPointers(IGraphicsOverlayManager** _Left, IGraphicsOverlayManager** _Right) {IGraphicsOverlayManager* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapPlanesManagerOverlayPanelPointers(Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel** _Left, Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel** _Right) {Cnc.GraphicsOverlay.Observable.IPlanesManagerOverlayPanel* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapPlanesManagerPointers(Cnc.PlanesManager.Observable.IPlanesManager** _Left, Cnc.PlanesManager.Observable.IPlanesManager** _Right) {Cnc.PlanesManager.Observable.IPlanesManager* temp = *_Left; *_Left = *_Right; *_Right = temp;}
-    internal static unsafe void SwapSortPopupPointers2(Cnc.PlanesManager.Observable.ISortPopup** _Left, Cnc.PlanesManager.Observable.ISortPopup** _Right) {Cnc.PlanesManager.Observable.ISortPopup* temp = *_Left; *_Left = *_Right; *_Right = temp;}
-    internal static unsafe void SwapFilterPopupPointers2(Cnc.PlanesManager.Observable.IFilterPopup** _Left, Cnc.PlanesManager.Observable.IFilterPopup** _Right) {Cnc.PlanesManager.Observable.IFilterPopup* temp = *_Left; *_Left = *_Right; *_Right = temp;}
+    internal static unsafe void SwapSortPopupPointers(Cnc.PlanesManager.Observable.ISortPopup** _Left, Cnc.PlanesManager.Observable.ISortPopup** _Right) {Cnc.PlanesManager.Observable.ISortPopup* temp = *_Left; *_Left = *_Right; *_Right = temp;}
+    internal static unsafe void SwapFilterPopupPointers(Cnc.PlanesManager.Observable.IFilterPopup** _Left, Cnc.PlanesManager.Observable.IFilterPopup** _Right) {Cnc.PlanesManager.Observable.IFilterPopup* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapGviewOverlayPanelPointers(IGviewOverlayPanel** _Left, IGviewOverlayPanel** _Right) {IGviewOverlayPanel* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     /// <summary>
     /// Overwrites the first pointer-sized field with _Ptr_ without releasing the previous value. It
@@ -103,7 +103,7 @@ internal partial class Module1
     /// until its handle is freed, and a handle already in the slot is overwritten without being
     /// freed.
     /// </summary>
-    internal static unsafe NativeSlotBlock* AllocateGcHandleVj(NativeSlotBlock* self, ManagedUI.Interop.AutoCursorPositionCollection value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
+    internal static unsafe NativeSlotBlock* AllocateAutoCursorPositionCollectionHandle(NativeSlotBlock* self, ManagedUI.Interop.AutoCursorPositionCollection value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
     /// <summary>
     /// Compares the stored pointers in the first eight bytes of each record. Equality means the
     /// same target address, not equal contents, and two empty records compare equal. Both records
@@ -205,21 +205,21 @@ internal partial class Module1
     /// Reinterprets the same address as NativeFileMigratorRecord with no offset adjustment, so the proxy layout
     /// must begin with that record.
     /// </summary>
-    internal static unsafe NativeLayouts.NativeFileMigratorRecord* ConvertToAco(IFileMigratorProxy* self) {return (NativeLayouts.NativeFileMigratorRecord*)self;}
+    internal static unsafe NativeLayouts.NativeFileMigratorRecord* ConvertToFileMigratorRecord(IFileMigratorProxy* self) {return (NativeLayouts.NativeFileMigratorRecord*)self;}
     internal static unsafe IFileMigrator* ReadFileMigrator(NativeLayouts.FileMigratorModelPointer* self) {return *((IFileMigrator**)self);}
     /// <summary>
     /// The slot holds a GCHandle stored as a 64-bit integer. A zero slot, such as one left by
-    /// FreeAdeHandle, makes the IntPtr-to-GCHandle conversion throw InvalidOperationException. A
+    /// FreeNativeBackedViewModelHandle, makes the IntPtr-to-GCHandle conversion throw InvalidOperationException. A
     /// target of another type throws InvalidCastException, and a null target comes back as null.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe ManagedUI.Interop.NativeBackedViewModel ReadAchFromHandle(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.NativeBackedViewModel)handle.Target;}
+    internal static unsafe ManagedUI.Interop.NativeBackedViewModel ReadNativeBackedViewModelFromHandle(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.NativeBackedViewModel)handle.Target;}
     /// <summary>
-    /// Same lookup as ReadAchFromHandle, with the same failures on a zero slot or a target of
+    /// Same lookup as ReadNativeBackedViewModelFromHandle, with the same failures on a zero slot or a target of
     /// another type.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe ManagedUI.Interop.NativeBackedViewModel ReadAchHandleTarget(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.NativeBackedViewModel)handle.Target;}
+    internal static unsafe ManagedUI.Interop.NativeBackedViewModel ReadNativeBackedViewModelHandleTarget(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.NativeBackedViewModel)handle.Target;}
     /// <summary>
     /// Changes what the existing handle refers to instead of allocating a new one, so native code
     /// holding the same handle value resolves to the new view model. The slot must already hold a
@@ -227,20 +227,20 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe NativeLayoutBlock* SetAchHandleTarget(NativeLayoutBlock* self, ManagedUI.Interop.NativeBackedViewModel value) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Target = value; return self;}
+    internal static unsafe NativeLayoutBlock* SetNativeBackedViewModelHandleTarget(NativeLayoutBlock* self, ManagedUI.Interop.NativeBackedViewModel value) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Target = value; return self;}
     /// <summary>
     /// Zeroing the slot after Free lets HasValue-style checks see it as empty. A second call on the
     /// zeroed slot throws at the conversion instead of freeing twice.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeAdeHandle(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Free(); *((long*)self) = 0;}
+    internal static unsafe void FreeNativeBackedViewModelHandle(NativeLayoutBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; handle.Free(); *((long*)self) = 0;}
     /// <summary>
-    /// Allocates a normal, strong handle, so the view model stays alive until FreeAdeHandle runs,
+    /// Allocates a normal, strong handle, so the view model stays alive until FreeNativeBackedViewModelHandle runs,
     /// however long native code keeps the slot. Any handle already in the slot is overwritten, not
     /// freed, so the slot should be empty first.
     /// </summary>
-    internal static unsafe NativeLayoutBlock* AllocateAdeHandle(NativeLayoutBlock* self, ManagedUI.Interop.NativeBackedViewModel value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
+    internal static unsafe NativeLayoutBlock* AllocateNativeBackedViewModelHandle(NativeLayoutBlock* self, ManagedUI.Interop.NativeBackedViewModel value) {System.IntPtr handlePtr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)value)); *((void**)self) = handlePtr.ToPointer(); return self;}
     /// <summary>
     /// Throws on a zero slot and on a target that is not an ack.
     /// </summary>
@@ -270,17 +270,17 @@ internal partial class Module1
     /// starting with that layout, and the other Copy...State methods make the same assumption with
     /// their own types.
     /// </summary>
-    internal static unsafe void CopyAcpState(NativeLayouts.NativeFileMigratorObserverRecord* self, NativeLayouts.NativeFileMigratorObserverRecord* _Other) {CopyLayout((NativeLayouts.Layout16Block057*)self, (NativeLayouts.Layout16Block057*)_Other);}
+    internal static unsafe void CopyFileMigratorObserverState(NativeLayouts.NativeFileMigratorObserverRecord* self, NativeLayouts.NativeFileMigratorObserverRecord* _Other) {CopyLayout((NativeLayouts.Layout16Block057*)self, (NativeLayouts.Layout16Block057*)_Other);}
     internal static unsafe void CopyAcrState(NativeLayouts.Record130* self, NativeLayouts.Record130* _Other) {CopyLayout((NativeLayouts.Layout16Block085*)self, (NativeLayouts.Layout16Block085*)_Other);}
     internal static unsafe void CopyActState(NativeLayouts.Record073* self, NativeLayouts.Record073* _Other) {CopyLayout((NativeLayouts.Layout16Block028*)self, (NativeLayouts.Layout16Block028*)_Other);}
     internal static unsafe void CopyAcwState(NativeLayouts.Record131* self, NativeLayouts.Record131* _Other) {CopyLayout((NativeLayouts.Layout16Block086*)self, (NativeLayouts.Layout16Block086*)_Other);}
     internal static unsafe void CopyAcyState(NativeLayouts.Record074* self, NativeLayouts.Record074* _Other) {CopyLayout((NativeLayouts.Layout16Block029*)self, (NativeLayouts.Layout16Block029*)_Other);}
-    internal static unsafe void CopyAcoState(NativeLayouts.NativeFileMigratorRecord* self, NativeLayouts.NativeFileMigratorRecord* _Other) {CopyModelRecord((NativeLayouts.FileMigratorModelPointer*)self, (NativeLayouts.FileMigratorModelPointer*)_Other);}
+    internal static unsafe void CopyFileMigratorState(NativeLayouts.NativeFileMigratorRecord* self, NativeLayouts.NativeFileMigratorRecord* _Other) {CopyModelRecord((NativeLayouts.FileMigratorModelPointer*)self, (NativeLayouts.FileMigratorModelPointer*)_Other);}
     internal static unsafe NativeLayouts.acs* ReadAcsPointer(NativeLayouts.Layout16Block085* self) {return *((NativeLayouts.acs**)self);}
     internal static unsafe NativeLayouts.acx* ReadAcxPointer(NativeLayouts.Layout16Block086* self) {return *((NativeLayouts.acx**)self);}
-    internal static unsafe NativeLayouts.NativeFileMigratorRecord* PassAco(NativeLayouts.NativeFileMigratorRecord* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.NativeFileMigratorRecord* PassFileMigratorRecord(NativeLayouts.NativeFileMigratorRecord* _Arg) {return _Arg;}
     internal static unsafe NativeLayouts.Record031* PassDx(NativeLayouts.Record031* _Arg) {return _Arg;}
-    internal static unsafe NativeLayouts.MigratableVersionRecord* PassDz2(NativeLayouts.MigratableVersionRecord* _Arg) {return _Arg;}
+    internal static unsafe NativeLayouts.MigratableVersionRecord* PassMigratableVersionRecord(NativeLayouts.MigratableVersionRecord* _Arg) {return _Arg;}
     internal static unsafe void SwapAcqPointers(ManagedUI.Interop.acq** _Left, ManagedUI.Interop.acq** _Right) {ManagedUI.Interop.acq* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapAcsPointers(NativeLayouts.acs** _Left, NativeLayouts.acs** _Right) {NativeLayouts.acs* temp = *_Left; *_Left = *_Right; *_Right = temp;}
     internal static unsafe void SwapAcuPointers(ManagedUI.Interop.acu** _Left, ManagedUI.Interop.acu** _Right) {ManagedUI.Interop.acu* temp = *_Left; *_Left = *_Right; *_Right = temp;}
@@ -323,10 +323,10 @@ internal partial class Module1
     /// not a MigratableFileTypeViewModelBase.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe ManagedUI.Interop.MigratableFileTypeViewModelBase ReadCcFromHandle(NativeCommandBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.MigratableFileTypeViewModelBase)handle.Target;}
+    internal static unsafe ManagedUI.Interop.MigratableFileTypeViewModelBase ReadMigratableFileTypeViewModelFromHandle(NativeCommandBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.MigratableFileTypeViewModelBase)handle.Target;}
     /// <summary>
-    /// Same lookup and the same failures as ReadCcFromHandle.
+    /// Same lookup and the same failures as ReadMigratableFileTypeViewModelFromHandle.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe ManagedUI.Interop.MigratableFileTypeViewModelBase ReadCcHandleTarget(NativeCommandBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.MigratableFileTypeViewModelBase)handle.Target;}
+    internal static unsafe ManagedUI.Interop.MigratableFileTypeViewModelBase ReadMigratableFileTypeViewModelHandleTarget(NativeCommandBlock* self) {System.IntPtr handlePtr = new System.IntPtr(*((long*)self)); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr; return (global::ManagedUI.Interop.MigratableFileTypeViewModelBase)handle.Target;}
 }
