@@ -43,7 +43,6 @@ internal partial class Module1
     /// The model that the host has open now, by its interface: its graphics overlay manager or its
     /// splash screen manager.
     /// </summary>
-    // The real host is asked through its native API; here the stand-in's CurrentModels answers.
     internal static unsafe T* GetOpenModel<T>() where T : unmanaged => (typeof(T) == typeof(ISplashScreenManager) ? CurrentModels.SplashScreenManager : CurrentModels.GraphicsOverlayManager).As<T>();
 
     /// <summary>
