@@ -8,11 +8,11 @@ public sealed partial class NativeValueObserver : IDisposable
   private unsafe NativeLayouts.NativeValueObserverRecord* pPtr;
 
   [SpecialName]
-  public unsafe ManagedUI.Interop.NativeObserverHandle* op_MemberSelection()
+  public unsafe ManagedUI.Interop.ValueObserverNative* op_MemberSelection()
   {
     // The first field of the native record holds the observer handle pointer; it is read again on
     // every call, so it reflects any reset.
-    ManagedUI.Interop.NativeObserverHandle* pt = *(ManagedUI.Interop.NativeObserverHandle**) this.pPtr;
+    ManagedUI.Interop.ValueObserverNative* pt = *(ManagedUI.Interop.ValueObserverNative**) this.pPtr;
     System.GC.KeepAlive(this);
     return pt;
   }

@@ -160,7 +160,7 @@ namespace NativeLayouts
 namespace ManagedUI.Interop
 {
     public unsafe struct NativeCollectionItem { private void* m_First, m_Second; }
-    public unsafe struct NativeObserverHandle { private void* m_First, m_Second; }
+    public unsafe struct ValueObserverNative { private void* m_First, m_Second; }
     public unsafe struct NativeOperationReferenceTarget { private void* m_First, m_Second; }
     public unsafe struct NativeToolpathGroupTarget { private void* m_First, m_Second; }
     public unsafe struct ObservedCollectionNative { private void* m_First, m_Second; }
