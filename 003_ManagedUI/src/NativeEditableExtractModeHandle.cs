@@ -9,7 +9,7 @@ public sealed partial class NativeEditableExtractModeHandle : IDisposable
     /// <summary>
     /// Raw record pointer. Its first field holds the editable extract-mode interface pointer.
     /// </summary>
-    private unsafe NativeLayouts.Record069* pPtr;
+    private unsafe NativeLayouts.NativeEditableExtractModeRecord* pPtr;
 
     public unsafe IZipToGoWizardManager.IEditableFileExtractMode* GetNativePointer()
     {
@@ -40,10 +40,10 @@ public sealed partial class NativeEditableExtractModeHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // Explicit disposal destroys the handle; the finalizer path finalizes it instead.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

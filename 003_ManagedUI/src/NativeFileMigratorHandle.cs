@@ -6,7 +6,7 @@ using NativeLayouts;
 
 public sealed partial class NativeFileMigratorHandle : IDisposable
 {
-	private unsafe Record027* pPtr;
+	private unsafe NativeFileMigratorRecord* pPtr;
 
 	/// <summary>
 	/// Dereferences the holder; valid only until the handle is reset or disposed.
@@ -31,21 +31,20 @@ public sealed partial class NativeFileMigratorHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.num(pPtr);
+		Module1.ResetFileMigrator(pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
-			this.trd();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.trc();
+			this.ReleaseNative();
 		}
 	}
 

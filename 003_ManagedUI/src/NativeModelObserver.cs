@@ -5,28 +5,27 @@ using NativeLayouts;
 
 public sealed partial class NativeModelObserver : IDisposable
 {
-	private unsafe Record102* pPtr;
+	private unsafe NativeFileMigratorObserverRecord* pPtr;
 
 	/// <summary>
 	/// Clears the observed model without freeing this handle; Dispose is still required.
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.ntw(pPtr);
+		Module1.ResetFileMigratorObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
-			this.trf();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.tre();
+			this.ReleaseNative();
 		}
 	}
 

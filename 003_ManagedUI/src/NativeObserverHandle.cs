@@ -5,13 +5,13 @@ using NativeLayouts;
 
 public sealed partial class NativeObserverHandle : IDisposable
 {
-  private unsafe Record123* pPtr;
+  private unsafe NativeObserverRecord* pPtr;
 
   public unsafe void reset()
   {
     // Releases the held native observer; the handle stays usable for Dispose.
-    Module1.pdr(this.pPtr);
-    GC.KeepAlive((object) this);
+    Module1.ResetNativeObserverHandle(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -29,7 +29,7 @@ public sealed partial class NativeObserverHandle : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

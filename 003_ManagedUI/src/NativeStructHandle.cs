@@ -5,20 +5,20 @@ using NativeLayouts;
 public sealed partial class NativeStructHandle :
 	IDisposable
 {
-	private unsafe Record128* pPtr;
+	private unsafe NativeStructRecord* pPtr;
 
 	/// <summary>
-	/// Allocates a 16-byte native holder for target; if npc throws, the block is freed and the
+	/// Allocates a 16-byte native holder for target; if ConstructNativeStructWrapping throws, the block is freed and the
 	/// exception rethrown so nothing leaks.
 	/// </summary>
-	public unsafe NativeStructHandle(NativeBlock2* target)
+	public unsafe NativeStructHandle(CursorPositionWrappingBlock* target)
 	{
-		Record128* vN_0 = (Record128*)global::Module1.@new(16UL);
+		NativeStructRecord* allocated = (NativeStructRecord*)global::Module1.@new(16UL);
 		try
 		{
-			if (vN_0 != null)
+			if (allocated != null)
 			{
-				this.pPtr = global::Module1.npc(vN_0, target);
+				this.pPtr = global::Module1.ConstructNativeStructWrapping(allocated, target);
 			}
 			else
 			{
@@ -29,36 +29,35 @@ public sealed partial class NativeStructHandle :
 		}
 		catch
 		{
-			global::Module1.delete((void*)vN_0, 16UL);
+			global::Module1.delete(allocated, 16UL);
 			throw;
 		}
 	}
 
-	public unsafe NativeBlock2* GetTarget()
+	public unsafe CursorPositionWrappingBlock* GetTarget()
 	{
 		// Reads the first pointer stored in the holder; valid only before disposal.
-		NativeBlock2* ptr = *(NativeBlock2**)pPtr;
+		CursorPositionWrappingBlock* ptr = *(CursorPositionWrappingBlock**)pPtr;
 		GC.KeepAlive(this);
 		return ptr;
 	}
 
 	public unsafe void reset()
 	{
-		global::Module1.ncn(this.pPtr);
+		global::Module1.ResetNativeStructWrapping(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
-			this.thz();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.thy();
+			this.ReleaseNative();
 		}
 	}
 

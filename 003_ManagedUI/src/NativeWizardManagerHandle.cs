@@ -7,7 +7,7 @@ using ManagedUI.Shared;
 
 public sealed partial class NativeWizardManagerHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record070* pPtr;
+    private unsafe NativeLayouts.NativeWizardManagerRecord* pPtr;
 
     public unsafe IZipToGoWizardManager* GetNativePointer()
     {
@@ -38,11 +38,11 @@ public sealed partial class NativeWizardManagerHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // true is explicit disposal and destroys the handle. false comes from finalization and
         // calls FinalizeHandle instead.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

@@ -7,7 +7,7 @@ using ManagedUI.Shared;
 
 public sealed partial class NativeWizardObserverHandle : IDisposable
 {
-    private unsafe NativeLayouts.Record127* pPtr;
+    private unsafe NativeLayouts.NativeWizardObserverRecord* pPtr;
 
     public unsafe void reset()
     {
@@ -18,10 +18,10 @@ public sealed partial class NativeWizardObserverHandle : IDisposable
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // Explicit disposal destroys the handle; the finalizer path finalizes it instead.
-        if (A_0)
+        if (disposing)
         {
             this.DestroyHandle();
         }

@@ -29,23 +29,23 @@ using NativeLayouts;
 public sealed partial class OperationCollectionHandle : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.SizedBlock16A* pPtr;
+    private unsafe NativeLayouts.OperationCollectionRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe NativeLayouts.NativeOperationCollection* GetNativePointer()
     {
-        NativeLayouts.NativeOperationCollection* result = *( ( NativeLayouts.NativeOperationCollection** )((ulong)pPtr) ); GC.KeepAlive( this );
+        NativeLayouts.NativeOperationCollection* result = *( ( NativeLayouts.NativeOperationCollection** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     public unsafe void reset()
     {
         // Releases the collection reference held in the block, not the block itself.
-        Module1.pco(pPtr);
+        Module1.ResetOperationCollectionWrapping(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }
@@ -65,16 +65,16 @@ public sealed partial class OperationCollectionHandle : System.IDisposable
     /////////////////////////////////////////////
     public unsafe OperationCollectionHandle(NativeLayouts.NativeOperationCollection* t)
     {
-        NativeLayouts.SizedBlock16A* block = ( (NativeLayouts.SizedBlock16A*) Module1.@new(16uL) );
+        NativeLayouts.OperationCollectionRecord* block = ( (NativeLayouts.OperationCollectionRecord*) Module1.@new(16uL) );
         bool constructed = false;
-        NativeLayouts.SizedBlock16A* result;
+        NativeLayouts.OperationCollectionRecord* result;
         try
         {
             // When allocation returns null, the handle ends with a null pPtr, and GetNativePointer
             // would then dereference null.
             if (block != null)
             {
-                result = Module1.rep( block , t );
+                result = Module1.ConstructOperationCollectionWrapping( block , t );
                 constructed = true;
             }
             else

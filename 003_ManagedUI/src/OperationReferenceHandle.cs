@@ -29,32 +29,32 @@ using NativeLayouts;
 public sealed partial class OperationReferenceHandle : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record063* pPtr;
+    private unsafe NativeLayouts.OperationReferenceRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe IToolpathDefaultsOperationReference* GetNativePointer()
     {
         // pPtr points at a block whose first field is the interface pointer; this reads that
         // field. pPtr must be non-null.
-        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe IToolpathDefaultsOperationReference* op_MemberSelection()
     {
-        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsOperationReference* result = *( ( IToolpathDefaultsOperationReference** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     public unsafe void reset()
     {
         // Releases the held native reference through the block; the handle object itself stays
         // alive.
-        Module1.pec(pPtr);
+        Module1.ResetOperationReferenceHandle(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }
@@ -77,17 +77,17 @@ public sealed partial class OperationReferenceHandle : System.IDisposable
 public sealed partial class OperationReferenceObserver : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record120* pPtr;
+    private unsafe NativeLayouts.OperationReferenceObserverRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe void reset()
     {
-        Module1.pck(pPtr);
+        Module1.ResetOperationReferenceModelObserver(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }

@@ -29,30 +29,30 @@ using NativeLayouts;
 public sealed partial class ToolpathGroupHandle : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record064* pPtr;
+    private unsafe NativeLayouts.ToolpathGroupRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe IToolpathDefaultsToolpathGroup* GetNativePointer()
     {
         // Dereferences the block's first field; this is only valid while the handle is undisposed.
-        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe IToolpathDefaultsToolpathGroup* op_MemberSelection()
     {
-        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )((ulong)pPtr) ); GC.KeepAlive( this );
+        IToolpathDefaultsToolpathGroup* result = *( ( IToolpathDefaultsToolpathGroup** )pPtr ); GC.KeepAlive( this );
         return result;
     }
     public unsafe void reset()
     {
         // Drops the held group reference while this managed wrapper keeps existing.
-        Module1.peb(pPtr);
+        Module1.ResetToolpathGroupHandle(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }
@@ -74,17 +74,17 @@ public sealed partial class ToolpathGroupHandle : System.IDisposable
 public sealed partial class ToolpathGroupObserver : System.IDisposable
 {
 /////////////////////////////////////////////
-    private unsafe NativeLayouts.Record121* pPtr;
+    private unsafe NativeLayouts.ToolpathGroupObserverRecord* pPtr;
 /////////////////////////////////////////////
     public unsafe void reset()
     {
-        Module1.pcm(pPtr);
+        Module1.ResetToolpathGroupModelObserver(pPtr);
         GC.KeepAlive( this );
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool A_0) 
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)] bool disposing) 
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeNative();
         }

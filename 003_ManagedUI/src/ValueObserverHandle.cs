@@ -6,21 +6,21 @@ using ManagedUI.Interop;
 using NativeLayouts;
 
 public sealed partial class ValueObserverHandle : IDisposable {
-  private unsafe Record087* pPtr;
+  private unsafe ValueObserverRecord* pPtr;
 
   [SpecialName]
   public unsafe NativeModelProxy* op_MemberSelection() {
     // The record's first field holds the proxy pointer; this reads it without taking ownership.
     NativeModelProxy* proxy = *(NativeModelProxy**) this.pPtr;
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
     return proxy;
   }
 
   public unsafe void reset() {
     // Releases the held native observer; the proxy pointer from op_MemberSelection must not be
     // used after this.
-    Module1.pdh(this.pPtr);
-    GC.KeepAlive((object)this);
+    Module1.ResetValueObserverHandle(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -36,7 +36,7 @@ public sealed partial class ValueObserverHandle : IDisposable {
 
   public void Dispose() {
     this.Dispose(true);
-    GC.SuppressFinalize((object)this);
-    GC.KeepAlive((object)this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -27,24 +27,24 @@ namespace ManagedUI.Interop {
     {
       m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
       m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
-      m_spStandardValuesObserver = new global::ValueObserverHandle(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.Record057*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.Record057*)spValue));
-      m_spRecentValuesObserver = new global::ValueObserverHandle(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.Record057*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.Record057*)spValue));
+      m_spStandardValuesObserver = new global::ValueObserverHandle(pNativeModel, "StandardValues", spValue => AddCollectionValue(m_StandardValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue), spValue => RemoveCollectionValue(m_StandardValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue));
+      m_spRecentValuesObserver = new global::ValueObserverHandle(pNativeModel, "RecentValues", spValue => AddCollectionValue(m_RecentValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue), spValue => RemoveCollectionValue(m_RecentValues, (NativeLayouts.DefaultsOriginValueRecord*)spValue));
     }
 
     protected abstract unsafe void AddCollectionValue(
       ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
-      Record057* spValue);
+      DefaultsOriginValueRecord* spValue);
 
     protected abstract unsafe void RemoveCollectionValue(
       ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin> collection,
-      Record057* spValue);
+      DefaultsOriginValueRecord* spValue);
 
     private unsafe void DisposeManaged() {
       // Each observer is detached through its proxy before its handle is reset, because the proxy
       // pointer is read from the handle.
-      Module1.pbk(this.m_spStandardValuesObserver.op_MemberSelection());
+      Module1.DetachValueObserverHandle(this.m_spStandardValuesObserver.op_MemberSelection());
       this.m_spStandardValuesObserver.reset();
-      Module1.pbk(this.m_spRecentValuesObserver.op_MemberSelection());
+      Module1.DetachValueObserverHandle(this.m_spRecentValuesObserver.op_MemberSelection());
       this.m_spRecentValuesObserver.reset();
       // The native detach above runs on every call; only the flag is guarded.
       if (this.m_IsDisposed)

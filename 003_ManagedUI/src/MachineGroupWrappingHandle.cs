@@ -3,21 +3,21 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using NativeLayouts;
 
-public sealed partial class WrappingHandle2 : IDisposable
+public sealed partial class MachineGroupWrappingHandle : IDisposable
 {
-  private unsafe Record135* pPtr;
+  private unsafe MachineGroupWrappingRecord* pPtr;
 
   public unsafe NativeWrappedTarget* GetNativePointer()
   {
     NativeWrappedTarget* target = *(NativeWrappedTarget**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return target;
   }
 
   public unsafe void reset()
   {
-    Module1.pdm(this.pPtr);
-    GC.KeepAlive((object) this);
+    Module1.ResetMachineGroupWrapping(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -34,22 +34,22 @@ public sealed partial class WrappingHandle2 : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
-  public unsafe WrappingHandle2(NativeWrappedTarget* t)
+  public unsafe MachineGroupWrappingHandle(NativeWrappedTarget* t)
   {
     // Native storage of 16 bytes is allocated for the holder record.
-    Record135* allocated = (Record135*) Module1.@new(16UL);
+    MachineGroupWrappingRecord* allocated = (MachineGroupWrappingRecord*) Module1.@new(16UL);
     bool constructed = false;
-    Record135* holder;
+    MachineGroupWrappingRecord* holder;
     try
     {
       // A failed allocation leaves the handle null instead of throwing here.
       if (allocated != null)
       {
-        holder = Module1.rah(allocated, t);
+        holder = Module1.ConstructMachineGroupWrapping(allocated, t);
       }
       else
       {
@@ -62,7 +62,7 @@ public sealed partial class WrappingHandle2 : IDisposable
       // If construction threw, the raw storage is freed so it does not leak; on success the holder
       // takes it over.
       if (!constructed)
-        Module1.delete((void*) allocated, 16UL);
+        Module1.delete(allocated, 16UL);
     }
     this.pPtr = holder;
   }

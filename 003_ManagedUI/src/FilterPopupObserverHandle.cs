@@ -3,18 +3,18 @@ using System.Runtime.ExceptionServices;
 
 #region Native iPtr Classes
 
-public sealed partial class SortDirectionObserverHandle : IDisposable
+public sealed partial class FilterPopupObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record099* pPtr;
+	private unsafe NativeLayouts.PlanesFilterPopupObserverRecord* pPtr;
 
 	#region Public Properties
 
 	/// <summary>
-	/// Passes the stored native pointer to the native reset call.
+	/// Passes the observer pointer to the native reset call.
 	/// </summary>
 	public unsafe void reset()
 	{
-		NativeMethods.ResetSortDirectionObserver(pPtr);
+		NativeMethods.ResetFilterPopupObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -4,29 +4,29 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using NativeLayouts;
 
-public sealed partial class FileTypeOptionObserverHandle : IDisposable {
-  private unsafe Record066* pPtr;
+public sealed partial class FileTypeOptionReferenceHandle : IDisposable {
+  private unsafe FileTypeOptionReferenceRecord* pPtr;
 
   /// <summary>
   /// Returns the reference held in the record's first field without taking ownership.
   /// </summary>
   public unsafe IZipToGoFileTypeOptionReference* GetNativePointer() {
     IZipToGoFileTypeOptionReference* reference = *(IZipToGoFileTypeOptionReference**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return reference;
   }
 
   [SpecialName]
   public unsafe IZipToGoFileTypeOptionReference* op_MemberSelection() {
     IZipToGoFileTypeOptionReference* reference = *(IZipToGoFileTypeOptionReference**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return reference;
   }
 
   public unsafe void reset() {
     // Releases the held reference; earlier pointers must not be used after this.
-    Module1.pdw(this.pPtr);
-    GC.KeepAlive((object) this);
+    Module1.ResetFileTypeOptionReference(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -41,7 +41,7 @@ public sealed partial class FileTypeOptionObserverHandle : IDisposable {
 
   public void Dispose() {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -17,12 +17,12 @@ using System.Xaml;
 using System.Media;
 using System.Windows.Media.Animation;
 
-public sealed partial class ModelObserverHandle2 : IDisposable
+public sealed partial class QuickMaskPanelObserverHandle : IDisposable
 {
 	/// <summary>
 	/// Owns the native model observer record for the quick-mask panel view model.
 	/// </summary>
-	private unsafe NativeLayouts.Record104* pPtr;
+	private unsafe NativeLayouts.QuickMaskPanelObserverRecord* pPtr;
 
 #pragma warning disable 1591
 	public unsafe void reset()

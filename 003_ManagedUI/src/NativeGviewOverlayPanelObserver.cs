@@ -1,11 +1,11 @@
 using System;
 
-public sealed partial class NativeModelObserver4 : IDisposable {
+public sealed partial class NativeGviewOverlayPanelObserver : IDisposable {
     /// <summary>
     /// Native record for the model observer; released through the native module rather than by
     /// managed code.
     /// </summary>
-    private unsafe global::NativeLayouts.Record105* pPtr;
+    private unsafe global::NativeLayouts.NativeGviewOverlayPanelObserverRecord* pPtr;
     public unsafe void reset() {
         // Only resets the native observer pointer; this object still has to be disposed.
         global::NativeModule.ResetModelObserverPointer(pPtr); 

@@ -1,33 +1,32 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using Cnc.LevelsManager.Observable;
+using NativeLayouts;
 
-public sealed partial class FilterPopupHandle : IDisposable
+public sealed partial class SortDirectionHandle : IDisposable
 {
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record002* pPtr;
+   private unsafe SortDirectionRecord* pPtr;
    #endregion // Fields
 
    #region Pointer accessor
 
    /// <summary/>
-   public unsafe IFilterPopup* GetNativePopup()
+   public unsafe Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* GetNativeDirection()
    {
-      // The record's first slot holds the native popup pointer; it is read on every call and never
-      // cached.
-      var result = (*(IFilterPopup** )pPtr);
-      // Keeps the handle from being finalized while the native pointer is in use.
+      // The native direction pointer is stored in the first slot of the record.
+      var result = (*(Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection** )pPtr);
+      // Keeps the handle alive until the dereference has finished.
       GC.KeepAlive(this);
       return result;
    }
 
    /// <summary/>
-   public unsafe IFilterPopup* op_MemberSelection()
+   public unsafe Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* op_MemberSelection()
    {
-      var result = (*(IFilterPopup** )pPtr);
+      var result = (*(Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection** )pPtr);
       GC.KeepAlive(this);
       return result;
    }
@@ -36,11 +35,11 @@ public sealed partial class FilterPopupHandle : IDisposable
    #region Methods
 
    /// <summary>
-   /// Passes the record to the native reset, which releases or clears what it holds.
+   /// Resets the native direction record.
    /// </summary>
    public unsafe void reset()
    {
-      NativeModule.ResetFilterPopup(pPtr);
+      NativeModule.ResetSortDirection(pPtr);
       GC.KeepAlive(this);
    }
    #endregion // Methods
@@ -51,8 +50,7 @@ public sealed partial class FilterPopupHandle : IDisposable
    [HandleProcessCorruptedStateExceptions]
    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
-      // A Dispose call runs the destructor helper; a finalizer run uses the finalizer helper
-      // instead.
+      // Dispose uses the destructor helper; finalization uses the finalizer helper.
       if (disposing)
       {
          __dtorHelper();
@@ -66,30 +64,30 @@ public sealed partial class FilterPopupHandle : IDisposable
    /// <summary/>
    public void Dispose()
    {
+      // After an explicit release, finalization is suppressed so the record is freed only once.
       this.Dispose(true);
-      // Dispose has already run, so the finalizer must not release the record a second time.
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);
    }
    #endregion // Dispose pattern
 }
 
-public sealed partial class FilterModelObserver : IDisposable
+public sealed partial class SortDirectionObserver : IDisposable
 {
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record091* pPtr;
+   private unsafe SortDirectionObserverRecord* pPtr;
    #endregion // Fields
 
    #region Methods
 
    /// <summary>
-   /// Resets the native observer record through the native module.
+   /// Resets the direction observer record.
    /// </summary>
    public unsafe void reset()
    {
-      NativeModule.ResetFilterModelObserver(pPtr);
+      NativeModule.ResetSortDirectionObserver(pPtr);
       GC.KeepAlive(this);
    }
    #endregion // Methods
@@ -100,6 +98,7 @@ public sealed partial class FilterModelObserver : IDisposable
    [HandleProcessCorruptedStateExceptions]
    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
+      // Chooses the release helper by call path, as the other handles do.
       if (disposing)
       {
          __dtorHelper();
@@ -113,6 +112,7 @@ public sealed partial class FilterModelObserver : IDisposable
    /// <summary/>
    public void Dispose()
    {
+      // Release, then suppress the finalizer, then keep this alive through both calls.
       this.Dispose(true);
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);

@@ -3,9 +3,9 @@ using System.Runtime.ExceptionServices;
 
 #region Native iPtr Classes
 
-public sealed partial class SortDirectionHandle2 : IDisposable
+public sealed partial class PlanesSortDirectionHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record017* pPtr;
+	private unsafe NativeLayouts.PlanesSortDirectionRecord* pPtr;
 
 	#region Public Properties
 

@@ -3,30 +3,31 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Cnc.LevelsManager.Observable;
 
-public sealed partial class SortPopupHandle : IDisposable
+public sealed partial class FilterPopupHandle : IDisposable
 {
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record005* pPtr;
+   private unsafe NativeLayouts.FilterPopupRecord* pPtr;
    #endregion // Fields
 
    #region Pointer accessor
 
    /// <summary/>
-   public unsafe ISortPopup* GetNativePopup()
+   public unsafe IFilterPopup* GetNativePopup()
    {
-      // The native sort popup pointer is read from the first slot of the record each time.
-      var result = (*(ISortPopup** )pPtr);
-      // Keeps the handle from being finalized until the pointer has been read.
+      // The record's first slot holds the native popup pointer; it is read on every call and never
+      // cached.
+      var result = (*(IFilterPopup** )pPtr);
+      // Keeps the handle from being finalized while the native pointer is in use.
       GC.KeepAlive(this);
       return result;
    }
 
    /// <summary/>
-   public unsafe ISortPopup* op_MemberSelection()
+   public unsafe IFilterPopup* op_MemberSelection()
    {
-      var result = (*(ISortPopup** )pPtr);
+      var result = (*(IFilterPopup** )pPtr);
       GC.KeepAlive(this);
       return result;
    }
@@ -35,11 +36,11 @@ public sealed partial class SortPopupHandle : IDisposable
    #region Methods
 
    /// <summary>
-   /// Resets the native record that backs the sort popup.
+   /// Passes the record to the native reset, which releases or clears what it holds.
    /// </summary>
    public unsafe void reset()
    {
-      NativeModule.ResetSortPopup(pPtr);
+      NativeModule.ResetFilterPopup(pPtr);
       GC.KeepAlive(this);
    }
    #endregion // Methods
@@ -50,8 +51,8 @@ public sealed partial class SortPopupHandle : IDisposable
    [HandleProcessCorruptedStateExceptions]
    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
-      // The explicit path and the finalizer path go to different helpers and are never both chosen
-      // in one call.
+      // A Dispose call runs the destructor helper; a finalizer run uses the finalizer helper
+      // instead.
       if (disposing)
       {
          __dtorHelper();
@@ -65,30 +66,30 @@ public sealed partial class SortPopupHandle : IDisposable
    /// <summary/>
    public void Dispose()
    {
-      // Runs the release first, then turns off the finalizer so the record is not released twice.
       this.Dispose(true);
+      // Dispose has already run, so the finalizer must not release the record a second time.
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);
    }
    #endregion // Dispose pattern
 }
 
-public sealed partial class SortModelObserver : IDisposable
+public sealed partial class FilterModelObserver : IDisposable
 {
    #region Fields
 
    /// <summary/>
-   private unsafe NativeLayouts.Record094* pPtr;
+   private unsafe NativeLayouts.FilterModelObserverRecord* pPtr;
    #endregion // Fields
 
    #region Methods
 
    /// <summary>
-   /// Resets the sort observer record.
+   /// Resets the native observer record through the native module.
    /// </summary>
    public unsafe void reset()
    {
-      NativeModule.ResetSortModelObserver(this.pPtr);
+      NativeModule.ResetFilterModelObserver(pPtr);
       GC.KeepAlive(this);
    }
    #endregion // Methods
@@ -99,21 +100,19 @@ public sealed partial class SortModelObserver : IDisposable
    [HandleProcessCorruptedStateExceptions]
    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
-      // The destructor helper runs on Dispose and the finalizer helper runs on finalization.
       if (disposing)
       {
-         this.__dtorHelper();
+         __dtorHelper();
       }
       else
       {
-         this.__finalizerHelper();
+         __finalizerHelper();
       }
    }
 
    /// <summary/>
    public void Dispose()
    {
-      // Release, then suppress finalization, then keep this alive until both calls are done.
       this.Dispose(true);
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);

@@ -4,10 +4,10 @@ using System.Runtime.InteropServices;
 using ManagedUI.Interop;
 using NativeLayouts;
 
-public sealed partial class NativeCollectionObserver2 :
+public sealed partial class AutoCursorPositionCollectionObserver :
 	IDisposable
 {
-	private unsafe Record072* pPtr;
+	private unsafe AutoCursorPositionCollectionObserverRecord* pPtr;
 
 	/// <summary>
 	/// Returns null once reset has cleared the observed collection; AutoCursorPositionCollection
@@ -33,21 +33,20 @@ public sealed partial class NativeCollectionObserver2 :
 
 	public unsafe void reset()
 	{
-		global::Module1.ncp(pPtr);
+		global::Module1.ResetCursorPositionCollectionObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		var flag = disposing;
-		if (flag)
+		if (disposing)
 		{
-			this.tib();
+			this.DisposeManaged();
 		}
 		else
 		{
-			this.tia();
+			this.ReleaseNative();
 		}
 	}
 

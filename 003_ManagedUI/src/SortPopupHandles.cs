@@ -1,32 +1,32 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using NativeLayouts;
+using Cnc.LevelsManager.Observable;
 
-public sealed partial class SortDirectionHandle : IDisposable
+public sealed partial class SortPopupHandle : IDisposable
 {
    #region Fields
 
    /// <summary/>
-   private unsafe Record004* pPtr;
+   private unsafe NativeLayouts.SortPopupRecord* pPtr;
    #endregion // Fields
 
    #region Pointer accessor
 
    /// <summary/>
-   public unsafe Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* GetNativeDirection()
+   public unsafe ISortPopup* GetNativePopup()
    {
-      // The native direction pointer is stored in the first slot of the record.
-      var result = (*(Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection** )pPtr);
-      // Keeps the handle alive until the dereference has finished.
+      // The native sort popup pointer is read from the first slot of the record each time.
+      var result = (*(ISortPopup** )pPtr);
+      // Keeps the handle from being finalized until the pointer has been read.
       GC.KeepAlive(this);
       return result;
    }
 
    /// <summary/>
-   public unsafe Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection* op_MemberSelection()
+   public unsafe ISortPopup* op_MemberSelection()
    {
-      var result = (*(Cnc.LevelsManager.Observable.ISortPopup.IEditableSortDirection** )pPtr);
+      var result = (*(ISortPopup** )pPtr);
       GC.KeepAlive(this);
       return result;
    }
@@ -35,11 +35,11 @@ public sealed partial class SortDirectionHandle : IDisposable
    #region Methods
 
    /// <summary>
-   /// Resets the native direction record.
+   /// Resets the native record that backs the sort popup.
    /// </summary>
    public unsafe void reset()
    {
-      NativeModule.ResetSortDirection(pPtr);
+      NativeModule.ResetSortPopup(pPtr);
       GC.KeepAlive(this);
    }
    #endregion // Methods
@@ -50,7 +50,8 @@ public sealed partial class SortDirectionHandle : IDisposable
    [HandleProcessCorruptedStateExceptions]
    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
-      // Dispose uses the destructor helper; finalization uses the finalizer helper.
+      // The explicit path and the finalizer path go to different helpers and are never both chosen
+      // in one call.
       if (disposing)
       {
          __dtorHelper();
@@ -64,7 +65,7 @@ public sealed partial class SortDirectionHandle : IDisposable
    /// <summary/>
    public void Dispose()
    {
-      // After an explicit release, finalization is suppressed so the record is freed only once.
+      // Runs the release first, then turns off the finalizer so the record is not released twice.
       this.Dispose(true);
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);
@@ -72,22 +73,22 @@ public sealed partial class SortDirectionHandle : IDisposable
    #endregion // Dispose pattern
 }
 
-public sealed partial class SortDirectionObserver : IDisposable
+public sealed partial class SortModelObserver : IDisposable
 {
    #region Fields
 
    /// <summary/>
-   private unsafe Record093* pPtr;
+   private unsafe NativeLayouts.SortModelObserverRecord* pPtr;
    #endregion // Fields
 
    #region Methods
 
    /// <summary>
-   /// Resets the direction observer record.
+   /// Resets the sort observer record.
    /// </summary>
    public unsafe void reset()
    {
-      NativeModule.ResetSortDirectionObserver(pPtr);
+      NativeModule.ResetSortModelObserver(this.pPtr);
       GC.KeepAlive(this);
    }
    #endregion // Methods
@@ -98,21 +99,21 @@ public sealed partial class SortDirectionObserver : IDisposable
    [HandleProcessCorruptedStateExceptions]
    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
-      // Chooses the release helper by call path, as the other handles do.
+      // The destructor helper runs on Dispose and the finalizer helper runs on finalization.
       if (disposing)
       {
-         __dtorHelper();
+         this.__dtorHelper();
       }
       else
       {
-         __finalizerHelper();
+         this.__finalizerHelper();
       }
    }
 
    /// <summary/>
    public void Dispose()
    {
-      // Release, then suppress the finalizer, then keep this alive through both calls.
+      // Release, then suppress finalization, then keep this alive until both calls are done.
       this.Dispose(true);
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);

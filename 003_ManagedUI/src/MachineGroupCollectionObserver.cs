@@ -5,9 +5,9 @@ using System.Runtime.InteropServices;
 using ManagedUI.Interop;
 using NativeLayouts;
 
-public sealed partial class CollectionObserverHandle2 : IDisposable
+public sealed partial class MachineGroupCollectionObserver : IDisposable
 {
-  private unsafe Record078* pPtr;
+  private unsafe MachineGroupCollectionObserverRecord* pPtr;
 
   /// <summary>
   /// Reads the proxy stored in the record's first field; the handle keeps ownership.
@@ -15,7 +15,7 @@ public sealed partial class CollectionObserverHandle2 : IDisposable
   public unsafe NativeCollectionProxy* GetNativePointer()
   {
     NativeCollectionProxy* proxy = *(NativeCollectionProxy**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return proxy;
   }
 
@@ -23,15 +23,15 @@ public sealed partial class CollectionObserverHandle2 : IDisposable
   public unsafe NativeCollectionProxy* op_MemberSelection()
   {
     NativeCollectionProxy* proxy = *(NativeCollectionProxy**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return proxy;
   }
 
   public unsafe void reset()
   {
     // Releases the native observer; pointers read earlier become invalid.
-    Module1.pdo(this.pPtr);
-    GC.KeepAlive((object) this);
+    Module1.ResetMachineGroupCollectionObserver(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -49,7 +49,7 @@ public sealed partial class CollectionObserverHandle2 : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -3,18 +3,18 @@ using System.Runtime.ExceptionServices;
 
 #region Native iPtr Classes
 
-public sealed partial class FilterPopupObserverHandle : IDisposable
+public sealed partial class SortDirectionObserverHandle : IDisposable
 {
-	private unsafe NativeLayouts.Record095* pPtr;
+	private unsafe NativeLayouts.PlanesSortDirectionObserverRecord* pPtr;
 
 	#region Public Properties
 
 	/// <summary>
-	/// Passes the observer pointer to the native reset call.
+	/// Passes the stored native pointer to the native reset call.
 	/// </summary>
 	public unsafe void reset()
 	{
-		NativeMethods.ResetFilterPopupObserver(pPtr);
+		NativeMethods.ResetSortDirectionObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
