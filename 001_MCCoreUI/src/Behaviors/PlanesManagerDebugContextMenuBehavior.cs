@@ -83,17 +83,17 @@ namespace MCCore.UI.Behaviors
                     Header = "Set Debug level",
                 };
 
-                var menuItem1 = CreateMenuItem("PlaneTreeItemDebugLevelNoneMenuItem", "None", "DebugContextMenuDebugLevelCommand", true, "DebugContextMenuLevelNoneIsChecked");
-                menuItem1.CommandParameter = PlaneTreeItemViewModel.DebugLevel.None;
-                menuItem.Items.Add(menuItem1);
+                var noneMenuItem = CreateMenuItem("PlaneTreeItemDebugLevelNoneMenuItem", "None", "DebugContextMenuDebugLevelCommand", true, "DebugContextMenuLevelNoneIsChecked");
+                noneMenuItem.CommandParameter = PlaneTreeItemViewModel.DebugLevel.None;
+                menuItem.Items.Add(noneMenuItem);
 
-                var menuItem2 = CreateMenuItem("PlaneTreeItemDebugLevelDialogMenuItem", "Dialog", "DebugContextMenuDebugLevelCommand", true, "DebugContextMenuLevelDialogIsChecked");
-                menuItem2.CommandParameter = PlaneTreeItemViewModel.DebugLevel.Dialog;
-                menuItem.Items.Add(menuItem2);
+                var dialogMenuItem = CreateMenuItem("PlaneTreeItemDebugLevelDialogMenuItem", "Dialog", "DebugContextMenuDebugLevelCommand", true, "DebugContextMenuLevelDialogIsChecked");
+                dialogMenuItem.CommandParameter = PlaneTreeItemViewModel.DebugLevel.Dialog;
+                menuItem.Items.Add(dialogMenuItem);
 
-                var menuItem3 = CreateMenuItem("PlaneTreeItemDebugLevelEventLogMenuItem", "EventLog", "DebugContextMenuDebugLevelCommand", true, "DebugContextMenuLevelEventLogIsChecked");
-                menuItem3.CommandParameter = PlaneTreeItemViewModel.DebugLevel.EventLog;
-                menuItem.Items.Add(menuItem3);
+                var eventLogMenuItem = CreateMenuItem("PlaneTreeItemDebugLevelEventLogMenuItem", "EventLog", "DebugContextMenuDebugLevelCommand", true, "DebugContextMenuLevelEventLogIsChecked");
+                eventLogMenuItem.CommandParameter = PlaneTreeItemViewModel.DebugLevel.EventLog;
+                menuItem.Items.Add(eventLogMenuItem);
 
                 debugMenuItem.Items.Add(menuItem);
             }
@@ -208,8 +208,8 @@ namespace MCCore.UI.Behaviors
                         FrameworkElement control = (FrameworkElement)menu.PlacementTarget;
 
                         if (control != null) {
-                            if (control.ContextMenu.Items.GetItemAt(control.ContextMenu.Items.Count - 1) is MenuItem item1) {
-                                item1?.Items.Clear();
+                            if (control.ContextMenu.Items.GetItemAt(control.ContextMenu.Items.Count - 1) is MenuItem debugMenuItem) {
+                                debugMenuItem?.Items.Clear();
 
                                 // Remove separator and MenuItem.
                                 control.ContextMenu.Items.RemoveAt(control.ContextMenu.Items.Count - 1);

@@ -30,22 +30,22 @@ namespace MCCore.UI.Converters
                 return DependencyProperty.UnsetValue;
             }
 
-            var param1 = values[0]?.ToString(); // e.g. height 25 ,20
-            var param2 = values[1]?.ToString(); // e.g. width 25 ,20
+            var height = values[0]?.ToString(); // e.g. height 25 ,20
+            var width = values[1]?.ToString(); // e.g. width 25 ,20
 
 
-            if (param1 == null || param2 == null || Items == null)
+            if (height == null || width == null || Items == null)
             {
                 return DependencyProperty.UnsetValue;
             }
 
             // The key has no separator, so each key in Items must be written in exactly this
             // joined form. For example, 25 and 20 give "2520".
-            var param = param1 + param2;
+            var key = height + width;
 
-            if (Items.Contains(param))
+            if (Items.Contains(key))
             {
-                return Items[param];
+                return Items[key];
             }
 
             return DependencyProperty.UnsetValue;

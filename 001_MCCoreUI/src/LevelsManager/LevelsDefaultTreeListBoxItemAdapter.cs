@@ -92,14 +92,14 @@ namespace MCCore.UI.LevelsManager
 		/// </summary>
 		public override bool GetIsEditable(TreeListBox ownerControl, object item)
 		{
-			if (item is LevelTreeItemViewModel castItem)
+			if (item is LevelTreeItemViewModel levelItem)
 			{
-				return !castItem.Name.IsReadOnly || !castItem.LevelNumber.IsReadOnly;
+				return !levelItem.Name.IsReadOnly || !levelItem.LevelNumber.IsReadOnly;
 			}
 
-			if(item is GroupTreeItemViewModel castItem1)
+			if(item is GroupTreeItemViewModel groupItem)
 			{
-				return !castItem1.Name.IsReadOnly;
+				return !groupItem.Name.IsReadOnly;
 			}
 
 			return false;
