@@ -15,12 +15,12 @@ namespace MCCore.UI.Controls
         /// Bindings, styles and XAML set the dependency property directly and skip this setter, so
         /// logic added here would not always run.
         /// </summary>
-        public ImageSource ImageSource { get => (ImageSource)GetValue(ImageSourceProperty); set => SetValue(ImageSourceProperty, (object)value); }
+        public ImageSource ImageSource { get => (ImageSource)GetValue(ImageSourceProperty); set => SetValue(ImageSourceProperty, value); }
         [Localizability(LocalizationCategory.ToolTip)]
-        public string ButtonToolTip { get => (string)GetValue(ButtonToolTipProperty); set => SetValue(ButtonToolTipProperty, (object)value); }
+        public string ButtonToolTip { get => (string)GetValue(ButtonToolTipProperty); set => SetValue(ButtonToolTipProperty, value); }
         [Localizability(LocalizationCategory.ToolTip)]
-        public string ToggleButtonToolTip { get => (string)GetValue(ToggleButtonToolTipProperty); set => SetValue(ToggleButtonToolTipProperty, (object)value); }
-        public bool IsChecked { get => (bool)GetValue(IsCheckedProperty); set => SetValue(IsCheckedProperty, (object)value); }
+        public string ToggleButtonToolTip { get => (string)GetValue(ToggleButtonToolTipProperty); set => SetValue(ToggleButtonToolTipProperty, value); }
+        public bool IsChecked { get => (bool)GetValue(IsCheckedProperty); set => SetValue(IsCheckedProperty, value); }
 
         public ICommand ButtonCommand {
             get => (ICommand)GetValue(ButtonCommandProperty);
@@ -39,17 +39,17 @@ namespace MCCore.UI.Controls
         static QuickMaskDoubleToggleButton() {
             // There is no change callback, so the control only shows these values through its
             // template.
-            ImageSourceProperty = DependencyProperty.Register("ImageSource", typeof(ImageSource), typeof(QuickMaskDoubleToggleButton), new UIPropertyMetadata((PropertyChangedCallback)null));
-            ButtonToolTipProperty = DependencyProperty.Register("ButtonToolTip", typeof(string), typeof(QuickMaskDoubleToggleButton), new UIPropertyMetadata((PropertyChangedCallback)null));
-            ToggleButtonToolTipProperty = DependencyProperty.Register("ToggleButtonToolTip", typeof(string), typeof(QuickMaskDoubleToggleButton), new UIPropertyMetadata((PropertyChangedCallback)null));
+            ImageSourceProperty = DependencyProperty.Register("ImageSource", typeof(ImageSource), typeof(QuickMaskDoubleToggleButton), new UIPropertyMetadata(null));
+            ButtonToolTipProperty = DependencyProperty.Register("ButtonToolTip", typeof(string), typeof(QuickMaskDoubleToggleButton), new UIPropertyMetadata(null));
+            ToggleButtonToolTipProperty = DependencyProperty.Register("ToggleButtonToolTip", typeof(string), typeof(QuickMaskDoubleToggleButton), new UIPropertyMetadata(null));
             // IsChecked binds two-way by default, so a binding such as IsChecked="{Binding X}"
             // writes toggle changes back to its source without Mode=TwoWay. The default is false.
-            IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(QuickMaskDoubleToggleButton), new FrameworkPropertyMetadata((object)false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
-            ButtonCommandProperty = DependencyProperty.Register("ButtonCommand", typeof(ICommand), typeof(QuickMaskDoubleToggleButton), new PropertyMetadata((PropertyChangedCallback)null));
-            ToggleButtonCommandProperty = DependencyProperty.Register("ToggleButtonCommand", typeof(ICommand), typeof(QuickMaskDoubleToggleButton), new PropertyMetadata((PropertyChangedCallback)null));
+            IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(QuickMaskDoubleToggleButton), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            ButtonCommandProperty = DependencyProperty.Register("ButtonCommand", typeof(ICommand), typeof(QuickMaskDoubleToggleButton), new PropertyMetadata(null));
+            ToggleButtonCommandProperty = DependencyProperty.Register("ToggleButtonCommand", typeof(ICommand), typeof(QuickMaskDoubleToggleButton), new PropertyMetadata(null));
             // This makes WPF look up the default style and template keyed by this type rather than
             // by UserControl. Without it, the control would not pick up its own template.
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(QuickMaskDoubleToggleButton), (PropertyMetadata)new FrameworkPropertyMetadata((object)typeof(QuickMaskDoubleToggleButton)));
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(QuickMaskDoubleToggleButton), new FrameworkPropertyMetadata(typeof(QuickMaskDoubleToggleButton)));
         }
 
         public static readonly DependencyProperty ImageSourceProperty;
@@ -65,15 +65,15 @@ namespace MCCore.UI.Controls
     /// </summary>
     public class ScalingArrowImageControl : UserControl
     {
-        public ImageSource HeadImageSource { get => (ImageSource)GetValue(HeadImageSourceProperty); set => SetValue(HeadImageSourceProperty, (object)value); }
-        public ImageSource TailImageSource { get => (ImageSource)GetValue(TailImageSourceProperty); set => SetValue(TailImageSourceProperty, (object)value); }
+        public ImageSource HeadImageSource { get => (ImageSource)GetValue(HeadImageSourceProperty); set => SetValue(HeadImageSourceProperty, value); }
+        public ImageSource TailImageSource { get => (ImageSource)GetValue(TailImageSourceProperty); set => SetValue(TailImageSourceProperty, value); }
 
         static ScalingArrowImageControl() {
-            HeadImageSourceProperty = DependencyProperty.Register("HeadImageSource", typeof(ImageSource), typeof(ScalingArrowImageControl), new UIPropertyMetadata((PropertyChangedCallback)null));
-            TailImageSourceProperty = DependencyProperty.Register("TailImageSource", typeof(ImageSource), typeof(ScalingArrowImageControl), new UIPropertyMetadata((PropertyChangedCallback)null));
+            HeadImageSourceProperty = DependencyProperty.Register("HeadImageSource", typeof(ImageSource), typeof(ScalingArrowImageControl), new UIPropertyMetadata(null));
+            TailImageSourceProperty = DependencyProperty.Register("TailImageSource", typeof(ImageSource), typeof(ScalingArrowImageControl), new UIPropertyMetadata(null));
             // This makes WPF look up the default style keyed by this type, which supplies the
             // template that shows the head and tail images.
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(ScalingArrowImageControl), (PropertyMetadata)new FrameworkPropertyMetadata((object)typeof(ScalingArrowImageControl)));
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ScalingArrowImageControl), new FrameworkPropertyMetadata(typeof(ScalingArrowImageControl)));
         }
 
         public static readonly DependencyProperty HeadImageSourceProperty;

@@ -47,8 +47,7 @@ public class FilterTreeListBoxItemAdapter : TreeListBoxItemAdapter
     if (item is not GroupReferenceViewModel groupReferenceViewModel)
       return null;
 
-    var filteredChildren = groupReferenceViewModel.Children;
-    return filteredChildren;
+    return groupReferenceViewModel.Children;
   } //EndMethod
 
   /// <summary>

@@ -9,16 +9,16 @@ namespace MCCore.UI.Migration
     /// Binds two-way by default, so a plain binding on this label writes edits back to the source;
     /// default is null.
     /// </summary>
-    public static readonly DependencyProperty MigrateLabelProperty = DependencyProperty.RegisterAttached("MigrateLabel", typeof (string), typeof (FileLocationsView), (PropertyMetadata) new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+    public static readonly DependencyProperty MigrateLabelProperty = DependencyProperty.RegisterAttached("MigrateLabel", typeof (string), typeof (FileLocationsView), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
     /// <summary>
     /// Defaults to true, so the migrate option shows unless a binding or setter turns it off; also
     /// binds two-way by default.
     /// </summary>
-    public static readonly DependencyProperty ShowMigrateProperty = DependencyProperty.RegisterAttached("ShowMigrate", typeof (bool), typeof (FileLocationsView), (PropertyMetadata) new FrameworkPropertyMetadata((object) true, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+    public static readonly DependencyProperty ShowMigrateProperty = DependencyProperty.RegisterAttached("ShowMigrate", typeof (bool), typeof (FileLocationsView), new FrameworkPropertyMetadata(true, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
     /// <summary>
     /// Unlike the other two, this one binds one-way unless a binding asks for two-way.
     /// </summary>
-    public static readonly DependencyProperty IsAdvancedModeProperty = DependencyProperty.RegisterAttached("IsAdvancedMode", typeof (bool), typeof (FileLocationsView), (PropertyMetadata) new FrameworkPropertyMetadata((object) true));
+    public static readonly DependencyProperty IsAdvancedModeProperty = DependencyProperty.RegisterAttached("IsAdvancedMode", typeof (bool), typeof (FileLocationsView), new FrameworkPropertyMetadata(true));
 
     /// <summary>
     /// Marks the label as translatable text for WPF localization tools.
