@@ -46,16 +46,16 @@ namespace MCCore.UI.LevelsManager
 
 		public override IEnumerable GetChildren(TreeListBox ownerControl, object item)
 		{
-			var category = item as LevelTreeItemViewModel;
-			if (category != null)
+			var levelItem = item as LevelTreeItemViewModel;
+			if (levelItem != null)
 			{
-				return category.Children;
+				return levelItem.Children;
 			}
 
-			var subCategory = item as GroupTreeItemViewModel;
-			if (subCategory != null)
+			var groupItem = item as GroupTreeItemViewModel;
+			if (groupItem != null)
 			{
-				return subCategory.Children;
+				return groupItem.Children;
 			}
 
 			// Items other than levels and groups have no child collection.
@@ -107,16 +107,16 @@ namespace MCCore.UI.LevelsManager
 
 		public override bool GetIsEditing(TreeListBox ownerControl, object item)
 		{
-			var category = item as LevelTreeItemViewModel;
-			if (category != null)
+			var levelItem = item as LevelTreeItemViewModel;
+			if (levelItem != null)
 			{
-				return category.IsEditing;
+				return levelItem.IsEditing;
 			}
 
-			var subCategory = item as GroupTreeItemViewModel;
-			if (subCategory != null)
+			var groupItem = item as GroupTreeItemViewModel;
+			if (groupItem != null)
 			{
-				return subCategory.IsEditing;
+				return groupItem.IsEditing;
 			}
 
 			return base.GetIsEditing(ownerControl, item);

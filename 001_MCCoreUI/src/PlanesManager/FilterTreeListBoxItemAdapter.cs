@@ -29,12 +29,12 @@ namespace MCCore.UI.PlanesManager
 
         public override IEnumerable GetChildren(TreeListBox ownerControl, object item)
         {
-            if (item is not GroupReferenceViewModel groupTreeItemViewModel)
+            if (item is not GroupReferenceViewModel groupReferenceViewModel)
             {
                 return null;
             }
                 
-            return groupTreeItemViewModel.Children;
+            return groupReferenceViewModel.Children;
         }
         
         public override bool GetIsExpanded(TreeListBox ownerControl, object item)
