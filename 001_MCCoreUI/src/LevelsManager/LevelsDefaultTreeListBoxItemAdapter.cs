@@ -46,16 +46,16 @@ namespace MCCore.UI.LevelsManager
 
 		public override IEnumerable GetChildren(TreeListBox ownerControl, object item)
 		{
-			var category = item as LevelTreeItemViewModel;
-			if (category != null)
+			var levelItem = item as LevelTreeItemViewModel;
+			if (levelItem != null)
 			{
-				return category.Children;
+				return levelItem.Children;
 			}
 
-			var subCategory = item as GroupTreeItemViewModel;
-			if (subCategory != null)
+			var groupItem = item as GroupTreeItemViewModel;
+			if (groupItem != null)
 			{
-				return subCategory.Children;
+				return groupItem.Children;
 			}
 
 			// Items other than levels and groups have no child collection.
@@ -92,14 +92,14 @@ namespace MCCore.UI.LevelsManager
 		/// </summary>
 		public override bool GetIsEditable(TreeListBox ownerControl, object item)
 		{
-			if (item is LevelTreeItemViewModel castItem)
+			if (item is LevelTreeItemViewModel levelItem)
 			{
-				return !castItem.Name.IsReadOnly || !castItem.LevelNumber.IsReadOnly;
+				return !levelItem.Name.IsReadOnly || !levelItem.LevelNumber.IsReadOnly;
 			}
 
-			if(item is GroupTreeItemViewModel castItem1)
+			if(item is GroupTreeItemViewModel groupItem)
 			{
-				return !castItem1.Name.IsReadOnly;
+				return !groupItem.Name.IsReadOnly;
 			}
 
 			return false;
@@ -107,16 +107,16 @@ namespace MCCore.UI.LevelsManager
 
 		public override bool GetIsEditing(TreeListBox ownerControl, object item)
 		{
-			var category = item as LevelTreeItemViewModel;
-			if (category != null)
+			var levelItem = item as LevelTreeItemViewModel;
+			if (levelItem != null)
 			{
-				return category.IsEditing;
+				return levelItem.IsEditing;
 			}
 
-			var subCategory = item as GroupTreeItemViewModel;
-			if (subCategory != null)
+			var groupItem = item as GroupTreeItemViewModel;
+			if (groupItem != null)
 			{
-				return subCategory.IsEditing;
+				return groupItem.IsEditing;
 			}
 
 			return base.GetIsEditing(ownerControl, item);
