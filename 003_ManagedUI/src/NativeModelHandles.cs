@@ -3,7 +3,7 @@ using ManagedUI.Interop;
 
 /// <summary>
 /// The model handles and observers of the view-model bases that name them (NativeModelViewModelBase,
-/// MigratableFileTypeViewModelBase, NativeViewModelBase2): each keeps a record whose first slot is the
+/// MigratableFileTypeViewModelBase, NativeAutoCursorPositionViewModelBase): each keeps a record whose first slot is the
 /// model's interface pointer, or the native observer that forwards the model's notices.
 /// </summary>
 public sealed partial class NativeModelHandle : IDisposable

@@ -22,7 +22,7 @@ using BridaNix.ViewModels;
 
 namespace ManagedUI.Interop
 {
-	public partial class AssignableValueBase : EditableValueBase2
+	public partial class AssignableValueBase : EditableAutoCursorPositionValueBase
 	{
 		bool m_IsDisposed;
 

@@ -10,7 +10,7 @@ namespace ManagedUI.Interop {
   /// <summary>
   /// Editable value for an enum whose named members can be assigned from command text.
   /// </summary>
-  public abstract class EditableEnumValueViewModel : EditableValueViewModel2 {
+  public abstract class EditableEnumValueViewModel : EditableDefaultsOriginValueViewModel {
     private bool m_IsDisposed;
     private ICommand m_AssignValueCommand;
 

@@ -176,9 +176,9 @@ namespace ManagedUI.Interop
 		private void ReleaseResources() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 
-	public partial class NativeViewModelBase2
+	public partial class NativeAutoCursorPositionViewModelBase
 	{
-		public unsafe NativeViewModelBase2(global::IEditableAutoCursorPosition* pNativeModel) { m_spNativeModel = new global::CursorNativeModel(pNativeModel); m_spModelObserver = new global::CursorModelObserver(pNativeModel, RaisePropertyChanged); }
+		public unsafe NativeAutoCursorPositionViewModelBase(global::IEditableAutoCursorPosition* pNativeModel) { m_spNativeModel = new global::CursorNativeModel(pNativeModel); m_spModelObserver = new global::CursorModelObserver(pNativeModel, RaisePropertyChanged); }
 		private void DestroyNativeModel() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 	}
 

@@ -406,7 +406,7 @@ namespace MCCore.ViewModels.PlanesManager
 			}
 		}
 
-		public partial class EditableSortDirectionViewModel : EditableEnumValueViewModel2
+		public partial class EditableSortDirectionViewModel : EditableSortDirectionEnumValueViewModel
 		{
 			private bool m_IsDisposed;
 

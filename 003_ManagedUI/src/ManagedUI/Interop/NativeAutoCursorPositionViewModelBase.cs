@@ -22,7 +22,7 @@ using System.Windows.Media.Animation;
 namespace ManagedUI.Interop
 {
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
+	public partial class NativeAutoCursorPositionViewModelBase : IViewModelBase, IDisposable
 	{
 		public static string IsInvalidPropertyName;
 

@@ -29,7 +29,7 @@ namespace ManagedUI.Interop
 	/// error flags, and commands.
 	/// </summary>
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public abstract class EditableValueBase2 : NativeViewModelBase2, IDisposable
+	public abstract class EditableAutoCursorPositionValueBase : NativeAutoCursorPositionViewModelBase, IDisposable
 	{
 		bool m_IsDisposed;
 		
@@ -175,7 +175,7 @@ namespace ManagedUI.Interop
 		/// Made over the model's editable value; the standard and recent values follow the model's,
 		/// each added or removed through AddCollectionValue and RemoveCollectionValue.
 		/// </summary>
-		protected unsafe EditableValueBase2(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel)
+		protected unsafe EditableAutoCursorPositionValueBase(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel)
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();

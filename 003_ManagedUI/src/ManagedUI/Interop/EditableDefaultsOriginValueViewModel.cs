@@ -10,7 +10,7 @@ using System.Windows.Input;
 
 namespace ManagedUI.Interop {
   [DebuggerDisplay("{DebuggerDisplay,nq}")]
-  public abstract class EditableValueViewModel2 : NativeViewModelBase, IDisposable {
+  public abstract class EditableDefaultsOriginValueViewModel : NativeViewModelBase, IDisposable {
     private bool m_IsDisposed;
     private ICommand m_EnterKeyCommand;
     private ICommand m_DeleteCommand;
@@ -23,7 +23,7 @@ namespace ManagedUI.Interop {
     /// Made over the model's editable value; the standard and recent values follow the model's,
     /// each added or removed through AddCollectionValue and RemoveCollectionValue.
     /// </summary>
-    protected unsafe EditableValueViewModel2(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel)
+    protected unsafe EditableDefaultsOriginValueViewModel(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel)
     {
       m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
       m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();

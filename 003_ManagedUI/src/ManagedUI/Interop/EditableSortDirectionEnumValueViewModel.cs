@@ -5,7 +5,7 @@ using MCCore.ViewModels.PlanesManager;
 
 namespace ManagedUI.Interop
 {
-	public abstract class EditableEnumValueViewModel2 : EditableValueViewModelBase
+	public abstract class EditableSortDirectionEnumValueViewModel : EditableValueViewModelBase
 	{
 		private bool m_IsDisposed;
 		private ICommand m_AssignValueCommand;
@@ -53,7 +53,7 @@ namespace ManagedUI.Interop
 		/// Made over the model's editable value; AssignValueCommand runs OnAssignValueCommand. A standard
 		/// or recent value of the model holds the enum's number.
 		/// </summary>
-		protected unsafe EditableEnumValueViewModel2(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel)
+		protected unsafe EditableSortDirectionEnumValueViewModel(global::Cnc.PlanesManager.Observable.ISortPopup.IEditableSortDirection* pNativeModel) : base(pNativeModel)
 		{
 			m_AssignValueCommand = new RelayCommand<string>(OnAssignValueCommand);
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
