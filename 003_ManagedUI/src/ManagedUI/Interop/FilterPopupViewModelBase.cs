@@ -22,11 +22,11 @@ namespace ManagedUI.Interop
       /// Copies the event into a local first, so a handler removed on another thread between the
       /// check and the call cannot cause a null call.
       /// </summary>
-      protected virtual void raise_PropertyChanged(object the0, global::System.ComponentModel.PropertyChangedEventArgs the1)
+      protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
       {
          var handler = PropertyChanged;
          if (handler != null)
-            handler(the0, the1);
+            handler(sender, e);
       }
       /// <summary>
       /// Always reports this instance as the sender.
@@ -45,11 +45,11 @@ namespace ManagedUI.Interop
          get;
       }
 
-      protected virtual void raise_ErrorsChanged(object the0, global::System.ComponentModel.DataErrorsChangedEventArgs the1)
+      protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
       {
          var handler = ErrorsChanged;
          if (handler != null)
-            handler(the0, the1);
+            handler(sender, e);
       }
 
       public void RaiseErrorsChanged(string propertyName)

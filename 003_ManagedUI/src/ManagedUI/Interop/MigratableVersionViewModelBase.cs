@@ -17,12 +17,12 @@ namespace ManagedUI.Interop
 		public static string ErrorSeverity;
 		public static string WarningSeverity;
 		public static string InformationSeverity;
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The delegate is copied to a local so a handler removed on another thread between the
 			// check and the call cannot cause a null invocation.
 			var handler = this.PropertyChanged;
-			if (handler != null) handler( value0, value1 );
+			if (handler != null) handler( sender, e );
 		}
 		
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -31,10 +31,10 @@ namespace ManagedUI.Interop
 		}
 
 		public virtual event System.EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
-		protected virtual void raise_ErrorsChanged(object value3, DataErrorsChangedEventArgs value4)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			var handler = this.ErrorsChanged;
-			if (handler != null) handler( value3, value4 );
+			if (handler != null) handler( sender, e );
 		}
 		
 		protected readonly global::MigratableVersionHandle m_spNativeModel;

@@ -57,11 +57,11 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The handler list is read once, so a handler removed during the call still sees this
 			// raise complete; with no subscribers nothing happens.
-			this.PropertyChangedEvent?.Invoke(value0, value1);
+			this.PropertyChangedEvent?.Invoke(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -86,9 +86,9 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
-			this.ErrorsChangedEvent?.Invoke(value0, value1);
+			this.ErrorsChangedEvent?.Invoke(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)

@@ -26,19 +26,19 @@ namespace ManagedUI.Interop
 		/// Called when the value of a property has changed.
 		/// </para>
 		/// </summary>
-		/// <param name="value0">
+		/// <param name="sender">
 		/// The sender (this)
 		/// </param>
-		/// <param name="value1">
+		/// <param name="e">
 		/// The arguments containing the property name that has changed.
 		/// </param>
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Copy to a local so a concurrent remove between the null check and Invoke cannot
 			// cause a null call.
 			var vPropertyChanged = this.PropertyChangedGuard;
-			vPropertyChanged?.Invoke(value0, value1);
+			vPropertyChanged?.Invoke(sender, e);
 		}
 
 		/// <summary>
@@ -46,18 +46,18 @@ namespace ManagedUI.Interop
 		/// Called when the errors of a property have changed.
 		/// </para>
 		/// </summary>
-		/// <param name="value0">
+		/// <param name="sender">
 		/// The sender (this)
 		/// </param>
-		/// <param name="value1">
+		/// <param name="e">
 		/// The arguments containing the property name whose errors have changed.
 		/// </param>
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			// Local copy for the same reason as raise_PropertyChanged.
 			var vErrorsChanged = this.ErrorsChangedGuard;
-			vErrorsChanged?.Invoke(value0, value1);
+			vErrorsChanged?.Invoke(sender, e);
 		}
 
 		public static string IsInvalidPropertyName;

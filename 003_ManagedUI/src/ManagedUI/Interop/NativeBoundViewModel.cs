@@ -42,12 +42,12 @@ namespace ManagedUI.Interop {
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) {
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e) {
             // Copies the delegate first so a handler removed on another thread cannot null it
             // between the check and the call.
             PropertyChangedEventHandler handler = this.m_PropertyChanged;
             if ((handler != null)) {
-                handler(value0, value1);
+                handler(sender, e);
             }
         }
         
@@ -69,10 +69,10 @@ namespace ManagedUI.Interop {
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1) {
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e) {
             EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChanged;
             if ((handler != null)) {
-                handler(value0, value1);
+                handler(sender, e);
             }
         }
 

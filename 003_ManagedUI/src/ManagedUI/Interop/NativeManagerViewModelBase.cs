@@ -35,9 +35,9 @@ namespace ManagedUI.Interop
                 System.GC.KeepAlive(this);
             }
         }
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            m_PropertyChanged?.Invoke(value0, value1);
+            m_PropertyChanged?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
@@ -58,9 +58,9 @@ namespace ManagedUI.Interop
                 System.GC.KeepAlive(this);
             }
         }
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
-            m_ErrorsChanged?.Invoke(value0, value1);
+            m_ErrorsChanged?.Invoke(sender, e);
         }
         [System.ComponentModel.Browsable(false)]
         unsafe public IToolpathDefaultsManager *RawNativeModel

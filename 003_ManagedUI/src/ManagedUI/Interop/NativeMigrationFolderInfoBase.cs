@@ -57,7 +57,7 @@ namespace ManagedUI.Interop
         /// Raising with no subscribers does nothing; the handler list is read once, so an
         /// unsubscribe during the call does not throw.
         /// </summary>
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) => __PropertyChanged?.Invoke( value0, value1 );
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e) => __PropertyChanged?.Invoke( sender, e );
 
         public virtual void RaisePropertyChanged(string propertyName) => raise_PropertyChanged( this, new PropertyChangedEventArgs( propertyName ) );
 
@@ -79,7 +79,7 @@ namespace ManagedUI.Interop
             }
         }
 
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1) => __ErrorsChanged?.Invoke( value0, value1 );
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e) => __ErrorsChanged?.Invoke( sender, e );
 
         [global::System.ComponentModel.Browsable(false)]
         public unsafe IMigrationFolderInfo* RawNativeModel

@@ -54,14 +54,14 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Copying the field first means a handler removed on another thread between the null
             // check and the call does not cause a null invocation.
-            PropertyChangedEventHandler e = m_PropertyChangedHandler;
-            if (e != null)
+            PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -88,12 +88,12 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            EventHandler<DataErrorsChangedEventArgs> e = m_ErrorsChangedHandler;
-            if (e != null)
+            EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 

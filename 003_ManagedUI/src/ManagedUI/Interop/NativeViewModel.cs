@@ -45,14 +45,14 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
   }
 
   [SpecialName]
-  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
   {
     // Copying the field first means an unsubscribe on another thread cannot null the delegate
     // between the check and the call.
     PropertyChangedEventHandler handler = this.m_PropertyChangedHandler;
     if (handler == null)
       return;
-    handler(value0, value1);
+    handler(sender, e);
   }
 
   public virtual void RaisePropertyChanged(string propertyName)
@@ -80,12 +80,12 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
   }
 
   [SpecialName]
-  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
   {
     EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandler;
     if (handler == null)
       return;
-    handler(value0, value1);
+    handler(sender, e);
   }
 
   public void RaiseErrorsChanged(string propertyName)

@@ -41,10 +41,10 @@ namespace ManagedUI.Interop {
     }
 
     [SpecialName]
-    protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) {
+    protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e) {
       // Copying the field before the null check means a handler removed on another thread cannot
       // cause a null call here.
-      m_PropertyChanged?.Invoke(value0, value1);
+      m_PropertyChanged?.Invoke(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName) {
@@ -67,8 +67,8 @@ namespace ManagedUI.Interop {
     }
 
     [SpecialName]
-    protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1) {
-      this.m_ErrorsChanged?.Invoke(value0, value1);
+    protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e) {
+      this.m_ErrorsChanged?.Invoke(sender, e);
     }
 
     public void RaiseErrorsChanged(string propertyName) {

@@ -56,10 +56,10 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Does nothing when there are no subscribers.
-			this.PropertyChangedEvent?.Invoke(value0, value1);
+			this.PropertyChangedEvent?.Invoke(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -84,9 +84,9 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
-			this.ErrorsChangedEvent?.Invoke(value0, value1);
+			this.ErrorsChangedEvent?.Invoke(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)

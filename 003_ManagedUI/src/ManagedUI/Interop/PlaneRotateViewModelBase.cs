@@ -50,13 +50,13 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // A local copy protects against concurrent handler removal.
-            PropertyChangedEventHandler e = m_PropertyChangedHandler;
-            if (e != null)
+            PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -92,13 +92,13 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // A local copy protects against concurrent handler removal.
-            EventHandler<DataErrorsChangedEventArgs> e = m_ErrorsChangedHandler;
-            if (e != null)
+            EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 

@@ -53,13 +53,13 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // A local copy guards against a handler being removed between the check and the call.
-            PropertyChangedEventHandler e = m_PropertyChangedHandler;
-            if (e != null)
+            PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -86,13 +86,13 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // A local copy, as with PropertyChanged, guards against concurrent removal.
-            EventHandler<DataErrorsChangedEventArgs> e = m_ErrorsChangedHandler;
-            if (e != null)
+            EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 

@@ -19,11 +19,11 @@ namespace ManagedUI.Interop
       /// Reads the event into a local before calling it, so an unsubscribe during the call cannot
       /// null the check.
       /// </summary>
-      protected virtual void raise_PropertyChanged(object the0, global::System.ComponentModel.PropertyChangedEventArgs the1)
+      protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
       {
          var handler = PropertyChanged;
          if (handler != null)
-            handler(the0, the1);
+            handler(sender, e);
       }
       /// <summary>
       /// Always sends this instance as the sender.
@@ -45,11 +45,11 @@ namespace ManagedUI.Interop
       /// <summary>
       /// Uses the same local-copy pattern for ErrorsChanged.
       /// </summary>
-      protected virtual void raise_ErrorsChanged(object the0, global::System.ComponentModel.DataErrorsChangedEventArgs the1)
+      protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
       {
          var handler = ErrorsChanged;
          if (handler != null)
-            handler(the0, the1);
+            handler(sender, e);
       }
 
       public void RaiseErrorsChanged(string propertyName)

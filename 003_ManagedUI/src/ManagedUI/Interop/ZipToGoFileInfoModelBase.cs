@@ -39,14 +39,14 @@ namespace ManagedUI.Interop
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
-        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         { 
             // Copying the delegate to a local first means a handler removed between the null check
             // and the call cannot cause a null invocation.
             System.ComponentModel.PropertyChangedEventHandler handler = this.PropertyChanged;
             if (handler != null)
             {
-                handler(sender, value1);
+                handler(sender, e);
             }
 
         }
@@ -62,12 +62,12 @@ namespace ManagedUI.Interop
 
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
         
-        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         { 
             System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.ErrorsChanged;
             if (handler != null)
             {
-                handler(sender, value1);
+                handler(sender, e);
             }
 
         }

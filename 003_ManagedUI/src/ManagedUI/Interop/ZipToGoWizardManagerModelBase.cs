@@ -34,14 +34,14 @@ namespace ManagedUI.Interop
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
-        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         { 
             // Local copy guards against a handler being removed between the null check and the
             // call.
             System.ComponentModel.PropertyChangedEventHandler handler = this.PropertyChanged;
             if (handler != null)
             {
-                handler(sender, value1);
+                handler(sender, e);
             }
 
         }
@@ -53,12 +53,12 @@ namespace ManagedUI.Interop
 
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
         
-        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         { 
             System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.ErrorsChanged;
             if (handler != null)
             {
-                handler(sender, value1);
+                handler(sender, e);
             }
 
         }
