@@ -37,8 +37,8 @@ namespace ManagedUI.Interop
 		{
 			// Copy to a local so a concurrent remove between the null check and Invoke cannot
 			// cause a null call.
-			var vPropertyChanged = this.PropertyChangedGuard;
-			vPropertyChanged?.Invoke(sender, e);
+			var handler = this.m_PropertyChanged;
+			handler?.Invoke(sender, e);
 		}
 
 		/// <summary>
@@ -56,8 +56,8 @@ namespace ManagedUI.Interop
 		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			// Local copy for the same reason as raise_PropertyChanged.
-			var vErrorsChanged = this.ErrorsChangedGuard;
-			vErrorsChanged?.Invoke(sender, e);
+			var handler = this.m_ErrorsChanged;
+			handler?.Invoke(sender, e);
 		}
 
 		public static string IsInvalidPropertyName;
@@ -69,10 +69,10 @@ namespace ManagedUI.Interop
 		public static string InformationSeverity;
 
 		/// <seealso cref="System.ComponentModel.INotifyPropertyChanged"/>
-		private PropertyChangedEventHandler PropertyChangedGuard;
+		private PropertyChangedEventHandler m_PropertyChanged;
 
 		/// <seealso cref="System.ComponentModel.INotifyDataErrorInfo"/>
-		private EventHandler<DataErrorsChangedEventArgs> ErrorsChangedGuard;
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
 
 		/// <summary>
 		/// An entity that will hold on to the native resource
@@ -121,13 +121,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.PropertyChangedGuard = (PropertyChangedEventHandler)Delegate.Combine(this.PropertyChangedGuard, value);
+				this.m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(this.m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.PropertyChangedGuard = (PropertyChangedEventHandler)Delegate.Remove(this.PropertyChangedGuard, value);
+				this.m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(this.m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -151,13 +151,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.ErrorsChangedGuard = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.ErrorsChangedGuard, value);
+				this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.ErrorsChangedGuard = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.ErrorsChangedGuard, value);
+				this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
