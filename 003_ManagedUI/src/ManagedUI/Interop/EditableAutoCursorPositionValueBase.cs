@@ -190,11 +190,10 @@ namespace ManagedUI.Interop
 			{
 				// Shows the enum value in braces, so a value named Cursor appears as {Cursor} in
 				// the debugger.
-				var enum2str0 = Value.ToString();
-				var result0 = "{" + enum2str0 + "}";
+				var result = "{" + Value.ToString() + "}";
 				
 				GC.KeepAlive(this);
-				return result0;
+				return result;
 			}			
 		}
 

@@ -118,13 +118,9 @@ namespace ManagedUI.Interop {
     protected virtual string DebuggerDisplay {
       get {
         // Value is an enum, so ToString gives its name; for Custom this shows "{Custom}".
-        string str1 = this.Value.ToString();
-        string str2 = "}";
-        string displayPrefix 
-        = "{" + str1 + str2;
+        string str = "{" + this.Value.ToString() + "}";
         GC.KeepAlive((object)this);
-        return displayPrefix 
-;
+        return str;
       }
     }
 

@@ -435,9 +435,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string text = Value.ToString();
-				string text2 = "}";
-				string result = "{" + text + text2;
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}

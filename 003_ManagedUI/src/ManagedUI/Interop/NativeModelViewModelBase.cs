@@ -67,8 +67,7 @@ namespace ManagedUI.Interop
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventArgs propertyChanged = new PropertyChangedEventArgs(propertyName);
-            raise_PropertyChanged(this, propertyChanged);
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -99,8 +98,7 @@ namespace ManagedUI.Interop
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            DataErrorsChangedEventArgs dataErrorsChanged = new DataErrorsChangedEventArgs(propertyName);
-            raise_ErrorsChanged(this, dataErrorsChanged);
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
         [Browsable(false)]

@@ -62,8 +62,7 @@ namespace ManagedUI.Interop
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventArgs propertyChanged = new PropertyChangedEventArgs(propertyName);
-            raise_PropertyChanged(this, propertyChanged);
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace ManagedUI.Interop
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            DataErrorsChangedEventArgs dataErrorsChanged = new DataErrorsChangedEventArgs(propertyName);
-            raise_ErrorsChanged(this, dataErrorsChanged);
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
         /// <summary>
