@@ -23,11 +23,11 @@ public class AssignableValueViewModel : EditableValueViewModel
   {
     this.m_InPropertyDestroyer = true;
     ICommand assignValueCommand = this.m_AssignValueCommand;
-    this.m_AssignValueCommand = (ICommand) null;
+    this.m_AssignValueCommand = null;
     this.RaisePropertyChanged(nameof (AssignValueCommand));
     if (assignValueCommand is IDisposable disposable)
       disposable.Dispose();
-    System.GC.KeepAlive((object) this);
+    System.GC.KeepAlive(this);
   }
 
   public override ZipToGoWizardManagerViewModel.FileExtractMode Value { get => base.Value; set => base.Value = value; }
@@ -51,7 +51,7 @@ public class AssignableValueViewModel : EditableValueViewModel
     // Enum.Parse accepts a member name or numeric text; text that matches neither throws, and null
     // throws, leaving Value unchanged.
     this.Value = (ZipToGoWizardManagerViewModel.FileExtractMode) Enum.Parse(((object) ZipToGoWizardManagerViewModel.FileExtractMode.All).GetType(), value);
-    System.GC.KeepAlive((object) this);
+    System.GC.KeepAlive(this);
   }
 
   /// <summary>

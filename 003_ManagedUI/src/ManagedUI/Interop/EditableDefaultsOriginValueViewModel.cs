@@ -61,12 +61,12 @@ namespace ManagedUI.Interop {
       // teardown from an ordinary change.
       this.m_InPropertyDestroyer = true;
       ICommand enterKeyCommand = this.m_EnterKeyCommand;
-      this.m_EnterKeyCommand = (ICommand) null;
+      this.m_EnterKeyCommand = null;
       // Listeners hear the property is null before the old command is disposed, so bindings let go
       // before the object dies.
       this.RaisePropertyChanged("EnterKeyCommand");
       (enterKeyCommand as IDisposable)?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("DeleteCommand")]
@@ -119,7 +119,7 @@ namespace ManagedUI.Interop {
       get {
         // Value is an enum, so ToString gives its name; for Custom this shows "{Custom}".
         string str = "{" + this.Value.ToString() + "}";
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return str;
       }
     }

@@ -21,12 +21,12 @@ namespace ManagedUI.Interop {
     private void DestroyAssignValueCommandProperty() {
       this.m_InPropertyDestroyer = true;
       ICommand assignValueCommand = this.m_AssignValueCommand;
-      this.m_AssignValueCommand = (ICommand) null;
+      this.m_AssignValueCommand = null;
       // The cleared property is announced before the old command is disposed, so bindings release
       // it first.
       this.RaisePropertyChanged("AssignValueCommand");
       (assignValueCommand as IDisposable)?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     public override ToolpathDefaultsManagerViewModel.DefaultsOrigin Value { get => base.Value; set => base.Value = value; }
@@ -49,7 +49,7 @@ namespace ManagedUI.Interop {
       // Parsing is by member name or number and is case sensitive; an unknown name makes
       // Enum.Parse throw, leaving Value unchanged.
       this.Value = (ToolpathDefaultsManagerViewModel.DefaultsOrigin) Enum.Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), value);
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]

@@ -68,11 +68,11 @@ public abstract class EditableValueViewModel : NativeViewModel, IDisposable
     ICommand enterKeyCommand = this.m_EnterKeyCommand;
     // The field is cleared and change is raised before disposal, so bindings let go of the command
     // before it is disposed.
-    this.m_EnterKeyCommand = (ICommand) null;
+    this.m_EnterKeyCommand = null;
     this.RaisePropertyChanged(nameof (EnterKeyCommand));
     if (enterKeyCommand is IDisposable disposable)
       disposable.Dispose();
-    System.GC.KeepAlive((object) this);
+    System.GC.KeepAlive(this);
   }
 
   [Category("EditableValue")]
@@ -162,7 +162,7 @@ public abstract class EditableValueViewModel : NativeViewModel, IDisposable
     {
       // A Value that has no named member prints as its number, for example {3}.
       string str = "{" + this.Value.ToString() + "}";
-      System.GC.KeepAlive((object) this);
+      System.GC.KeepAlive(this);
       return str;
     }
   }

@@ -90,8 +90,8 @@ namespace ManagedUI.Interop {
 
     public void Dispose() {
       this.Dispose(true);
-      GC.SuppressFinalize((object)this);
-      GC.KeepAlive((object)this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     public unsafe delegate ToolpathDefaultsMachineGroupViewModel ProxyWrapping(

@@ -45,7 +45,7 @@ namespace ManagedUI.Interop
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            this.raise_PropertyChanged((object)this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            this.raise_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged
         {

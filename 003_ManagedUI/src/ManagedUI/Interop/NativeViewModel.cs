@@ -34,13 +34,13 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) System.Delegate.Combine((System.Delegate) this.m_PropertyChangedHandler, (System.Delegate) value);
-      System.GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) System.Delegate.Combine(this.m_PropertyChangedHandler, value);
+      System.GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) System.Delegate.Remove((System.Delegate) this.m_PropertyChangedHandler, (System.Delegate) value);
-      System.GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) System.Delegate.Remove(this.m_PropertyChangedHandler, value);
+      System.GC.KeepAlive(this);
     }
   }
 
@@ -57,7 +57,7 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
 
   public virtual void RaisePropertyChanged(string propertyName)
   {
-    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public virtual bool HasErrors
@@ -69,13 +69,13 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) System.Delegate.Combine((System.Delegate) this.m_ErrorsChangedHandler, (System.Delegate) value);
-      System.GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) System.Delegate.Combine(this.m_ErrorsChangedHandler, value);
+      System.GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) System.Delegate.Remove((System.Delegate) this.m_ErrorsChangedHandler, (System.Delegate) value);
-      System.GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) System.Delegate.Remove(this.m_ErrorsChangedHandler, value);
+      System.GC.KeepAlive(this);
     }
   }
 
@@ -90,7 +90,7 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
 
   public void RaiseErrorsChanged(string propertyName)
   {
-    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   public bool IsInvalid
@@ -106,7 +106,7 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
       // The pointer is owned by m_spNativeModel; KeepAlive stops this object, and the handle with
       // it, being finalized before the pointer is returned.
       IZipToGoWizardManager.IEditableFileExtractMode* pt = this.m_spNativeModel.GetNativePointer();
-      System.GC.KeepAlive((object) this);
+      System.GC.KeepAlive(this);
       return pt;
     }
   }
@@ -115,9 +115,9 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
   {
     // A destroyer already in the invocation list is not added again, so each one runs once even if
     // registered twice.
-    if ((System.MulticastDelegate) this.m_PropertyDestroyer == (System.MulticastDelegate) null || System.Array.LastIndexOf<System.Delegate>(((System.MulticastDelegate) this.m_PropertyDestroyer).GetInvocationList(), (System.Delegate) destroyer) == -1)
-      this.m_PropertyDestroyer = (Action) System.Delegate.Combine((System.Delegate) this.m_PropertyDestroyer, (System.Delegate) destroyer);
-    System.GC.KeepAlive((object) this);
+    if (this.m_PropertyDestroyer == null || System.Array.LastIndexOf<System.Delegate>(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+      this.m_PropertyDestroyer = (Action) System.Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+    System.GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -156,7 +156,7 @@ public partial class NativeViewModel : IViewModelBase, IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    System.GC.SuppressFinalize((object) this);
-    System.GC.KeepAlive((object) this);
+    System.GC.SuppressFinalize(this);
+    System.GC.KeepAlive(this);
   }
 }

@@ -31,12 +31,12 @@ namespace ManagedUI.Interop {
         m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine((Delegate)m_PropertyChanged, (Delegate)value);
         // Keeps the instance reachable until the delegate field is written, so the finalizer
         // cannot run in the middle of the accessor.
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove {
         m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove((Delegate)m_PropertyChanged, (Delegate)value);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -48,7 +48,7 @@ namespace ManagedUI.Interop {
     }
 
     public virtual void RaisePropertyChanged(string propertyName) {
-      this.raise_PropertyChanged((object)this, new PropertyChangedEventArgs(propertyName));
+      this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 
     public virtual bool HasErrors { get; }
@@ -57,12 +57,12 @@ namespace ManagedUI.Interop {
       [MethodImpl(MethodImplOptions.Synchronized)]
       add {
         m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)m_ErrorsChanged, (Delegate)value);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove {
         m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)m_ErrorsChanged, (Delegate)value);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -72,7 +72,7 @@ namespace ManagedUI.Interop {
     }
 
     public void RaiseErrorsChanged(string propertyName) {
-      this.raise_ErrorsChanged((object)this, new DataErrorsChangedEventArgs(propertyName));
+      this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
 
     public bool IsInvalid { get; }
@@ -83,7 +83,7 @@ namespace ManagedUI.Interop {
         // The returned pointer is borrowed from the handle; it is only valid while this object and
         // its handle are undisposed.
         global::IToolpathDefaultsManager.IEditableDefaultsOrigin* returnType = this.m_spNativeModel.get();
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return returnType;
       }
     }
@@ -92,9 +92,9 @@ namespace ManagedUI.Interop {
       Action destroyer) {
       // A destroyer is added only if the same delegate is not already in the invocation list, so a
       // repeated registration runs once.
-      if ((MulticastDelegate) this.m_PropertyDestroyer == (MulticastDelegate) null || Array.LastIndexOf<Delegate>(((MulticastDelegate) this.m_PropertyDestroyer).GetInvocationList(), (Delegate) destroyer) == -1)
-        this.m_PropertyDestroyer = (Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
-      GC.KeepAlive((object)this);
+      if (this.m_PropertyDestroyer == null || Array.LastIndexOf<Delegate>(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+        this.m_PropertyDestroyer = (Action) Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -122,8 +122,8 @@ namespace ManagedUI.Interop {
     public void Dispose() {
       this.Dispose(true);
       // Suppresses finalization only after the full dispose has run.
-      GC.SuppressFinalize((object)this);
-      GC.KeepAlive((object)this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

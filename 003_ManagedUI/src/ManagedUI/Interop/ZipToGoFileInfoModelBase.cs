@@ -95,7 +95,7 @@ namespace ManagedUI.Interop
         {
             // Adds each destroyer only once. If the delegate is already in the invocation list, a
             // repeat registration is ignored, so it runs once at teardown.
-            if ((m_PropertyDestroyer == (System.Delegate)null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
+            if ((m_PropertyDestroyer == null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
             {
                 m_PropertyDestroyer = (System.Action)System.Delegate.Combine(m_PropertyDestroyer, destroyer);
             }

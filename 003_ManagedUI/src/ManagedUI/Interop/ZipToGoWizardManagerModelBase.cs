@@ -85,7 +85,7 @@ namespace ManagedUI.Interop
         {
             // Registering the same destroyer twice has no effect, so each destroyer runs only once
             // at teardown.
-            if ((m_PropertyDestroyer == (System.Delegate)null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
+            if ((m_PropertyDestroyer == null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
             {
                 m_PropertyDestroyer = (System.Action)System.Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
