@@ -35,7 +35,7 @@ namespace ManagedUI.Interop {
       // The wrapping factory is released first so no new item can be built while the observer is
       // torn down.
       this.m_spWrapping.reset();
-      this.m_ProxyWrapping = (ProxyWrapping) null;
+      this.m_ProxyWrapping = null;
       // The observer is detached through its proxy before the handle is reset, since the proxy is
       // read from the handle.
       Module1.pbo(this.m_spCollectionObserver.op_MemberSelection());

@@ -56,8 +56,7 @@ namespace ManagedUI.Interop
             {
                 while ( enumerator.MoveNext() )
                 {
-                    FunctionTableCommandViewModel current = enumerator.Current;
-                    current?.Dispose();
+                    enumerator.Current?.Dispose();
                 }
             }
             // The flag keeps unmanaged cleanup to one run across repeated Dispose calls.
