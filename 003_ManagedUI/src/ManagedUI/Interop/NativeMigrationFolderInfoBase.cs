@@ -102,13 +102,13 @@ namespace ManagedUI.Interop
 
         /// <summary>
         /// Releases in a fixed order: native state, then the observer, then the model handle. Each
-        /// step sits in a finally so a throw in one still runs the rest. With A_0 false, nothing is
+        /// step sits in a finally so a throw in one still runs the rest. With disposing false, nothing is
         /// released here.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
