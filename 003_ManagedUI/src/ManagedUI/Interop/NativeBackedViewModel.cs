@@ -257,7 +257,7 @@ namespace ManagedUI.Interop
 
 		// Made and torn down as the other bases are (ViewModelBases.Life.cs).
 		public unsafe NativeBackedViewModel(global::IFileMigrator* pNativeModel) { m_spNativeModel = new global::NativeFileMigratorHandle(pNativeModel); m_spModelObserver = new global::NativeModelObserver(pNativeModel, RaisePropertyChanged); }
-		private void tri() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
+		private void DestroyProperties() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 
 		/// <seealso cref="System.IDisposable"/>
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -269,7 +269,7 @@ namespace ManagedUI.Interop
 				{
 					// Nested finally blocks release the model observer and then the native model
 					// even if the first step throws.
-					this.tri();
+					this.DestroyProperties();
 				}
 				finally
 				{
