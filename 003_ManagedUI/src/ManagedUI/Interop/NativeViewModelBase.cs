@@ -82,9 +82,9 @@ namespace ManagedUI.Interop {
       get {
         // The returned pointer is borrowed from the handle; it is only valid while this object and
         // its handle are undisposed.
-        global::IToolpathDefaultsManager.IEditableDefaultsOrigin* returnType = this.m_spNativeModel.get();
+        global::IToolpathDefaultsManager.IEditableDefaultsOrigin* result = this.m_spNativeModel.get();
         GC.KeepAlive(this);
-        return returnType;
+        return result;
       }
     }
 
