@@ -50,7 +50,7 @@ public class AssignableValueViewModel : EditableValueViewModel
   {
     // Enum.Parse accepts a member name or numeric text; text that matches neither throws, and null
     // throws, leaving Value unchanged.
-    this.Value = (ZipToGoWizardManagerViewModel.FileExtractMode) Enum.Parse(((object) ZipToGoWizardManagerViewModel.FileExtractMode.All).GetType(), value);
+    this.Value = (ZipToGoWizardManagerViewModel.FileExtractMode) Enum.Parse(ZipToGoWizardManagerViewModel.FileExtractMode.All.GetType(), value);
     System.GC.KeepAlive(this);
   }
 

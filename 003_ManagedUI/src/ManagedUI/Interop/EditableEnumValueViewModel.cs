@@ -48,7 +48,7 @@ namespace ManagedUI.Interop {
     private void OnAssignValueCommand(string value) {
       // Parsing is by member name or number and is case sensitive; an unknown name makes
       // Enum.Parse throw, leaving Value unchanged.
-      this.Value = (ToolpathDefaultsManagerViewModel.DefaultsOrigin) Enum.Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), value);
+      this.Value = (ToolpathDefaultsManagerViewModel.DefaultsOrigin) Enum.Parse(ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default.GetType(), value);
       GC.KeepAlive(this);
     }
 
