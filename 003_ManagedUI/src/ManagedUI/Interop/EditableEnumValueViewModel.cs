@@ -10,7 +10,7 @@ namespace ManagedUI.Interop {
   /// <summary>
   /// Editable value for an enum whose named members can be assigned from command text.
   /// </summary>
-  public abstract class EditableEnumValueViewModel : EditableValueViewModel2 {
+  public abstract class EditableEnumValueViewModel : EditableDefaultsOriginValueViewModel {
     private bool m_IsDisposed;
     private ICommand m_AssignValueCommand;
 
@@ -21,12 +21,12 @@ namespace ManagedUI.Interop {
     private void DestroyAssignValueCommandProperty() {
       this.m_InPropertyDestroyer = true;
       ICommand assignValueCommand = this.m_AssignValueCommand;
-      this.m_AssignValueCommand = (ICommand) null;
+      this.m_AssignValueCommand = null;
       // The cleared property is announced before the old command is disposed, so bindings release
       // it first.
       this.RaisePropertyChanged("AssignValueCommand");
       (assignValueCommand as IDisposable)?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     public override ToolpathDefaultsManagerViewModel.DefaultsOrigin Value { get => base.Value; set => base.Value = value; }
@@ -48,8 +48,8 @@ namespace ManagedUI.Interop {
     private void OnAssignValueCommand(string value) {
       // Parsing is by member name or number and is case sensitive; an unknown name makes
       // Enum.Parse throw, leaving Value unchanged.
-      this.Value = (ToolpathDefaultsManagerViewModel.DefaultsOrigin) Enum.Parse(((object) ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default).GetType(), value);
-      GC.KeepAlive((object)this);
+      this.Value = (ToolpathDefaultsManagerViewModel.DefaultsOrigin) Enum.Parse(ToolpathDefaultsManagerViewModel.DefaultsOrigin.Default.GetType(), value);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]

@@ -26,19 +26,19 @@ namespace ManagedUI.Interop
 		/// Called when the value of a property has changed.
 		/// </para>
 		/// </summary>
-		/// <param name="value0">
+		/// <param name="sender">
 		/// The sender (this)
 		/// </param>
-		/// <param name="value1">
+		/// <param name="e">
 		/// The arguments containing the property name that has changed.
 		/// </param>
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Copy to a local so a concurrent remove between the null check and Invoke cannot
 			// cause a null call.
-			var vPropertyChanged = this.PropertyChangedGuard;
-			vPropertyChanged?.Invoke(value0, value1);
+			var handler = this.m_PropertyChanged;
+			handler?.Invoke(sender, e);
 		}
 
 		/// <summary>
@@ -46,18 +46,18 @@ namespace ManagedUI.Interop
 		/// Called when the errors of a property have changed.
 		/// </para>
 		/// </summary>
-		/// <param name="value0">
+		/// <param name="sender">
 		/// The sender (this)
 		/// </param>
-		/// <param name="value1">
+		/// <param name="e">
 		/// The arguments containing the property name whose errors have changed.
 		/// </param>
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			// Local copy for the same reason as raise_PropertyChanged.
-			var vErrorsChanged = this.ErrorsChangedGuard;
-			vErrorsChanged?.Invoke(value0, value1);
+			var handler = this.m_ErrorsChanged;
+			handler?.Invoke(sender, e);
 		}
 
 		public static string IsInvalidPropertyName;
@@ -69,10 +69,10 @@ namespace ManagedUI.Interop
 		public static string InformationSeverity;
 
 		/// <seealso cref="System.ComponentModel.INotifyPropertyChanged"/>
-		private PropertyChangedEventHandler PropertyChangedGuard;
+		private PropertyChangedEventHandler m_PropertyChanged;
 
 		/// <seealso cref="System.ComponentModel.INotifyDataErrorInfo"/>
-		private EventHandler<DataErrorsChangedEventArgs> ErrorsChangedGuard;
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
 
 		/// <summary>
 		/// An entity that will hold on to the native resource
@@ -121,13 +121,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.PropertyChangedGuard = (PropertyChangedEventHandler)Delegate.Combine(this.PropertyChangedGuard, value);
+				this.m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(this.m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.PropertyChangedGuard = (PropertyChangedEventHandler)Delegate.Remove(this.PropertyChangedGuard, value);
+				this.m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(this.m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -151,13 +151,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.ErrorsChangedGuard = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.ErrorsChangedGuard, value);
+				this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.ErrorsChangedGuard = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.ErrorsChangedGuard, value);
+				this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -257,7 +257,7 @@ namespace ManagedUI.Interop
 
 		// Made and torn down as the other bases are (ViewModelBases.Life.cs).
 		public unsafe NativeBackedViewModel(global::IFileMigrator* pNativeModel) { m_spNativeModel = new global::NativeFileMigratorHandle(pNativeModel); m_spModelObserver = new global::NativeModelObserver(pNativeModel, RaisePropertyChanged); }
-		private void tri() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
+		private void DestroyProperties() { Module1.RunDestroyers(ref m_PropertyDestroyer); m_spNativeModel.reset(); m_IsDisposed = true; }
 
 		/// <seealso cref="System.IDisposable"/>
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -269,7 +269,7 @@ namespace ManagedUI.Interop
 				{
 					// Nested finally blocks release the model observer and then the native model
 					// even if the first step throws.
-					this.tri();
+					this.DestroyProperties();
 				}
 				finally
 				{

@@ -57,7 +57,7 @@ namespace ManagedUI.Interop
         /// Raising with no subscribers does nothing; the handler list is read once, so an
         /// unsubscribe during the call does not throw.
         /// </summary>
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) => __PropertyChanged?.Invoke( value0, value1 );
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e) => __PropertyChanged?.Invoke( sender, e );
 
         public virtual void RaisePropertyChanged(string propertyName) => raise_PropertyChanged( this, new PropertyChangedEventArgs( propertyName ) );
 
@@ -79,7 +79,7 @@ namespace ManagedUI.Interop
             }
         }
 
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1) => __ErrorsChanged?.Invoke( value0, value1 );
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e) => __ErrorsChanged?.Invoke( sender, e );
 
         [global::System.ComponentModel.Browsable(false)]
         public unsafe IMigrationFolderInfo* RawNativeModel
@@ -102,13 +102,13 @@ namespace ManagedUI.Interop
 
         /// <summary>
         /// Releases in a fixed order: native state, then the observer, then the model handle. Each
-        /// step sits in a finally so a throw in one still runs the rest. With A_0 false, nothing is
+        /// step sits in a finally so a throw in one still runs the rest. With disposing false, nothing is
         /// released here.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

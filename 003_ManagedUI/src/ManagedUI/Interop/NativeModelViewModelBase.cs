@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace ManagedUI.Interop
 {
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class RecentFunctionsViewModelBase : IViewModelBase, IDisposable
+    public partial class NativeModelViewModelBase : IViewModelBase, IDisposable
     {
         /// <summary>
         /// These four static strings have no initializer, so each is null until assigned.
@@ -21,27 +21,28 @@ namespace ManagedUI.Interop
         private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
 
         /// <summary>
-        /// Owns the recent-functions manager; it is released after the observer so observation
-        /// never outlives the model.
+        /// Owns the native model; Dispose releases it after the observer, so the observer never
+        /// outlives the model it watches.
         /// </summary>
-        protected readonly unsafe RecentFunctionsHandle m_spNativeModel;
+        protected readonly unsafe NativeModelHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
 
         protected bool m_InPropertyDestroyer;
 
-        private readonly unsafe ObserverHandle m_spModelObserver;
+        private readonly unsafe NativeBrowserManagerObserver m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
-            // Synchronized locks this instance, so concurrent add and remove calls cannot lose a
-            // handler.
+            // Synchronized locks on this instance, so concurrent subscribe and unsubscribe calls
+            // cannot lose a handler when the delegate is rebuilt.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChangedHandler, value);
-                // Keeps this object reachable until the handler field is written.
+                // Keeps this object reachable until the field write completes, so it cannot be
+                // finalized while native state is still in use.
                 GC.KeepAlive(this);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -53,20 +54,20 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // A local copy guards against a handler being removed between the check and the call.
-            PropertyChangedEventHandler e = m_PropertyChangedHandler;
-            if (e != null)
+            // Copying the field first means a handler removed on another thread between the null
+            // check and the call does not cause a null invocation.
+            PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventArgs propertyChanged = new PropertyChangedEventArgs(propertyName);
-            raise_PropertyChanged(this, propertyChanged);
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -86,64 +87,46 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            // A local copy, as with PropertyChanged, guards against concurrent removal.
-            EventHandler<DataErrorsChangedEventArgs> e = m_ErrorsChangedHandler;
-            if (e != null)
+            EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            DataErrorsChangedEventArgs dataErrorsChanged = new DataErrorsChangedEventArgs(propertyName);
-            raise_ErrorsChanged(this, dataErrorsChanged);
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
         [Browsable(false)]
-        public unsafe IRecentFunctionsManager* RawNativeModel
+        public unsafe IProductFeedbackBrowserManager* RawNativeModel
         {
             get
             {
-                // The pointer is valid only while this object and its handle are alive.
-                IRecentFunctionsManager* result = m_spNativeModel.GetRecentFunctionsModel();
+                // The pointer stays valid only while this object and its handle are alive; callers
+                // must not keep it past Dispose.
+                IProductFeedbackBrowserManager* result = m_spNativeModel.get();
                 GC.KeepAlive(this);
                 return result;
             }
         }
 
         /// <summary>
-        /// A destroyer is added only once; registering the same delegate again is ignored, so it
-        /// never runs twice.
+        /// Corrupted-state exceptions raised by native teardown reach these finally blocks instead
+        /// of bypassing them.
         /// </summary>
-        protected void RegisterPropertyDestroyer(Action destroyer)
-        {
-            // LastIndexOf compares by delegate equality, so a new lambda with the same body is
-            // still added.
-            if ((m_PropertyDestroyer == null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
-            {
-                m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
-            }
-            GC.KeepAlive(this);
-        }
-
-        protected unsafe void CreateRecentFunctions(ref RecentFunctionCollection @field, IRecentFunctionsCollection* collection)
-        {
-            // Overwrites the field without disposing any earlier collection, so the caller must
-            // have cleared or disposed it first.
-            @field = new RecentFunctionCollection((RecentFunctionsCollectionNative*)collection);
-        }
-
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Nothing is released when finalizing, because handles may already be finalized.
+            // With disposing false nothing is released here, since other managed objects may
+            // already be finalized.
             if (disposing)
             {
-                // Order: managed teardown, then the observer, then the model; each later step runs
-                // even if an earlier one throws.
+                // The nested try/finally steps run managed teardown, then release the observer,
+                // then the model, and each later step still runs if an earlier one throws.
                 try
                 {
                     DestroyManaged();
@@ -171,7 +154,8 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             Dispose(true);
-            // Finalization is suppressed only after a full dispose.
+            // Finalization is suppressed only after a full dispose, so native resources are
+            // released exactly once on this path.
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }

@@ -10,7 +10,7 @@ using System.Windows.Input;
 
 namespace ManagedUI.Interop {
   [DebuggerDisplay("{DebuggerDisplay,nq}")]
-  public abstract class EditableValueViewModel2 : NativeViewModelBase, IDisposable {
+  public abstract class EditableDefaultsOriginValueViewModel : NativeViewModelBase, IDisposable {
     private bool m_IsDisposed;
     private ICommand m_EnterKeyCommand;
     private ICommand m_DeleteCommand;
@@ -23,7 +23,7 @@ namespace ManagedUI.Interop {
     /// Made over the model's editable value; the standard and recent values follow the model's,
     /// each added or removed through AddCollectionValue and RemoveCollectionValue.
     /// </summary>
-    protected unsafe EditableValueViewModel2(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel)
+    protected unsafe EditableDefaultsOriginValueViewModel(global::IToolpathDefaultsManager.IEditableDefaultsOrigin* pNativeModel) : base(pNativeModel)
     {
       m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
       m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ToolpathDefaultsManagerViewModel.DefaultsOrigin>();
@@ -61,12 +61,12 @@ namespace ManagedUI.Interop {
       // teardown from an ordinary change.
       this.m_InPropertyDestroyer = true;
       ICommand enterKeyCommand = this.m_EnterKeyCommand;
-      this.m_EnterKeyCommand = (ICommand) null;
+      this.m_EnterKeyCommand = null;
       // Listeners hear the property is null before the old command is disposed, so bindings let go
       // before the object dies.
       this.RaisePropertyChanged("EnterKeyCommand");
       (enterKeyCommand as IDisposable)?.Dispose();
-      GC.KeepAlive((object)this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("DeleteCommand")]
@@ -118,13 +118,9 @@ namespace ManagedUI.Interop {
     protected virtual string DebuggerDisplay {
       get {
         // Value is an enum, so ToString gives its name; for Custom this shows "{Custom}".
-        string str1 = this.Value.ToString();
-        string str2 = "}";
-        string displayPrefix 
-        = "{" + str1 + str2;
-        GC.KeepAlive((object)this);
-        return displayPrefix 
-;
+        string str = "{" + this.Value.ToString() + "}";
+        GC.KeepAlive(this);
+        return str;
       }
     }
 

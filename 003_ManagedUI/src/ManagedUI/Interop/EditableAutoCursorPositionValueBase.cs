@@ -29,7 +29,7 @@ namespace ManagedUI.Interop
 	/// error flags, and commands.
 	/// </summary>
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public abstract class EditableValueBase2 : NativeViewModelBase2, IDisposable
+	public abstract class EditableAutoCursorPositionValueBase : NativeAutoCursorPositionViewModelBase, IDisposable
 	{
 		bool m_IsDisposed;
 		
@@ -175,7 +175,7 @@ namespace ManagedUI.Interop
 		/// Made over the model's editable value; the standard and recent values follow the model's,
 		/// each added or removed through AddCollectionValue and RemoveCollectionValue.
 		/// </summary>
-		protected unsafe EditableValueBase2(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel)
+		protected unsafe EditableAutoCursorPositionValueBase(global::IEditableAutoCursorPosition* pNativeModel) : base(pNativeModel)
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<AutoCursorPosition>();
@@ -190,11 +190,10 @@ namespace ManagedUI.Interop
 			{
 				// Shows the enum value in braces, so a value named Cursor appears as {Cursor} in
 				// the debugger.
-				var enum2str0 = Value.ToString();
-				var result0 = "{" + enum2str0 + "}";
+				var result = "{" + Value.ToString() + "}";
 				
 				GC.KeepAlive(this);
-				return result0;
+				return result;
 			}			
 		}
 

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace ManagedUI.Interop
 {
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class PlaneRotateViewModelBase : IViewModelBase, IDisposable
+    public partial class RecentFunctionsViewModelBase : IViewModelBase, IDisposable
     {
         /// <summary>
         /// These four static strings have no initializer, so each is null until assigned.
@@ -21,24 +21,27 @@ namespace ManagedUI.Interop
         private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
 
         /// <summary>
-        /// Owns the plane-rotate manager; it is released after the observer.
+        /// Owns the recent-functions manager; it is released after the observer so observation
+        /// never outlives the model.
         /// </summary>
-        protected readonly unsafe PlaneRotateManagerHandle m_spNativeModel;
+        protected readonly unsafe RecentFunctionsHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
 
         protected bool m_InPropertyDestroyer;
 
-        private readonly unsafe PlaneRotateObserverHandle m_spModelObserver;
+        private readonly unsafe ObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
-            // Synchronized locks this instance so concurrent subscriptions are not lost.
+            // Synchronized locks this instance, so concurrent add and remove calls cannot lose a
+            // handler.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChangedHandler, value);
+                // Keeps this object reachable until the handler field is written.
                 GC.KeepAlive(this);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -50,29 +53,19 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // A local copy protects against concurrent handler removal.
-            PropertyChangedEventHandler e = m_PropertyChangedHandler;
-            if (e != null)
+            // A local copy guards against a handler being removed between the check and the call.
+            PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventArgs propertyChanged = new PropertyChangedEventArgs(propertyName);
-            raise_PropertyChanged(this, propertyChanged);
-        }
-
-        /// <summary>
-        /// This is a get-only auto property that nothing here assigns, so it stays false.
-        /// </summary>
-        public virtual bool HasErrors
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get;
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -92,46 +85,41 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            // A local copy protects against concurrent handler removal.
-            EventHandler<DataErrorsChangedEventArgs> e = m_ErrorsChangedHandler;
-            if (e != null)
+            // A local copy, as with PropertyChanged, guards against concurrent removal.
+            EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            DataErrorsChangedEventArgs dataErrorsChanged = new DataErrorsChangedEventArgs(propertyName);
-            raise_ErrorsChanged(this, dataErrorsChanged);
-        }
-
-        /// <summary>
-        /// This is also get-only and unassigned here, so it reads false.
-        /// </summary>
-        public bool IsInvalid
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get;
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
         [Browsable(false)]
-        public unsafe Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* RawNativeModel
+        public unsafe IRecentFunctionsManager* RawNativeModel
         {
             get
             {
                 // The pointer is valid only while this object and its handle are alive.
-                Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* result = m_spNativeModel.GetPlaneRotateModel();
+                IRecentFunctionsManager* result = m_spNativeModel.GetRecentFunctionsModel();
                 GC.KeepAlive(this);
                 return result;
             }
         }
 
+        /// <summary>
+        /// A destroyer is added only once; registering the same delegate again is ignored, so it
+        /// never runs twice.
+        /// </summary>
         protected void RegisterPropertyDestroyer(Action destroyer)
         {
-            // Duplicate destroyers are ignored, so each one runs at most once.
+            // LastIndexOf compares by delegate equality, so a new lambda with the same body is
+            // still added.
             if ((m_PropertyDestroyer == null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
             {
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
@@ -139,15 +127,23 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
         }
 
+        protected unsafe void CreateRecentFunctions(ref RecentFunctionCollection @field, IRecentFunctionsCollection* collection)
+        {
+            // Overwrites the field without disposing any earlier collection, so the caller must
+            // have cleared or disposed it first.
+            @field = new RecentFunctionCollection((RecentFunctionsCollectionNative*)collection);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
+            // Nothing is released when finalizing, because handles may already be finalized.
             if (disposing)
             {
+                // Order: managed teardown, then the observer, then the model; each later step runs
+                // even if an earlier one throws.
                 try
                 {
-                    // Order: managed teardown, then the observer, then the model; each later step
-                    // runs even if an earlier one throws.
                     DestroyManaged();
                 }
                 finally

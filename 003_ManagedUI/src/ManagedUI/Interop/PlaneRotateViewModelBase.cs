@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace ManagedUI.Interop
 {
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class NativeModelViewModelBase : IViewModelBase, IDisposable
+    public partial class PlaneRotateViewModelBase : IViewModelBase, IDisposable
     {
         /// <summary>
         /// These four static strings have no initializer, so each is null until assigned.
@@ -21,28 +21,24 @@ namespace ManagedUI.Interop
         private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
 
         /// <summary>
-        /// Owns the native model; Dispose releases it after the observer, so the observer never
-        /// outlives the model it watches.
+        /// Owns the plane-rotate manager; it is released after the observer.
         /// </summary>
-        protected readonly unsafe NativeModelHandle m_spNativeModel;
+        protected readonly unsafe PlaneRotateManagerHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
 
         protected bool m_InPropertyDestroyer;
 
-        private readonly unsafe NativeBrowserManagerObserver m_spModelObserver;
+        private readonly unsafe PlaneRotateObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
-            // Synchronized locks on this instance, so concurrent subscribe and unsubscribe calls
-            // cannot lose a handler when the delegate is rebuilt.
+            // Synchronized locks this instance so concurrent subscriptions are not lost.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChangedHandler, value);
-                // Keeps this object reachable until the field write completes, so it cannot be
-                // finalized while native state is still in use.
                 GC.KeepAlive(this);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -54,21 +50,28 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Copying the field first means a handler removed on another thread between the null
-            // check and the call does not cause a null invocation.
-            PropertyChangedEventHandler e = m_PropertyChangedHandler;
-            if (e != null)
+            // A local copy protects against concurrent handler removal.
+            PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventArgs propertyChanged = new PropertyChangedEventArgs(propertyName);
-            raise_PropertyChanged(this, propertyChanged);
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// This is a get-only auto property that nothing here assigns, so it stays false.
+        /// </summary>
+        public virtual bool HasErrors
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get;
         }
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -88,49 +91,61 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            EventHandler<DataErrorsChangedEventArgs> e = m_ErrorsChangedHandler;
-            if (e != null)
+            // A local copy protects against concurrent handler removal.
+            EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+            if (handler != null)
             {
-                e(value0, value1);
+                handler(sender, e);
             }
         }
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            DataErrorsChangedEventArgs dataErrorsChanged = new DataErrorsChangedEventArgs(propertyName);
-            raise_ErrorsChanged(this, dataErrorsChanged);
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// This is also get-only and unassigned here, so it reads false.
+        /// </summary>
+        public bool IsInvalid
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get;
         }
 
         [Browsable(false)]
-        public unsafe IProductFeedbackBrowserManager* RawNativeModel
+        public unsafe Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* RawNativeModel
         {
             get
             {
-                // The pointer stays valid only while this object and its handle are alive; callers
-                // must not keep it past Dispose.
-                IProductFeedbackBrowserManager* result = m_spNativeModel.get();
+                // The pointer is valid only while this object and its handle are alive.
+                Cnc.PlanesManager.Observable.IPlaneRotateIncrementalManager* result = m_spNativeModel.GetPlaneRotateModel();
                 GC.KeepAlive(this);
                 return result;
             }
         }
 
-        /// <summary>
-        /// Corrupted-state exceptions raised by native teardown reach these finally blocks instead
-        /// of bypassing them.
-        /// </summary>
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            // Duplicate destroyers are ignored, so each one runs at most once.
+            if ((m_PropertyDestroyer == null) || (Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
+            {
+                m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+            GC.KeepAlive(this);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // With disposing false nothing is released here, since other managed objects may
-            // already be finalized.
             if (disposing)
             {
-                // The nested try/finally steps run managed teardown, then release the observer,
-                // then the model, and each later step still runs if an earlier one throws.
                 try
                 {
+                    // Order: managed teardown, then the observer, then the model; each later step
+                    // runs even if an earlier one throws.
                     DestroyManaged();
                 }
                 finally
@@ -156,8 +171,7 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             Dispose(true);
-            // Finalization is suppressed only after a full dispose, so native resources are
-            // released exactly once on this path.
+            // Finalization is suppressed only after a full dispose.
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
