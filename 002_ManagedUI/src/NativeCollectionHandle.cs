@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
       if (this.pPtr != null)
         this.ReleaseOnDispose();
       this.pPtr = result;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return this;
     }
 
@@ -40,7 +40,7 @@ using System.Runtime.InteropServices;
     {
       // Dereferences pPtr, so this must not be called on a handle whose block failed to allocate.
       ManagedUI.Interop.NativeCollectionData* data = *(ManagedUI.Interop.NativeCollectionData**) this.pPtr;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return data;
     }
 
@@ -57,8 +57,8 @@ using System.Runtime.InteropServices;
 
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -68,6 +68,6 @@ using System.Runtime.InteropServices;
     public unsafe void reset(ManagedUI.Interop.NativeCollectionData* ptr)
     {
       Module1.ResetCollectionData(this.pPtr, ptr);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
   }

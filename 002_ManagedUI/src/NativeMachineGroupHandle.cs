@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
       IToolpathDefaultsMachineGroup* model = *(IToolpathDefaultsMachineGroup**) this.pPtr;
       // Keeps the handle alive until the read is done, so its finalizer cannot free the storage
       // first.
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return model;
     }
 
@@ -22,7 +22,7 @@ using System.Runtime.InteropServices;
     public unsafe IToolpathDefaultsMachineGroup* op_MemberSelection()
     {
       IToolpathDefaultsMachineGroup* model = *(IToolpathDefaultsMachineGroup**) this.pPtr;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return model;
     }
 
@@ -32,7 +32,7 @@ using System.Runtime.InteropServices;
     public unsafe void reset()
     {
       Module1.ResetMachineGroup(this.pPtr);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -50,7 +50,7 @@ using System.Runtime.InteropServices;
     {
       // SuppressFinalize runs after the release, so the native storage is not released twice.
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }

@@ -17,7 +17,7 @@ using System.Runtime.InteropServices;
       IToolpathDefaultsToolpathGroup* model = *(IToolpathDefaultsToolpathGroup**) this.pPtr;
       // Keeps the handle reachable until the read completes, so a finalizer cannot free the
       // storage mid-read.
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return model;
     }
 
@@ -25,14 +25,14 @@ using System.Runtime.InteropServices;
     public unsafe IToolpathDefaultsToolpathGroup* op_MemberSelection()
     {
       IToolpathDefaultsToolpathGroup* model = *(IToolpathDefaultsToolpathGroup**) this.pPtr;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return model;
     }
 
     public unsafe void reset()
     {
       Module1.ResetToolpathGroup(this.pPtr);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ using System.Runtime.InteropServices;
       // SuppressFinalize follows the release, so a successful Dispose is not repeated by the
       // finalizer.
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
     public unsafe std.NativeWrappedData* GetWrapped()
     {
       std.NativeWrappedData* wrapped = *(std.NativeWrappedData**) this.pPtr;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return wrapped;
     }
 
@@ -40,7 +40,7 @@ using System.Runtime.InteropServices;
       if (this.pPtr != null)
         this.ReleaseOnDispose();
       this.pPtr = result;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       // Returns this handle, so assignments can be chained like an assignment operator.
       return this;
     }
@@ -58,8 +58,8 @@ using System.Runtime.InteropServices;
 
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     public unsafe NativeWrappingHandle(std.NativeWrappedData* ptr)
@@ -81,6 +81,6 @@ using System.Runtime.InteropServices;
       }
       // pPtr is null here only if the allocation returned null.
       this.pPtr = result;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
   }

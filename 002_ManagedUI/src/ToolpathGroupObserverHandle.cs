@@ -24,8 +24,8 @@ using System.Runtime.InteropServices;
 
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -35,6 +35,6 @@ using System.Runtime.InteropServices;
     public unsafe void reset(ManagedUI.Interop.NativeObserverData* ptr)
     {
       Module1.ResetObserverData(this.pPtr, ptr);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
   }

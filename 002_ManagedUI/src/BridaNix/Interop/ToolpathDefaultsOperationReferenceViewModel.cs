@@ -44,7 +44,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (DataGridCellGotFocusCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -65,7 +65,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (DataGridCellLostFocusCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 

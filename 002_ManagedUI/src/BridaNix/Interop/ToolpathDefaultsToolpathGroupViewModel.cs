@@ -55,7 +55,7 @@ using System.Windows.Input;
           if (previous != null)
             ((IDisposable) previous).Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -78,7 +78,7 @@ using System.Windows.Input;
           if ((object) previous != null)
             ((IDisposable) previous).Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -113,7 +113,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (OperationsListGotFocusCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -132,7 +132,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (OperationsListLostFocusCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -153,7 +153,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (AddEditOperationCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -172,7 +172,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (CancelAddEditOperationCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -191,7 +191,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (EditOperationCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -211,7 +211,7 @@ using System.Windows.Input;
           this.RaisePropertyChanged(nameof (DeleteSelectedOperationsCommand));
           (previous as IDisposable)?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 

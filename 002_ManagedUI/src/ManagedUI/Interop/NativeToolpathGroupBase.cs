@@ -69,13 +69,13 @@ using System.Windows.Input;
       {
         // Synchronized accessors lock on this instance, so concurrent add and remove cannot lose a
         // handler.
-        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChangedHandler, value);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChangedHandler, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -92,19 +92,19 @@ using System.Windows.Input;
       handler(sender, e);
     }
 
-    public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 
     public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
     {
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
-        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChangedHandler, value);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChangedHandler, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -125,7 +125,7 @@ using System.Windows.Input;
       {
         // The pointer is only meaningful until the model handle is reset during disposal.
         IToolpathDefaultsToolpathGroup* native = this.m_spNativeModel.GetModel();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return native;
       }
     }
@@ -136,14 +136,14 @@ using System.Windows.Input;
     /// </summary>
     protected void RegisterEditableStringDestroyer(Action<EditableStringViewModel> setter)
     {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      this.m_PropertyDestroyers.Add(setter);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterOperationsDestroyer(Action<OperationReferenceCollection> setter)
     {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      this.m_PropertyDestroyers.Add(setter);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -152,8 +152,8 @@ using System.Windows.Input;
     /// </summary>
     protected void RegisterCommandDestroyer(Action<ICommand> setter)
     {
-      this.m_CommandDestroyer = (Action<ICommand>) Delegate.Combine((Delegate) this.m_CommandDestroyer, (Delegate) setter);
-      GC.KeepAlive((object) this);
+      this.m_CommandDestroyer = (Action<ICommand>) Delegate.Combine(this.m_CommandDestroyer, setter);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -191,11 +191,11 @@ using System.Windows.Input;
 
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
-    public void RaiseErrorsChanged(string propertyName) => this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    public void RaiseErrorsChanged(string propertyName) => this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 
     /// <summary>
     /// Wraps the native collection in a new managed collection and passes it to the given setter,
@@ -206,6 +206,6 @@ using System.Windows.Input;
       IToolpathDefaultsOperationReferenceCollection* collection)
     {
       setter(new OperationReferenceCollection((NativeCollectionPointer*) collection));
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
   }

@@ -69,15 +69,15 @@ using System.Windows.Input;
       // concurrent subscriptions cannot lose a handler.
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
-        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
+        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChangedHandler, value);
         // Keeps this wrapper reachable until the accessor returns, so it cannot be finalized
         // during the call.
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChangedHandler, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -94,19 +94,19 @@ using System.Windows.Input;
       handler(sender, e);
     }
 
-    public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 
     public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
     {
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
-        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChangedHandler, value);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChangedHandler, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -127,7 +127,7 @@ using System.Windows.Input;
       {
         // The returned pointer stays valid only while the handle has not been reset or disposed.
         IToolpathDefaultsOperationReference* native = this.m_spNativeModel.GetOperationReference();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return native;
       }
     }
@@ -136,8 +136,8 @@ using System.Windows.Input;
     {
       // Setters are combined into one multicast delegate, so a single call with null clears every
       // registered command.
-      this.m_CommandDestroyer = (Action<ICommand>) Delegate.Combine((Delegate) this.m_CommandDestroyer, (Delegate) setter);
-      GC.KeepAlive((object) this);
+      this.m_CommandDestroyer = (Action<ICommand>) Delegate.Combine(this.m_CommandDestroyer, setter);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -175,9 +175,9 @@ using System.Windows.Input;
 
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
-    public void RaiseErrorsChanged(string propertyName) => this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    public void RaiseErrorsChanged(string propertyName) => this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }

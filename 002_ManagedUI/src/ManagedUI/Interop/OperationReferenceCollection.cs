@@ -101,8 +101,8 @@ using System.Runtime.InteropServices;
 
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
