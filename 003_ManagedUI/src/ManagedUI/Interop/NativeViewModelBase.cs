@@ -28,14 +28,14 @@ namespace ManagedUI.Interop {
     public virtual event PropertyChangedEventHandler PropertyChanged {
       [MethodImpl(MethodImplOptions.Synchronized)]
       add {
-        m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine((Delegate)m_PropertyChanged, (Delegate)value);
+        m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChanged, value);
         // Keeps the instance reachable until the delegate field is written, so the finalizer
         // cannot run in the middle of the accessor.
         GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove {
-        m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove((Delegate)m_PropertyChanged, (Delegate)value);
+        m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(m_PropertyChanged, value);
         GC.KeepAlive(this);
       }
     }
@@ -56,12 +56,12 @@ namespace ManagedUI.Interop {
     public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged {
       [MethodImpl(MethodImplOptions.Synchronized)]
       add {
-        m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)m_ErrorsChanged, (Delegate)value);
+        m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(m_ErrorsChanged, value);
         GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove {
-        m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)m_ErrorsChanged, (Delegate)value);
+        m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(m_ErrorsChanged, value);
         GC.KeepAlive(this);
       }
     }
